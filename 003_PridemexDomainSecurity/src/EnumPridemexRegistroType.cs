@@ -1,0 +1,9 @@
+namespace Pridemex.Domain.Security
+{
+    public enum EnumPridemexRegistroType
+    {
+        None = 0,
+        WinRegistry = 1,
+        File = 2,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Pridemex.Domain.Security
+{
+    public interface IPridemexRegistroBuilder
+    {
+        PridemexChave ObterChave();
+        void GravarChave(PridemexChave chave);
+    }
+}

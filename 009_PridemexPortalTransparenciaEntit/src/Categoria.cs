@@ -1,0 +1,18 @@
+using Pridemex.Foundation.Core;
+using System;
+
+namespace Pridemex.PortalTransparencia.Entities
+{
+    /// <summary>
+    /// Category, identified by a numeric code.
+    /// </summary>
+    [Serializable]
+    public class Categoria : IEntity
+	{
+		public int Id { get; set; }
+
+		public int Codigo { get; set; }
+
+		public string Nome { get; set; }
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using System.ComponentModel;
+
+namespace Pridemex.PortalTransparencia.Entities
+{
+    /// <summary>
+    /// Tipo de ficha.
+    /// </summary>
+    [Serializable()]
+    public enum EnumTipoFicha
+    {
+        Indefinido = 0,
+        [Description("TODOS")]
+        Todos = 1,
+        [Description("ORÇAMENTÁRIO")]
+        Orcamentario = 2,
+        [Description("EXTRAORÇAMENTÁRIO")]
+        Extraorcamentario = 3,
+        [Description("RESTOS A PAGAR")]
+        RestosAPagar = 4
+    }
+}

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.IO;
+using Pridemex.PortalTransparencia.Report.Args;
+using Pridemex.PortalTransparencia.Report.Model;
+using Pridemex.PortalTransparencia.Report.Report;
+using Pridemex.Foundation.Core;
+using Pridemex.NewFramework; 
+
+namespace Pridemex.PortalTransparencia.Report.ReportSet
+{
+    /// <summary>
+    /// Prints the gross-salary payroll report with the same filters as the base and net variants.
+    /// </summary>
+    public class FolhaPagamentoSalarioBrutoReportSet : IFolhaPagamentoSalarioBrutoReportSet
+    {
+        private IFolhaPagamentoSalarioBrutoReport _report;
+        private IFolhaPagamentoReportQuery _query;
+
+        public FolhaPagamentoSalarioBrutoReportSet(IFolhaPagamentoSalarioBrutoReport rptFolhaPagamentoSalarioBrutoPaga, IFolhaPagamentoReportQuery query)
+        {
+            this._report = rptFolhaPagamentoSalarioBrutoPaga;
+            this._query = query;
+        }
+
+        /// <summary>
+        /// Returns null on an empty list, after the report's header fields have already been
+        /// overwritten.
+        /// </summary>
+        public Stream ObterRelFolhaPagamentoSalarioBruto(FolhaPagamentoReportArgs args)
+        {
+            this._report.Ano = args.Ano;
+            this._report.Mes = args.Mes;
+            this._report.CodigoEstrutAdm = args.CodigoEstrutAdm;
+            this._report.CodigoServidor = args.CodigoServidor;
+            this._report.DescricaoEstrutAdm = args.DescricaoEstrutAdm;
+            
+            IList<FolhaPagamentoModel> lista = _query.ListarFolhaPagamentos(args);
+            if (lista.HasNotItems())
+                return null;
+            
+            Stream reportStream = ((IReporting)this._report).Print(lista, args.Format);
+            return reportStream;
+        }
+    }
+
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+
+namespace Pridemex.Shared.Web.Error
+{
+    public partial class wfErrorUnauthorized : Page
+    {
+        /// <summary>
+        /// Static unauthorized page; nothing is loaded or set here.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

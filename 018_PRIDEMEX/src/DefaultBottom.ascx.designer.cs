@@ -1,0 +1,4 @@
+public partial class MasterPages_DefaultBottom
+{
+    protected global::MasterPages_DefaultTopMenu menub;
+}

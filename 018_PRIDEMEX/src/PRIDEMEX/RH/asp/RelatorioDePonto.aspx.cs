@@ -1,0 +1,43 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.SessionState;
+using System.Web.UI.WebControls.Expressions;
+using asp.Event;
+using asp.Table;
+using PRIDEMEX.Validation;
+
+namespace PRIDEMEX.RH.asp
+{
+    public partial class RelatorioDePonto : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            dvMensagem.InnerText = "";
+            
+            if (!User.Identity.IsAuthenticated)
+            {
+                Response.Redirect("Default.aspx", true);
+            }
+
+
+               txtPeriodoDe.Attributes.Add("onkeypress", "fFormataCampoData(this);");
+               txtPeriodoAte.Attributes.Add("onkeypress", "fFormataCampoData(this);");
+
+            
+        }
+
+        protected void btnGerar_Click(object sender, ImageClickEventArgs e)
+        {
+            Session["PeriodoDe"] = txtPeriodoDe.Text;
+            Session["PeriodoAte"] = txtPeriodoAte.Text;
+            
+            Server.Transfer("~/rpt/wfReportViewer.aspx", true);
+            
+        }
+    }
+}

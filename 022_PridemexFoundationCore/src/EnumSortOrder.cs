@@ -1,0 +1,12 @@
+namespace Pridemex.Foundation.Core
+{
+	/// <summary>
+	/// NotSort is the zero default.
+	/// </summary>
+	public enum EnumSortOrder
+	{
+		NotSort,
+		Acending,
+		Descending
+	}
+}

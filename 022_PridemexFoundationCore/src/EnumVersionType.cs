@@ -1,0 +1,11 @@
+namespace Pridemex.Foundation.Core
+{
+	/// <summary>
+	/// Read is the zero default.
+	/// </summary>
+	public enum EnumVersionType
+	{
+		Read,
+		Write
+	}
+}

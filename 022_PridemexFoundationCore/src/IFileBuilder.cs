@@ -1,0 +1,12 @@
+namespace Pridemex.Foundation.Core
+{
+    /// <summary>
+    /// Typed builder that converts a model of T to and from text.
+    /// </summary>
+    public interface IFileBuilder<T> : IFileBuilder
+    {
+        string Write(T model);
+
+        T Read(string content);
+    }
+}

@@ -1,0 +1,10 @@
+namespace Pridemex.Foundation.Core
+{
+    public interface IGlobalBag<TGlobal>
+    {
+        /// <summary>
+        /// Read-only access to the shared global state of type TGlobal.
+        /// </summary>
+        TGlobal Global { get; }
+    }
+}

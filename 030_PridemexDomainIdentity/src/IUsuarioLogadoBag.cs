@@ -1,0 +1,7 @@
+namespace Pridemex.Domain.Identity
+{
+    public interface IUsuarioLogadoBag
+    {
+        UsuarioLogado UsuarioLogado { get; }
+    }
+}

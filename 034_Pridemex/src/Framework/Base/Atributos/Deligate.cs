@@ -1,0 +1,5 @@
+namespace Pridemex.Framework.Base.Atributos
+{
+	public delegate string GetLogPathEvent();
+	
+}

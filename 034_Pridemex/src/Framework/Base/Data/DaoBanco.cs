@@ -1,0 +1,12 @@
+namespace Pridemex.Framework.Base.Data
+{
+	/// <summary>
+	/// Class with no members beyond its constructor.
+	/// </summary>
+	public class DaoBanco
+	{
+		public DaoBanco()
+		{
+		}
+	}
+}

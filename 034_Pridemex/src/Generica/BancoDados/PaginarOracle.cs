@@ -1,0 +1,34 @@
+using System.Linq;
+
+namespace PRIDEMEX.Generica.BancoDados
+{
+    public class PaginarOracle:IPaginar 
+    {
+        public string Select(string sqlPaginar, string orderBy, int numPage)
+        {
+            return this.Select(sqlPaginar, orderBy, numPage, 20);
+        }
+
+        public string Select(string sqlPaginar, string orderBy, int numPage, int qtdItens)
+        {
+            int linhaInicial, linhaFinal;
+            // Page numbers start at 1: page 2 with 20 items gives rows 20 to 39.
+            linhaInicial = (("" + numPage) == "" ? 0 : numPage) * qtdItens - qtdItens;
+            linhaFinal = ((("" + numPage) == "" ? 0 : numPage) * qtdItens - 1);
+
+            
+            string sqlPagina = "";
+            sqlPagina += "SELECT * FROM (";
+            // RN is referenced in the WHERE of the same level where the alias is defined, and
+            // orderBy is not used in this query.
+            sqlPagina += "SELECT ROWNUM RN, TROWS.* FROM (";
+            sqlPagina += sqlPaginar;
+            sqlPagina += ") TROWS ";
+            sqlPagina += "WHERE ";
+            sqlPagina += "RN >= " + linhaInicial + " ";
+            sqlPagina += "AND RN <= " + linhaFinal + " ) ITENS";
+
+            return sqlPagina;
+        }
+    }
+}

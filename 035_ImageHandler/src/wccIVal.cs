@@ -1,0 +1,33 @@
+using System.ComponentModel;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace ImageHandler
+{
+    [ToolboxData("<{0}:wccIVal runat=server></{0}:wccIVal>")]
+    [DisplayName("ImageValidator")]
+    public class wccIVal : Image
+    {
+        [Bindable(true),
+       Category("ImageHandler"),
+        DefaultValue("ImageValidator"),
+       Localizable(true)]
+        public override string ImageUrl
+        {
+            get
+            {
+                return "ImageValidator";
+            }
+        }
+
+        public string New()
+        {
+            ImgValidator.Text = ImgValidator.makeStringValidation();
+            return ImgValidator.Text;
+        }
+
+        protected override void RenderContents(HtmlTextWriter output)
+        {
+        }
+    }
+}

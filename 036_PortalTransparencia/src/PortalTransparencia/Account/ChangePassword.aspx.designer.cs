@@ -1,0 +1,7 @@
+namespace PortalTransparencia.Account
+{
+    public partial class ChangePassword
+    {
+        protected global::System.Web.UI.WebControls.ChangePassword ChangeUserPassword;
+    }
+}

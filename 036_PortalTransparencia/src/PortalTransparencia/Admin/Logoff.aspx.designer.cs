@@ -1,0 +1,7 @@
+namespace PortalTransparencia.Admin
+{
+    public partial class Logoff
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}
