@@ -47,7 +47,7 @@ namespace Pridemex.NewFramework.Web
                 }
             }
         }
-        public static Unit GetWidth(String value, Int32 index)
+        public static Unit GetWidth(this String value, Int32 index)
         {
             return ControlHelper.GetWidth(value, index, Unit.Empty);
         }
@@ -75,7 +75,7 @@ namespace Pridemex.NewFramework.Web
             // throws FormatException.
             return Unit.Parse(value, CultureInfo.InvariantCulture);
         }
-        public static String GetField(String value, Int32 index)
+        public static String GetField(this String value, Int32 index)
         {
             return ControlHelper.GetField(value, index, String.Empty);
         }
@@ -89,7 +89,7 @@ namespace Pridemex.NewFramework.Web
             }
             return field;
         }
-        public static IEnumerable<String> GetProperties(String value)
+        public static IEnumerable<String> GetProperties(this String value)
         {
             return value.SplitWith(SeparatorProperties);
         }

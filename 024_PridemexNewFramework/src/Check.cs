@@ -78,7 +78,7 @@ namespace Pridemex.NewFramework
             }
         }
 
-        public static void Must<T>(T value, Func<T, bool> match, string message)
+        public static void Must<T>(this T value, Func<T, bool> match, string message)
             where T : class
         {
             if (value == null || match(value) == false)

@@ -26,7 +26,7 @@ namespace Pridemex.NewFramework
         /// <summary>
         /// Converts the specified value to the given conversion type.
         /// </summary>
-        public static object ConvertToType(object value, Type conversionType)
+        public static object ConvertToType(this object value, Type conversionType)
         {
             return ConvertToType(value, conversionType, Reflector.GetDefaultValue(conversionType));
         }
@@ -34,7 +34,7 @@ namespace Pridemex.NewFramework
         /// <summary>
         /// Converts the specified value to the given conversion type.
         /// </summary>
-        public static object ConvertToType(object value, Type conversionType, object defaultValue)
+        public static object ConvertToType(this object value, Type conversionType, object defaultValue)
         {
             object result = defaultValue;
             try
@@ -112,7 +112,7 @@ namespace Pridemex.NewFramework
         /// <summary>
         /// Convert.ToInt32(value);
         /// </summary>
-        public static int ToInt(object value)
+        public static int ToInt(this object value)
         {
             return ConvertMatch(value, x => Convert.ToInt32(x), 0);
         }
@@ -153,7 +153,7 @@ namespace Pridemex.NewFramework
         /// <summary>
         /// Convert.ToBoolean(value);
         /// </summary>
-        public static bool ToBoolean(object value)
+        public static bool ToBoolean(this object value)
         {
             return ConvertMatch(value, x => ParseToBoolean(x), false);
         }

@@ -81,6 +81,46 @@ namespace Pridemex.NewFramework
         }
 
         /// <summary>
+        /// Returns the date of the first day of the date's month
+        /// </summary>
+        public static DateTime GetFirstDayOfMonth(this DateTime date)
+        {
+            return GetFirstDayOfMonth(date.Year, date.Month);
+        }
+
+        /// <summary>
+        /// Returns the date of the last day of the date's month
+        /// </summary>
+        public static DateTime GetLastDayOfMonth(this DateTime date)
+        {
+            return GetLastDayOfMonth(date.Year, date.Month);
+        }
+
+        /// <summary>
+        /// Returns the date of the first day of the date's year
+        /// </summary>
+        public static DateTime GetFirstDayOfYear(this DateTime date)
+        {
+            return GetFirstDayOfMonth(date.Year, 1);
+        }
+
+        /// <summary>
+        /// Returns the later of the two dates
+        /// </summary>
+        public static DateTime GetMajor(this DateTime date, DateTime other)
+        {
+            return date > other ? date : other;
+        }
+
+        /// <summary>
+        /// Returns the earlier of the two dates
+        /// </summary>
+        public static DateTime GetMinor(this DateTime date, DateTime other)
+        {
+            return date < other ? date : other;
+        }
+
+        /// <summary>
         /// Returns date of the first hour of the day
         /// </summary>
         public static DateTime GetFirstHourOfDay(int year, int moth, int day)

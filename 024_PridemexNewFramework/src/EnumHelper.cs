@@ -80,7 +80,7 @@ namespace Pridemex.NewFramework
             return Enum.TryParse(stringValue, true, out converted) ? converted : defaultValue;
         }
 
-        public static TEnum GetEnum<TEnum>(object value)
+        public static TEnum GetEnum<TEnum>(this object value)
             where TEnum : struct
         {
             return GetEnumOrDefault(value, default(TEnum));
@@ -103,7 +103,7 @@ namespace Pridemex.NewFramework
         /// <summary>
         /// Returns the matched enum value by key value.
         /// </summary>
-        public static TEnum GetEnumByValue<TEnum>(object value)
+        public static TEnum GetEnumByValue<TEnum>(this object value)
             where TEnum : struct
         {
             var tipo = typeof(TEnum);

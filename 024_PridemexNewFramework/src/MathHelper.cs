@@ -28,7 +28,7 @@ namespace Pridemex.NewFramework
         /// <param name="value">值</param>
         /// <param name="decimals">保留小數點位數，預設為2</param>
         /// <returns>回圓數值</returns>
-        public static T Round<T>(T value, int decimals = 2)
+        public static T Round<T>(this T value, int decimals = 2)
         {
             return MathRound(value, decimals).ConvertTo<T>();
         }
@@ -83,7 +83,7 @@ namespace Pridemex.NewFramework
         /// <param name="x">底數</param>
         /// <param name="y">指數</param>
         /// <returns></returns>
-        public static T Pow<T>(T x, T y)
+        public static T Pow<T>(this T x, T y)
         {
             return MathPow(x, y).ConvertTo<T>();
         }

@@ -6,7 +6,6 @@ using Newtonsoft.Json.Linq;
 
 using System.Collections.Generic;
 
-using UData.Core;
 
 
 namespace Pridemex.NewFramework

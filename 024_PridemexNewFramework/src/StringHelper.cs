@@ -4,7 +4,7 @@ namespace Pridemex.NewFramework
 {
     public static class StringHelper
     {
-        public static string Format(string format, params object[] args)
+        public static string Format(this string format, params object[] args)
         {
             string result = format.EnsureNotNull();
             if (args != null)

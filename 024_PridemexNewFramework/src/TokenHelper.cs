@@ -44,6 +44,15 @@ namespace Pridemex.NewFramework
                 case EnumTokenType.Nivel4:
                     result = new Nivel4Token(key).Create();
                     break;
+                case EnumTokenType.RawDate:
+                    result = new RawDateToken(key).Create();
+                    break;
+                case EnumTokenType.Guid:
+                    result = System.Guid.NewGuid().ToString("N");
+                    break;
+                case EnumTokenType.GuidToken:
+                    result = new GuidToken(key).Create();
+                    break;
             }
             return result;
         }

@@ -123,4 +123,38 @@ namespace Pridemex.NewFramework
             return result;
         }
     }
+
+    /// <summary>
+    /// Current date and hour as digits, followed by the key.
+    /// </summary>
+    public class RawDateToken : Token, IToken
+    {
+        public RawDateToken(string key)
+            : base(key)
+        { }
+
+        public string Create()
+        {
+            return Date.ToString("yyyyMMddHH") + Key;
+        }
+    }
+
+    /// <summary>
+    /// Guid-shaped token hashed from the key and a new random Guid, so two tokens of the same key differ.
+    /// </summary>
+    public class GuidToken : Token, IToken
+    {
+        public GuidToken(string key)
+            : base(key)
+        { }
+
+        public string Create()
+        {
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+            {
+                var hash = md5.ComputeHash(Encoding.UTF8.GetBytes(Key + System.Guid.NewGuid().ToString("N")));
+                return new System.Guid(hash).ToString("N");
+            }
+        }
+    }
 }

@@ -26,15 +26,15 @@ namespace Pridemex.NewFramework
         }
 
         /// <summary>
-        /// PerWebRequest instances can only be resolved inside an ASP.NET request with Windsor's
-        /// per-request module enabled.
+        /// Per-request instances can only be resolved inside an ASP.NET request; WebRequestScopeModule
+        /// ends them with the request.
         /// </summary>
         public static void RegisterWebRequest(Type interfaceType, Type implementationType)
         {
             IoC.Container.Register(
                  Castle.MicroKernel.Registration.Component.For(interfaceType)
                     .ImplementedBy(implementationType)
-                    .LifeStyle.PerWebRequest
+                    .LifeStyle.Scoped<WebRequestScopeAccessor>()
                 );
         }
 

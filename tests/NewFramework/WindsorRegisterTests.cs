@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Web;
+using Pridemex.NewFramework;
+using Xunit;
+
+namespace Pridemex.Tests.NewFramework
+{
+    public class WindsorRegisterTests
+    {
+        public interface IRequestCounter { }
+
+        public class RequestCounter : IRequestCounter, IDisposable
+        {
+            public bool Disposed { get; private set; }
+
+            public void Dispose()
+            {
+                Disposed = true;
+            }
+        }
+
+        private static HttpContext NewRequest()
+        {
+            return new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+        }
+
+        [Fact]
+        public void WebRequestComponentsLiveForOneRequest()
+        {
+            WindsorRegister.RegisterWebRequest(typeof(IRequestCounter), typeof(RequestCounter));
+            try
+            {
+                var first = NewRequest();
+                HttpContext.Current = first;
+                var a = IoC.Resolve<IRequestCounter>();
+                Assert.Same(a, IoC.Resolve<IRequestCounter>());
+
+                HttpContext.Current = NewRequest();
+                Assert.NotSame(a, IoC.Resolve<IRequestCounter>());
+
+                WebRequestScopeAccessor.EndScope(first);
+                Assert.True(((RequestCounter)a).Disposed);
+
+                HttpContext.Current = null;
+                Assert.ThrowsAny<Exception>(() => IoC.Resolve<IRequestCounter>());
+            }
+            finally
+            {
+                HttpContext.Current = null;
+            }
+        }
+    }
+}
