@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Pridemex.NewFramework;
 
 namespace Pridemex.Foundation.Core {
     /// <summary>

@@ -91,7 +91,7 @@ namespace Pridemex.Foundation.Core
                 {
                     // The new values are copied onto the stored item, so the stored reference
                     // stays the same.
-                    current.Map(item);
+                    MapHelper.Map(item, current);
                 }
             }
         }

@@ -9,4 +9,11 @@ namespace Pridemex.Foundation.Core
 
         T Read(string content);
     }
+
+    /// <summary>
+    /// Marks a file builder of any model.
+    /// </summary>
+    public interface IFileBuilder
+    {
+    }
 }

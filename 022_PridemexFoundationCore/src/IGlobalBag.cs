@@ -7,4 +7,11 @@ namespace Pridemex.Foundation.Core
         /// </summary>
         TGlobal Global { get; }
     }
+
+    /// <summary>
+    /// A holder of the application's GlobalState.
+    /// </summary>
+    public interface IGlobalBag : IGlobalBag<GlobalState>
+    {
+    }
 }

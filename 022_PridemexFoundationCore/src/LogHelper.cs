@@ -3,7 +3,6 @@ using Pridemex.Foundation.Core.Log;
 using Pridemex.NewFramework;
 using Pridemex.Foundation.Core.Calc;
 using Pridemex.Foundation.Core.Map;
-using Jace;
 
 namespace Pridemex.Foundation.Core
 {

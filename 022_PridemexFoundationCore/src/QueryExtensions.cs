@@ -3,8 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using System.Linq.Dynamic;
-using AutoMapper;
+using System.Linq.Dynamic.Core;
 using System.Reflection;
 using Pridemex.NewFramework;
 using Pridemex.Foundation.Core.Aspect;
@@ -382,7 +381,7 @@ namespace Pridemex.Foundation.Core
 			{
 				foreach (var col in columns)
 				{
-					if (col.Sort != EnumSortOrder.None)
+					if (col.Sort != EnumSortOrder.NotSort)
 					{
 						string sortOrder = GetSortOrder(col.FieldName, col.Sort);
 
@@ -499,7 +498,7 @@ namespace Pridemex.Foundation.Core
 			var list = new List<T>();
 			foreach (var obj in query)
 			{
-				var item = Mapper.DynamicMap<T>(obj);
+				var item = MapHelper.Map<object, T>(obj);
 				list.Add(item);
 			}
 
@@ -804,7 +803,7 @@ namespace Pridemex.Foundation.Core
 			var list = new List<T>();
 			foreach (var obj in objQuery)
 			{
-				var item = Mapper.DynamicMap<T>(obj);
+				var item = MapHelper.Map<object, T>(obj);
 				list.Add(item);
 			}
 
@@ -855,7 +854,7 @@ namespace Pridemex.Foundation.Core
 						throw new BusinessException(message);
 					}
 
-					query = query.Where(whereQuery, paramList.ToArray());
+					query = query.AsQueryable().Where(whereQuery, paramList.ToArray());
 				}
 			}
 
@@ -871,7 +870,7 @@ namespace Pridemex.Foundation.Core
 			{
 				foreach (var col in columns)
 				{
-					if (col.Sort != EnumSortOrder.None)
+					if (col.Sort != EnumSortOrder.NotSort)
 					{
 						string sortOrder = GetSortOrder(col.FieldName, col.Sort);
 
@@ -898,7 +897,7 @@ namespace Pridemex.Foundation.Core
 				orderQuery = GetSortOrder(propUsable.Name, EnumSortOrder.Acending);
 			}
 
-			return query.OrderBy(orderQuery);
+			return query.AsQueryable().OrderBy(orderQuery);
         }
 
 		public static IEnumerable Select<T>(this IEnumerable query, params DataColumn[] columns)
@@ -951,7 +950,7 @@ namespace Pridemex.Foundation.Core
 
 				selectQuery = BuildSelect(navPropDict[ "__this" ].ToArray(), navPropDict);
 
-				objQuery = objQuery.Select(selectQuery);
+				objQuery = objQuery.AsQueryable().Select(selectQuery);
 			}
 
 			return objQuery;
@@ -959,10 +958,10 @@ namespace Pridemex.Foundation.Core
 
 		public static IEnumerable TakePage(this IEnumerable query, DataPagination pagination)
 		{
-			pagination.Total = query.Count();
+			pagination.Total = query.AsQueryable().Count();
 			// Page is 1-based. Page 0 or below gives a negative skip, which returns the sequence
 			// from its first row.
-			return query.Skip((pagination.Page - 1) * pagination.Size).Take(pagination.Size);
+			return query.AsQueryable().Skip((pagination.Page - 1) * pagination.Size).Take(pagination.Size);
 		}
 	    #endregion
 	}

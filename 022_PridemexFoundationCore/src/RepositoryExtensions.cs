@@ -23,5 +23,23 @@ namespace Pridemex.Foundation.Core {
             return e.DelegateAction(actionAdicionado, actionExcluido, actionAlterado);
         }
 
+            /// <summary>
+        /// Runs the handler of the entity's pending action: the added and changed handlers give
+        /// back the saved Id; a deleted entity gives 0 and one with no action keeps its Id.
+        /// </summary>
+        public static int DelegateAction<T>(this T e, Func<T, int> actionAdicionado, Action<T> actionExcluido, Func<T, int> actionAlterado) where T : IMultiEntity, IEntity {
+            switch (e.Acao) {
+                case EnumTipoAcao.Adicionado:
+                    return actionAdicionado(e);
+                case EnumTipoAcao.Alterado:
+                    return actionAlterado(e);
+                case EnumTipoAcao.Excluido:
+                    actionExcluido(e);
+                    return 0;
+                default:
+                    return e.Id;
+            }
+        }
+
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Pridemex.NewFramework;
 
 namespace Pridemex.Foundation.Core {
     public static class ResultExtensions {

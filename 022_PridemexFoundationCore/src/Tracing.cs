@@ -92,10 +92,10 @@ namespace Pridemex.Foundation.Core
 			
 			// Any non-verbose event starts an activity id when none is set, so later events on the
 			// same thread correlate; verbose events alone never create one.
-			if (Trace.CorrelationManager.ActivityId == Guid.Empty &&
+			if (System.Diagnostics.Trace.CorrelationManager.ActivityId == Guid.Empty &&
 				type != TraceEventType.Verbose)
 			{
-				Trace.CorrelationManager.ActivityId = Guid.NewGuid();
+				System.Diagnostics.Trace.CorrelationManager.ActivityId = Guid.NewGuid();
 			}
 
 			source.TraceEvent(type, 0, message);

@@ -1,6 +1,5 @@
 using Pridemex.Foundation.Core.Aspect;
 using Pridemex.NewFramework;
-using Pridemex.NewFramework.Data;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -121,6 +121,14 @@ namespace Pridemex.NewFramework
         }
 
         /// <summary>
+        /// Returns the earlier of the two dates; an absent other date leaves the date as it is
+        /// </summary>
+        public static DateTime GetMinor(this DateTime date, DateTime? other)
+        {
+            return other.HasValue ? date.GetMinor(other.Value) : date;
+        }
+
+        /// <summary>
         /// Returns date of the first hour of the day
         /// </summary>
         public static DateTime GetFirstHourOfDay(int year, int moth, int day)

@@ -64,10 +64,9 @@ namespace Pridemex.NewFramework {
 
         public static TValue TryGetValue<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue) {
             TValue value = defaultValue;
-            if(dictionary.IsNotNull() && key.IsNotNull()) {
-                // On a miss the out parameter is reset to default(TValue), so defaultValue is lost
-                // here and a missing key yields default rather than the caller's fallback.
-                dictionary.TryGetValue(key, out value);
+            if(dictionary.IsNotNull() && key.IsNotNull() && !dictionary.TryGetValue(key, out value)) {
+                // On a miss the out parameter is reset to default(TValue): give the caller's fallback.
+                value = defaultValue;
             }
             return value;
         }
@@ -115,6 +114,28 @@ namespace Pridemex.NewFramework {
         /// </summary>
         public static T GetOrDefault<T>(this System.Collections.IDictionary dictionary, object key, T defaultValue) {
             return dictionary.TryGetValue(key).ConvertTo(defaultValue);
+        }
+
+        /// <summary>
+        /// Adds or overwrites every entry of the source.
+        /// </summary>
+        public static void AddRange<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, IDictionary<TKey, TValue> source) {
+            if(source.IsNotNull()) {
+                foreach(var item in source) {
+                    dictionary.TrySetValue(item.Key, item.Value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The value under the key, or null when the collection or the key is absent.
+        /// </summary>
+        public static string TryGetValue(this System.Collections.Specialized.NameValueCollection collection, string key) {
+            return collection.IsNotNull() && key.IsNotNull() ? collection[key] : null;
+        }
+
+        public static T GetOrDefault<T>(this System.Collections.Specialized.NameValueCollection collection, string key, T defaultValue) {
+            return collection.TryGetValue(key).ConvertTo(defaultValue);
         }
 
     }

@@ -77,6 +77,31 @@ namespace Pridemex.NewFramework {
         }
 
         /// <summary>
+        /// Not an extension, so it does not compete with Enumerable.ElementAtOrDefault.
+        /// </summary>
+        public static T ElementAtOrDefault<T>(IEnumerable<T> value, int index) {
+            return ElementAtOrDefault(value, index, default(T));
+        }
+
+        /// <summary>
+        /// Adds each item unless the collection already holds an equal one.
+        /// </summary>
+        public static void AddUnique<T>(this ICollection<T> value, IEnumerable<T> items) {
+            foreach(var item in items) {
+                value.AddUnique(item);
+            }
+        }
+
+        /// <summary>
+        /// Adds the item unless the collection already holds an equal one.
+        /// </summary>
+        public static void AddUnique<T>(this ICollection<T> value, T item) {
+            if(!value.Contains(item)) {
+                value.Add(item);
+            }
+        }
+
+        /// <summary>
         /// HasIndex counts the whole sequence and ElementAt walks it again, so a one-shot or lazy
         /// source is enumerated twice.
         /// </summary>

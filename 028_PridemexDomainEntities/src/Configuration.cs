@@ -50,12 +50,12 @@ namespace Pridemex.Domain.Entities
         #region Methods
 
         /// <summary>
-        /// This reads the live settings through ConfigHelper, or its default when none exist, on
+        /// This reads the live (database) settings through ConfigHelper, or its default when none exist, on
         /// every access.
         /// </summary>
         public static IConfiguration Instance
         {
-            get { return ConfigHelper.GetOrDefault<Configuration>(EnumConfigType.Live); }
+            get { return ConfigHelper.GetOrDefault<Configuration>(EnumConfigType.DB); }
         }
 
         #endregion

@@ -16,7 +16,7 @@ namespace Pridemex.Domain.Identity
         {
             // The database is tried before the app config, so a stored database record wins over
             // the config section.
-            get { return ConfigHelper.GetOrDefault<EmailConfig>(new[] { EnumConfigType.Database, EnumConfigType.AppConfig }); }
+            get { return ConfigHelper.GetOrDefault<EmailConfig>(new[] { EnumConfigType.DB, EnumConfigType.AppConfig }); }
         }
 
         //CONSTRUTOR

@@ -20,7 +20,7 @@ namespace Pridemex.Domain.Identity
                 return config.IsNotNull() ? new EmailConfig(config) : null;
             }
 
-            if (type == EnumConfigType.Database)
+            if (type == EnumConfigType.DB)
             {
                 var config = OpenDb<EmailDbConfig>(key);
 
@@ -43,7 +43,7 @@ namespace Pridemex.Domain.Identity
                 // written.
                 throw new NotImplementedException();
             }
-            if (type == EnumConfigType.Database)
+            if (type == EnumConfigType.DB)
             {
                 var entidade = config.Map<EmailConfig, EmailDbConfig>();
 

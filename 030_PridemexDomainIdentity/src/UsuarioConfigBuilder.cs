@@ -20,7 +20,7 @@ namespace Pridemex.Domain.Identity
                 return config.IsNotNull() ? new UsuarioConfig(config) : null;
             }
 
-            if (type == EnumConfigType.Database)
+            if (type == EnumConfigType.DB)
             {
                 var config = OpenDb<UsuarioDbConfig>(key);
 
@@ -42,7 +42,7 @@ namespace Pridemex.Domain.Identity
                 // written.
                 throw new NotImplementedException();
             }
-            if (type == EnumConfigType.Database)
+            if (type == EnumConfigType.DB)
             {
                 // Maps to the database entity before saving.
                 var entidade = config.Map<UsuarioConfig, UsuarioDbConfig>();

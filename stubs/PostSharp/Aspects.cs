@@ -68,7 +68,7 @@ namespace PostSharp.Aspects
     /// to the class's methods.
     /// </summary>
     [Injection(typeof(MethodAspectRunner), Inherited = true)]
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Method, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method, AllowMultiple = true)]
     public abstract class OnMethodBoundaryAspect : Attribute
     {
         /// <summary>
@@ -99,7 +99,7 @@ namespace PostSharp.Aspects
     /// Only OnException, with the same FlowBehavior rules as OnMethodBoundaryAspect.
     /// </summary>
     [Injection(typeof(MethodAspectRunner), Inherited = true)]
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Method, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method, AllowMultiple = true)]
     public abstract class OnExceptionAspect : Attribute
     {
         public virtual void OnException(MethodExecutionArgs args)
@@ -112,7 +112,7 @@ namespace PostSharp.Aspects
     /// Fields are accepted by the compiler but not intercepted.
     /// </summary>
     [Injection(typeof(LocationAspectRunner), Inherited = true)]
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = true)]
     public abstract class LocationInterceptionAspect : Attribute
     {
         public virtual void OnGetValue(LocationInterceptionArgs args)

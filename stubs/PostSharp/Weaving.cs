@@ -2,7 +2,12 @@
 // wraps every method that carries an OnMethodBoundaryAspect or OnExceptionAspect (directly or
 // through its class) in MethodAspectRunner.Around, and every property getter and setter that
 // carries a LocationInterceptionAspect in LocationAspectRunner. The runners order the aspects
-// found on the member and nest them, outer first.
+// found on the member and nest them, outer first. AspectInjector builds the trigger attributes
+// anew at every call, so one aspect instance serves exactly one call.
+// Not covered: fields (accepted by the compiler, never intercepted), members of structs
+// (AspectInjector's Around code for them is rejected at run time), indexers (run unchanged);
+// async methods and iterators are wrapped like plain methods (the hooks see the returned Task or
+// enumerable, not the awaited or enumerated body).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -29,6 +34,7 @@ namespace PostSharp
             [Argument(Source.Arguments)] object[] arguments)
         {
             Attribute[] aspects = AspectOrder.ByRole(triggers);
+            method = OpenGeneric.Close(method, instance);
             var info = new AspectInfo();
             foreach (Attribute aspect in aspects)
             {
@@ -159,7 +165,8 @@ namespace PostSharp
     /// </summary>
     internal sealed class LocationChain
     {
-        private static readonly ConcurrentDictionary<MethodBase, LocationInfo> Locations = new ConcurrentDictionary<MethodBase, LocationInfo>();
+        private static readonly ConcurrentDictionary<Tuple<RuntimeMethodHandle, RuntimeTypeHandle>, LocationInfo> Locations =
+            new ConcurrentDictionary<Tuple<RuntimeMethodHandle, RuntimeTypeHandle>, LocationInfo>();
 
         /// <summary>
         /// Set while an aspect's ProceedSetValue in a getter (or ProceedGetValue in a setter)
@@ -194,7 +201,8 @@ namespace PostSharp
         {
             if (arguments.Length != (isSetter ? 1 : 0))
                 return null;
-            LocationInfo location = Locations.GetOrAdd(method, FindLocation);
+            Type owner = OpenGeneric.Owner(method, instance);
+            LocationInfo location = Locations.GetOrAdd(Tuple.Create(method.MethodHandle, owner.TypeHandle), key => FindLocation(method, owner));
             if (location == null)
                 return null;
 
@@ -266,10 +274,10 @@ namespace PostSharp
             }
         }
 
-        private static LocationInfo FindLocation(MethodBase accessor)
+        private static LocationInfo FindLocation(MethodBase accessor, Type owner)
         {
             const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;
-            foreach (PropertyInfo property in accessor.DeclaringType.GetProperties(all))
+            foreach (PropertyInfo property in owner.GetProperties(all))
             {
                 if (SameMethod(property.GetGetMethod(true), accessor) || SameMethod(property.GetSetMethod(true), accessor))
                     return new LocationInfo(property);
@@ -287,6 +295,32 @@ namespace PostSharp
             public object Instance;
             public MethodBase Accessor;
             public int Index;
+        }
+    }
+
+    /// <summary>
+    /// AspectInjector hands over the open definition of a member of a generic class
+    /// (DaoCrudBase`1[T]); the instance's type gives the closed one.
+    /// </summary>
+    internal static class OpenGeneric
+    {
+        public static Type Owner(MethodBase method, object instance)
+        {
+            Type open = method.DeclaringType;
+            if (instance == null || !open.ContainsGenericParameters)
+                return open;
+            for (Type type = instance.GetType(); type != null; type = type.BaseType)
+            {
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == open)
+                    return type;
+            }
+            return open;
+        }
+
+        public static MethodBase Close(MethodBase method, object instance)
+        {
+            Type owner = Owner(method, instance);
+            return owner == method.DeclaringType ? method : MethodBase.GetMethodFromHandle(method.MethodHandle, owner.TypeHandle);
         }
     }
 

@@ -1,24 +1,10 @@
 using System.Collections.Generic;
 using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Core.Data;
+using Pridemex.NewFramework;
 
 namespace Pridemex.Foundation.Identity
 {
-    public interface IRuleManager<TUser, TRule>
-        where TUser : IUser<TRule>
-        where TRule : IRule
-    {
-        void Criar(TRule regra);
-
-        void Vincular(int idUsuario, TRule regra);
-
-        IList<TRule> Listar();
-
-        IList<TRule> ListarPorUsuario(int idUsuario);
-
-        IObjectDataList ListarPaginado(IObjectDataList obj);
-    }
-
     public class RuleManager<TUser, TRule> : IRuleManager<TUser, TRule>
         where TUser : IUser<TRule>
         where TRule : IRule

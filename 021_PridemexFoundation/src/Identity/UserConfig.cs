@@ -10,7 +10,7 @@ namespace Pridemex.Foundation.Identity
         {
             // Resolution order is the config file first, then the database; the first found wins,
             // and a default instance is returned when neither has one.
-            get { return ConfigHelper.GetOrDefault<UserConfig>(EnumConfigType.File, EnumConfigType.Database); }
+            get { return ConfigHelper.GetOrDefault<UserConfig>(EnumConfigType.File, EnumConfigType.DB); }
         }
         public UserConfig()
         {

@@ -8,7 +8,7 @@ namespace Pridemex.Foundation.Identity
     {
         protected override UserConfig Open(string key, EnumConfigType type)
         {
-            if(type == EnumConfigType.Environment) 
+            if(type == EnumConfigType.AppConfig) 
             {
                 var config = ConfigurationManager.GetSection("foundationIdentity").CastAs<UserAppConfig>();                    
                 return config.IsNotNull() ? new UserConfig(config) : (UserConfig)null;

@@ -2,7 +2,6 @@ using FluentValidation;
 using Pridemex.Foundation.Core.Validation;
 using Pridemex.Foundation.Core;
 using Pridemex.NewFramework;
-using Pridemex.NewFramework.Extensions;
 
 namespace Pridemex.Foundation.Identity
 {

@@ -34,6 +34,25 @@ namespace Pridemex.Foundation.Core.Aspect
 
 		public int Priority { get; set; }
 
+		/// <summary>
+		/// Success message (the same as the constructor's).
+		/// </summary>
+		public string MessageSuccess
+		{
+			get { return this._message; }
+			set { this._message = value; }
+		}
+
+		/// <summary>
+		/// When set, a failure is recorded with this message instead of the exception's.
+		/// </summary>
+		public string MessageFailure { get; set; }
+
+		/// <summary>
+		/// When set, the unit of work is committed after the method succeeds.
+		/// </summary>
+		public bool AutoCommit { get; set; }
+
 		public AutoResultAttribute()
 		{
 		}
@@ -48,7 +67,14 @@ namespace Pridemex.Foundation.Core.Aspect
 			IBuilderResult builderResult = args.Instance.CastAs<IBuilderResult>();
 			if (builderResult.IsNotNull())
 			{
-				builderResult.AddErro(args.Exception);
+				if (this.MessageFailure.IsNotEmpty())
+				{
+					builderResult.AddMensagem(EnumTipoResultado.Erro, this.MessageFailure);
+				}
+				else
+				{
+					builderResult.AddErro(args.Exception);
+				}
 			}
 			if (AspectSetting.LogEnabled)
 			{
@@ -64,6 +90,19 @@ namespace Pridemex.Foundation.Core.Aspect
 
 		public override void OnSuccess(MethodExecutionArgs args)
 		{
+			if (this.AutoCommit)
+			{
+				try
+				{
+					IoC.Resolve<Data.IUnitOfWork>().Commit();
+				}
+				catch (Exception ex)
+				{
+					args.Exception = ex;
+					this.OnException(args);
+					return;
+				}
+			}
 			IBuilderResult builderResult = args.Instance.CastAs<IBuilderResult>();
 			if (builderResult.IsNotNull())
 			{
@@ -85,7 +124,7 @@ namespace Pridemex.Foundation.Core.Aspect
 				str = ResourceHelper.GetMessage(this.Message, this.Args);
 				if (str.IsEmpty())
 				{
-					str = this.Message.FormatWith(this.Args);
+					str = this.Args.HasItems() ? this.Message.FormatWith(this.Args) : this.Message;
 				}
 			}
 			if (str.IsEmpty())

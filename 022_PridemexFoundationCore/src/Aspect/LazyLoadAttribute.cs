@@ -12,8 +12,10 @@ using PostSharp.Extensibility;
 namespace Pridemex.Foundation.Core.Aspect
 {
  /// <summary>
- /// Loads a related entity or collection on first read, using ForeignKeyName both as the key on
- /// this instance and as the filter column on children.
+ /// Loads a related entity or collection on first read. A reference with a foreign key on this
+ /// instance loads that parent; otherwise (and for collections) the children whose foreign key
+ /// equals this instance's id are loaded. Without an explicit ForeignKeyName the keys are found
+ /// from [ForeignKey] and then by name (Id + property, Id + type).
  /// </summary>
  [Serializable]
  [AttributeUsage(AttributeTargets.Property | AttributeTargets.Field)]
@@ -21,6 +23,7 @@ namespace Pridemex.Foundation.Core.Aspect
  public sealed class LazyLoadAttribute : LocationInterceptionAspect
  {
   private string _foreignKeyName;
+  private Type _loadType;
 
   public LazyLoadAttribute()
   {}
@@ -28,6 +31,14 @@ namespace Pridemex.Foundation.Core.Aspect
   public LazyLoadAttribute(string foreignKeyName)
   {
    _foreignKeyName = foreignKeyName;
+  }
+
+  /// <summary>
+  /// The concrete type to load for the property.
+  /// </summary>
+  public LazyLoadAttribute(Type loadType)
+  {
+   _loadType = loadType;
   }
 
   public string ForeignKeyName
@@ -54,15 +65,15 @@ namespace Pridemex.Foundation.Core.Aspect
 
      if (locationType.IsEnumerable())
      {
-      var typeArgument = locationType.GetGenericArguments().FirstOrDefault();
-      value = List(id, versionId, locationType, typeArgument);
+      var typeArgument = _loadType ?? locationType.GetGenericArguments().FirstOrDefault();
+      value = List(id, versionId, locationType, typeArgument, args.Instance.GetType());
      }
      else
      {
       // An interface type is replaced by the concrete type registered in IoC, so ILazyLoad<> can
       // be resolved for it.
-      locationType = locationType.IsInterface ? IoC.TryResolve(locationType).GetType() : locationType;
-      var propertyinfo = args.Instance.GetProperty(ForeignKeyName);
+      locationType = _loadType ?? (locationType.IsInterface ? IoC.TryResolve(locationType).GetType() : locationType);
+      var propertyinfo = GetInstanceKey(args);
 
       if (propertyinfo.IsNotNull())
       {
@@ -73,7 +84,7 @@ namespace Pridemex.Foundation.Core.Aspect
       }
       else
       {
-       value = First(id, versionId, locationType);
+       value = First(id, versionId, locationType, args.Instance.GetType());
       }
      }
 
@@ -92,7 +103,7 @@ namespace Pridemex.Foundation.Core.Aspect
 
     if (!locationType.IsEnumerable())
     {
-     var propertinfo = args.Instance.GetProperty(ForeignKeyName);
+     var propertinfo = GetInstanceKey(args);
 
      if (propertinfo.IsNotNull())
      {
@@ -102,7 +113,7 @@ namespace Pridemex.Foundation.Core.Aspect
       // Assigning a different object clears the stale foreign key, so the next read does not
       // reload the old entity.
       if (valueId != fkId)
-       args.Instance.SetPropertyValue(ForeignKeyName, null);
+       args.Instance.SetPropertyValue(propertinfo.Name, null);
      }
 
      // Clears the instance version after a reference is assigned.
@@ -113,37 +124,38 @@ namespace Pridemex.Foundation.Core.Aspect
    base.OnSetValue(args);
   }
 
-  private dynamic List(int masterId, int? version, Type typeList, Type typeArgument)
+  private dynamic List(int masterId, int? version, Type typeList, Type typeArgument, Type masterType)
   {
    var type = !typeArgument.IsInterface ? typeArgument : IoC.TryResolve(typeArgument).GetType();
-   dynamic list = FindAll(masterId, version, type);
+   dynamic list = FindAll(masterId, version, type, masterType);
    var result = typeArgument.IsInterface ? Cast(list, typeList) : list;
    // Never returns null. An empty instance of the list type stands in for "nothing found".
    return result ?? Reflector.ForceInstance(typeList);
   }
 
-  private dynamic First(int masterId, int? version, Type type)
+  private dynamic First(int masterId, int? version, Type type, Type masterType)
   {
-   dynamic list = FindAll(masterId, version, type);
+   dynamic list = FindAll(masterId, version, type, masterType);
    var result = list != null ? Enumerable.FirstOrDefault(list) : null;
    return result ?? Reflector.ForceInstance(type);
   }
 
-  private dynamic FindAll(int masterId, int? version, Type type)
+  private dynamic FindAll(int masterId, int? version, Type type, Type masterType)
   {
    dynamic result = null;
+   var childKey = GetChildKey(type, masterType);
 
    // Ids of 0 or below mean the entity is unsaved, so no query is made.
-   if (masterId > 0)
+   if (masterId > 0 && childKey.IsNotNull())
    {
     var iLazyLoad = IoC.TryResolve(typeof(ILazyLoad<>).MakeGenericType(type));
 
     if (iLazyLoad.IsNotNull())
     {
-     // Builds x => x.ForeignKeyName == masterId. For example, masterId 7 with key "OrderId" gives
+     // Builds x => x.ChildKey == masterId. For example, masterId 7 with key "OrderId" gives
      // x => x.OrderId == 7.
      var parameter = Expression.Parameter(type, "x");
-     var propertyExpression = Expression.Property(parameter, ForeignKeyName);
+     var propertyExpression = Expression.Property(parameter, childKey.Name);
      var constantExpression = Expression.Constant(masterId, propertyExpression.Type);
      var equalExpression = Expression.Equal(propertyExpression, constantExpression);
      var lambdaExpression = Expression.Lambda(equalExpression, parameter);
@@ -188,7 +200,7 @@ namespace Pridemex.Foundation.Core.Aspect
 
    if (!type.IsEnumerable())
    {
-    var propertinfo = args.Instance.GetProperty(ForeignKeyName);
+    var propertinfo = GetInstanceKey(args);
 
     if (propertinfo.IsNotNull())
     {
@@ -237,6 +249,60 @@ namespace Pridemex.Foundation.Core.Aspect
    }
 
    return result;
+  }
+
+  /// <summary>
+  /// The foreign key on this instance that points at the referenced entity: the explicit name,
+  /// the property's [ForeignKey], a key whose [ForeignKey] names the property, or Id + property name.
+  /// </summary>
+  private PropertyInfo GetInstanceKey(LocationInterceptionArgs args)
+  {
+   var type = args.Instance.GetType();
+   var navigation = args.Location.PropertyInfo;
+   var names = new List<string> { _foreignKeyName };
+   if (navigation.IsNotNull())
+   {
+    names.Add(ForeignKeyOf(navigation));
+    names.AddRange(type.GetProperties().Where(x => ForeignKeyOf(x) == navigation.Name).Select(x => x.Name));
+    names.Add("Id" + navigation.Name);
+   }
+   return FindKey(type, names);
+  }
+
+  /// <summary>
+  /// The foreign key on the child type that points back at the master type: the explicit name,
+  /// the [ForeignKey] of a child's reference to the master (or of a key naming it), or Id + the
+  /// master's type name (or one of its base types).
+  /// </summary>
+  private PropertyInfo GetChildKey(Type childType, Type masterType)
+  {
+   var names = new List<string> { _foreignKeyName };
+   foreach (var reference in childType.GetProperties().Where(x => x.PropertyType.IsAssignableFrom(masterType) && !x.PropertyType.IsValueType()))
+   {
+    names.Add(ForeignKeyOf(reference));
+    names.AddRange(childType.GetProperties().Where(x => ForeignKeyOf(x) == reference.Name).Select(x => x.Name));
+   }
+   for (var type = masterType; type.IsNotNull() && type != typeof(object); type = type.BaseType)
+   {
+    names.Add("Id" + type.Name);
+   }
+   return FindKey(childType, names);
+  }
+
+  private static string ForeignKeyOf(PropertyInfo property)
+  {
+   var attribute = property.GetCustomAttributes(typeof(System.ComponentModel.DataAnnotations.Schema.ForeignKeyAttribute), true).FirstOrDefault();
+   return attribute.IsNotNull() ? ((System.ComponentModel.DataAnnotations.Schema.ForeignKeyAttribute)attribute).Name : null;
+  }
+
+  /// <summary>
+  /// The first of the names that is a numeric key property of the type.
+  /// </summary>
+  private static PropertyInfo FindKey(Type type, IEnumerable<string> names)
+  {
+   return names.Where(x => x.IsNotEmpty())
+               .Select(x => type.GetProperty(x))
+               .FirstOrDefault(x => x.IsNotNull() && (Nullable.GetUnderlyingType(x.PropertyType) ?? x.PropertyType) == typeof(int));
   }
  }
 }

@@ -5,7 +5,7 @@ namespace Pridemex.Foundation.Core.Calc
 	/// <summary>
 	/// Argumentos para o log da expression.
 	/// </summary>
-	public class ExpressionLogEventArgs : EventArgs
+	public partial class ExpressionLogEventArgs : EventArgs
 	{
 		private readonly string _expression;
 		private readonly object _value;

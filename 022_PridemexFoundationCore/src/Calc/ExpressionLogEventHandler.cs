@@ -5,7 +5,7 @@ namespace Pridemex.Foundation.Core.Calc
     /// <summary>
     /// Parâmetros para o Log de execução de expressão.
     /// </summary>
-    public class ExpressionLogEventArgs : EventArgs
+    public partial class ExpressionLogEventArgs : EventArgs
     {
         /// <summary>
         /// Receives the script that was executed so log handlers can record it.

@@ -1,6 +1,6 @@
 using System;
 using Pridemex.NewFramework;
-using Ciloci.Flee;
+using Flee.PublicTypes;
 
 namespace Pridemex.Foundation.Core.Calc
 {

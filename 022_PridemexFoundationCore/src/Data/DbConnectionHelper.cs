@@ -195,8 +195,8 @@ namespace Pridemex.Foundation.Core.Data
         /// <returns>Retorna um parametro.</returns>
         public static DbParameter GetParameter(string name, object value)
         {
-            // Obtem o tipo do provider.
-            string providerTypeName = DbConnConfig.GetInstance(name).Type;
+            // Obtem o tipo do provider da conexão padrão.
+            string providerTypeName = GetDbConfig(null, "TypeConn");
 
             // Retorna o parametro.
             return GetParameter(providerTypeName, name, value);

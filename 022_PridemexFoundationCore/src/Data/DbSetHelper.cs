@@ -143,5 +143,16 @@ namespace Pridemex.Foundation.Core.Data
 
             return query;
         }
+
+        /// <summary>
+        /// Detaches every entity the context tracks.
+        /// </summary>
+        public static void Clear(this DbContext dbContext)
+        {
+            foreach (var entry in dbContext.ChangeTracker.Entries().ToList())
+            {
+                entry.State = EntityState.Detached;
+            }
+        }
     }
 }

@@ -11,7 +11,6 @@ namespace Pridemex.Foundation.Core.Data
     using System.Linq.Expressions;
     using Aspect;
     using NewFramework;
-    using Reflection;
 
     #endregion
 
@@ -209,14 +208,9 @@ namespace Pridemex.Foundation.Core.Data
                         {
                             var errorLevel = mySql.Errors[0].Number;
 
-                            // Any other error number with at least one error is swallowed, so the
-                            // call returns without rethrowing.
                             if (errorLevel == 547) throw new Exception("Registro já vinculado.");
                         }
-                        else
-                        {
-                            throw;
-                        }
+                        throw;
                     }
                     else
                     {

@@ -1,6 +1,5 @@
 namespace Pridemex.Foundation.Core.Map
 {
-    using AutoMapper;
     using Pridemex.NewFramework;
 
     /// <summary>

@@ -7,4 +7,11 @@ namespace Pridemex.Foundation.Core.Map
         /// </summary>
         TTarget Map(TSource source, TTarget target);
     }
+
+    /// <summary>
+    /// Marks a mapping of any source and target.
+    /// </summary>
+    public interface IMapping
+    {
+    }
 }

@@ -50,7 +50,7 @@ namespace Pridemex.Foundation.Core.Validation
         public Result Validate(T instance, string ruleSetName = null)
         {
             ruleSetName = ValidatorHelper.GetRuleSetName(ruleSetName);
-            var valResult = _validator.Validate(instance, null, ruleSetName);
+            var valResult = _validator.Validate(instance, (FluentValidation.Internal.IValidatorSelector)null, ruleSetName);
             var result = new Result();
             var msgs = valResult.GetMessages();
             foreach (var msg in msgs)
@@ -67,14 +67,14 @@ namespace Pridemex.Foundation.Core.Validation
         public void ValidateThrow(T instance, string ruleSetName = null)
         {
             ruleSetName = ValidatorHelper.GetRuleSetName(ruleSetName);
-            var valResult = _validator.Validate(instance, null, ruleSetName);
+            var valResult = _validator.Validate(instance, (FluentValidation.Internal.IValidatorSelector)null, ruleSetName);
             if (valResult.Errors.HasItems())
             {
                 throw new ValidatorException(valResult);
             }
         }
 
-        public IRuleBuilderInitial<T, TProperty> RuleForEach<TProperty>(Expression<Func<T, IEnumerable<TProperty>>> expression)
+        public IRuleBuilderInitialCollection<T, TProperty> RuleForEach<TProperty>(Expression<Func<T, IEnumerable<TProperty>>> expression)
         {
             return _validator.RuleForEach(expression);
         }
@@ -95,11 +95,11 @@ namespace Pridemex.Foundation.Core.Validation
         /// </summary>
         public void Custom(Func<T, ValidatorFailure> customValidator)
         {
-            _validator.Custom(x =>
+            _validator.RuleFor(x => x).Custom((x, context) =>
             {
                 var invalidRule = customValidator(x);
-                if (invalidRule.IsNull() || invalidRule.Message.IsEmpty()) return null;
-                return new ValidationFailure("Objeto", invalidRule.Message);
+                if (invalidRule.IsNull() || invalidRule.Message.IsEmpty()) return;
+                context.AddFailure(new ValidationFailure("Objeto", invalidRule.Message));
             });
         }
     }

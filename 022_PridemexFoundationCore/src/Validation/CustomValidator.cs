@@ -9,19 +9,10 @@ namespace Pridemex.Foundation.Core.Validation
     /// </summary>
     public class CustomValidator<T>: AbstractValidator<T>
     {
-        public override ValidationResult Validate(T instance)
-        {
-            var validation = base.Validate(instance);
-            // IsValid is stored even when false, so the validated instance ends up marked invalid.
-            instance.SetValid(validation.IsValid);
-            return validation;
-        }
-
         public override ValidationResult Validate(ValidationContext<T> context)
         {
             var validation = base.Validate(context);
-            // The context overload needs the same step, or validating through a context would
-            // leave the flag unchanged.
+            // Validate(T) also runs through this overload, so every validation stores the flag.
             context.InstanceToValidate.SetValid(validation.IsValid);
             return validation;
         }

@@ -23,7 +23,7 @@ namespace Pridemex.Foundation.Core.Validation
 
         IRuleBuilderInitial<T, TProperty> RuleFor<TProperty>(Expression<Func<T, TProperty>> expression);
 
-        IRuleBuilderInitial<T, TProperty> RuleForEach<TProperty>(
+        IRuleBuilderInitialCollection<T, TProperty> RuleForEach<TProperty>(
             Expression<Func<T, IEnumerable<TProperty>>> expression);
 
         /// <summary>

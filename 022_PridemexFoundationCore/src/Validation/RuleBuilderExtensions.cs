@@ -261,7 +261,7 @@ namespace Pridemex.Foundation.Core.Validation
         /// Usa um validator para uma collection de um property
         /// </summary>
         /// <param name="ruleBuilder">Rule builder</param>
-        public static CollectionValidatorExtensions.ICollectionValidatorRuleBuilder<T, TProperty> SetValidator<T, TProperty>(
+        public static IRuleBuilderOptions<T, IEnumerable<TProperty>> SetValidator<T, TProperty>(
             this IRuleBuilder<T, ICollection<TProperty>> ruleBuilder)
         {
             // Resolved once at rule-building time and handed to the overload below, which reads
@@ -275,13 +275,13 @@ namespace Pridemex.Foundation.Core.Validation
         /// </summary>
         /// <param name="ruleBuilder">Rule builder</param>
         /// <param name="validator">IValidation usado</param>
-        public static CollectionValidatorExtensions.ICollectionValidatorRuleBuilder<T, TProperty> SetValidator<T, TProperty>(
+        public static IRuleBuilderOptions<T, IEnumerable<TProperty>> SetValidator<T, TProperty>(
             this IRuleBuilder<T, ICollection<TProperty>> ruleBuilder,
             IValidation<TProperty> validator)
         {
             // Each element of the collection is validated separately by the inner FluentValidation
             // validator, with failures reported per element.
-            return ruleBuilder.SetCollectionValidator(validator.Validator);
+            return ruleBuilder.ForEach(x => x.SetValidator(validator.Validator));
         }
 
         /// <summary>

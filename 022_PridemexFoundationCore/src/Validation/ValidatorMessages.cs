@@ -17,21 +17,14 @@ namespace Pridemex.Foundation.Core.Validation
             return "'{0}' deve possuir '{1}' item(s).".FormatWith("{PropertyName}", count);
         }
 
-        /// <summary>
-        /// The text says "minimum" while the method name says Max. Keep the text as it is unless
-        /// callers change.
-        /// </summary>
         public static string GetMaxInvalid(decimal count)
         {
-            return "'{0}' deve possuir no mínimo '{1}' item(s).".FormatWith("{PropertyName}", count);
+            return "'{0}' deve possuir no máximo '{1}' item(s).".FormatWith("{PropertyName}", count);
         }
 
-        /// <summary>
-        /// The text says "maximum" while the method name says Min.
-        /// </summary>
         public static string GetMinInvalid(decimal count)
         {
-            return "'{0}' deve possuir no máximo '{1}' item(s).".FormatWith("{PropertyName}", count);
+            return "'{0}' deve possuir no mínimo '{1}' item(s).".FormatWith("{PropertyName}", count);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Data.Common;
 using System.Data.Entity.Core.EntityClient;
+using Pridemex.NewFramework;
 
 namespace Pridemex.Foundation.Core.Data.Entity
 {

@@ -1,0 +1,9 @@
+namespace Pridemex.Foundation.Core
+{
+    /// <summary>
+    /// Marks the arguments of a file.
+    /// </summary>
+    public interface IFileArgs
+    {
+    }
+}
