@@ -339,6 +339,6 @@ namespace SqlServerStandIn
         public static bool Verbose = Environment.GetEnvironmentVariable("STANDIN_VERBOSE") == "1";
         static readonly object l = new object();
         public static void Info(string s) { lock (l) Console.Error.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff") + " " + s); }
-        public static void Debug(string s) { if (Verbose) Info(s); }
+        public static void Debug(string s) { if (Verbose) Info(s.Length > 2000 ? s.Substring(0, 2000) + "..." : s); }
     }
 }

@@ -413,7 +413,7 @@ namespace SqlServerStandIn
                                     else if (kind == "WITH" && !cteMainSeen && prev.K == TK.RParen) { cont = true; cteMainSeen = true; }
                                     break;
                                 case "INSERT": case "UPDATE": case "DELETE": case "MERGE":
-                                    if (prev.Is("ON")) cont = true;
+                                    if (prev.Is("ON") && u != "INSERT" && (kind == "CREATE" || kind == "ALTER")) cont = true;
                                     else if (kind == "WITH" && !cteMainSeen && prev.K == TK.RParen) { cont = true; cteMainSeen = true; }
                                     break;
                                 case "SET":

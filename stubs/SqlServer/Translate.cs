@@ -46,7 +46,7 @@ namespace SqlServerStandIn
              "natural notnull outer overlaps right similar tablesample verbose").Split(' '));
         // words PostgreSQL reserves that T-SQL code may use as plain names
         static readonly HashSet<string> PgOnlyReserved = new HashSet<string>(
-            "analyse array asymmetric both do freeze ilike lateral leading limit localtime localtimestamp notnull only overlaps placing returning similar symmetric trailing variadic verbose window".Split(' '));
+            "analyse array asymmetric both do freeze ilike lateral leading limit localtime localtimestamp notnull overlaps placing returning similar symmetric trailing variadic verbose window".Split(' '));
 
         static readonly Regex SimpleIdent = new Regex("^[a-z_][a-z0-9_$]*$");
 
@@ -288,6 +288,12 @@ namespace SqlServerStandIn
                         return close;
                     }
                 case "COUNT":
+                    if (close + 2 < t.Count && t[close + 1].Is("OVER") && t[close + 2].K == TK.LParen)
+                    {
+                        int ov = Match(close + 2);
+                        Add(sb, "CAST(count(" + Expr(open + 1, close) + ") OVER (" + Expr(close + 3, ov) + ") AS integer)");
+                        return ov;
+                    }
                     Add(sb, "CAST(count(" + Expr(open + 1, close) + ") AS integer)");
                     return close;
                 case "GETDATE": case "SYSDATETIME": Add(sb, "LOCALTIMESTAMP"); return close;
@@ -487,6 +493,7 @@ namespace SqlServerStandIn
                     j = c;
                 }
                 else if (x.Is("NOT") && j + 2 < e && t[j + 1].Is("FOR") && t[j + 2].Is("REPLICATION")) j += 2;
+                else if (IsDbo(j)) j++;
                 else Add(sb, Expr(j, j + 1));
             }
             return (forAdd ? "ADD COLUMN " : "") + col + " " + type + (sb.Length > 0 ? " " + sb : "");
@@ -502,6 +509,7 @@ namespace SqlServerStandIn
             {
                 var x = t[j];
                 if (x.Is("CLUSTERED") || x.Is("NONCLUSTERED")) continue;
+                if (IsDbo(j)) { j++; continue; }
                 if (x.Is("WITH") && j + 1 < e && t[j + 1].K == TK.LParen) { j = Match(j + 1); continue; }
                 if (x.Is("ON") && j + 1 < e && (t[j + 1].K == TK.QIdent || t[j + 1].Is("PRIMARY"))) { j++; continue; }
                 if (x.Is("NOT") && j + 2 < e && t[j + 1].Is("FOR") && t[j + 2].Is("REPLICATION")) { j += 2; continue; }

@@ -68,6 +68,19 @@ BEGIN
       END IF;
     END LOOP;
   END LOOP;
+  -- number LIKE pattern (T-SQL converts the number to a string)
+  FOREACH n IN ARRAY nums LOOP
+    fn := 'tsql_like_' || n;
+    EXECUTE format('CREATE OR REPLACE FUNCTION %I(%s, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS %L', fn, n, 'SELECT CAST($1 AS text) LIKE $2');
+    IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '~~' AND oprleft = n::regtype AND oprright = 'text'::regtype) THEN
+      EXECUTE format('CREATE OPERATOR ~~ (LEFTARG = %s, RIGHTARG = text, FUNCTION = %I)', n, fn);
+    END IF;
+    fn := 'tsql_notlike_' || n;
+    EXECUTE format('CREATE OR REPLACE FUNCTION %I(%s, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS %L', fn, n, 'SELECT CAST($1 AS text) NOT LIKE $2');
+    IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '!~~' AND oprleft = n::regtype AND oprright = 'text'::regtype) THEN
+      EXECUTE format('CREATE OPERATOR !~~ (LEFTARG = %s, RIGHTARG = text, FUNCTION = %I)', n, fn);
+    END IF;
+  END LOOP;
   -- bit vs int
   FOR i IN 1..2 LOOP
     fn := 'tsql_' || names[i] || '_bool_int';
@@ -95,6 +108,9 @@ CREATE OR REPLACE FUNCTION charindex(text, text, integer) RETURNS integer LANGUA
 CREATE OR REPLACE FUNCTION year(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT CAST(extract(year FROM $1) AS integer)';
 CREATE OR REPLACE FUNCTION month(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT CAST(extract(month FROM $1) AS integer)';
 CREATE OR REPLACE FUNCTION day(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT CAST(extract(day FROM $1) AS integer)';
+CREATE OR REPLACE FUNCTION year(text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT year(CAST($1 AS timestamp))';
+CREATE OR REPLACE FUNCTION month(text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT month(CAST($1 AS timestamp))';
+CREATE OR REPLACE FUNCTION day(text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT day(CAST($1 AS timestamp))';
 CREATE OR REPLACE FUNCTION replicate(text, integer) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT repeat($1, $2)';
 CREATE OR REPLACE FUNCTION space(integer) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT repeat('' '', $1)';
 CREATE OR REPLACE FUNCTION stuff(text, integer, integer, text) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT overlay($1 placing $4 from $2 for $3)';
@@ -106,8 +122,8 @@ CREATE OR REPLACE FUNCTION left(numeric, integer) RETURNS text LANGUAGE sql IMMU
 CREATE OR REPLACE FUNCTION right(integer, integer) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT right(CAST($1 AS text), $2)';
 CREATE OR REPLACE FUNCTION right(bigint, integer) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT right(CAST($1 AS text), $2)';
 CREATE OR REPLACE FUNCTION right(numeric, integer) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT right(CAST($1 AS text), $2)';
-CREATE OR REPLACE FUNCTION substring(integer, integer, integer) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT substr(CAST($1 AS text), $2, $3)';
-CREATE OR REPLACE FUNCTION substring(numeric, integer, integer) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT substr(CAST($1 AS text), $2, $3)';
+CREATE OR REPLACE FUNCTION "substring"(integer, integer, integer) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT substr(CAST($1 AS text), $2, $3)';
+CREATE OR REPLACE FUNCTION "substring"(numeric, integer, integer) RETURNS text LANGUAGE sql IMMUTABLE AS 'SELECT substr(CAST($1 AS text), $2, $3)';
 CREATE OR REPLACE FUNCTION floor(text) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT floor(CAST(trim($1) AS numeric))';
 CREATE OR REPLACE FUNCTION round(double precision, integer) RETURNS double precision LANGUAGE sql IMMUTABLE AS 'SELECT CAST(round(CAST($1 AS numeric), $2) AS double precision)';
 CREATE OR REPLACE FUNCTION round(numeric, integer, integer) RETURNS numeric LANGUAGE sql IMMUTABLE AS 'SELECT CASE WHEN $3 = 0 THEN round($1, $2) ELSE trunc($1, $2) END';
