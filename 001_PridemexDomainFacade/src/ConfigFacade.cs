@@ -18,7 +18,7 @@ namespace Pridemex.Domain.Facade
             EmailConfigBuilder b = new EmailConfigBuilder();
             // E-mail settings are written only under GRANDE; the USUARIO source is never written
             // here.
-            b.Write(EnumConfigType.GRANDE, e);
+            b.Write(EnumConfigType.DB, e);
         }
 
         [AutoResult]
@@ -27,7 +27,7 @@ namespace Pridemex.Domain.Facade
             EmailConfigBuilder b = new EmailConfigBuilder();
             // Reads with two config types, GRANDE and USUARIO, while saving writes only GRANDE, so
             // what is read back may differ from what was saved.
-            EmailConfig ret = b.Read(EnumConfigType.GRANDE, EnumConfigType.USUARIO);
+            EmailConfig ret = b.Read(EnumConfigType.DB, EnumConfigType.AppConfig);
             return ret;
         }
 
@@ -35,7 +35,7 @@ namespace Pridemex.Domain.Facade
         public void SalvarUsuario(UsuarioConfig e)
         {
             UsuarioConfigBuilder b = new UsuarioConfigBuilder();
-            b.Write(EnumConfigType.GRANDE, e);
+            b.Write(EnumConfigType.DB, e);
         }
 
         [AutoResult]
@@ -43,7 +43,7 @@ namespace Pridemex.Domain.Facade
         {
             UsuarioConfigBuilder b = new UsuarioConfigBuilder();
             // Same pattern as e-mail: reads GRANDE and USUARIO, writes only GRANDE.
-            UsuarioConfig ret = b.Read(EnumConfigType.GRANDE, EnumConfigType.USUARIO);
+            UsuarioConfig ret = b.Read(EnumConfigType.DB, EnumConfigType.AppConfig);
             return ret;
         }
 
@@ -53,7 +53,7 @@ namespace Pridemex.Domain.Facade
             ConfigurationBuilder b = new ConfigurationBuilder();
             // General configuration reads and writes only GRANDE, so a saved value is the one read
             // back.
-            Configuration ret = b.Read(EnumConfigType.GRANDE);
+            Configuration ret = b.Read(EnumConfigType.DB);
             return ret;
         }
 
@@ -61,7 +61,7 @@ namespace Pridemex.Domain.Facade
         public void SalvarConfiguration(Configuration e)
         {
             ConfigurationBuilder b = new ConfigurationBuilder();
-            b.Write(EnumConfigType.GRANDE, e);
+            b.Write(EnumConfigType.DB, e);
         }
     }
 }

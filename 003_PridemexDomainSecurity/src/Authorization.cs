@@ -19,7 +19,7 @@ namespace Pridemex.Domain.Security
 
 		public string ObterLicenca(string codCliente, string keyB)
 		{
-			var keyC = KeyHashCrypto.EncryptTo(EnumKeyHashCryptoType.MD5, codCliente + keyB, "KEY_HASH_SECRET_PLACEHOLDER");
+			var keyC = KeyHashCrypto.EncryptTo(EnumKeyHashCryptoType.HMACMD5, codCliente + keyB, "KEY_HASH_SECRET_PLACEHOLDER");
 			return keyC;
 		}
 	}

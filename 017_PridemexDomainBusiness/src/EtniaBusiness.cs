@@ -41,7 +41,7 @@ namespace Pridemex.Domain.Business
         /// <returns>Objeto do tipo Etnia.</returns>
         public Etnia ObterPorCodigo(int codigo)
         {
-            return _rep.Obter(codigo);
+            return _rep.ObterPorCodigo(codigo);
         }
 
         /// <summary>

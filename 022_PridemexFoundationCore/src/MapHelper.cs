@@ -9,7 +9,7 @@ namespace Pridemex.Foundation.Core
 		/// <summary>
 		/// Creates the target through Reflector, so TTarget must be constructible there.
 		/// </summary>
-		public static TTarget Map<TSource, TTarget>(TSource source)
+		public static TTarget Map<TSource, TTarget>(this TSource source)
 		{
 			var target = Reflector.CreateInstance<TTarget>();
 

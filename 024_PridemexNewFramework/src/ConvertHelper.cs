@@ -193,7 +193,7 @@ namespace Pridemex.NewFramework
         /// <summary>
         /// Convert.ToDateTime(value);
         /// </summary>
-        public static DateTime? ToNDateTime(object value)
+        public static DateTime? ToNDateTime(this object value)
         {
             return ConvertMatch(value, x => ParseToNDateTime(x), (DateTime?)null);
         }

@@ -1,9 +1,6 @@
 namespace Pridemex.Domain.Entities {
     using System;
     using Pridemex.Foundation.Core;
-    using Pridemex.Foundation.Core.Generator;
-    using Pridemex.Domain.Contracts;
-    using Pridemex.Foundation.Core.Entities;
 
     /// <summary>
     /// Documento do Registro Administrativo - Registro Administrativo

@@ -3,7 +3,6 @@ namespace Pridemex.Domain.Entities {
     using System.ComponentModel;
     using System.ComponentModel.DataAnnotations.Schema;
     using Pridemex.Foundation.Core;
-    using Pridemex.Foundation.Core.Entities;
 
     /// <summary>
     /// Municipality kept in CCMuni; the state is stored in IdEsta as an enum value.

@@ -10,7 +10,7 @@ namespace Pridemex.Domain.Entities
 {
     [Table("CCRegr")]
 	[Serializable]
-    public class Regra : IRule, IHierarchical<Regra>
+    public class Regra : IRule, IHierarchical<Regra>, IEntity
     {
 		public Regra() { }
 		

@@ -1,5 +1,6 @@
 using Pridemex.Domain.Entities;
 using Pridemex.Foundation.Core.Validation;
+using FluentValidation;
 using Pridemex.Foundation.Core;
 using Pridemex.NewFramework;
 

@@ -1,5 +1,6 @@
 using Pridemex.Domain.Entities;
 using Pridemex.Foundation.Core.Validation;
+using FluentValidation;
 using Pridemex.Foundation.Core;
 using Pridemex.NewFramework;
 
@@ -9,11 +10,9 @@ namespace Pridemex.Domain.Core
     {
         public PessoaJuridicaValidator()
         {
+            RuleSet("INSERIR", ValidarInserir);
         }
 
-        /// <summary>
-        /// Each call adds its rules to this validator again.
-        /// </summary>
         public void ValidarInserir()
         {
             // An empty CNPJ skips the format check, so only a given tax number must be valid.
@@ -22,7 +21,7 @@ namespace Pridemex.Domain.Core
                 .When(x => x.Cnpj.IsNotEmpty());
 
             RuleFor(x => x)
-            .Valid(x => x.IsExistente())
+            .Valid(x => !x.IsDuplicado())
             .WithMessage(DomainMessages.RegistroDuplicado);
         }
     }

@@ -38,10 +38,10 @@ namespace Pridemex.Domain.Identity
 
         public override IQueryable<Regra> WhereByIndex(Regra e)
         {
-            // A rule with system None on the probe matches rows of every system. Names match
+            // A rule with system Indefinido on the probe matches rows of every system. Names match
             // case-insensitively and only among rows with the same active flag.
             return Query(x => x.IsAtivo == e.IsAtivo &&
-                              (x.Sistema == e.Sistema || e.Sistema == EnumSistema.None) &&
+                              (x.Sistema == e.Sistema || e.Sistema == EnumSistema.Indefinido) &&
                               string.Compare(x.Nome, e.Nome, true) == 0);
         }
 
@@ -175,12 +175,12 @@ namespace Pridemex.Domain.Identity
         {
             var sistema = DomainHelper.Sistema.Tipo;
             // Rules with system None are shared, so they appear in every system's list.
-            var query = Query(x => x.Sistema == sistema || x.Sistema == EnumSistema.None);
+            var query = Query(x => x.Sistema == sistema || x.Sistema == EnumSistema.Indefinido);
             return query.QueryToList();
         }
         public IList<Regra> ListarPorSistema(EnumSistema sistema)
         {
-            var query = Query(x => x.Sistema == sistema || x.Sistema == EnumSistema.None);
+            var query = Query(x => x.Sistema == sistema || x.Sistema == EnumSistema.Indefinido);
             return query.QueryToList();
         }
         public IList<Regra> ListarPorUsuario(int idUsuario)
@@ -270,7 +270,7 @@ namespace Pridemex.Domain.Identity
             return
                 Query(
                     x =>
-                    (x.Sistema == sistema || x.Sistema == EnumSistema.None) && x.IdPai == null)
+                    (x.Sistema == sistema || x.Sistema == EnumSistema.Indefinido) && x.IdPai == null)
                     .QueryToList();
         }
         /// <summary>
@@ -290,7 +290,7 @@ namespace Pridemex.Domain.Identity
                 .Query().Join(qRegraGrupo, x => x.IdGrupo, x => x.Id, (x, y) => x)
                 .Select(x=>x.IdRegra);
 
-            var query = Query(x => (x.Sistema == sistema || x.Sistema == EnumSistema.None)
+            var query = Query(x => (x.Sistema == sistema || x.Sistema == EnumSistema.Indefinido)
                                      && (tipoUsuario == EnumUserType.Admin || rGrupo.Contains(x.Id)));
             var qFinal = query.ToList().JoinNodes();
             return qFinal.ToList();
@@ -323,7 +323,7 @@ namespace Pridemex.Domain.Identity
         {
             var sistema = DomainHelper.Sistema.Tipo;
             var rGrupo = Set<GrupoUsuarioRegra>().Query(x => x.IdGrupo == idGrupo);
-            var rTotal = Query(x => (x.Sistema == sistema || x.Sistema == EnumSistema.None)).ToList();
+            var rTotal = Query(x => (x.Sistema == sistema || x.Sistema == EnumSistema.Indefinido)).ToList();
             var qJoin = rTotal
                 .Join(rGrupo, x => x.Id, y => y.IdRegra, (x, y) => x);
 

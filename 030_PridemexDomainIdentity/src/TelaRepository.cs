@@ -267,11 +267,11 @@ namespace Pridemex.Domain.Identity
 
             // Custom screens are shown to authenticated users only when they have no rule or one
             // of the group rules, and to Admin always; Root does not match the Custom branch.
-            var telaAcesso = tela.Where(x => (x.Exibicao == EnumTipoAcesso.Publico) ||
-                                 (x.Exibicao == EnumTipoAcesso.SomenteAdmin && tipoUsuario == EnumUserType.Admin) ||
+            var telaAcesso = tela.Where(x => (x.Exibicao == EnumTipoAcesso.Todos) ||
+                                 (x.Exibicao == EnumTipoAcesso.Admin && tipoUsuario == EnumUserType.Admin) ||
                                  (x.Exibicao == EnumTipoAcesso.Root && tipoUsuario == EnumUserType.Root) ||
                                  (x.Exibicao == EnumTipoAcesso.Admin && (tipoUsuario == EnumUserType.Admin || tipoUsuario == EnumUserType.Root)) ||
-                                 (x.Exibicao == EnumTipoAcesso.Custom &&
+                                 (x.Exibicao == EnumTipoAcesso.Autenticado &&
                                   ((tipoUsuario == EnumUserType.Authenticated &&
                                     (x.IdRegra == null || idRegras.Contains(x.IdRegra.Value))) || tipoUsuario == EnumUserType.Admin)));
             

@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using Pridemex.Domain.Entities;
+using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Core.Configuration;
 using Pridemex.Foundation.Core.Map;
 using Pridemex.NewFramework;

@@ -210,7 +210,7 @@ namespace Pridemex.Domain.Identity
             var retorno = true;
             switch(tela.GetExibicao())
             {
-                case EnumTipoAcesso.Authenticated:
+                case EnumTipoAcesso.Autenticado:
                     retorno = this.HasAcessoTela(tela);
                     break;
                 case EnumTipoAcesso.Admin:
@@ -219,10 +219,10 @@ namespace Pridemex.Domain.Identity
                 case EnumTipoAcesso.Master:
                     retorno = this.Tipo.HasEnum(EnumUserType.Root);
                     break;
-                case EnumTipoAcesso.MasterOrAdmin:
+                case EnumTipoAcesso.Root:
                     retorno = this.Tipo.HasEnum(EnumUserType.Root, EnumUserType.Admin);
                     break;
-                case EnumTipoAcesso.Hidden:
+                case EnumTipoAcesso.Nenhum:
                     retorno = false;
                     break;
             }

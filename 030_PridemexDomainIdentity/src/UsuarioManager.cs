@@ -119,7 +119,7 @@ namespace Pridemex.Domain.Identity
 
         public void SalvarUsuario(Usuario e)
         {
-            _validator.ValidateThrow(e);
+            _validator.ValidateThrow(e, "INSERIR");
 
             // Confirmation is checked only when a password was supplied, so an edit with an empty
             // password skips it.

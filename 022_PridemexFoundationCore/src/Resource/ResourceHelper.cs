@@ -50,7 +50,7 @@ namespace Pridemex.Foundation.Core.Resource
         /// <summary>
         /// Retorna o valor do resource a partir de uma chave e valores.
         /// </summary>
-        public static string GetMessage<TResource>(string name, params object[] args) where TResource : IMessageResource
+        public static string GetMessage<TResource>(this string name, params object[] args) where TResource : IMessageResource
         {
             // Creates a new instance on every call, so TResource needs a constructor Reflector can
             // use.
