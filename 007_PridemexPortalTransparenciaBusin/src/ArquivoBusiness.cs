@@ -40,7 +40,7 @@ namespace Pridemex.PortalTransparencia.Business
                 var log = new Log();
                 log.NomTabela = EnumTabela.Arquivo.ToString();
                 log.IdRegistro = arquivo.Id;
-				log.DesEvento = novoRegistro ? EnumTabelaEvento.Salvar.ToString() : EnumTabelaEvento.Alterar.ToString();
+				log.DesEvento = novoRegistro ? EnumTabelaEvento.Inseriu.ToString() : EnumTabelaEvento.Modificou.ToString();
                 log.DesLog = arquivo.Resumo;
                 _busLog.Salvar(log);
             }
@@ -59,7 +59,7 @@ namespace Pridemex.PortalTransparencia.Business
             var log = new Log();
             log.NomTabela = EnumTabela.Arquivo.ToString();
             log.IdRegistro = id;
-            log.DesEvento = EnumTabelaEvento.Excluir.ToString();
+            log.DesEvento = EnumTabelaEvento.Excluiu.ToString();
             log.DesLog = resumo;
             _busLog.Salvar(log);
         }

@@ -65,7 +65,7 @@ namespace Pridemex.PortalTransparencia.Business
             var log = new Log();
             log.NomTabela = EnumTabela.ArquivoItem.ToString();
             log.IdRegistro = arquivo.Id;
-            log.DesEvento = EnumTabelaEvento.Salvar.ToString();
+            log.DesEvento = EnumTabelaEvento.Inseriu.ToString();
             log.DesLog = arquivo.Resumo;
             _busLog.Salvar(log);
         }
@@ -81,7 +81,7 @@ namespace Pridemex.PortalTransparencia.Business
             var log = new Log();
             log.NomTabela = EnumTabela.ArquivoItem.ToString();
             log.IdRegistro = id;
-            log.DesEvento = EnumTabelaEvento.Excluir.ToString();
+            log.DesEvento = EnumTabelaEvento.Excluiu.ToString();
             log.DesLog = resumo;
             _busLog.Salvar(log);
         }

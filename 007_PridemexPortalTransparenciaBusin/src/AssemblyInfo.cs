@@ -1,11 +1,5 @@
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Pridemex.NewFramework.Aspect;
-using PostSharp.Aspects.Configuration;
-
-[assembly: ErrorHandling(AttributeTargetTypes = "Pridemex.PortalTransparencia.Business.*.*BusinessServices.*",
-        AttributeTargetAssemblies = "Pridemex.PortalTransparencia.Business", AttributeTargetMembers = "*",
-            AttributeExclude = false, Kind = EHAspectKind.ExceptionEntLib)]
 
 
 // Geral sobre informações do assembly são controlados através do seguinte 

@@ -5,8 +5,6 @@ using System.Linq;
 using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Core.Data;
 using Pridemex.Domain.Contract;
-using Pridemex.PortalTransparencia.Core.Error;
-using Pridemex.PortalTransparencia.Core.Util;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 
@@ -54,11 +52,11 @@ namespace Pridemex.PortalTransparencia.Business
             var despesas = new List<Despesa>();
             // An expense type outside the three handled values yields an empty list rather than an
             // error.
-            if (tipoDespesa == EnumTipoDespesa.Empenhadas)
+            if (tipoDespesa == EnumTipoDespesa.Empenhada)
                 despesas = PesquisarEmpenhadas(entidade, inicial, final, codigoFornecedor);
-            else if (tipoDespesa == EnumTipoDespesa.Liquidadas)
+            else if (tipoDespesa == EnumTipoDespesa.Liquidada)
                 despesas = PesquisarLiquidadas(entidade, inicial, final, codigoFornecedor);
-            else if (tipoDespesa == EnumTipoDespesa.Pagas)
+            else if (tipoDespesa == EnumTipoDespesa.Paga)
                 despesas = PesquisarPagas(entidade, inicial, final, codigoFornecedor);
 
             // Budget-sheet ranges by sheet code: below 5000, 5000 to 5999, and 6000 or above. A
@@ -90,15 +88,15 @@ namespace Pridemex.PortalTransparencia.Business
             {
                 case EnumFiltroDespesa.Acao:
                     return list.Where(x => x.CodigoAcao == codigoFiltro).ToList();
-                case EnumFiltroDespesa.Natureza:
+                case EnumFiltroDespesa.Categoria:
                     return list.Where(x => x.CodigoCategoria == codigoFiltro).ToList();
-                case EnumFiltroDespesa.Fonte:
+                case EnumFiltroDespesa.FonteDeRecursos:
                     return list.Where(x => x.CodigoDestinacaoRecurso == codigoFiltro).ToList();
                 case EnumFiltroDespesa.Orgao:
                     return list.Where(x => x.CodigoOrgao == codigoFiltro).ToList();
                 case EnumFiltroDespesa.Programa:
                     return list.Where(x => x.CodigoPrograma == codigoFiltro).ToList();
-                case EnumFiltroDespesa.SubFuncao:
+                case EnumFiltroDespesa.SubFuncoes:
                     return list.Where(x => x.CodigoSubFuncao == codigoFiltro).ToList();
                 default:
                     return list;

@@ -40,9 +40,9 @@ namespace Pridemex.PortalTransparencia.Business
             // no rows.
             switch (tipo)
             {
-                // The "all" option reads the advance-payment source, which is the only branch that
-                // takes the advance status filter.
-                case EnumDiariaViagemAdiantamento.Todas:
+                // Advances have their own source, the only branch that takes the advance status
+                // filter.
+                case EnumDiariaViagemAdiantamento.Adiantamento:
                     list = this._rep.ListarAdiantamento(codigoEntidade, inicial, final, codigoFornecedor, statusAdiantamento).ToList();
                     break;
 

@@ -28,7 +28,8 @@ namespace Pridemex.PortalTransparencia.Business
 
         public IList<FolhaPagamento> Listar()
         {
-            // Listar and Obter ignore the TipoFolha parameter and always use the main repository.
+            // Listar and Obter ignore the TipoSistemaFolha parameter and always use the main
+            // repository.
             return this._rep.Listar();
         }
 
@@ -36,10 +37,10 @@ namespace Pridemex.PortalTransparencia.Business
         {
             // Same source switch as the other payroll queries; the result is returned unsorted, as
             // the repository gives it.
-            var parametro = ParametroHelper.Obter(EnumTipoParametro.TipoFolha);
+            var parametro = ParametroHelper.Obter(EnumTipoParametro.TipoSistemaFolha);
             var tipoSistema = EnumHelper.GetEnum<EnumTipoSistemaFolha>(parametro.Valor);
 
-            if (tipoSistema == EnumTipoSistemaFolha.Caixa)
+            if (tipoSistema == EnumTipoSistemaFolha.Vb)
             {
                 return this._rep.ListarCargoFuncao(ano, mes, codigoCargoFuncao);
             }
@@ -52,10 +53,10 @@ namespace Pridemex.PortalTransparencia.Business
         public IList<FolhaPagamento> ListarServidor(int ano, int mes, int codigoEstrutAdm, int codigoServidor)
         {
             var list = new List<FolhaPagamento>();
-            var parametro = ParametroHelper.Obter(EnumTipoParametro.TipoFolha);
+            var parametro = ParametroHelper.Obter(EnumTipoParametro.TipoSistemaFolha);
             var tipoSistema = EnumHelper.GetEnum<EnumTipoSistemaFolha>(parametro.Valor);
 
-            if (tipoSistema == EnumTipoSistemaFolha.Caixa)
+            if (tipoSistema == EnumTipoSistemaFolha.Vb)
             {
                 // The department code is not sent to the repository; department filtering happens
                 // in memory below.

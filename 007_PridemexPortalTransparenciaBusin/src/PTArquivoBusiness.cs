@@ -66,7 +66,7 @@ namespace Pridemex.PortalTransparencia.Business
         /// </summary>
         private void AtualizarDados(IList<PTArquivo> list)
         {
-            foreach (var update in list.Where(x => x.Acao.HasFlag(EnumTipoAcao.Alterar)))
+            foreach (var update in list.Where(x => x.Acao.HasFlag(EnumTipoAcao.Alterado)))
             {
                 // Rows with Id zero or below are new and have nothing stored to copy from.
                 if (update.Id > 0)
@@ -119,7 +119,7 @@ namespace Pridemex.PortalTransparencia.Business
                 // A missing Id returns whatever Obter gives back, and the next line sets a field
                 // on it.
                 var arq = Obter(item.Id);
-                arq.Acao = EnumTipoAcao.Alterar;
+                arq.Acao = EnumTipoAcao.Alterado;
                 arq.IdPai = idDestino;
                 _rep.Salvar(arq);
 
@@ -134,12 +134,12 @@ namespace Pridemex.PortalTransparencia.Business
         }
 
         /// <summary>
-        /// For every row marked Ignorar, all of its direct children are deleted; the row itself
-        /// stays.
+        /// For every row marked for deletion, all of its direct children left in the database are
+        /// deleted too.
         /// </summary>
         private void ExcluirNaoUtilizados(IList<PTArquivo> list)
         {
-            foreach (var item in list.Where(x => x.Acao == EnumTipoAcao.Ignorar))
+            foreach (var item in list.Where(x => x.Acao.HasFlag(EnumTipoAcao.Excluido)))
             {
                 var filhos = ObterPorIdPai(item.Id);
                 foreach (var filho in filhos)
@@ -214,7 +214,7 @@ namespace Pridemex.PortalTransparencia.Business
                 var filePath = serverPath + arq.Nome;
                 if (System.IO.File.Exists(filePath))
                 {
-                    arq.Acao = EnumTipoAcao.Alterar;
+                    arq.Acao = EnumTipoAcao.Alterado;
                     arq.Dados = System.IO.File.ReadAllBytes(filePath);
                     _rep.Salvar(arq);
                 }

@@ -39,8 +39,8 @@ namespace Pridemex.PortalTransparencia.Business
         }
 
         /// <summary>
-        /// Looks up a parameter by its type; the payroll classes rely on this for the TipoFolha
-        /// setting.
+        /// Looks up a parameter by its type; the payroll classes rely on this for the
+        /// TipoSistemaFolha setting.
         /// </summary>
         public Parametro ObterPorTipo(EnumTipoParametro tipo)
         {

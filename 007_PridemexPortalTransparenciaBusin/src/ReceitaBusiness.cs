@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Pridemex.Foundation.Core;
-using Pridemex.PortalTransparencia.Core.Error;
-using Pridemex.PortalTransparencia.Core.Util;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 using Pridemex.Foundation.Core.Data;

@@ -32,12 +32,12 @@ namespace Pridemex.PortalTransparencia.Business
         public IList<ServidorFolhaPagamento> Listar()
         {
             var list = new List<ServidorFolhaPagamento>();
-            // The stored TipoFolha parameter decides the source: Caixa reads the main repository,
-            // any other value reads the web repository.
-            var parametro = ParametroHelper.Obter(EnumTipoParametro.TipoFolha);
+            // The stored TipoSistemaFolha parameter decides the source: Vb reads the main
+            // repository, any other value reads the web repository.
+            var parametro = ParametroHelper.Obter(EnumTipoParametro.TipoSistemaFolha);
             var tipoSistema = EnumHelper.GetEnum<EnumTipoSistemaFolha>(parametro.Valor);
 
-            if (tipoSistema == EnumTipoSistemaFolha.Caixa)
+            if (tipoSistema == EnumTipoSistemaFolha.Vb)
             {
                 list = _rep.Listar().ToList();
             }
@@ -47,7 +47,7 @@ namespace Pridemex.PortalTransparencia.Business
             }
 
             // Names are normalised to the standard display format before sorting by code.
-            list.ForEach(x => x.Nome = StringHelper.FormatoPadrao(x.Nome));
+            list.ForEach(x => x.Nome = x.Nome.FormatoPadrao());
             return list.OrderBy(x => x.Codigo).ToList();
         }
     }

@@ -30,8 +30,8 @@ namespace Pridemex.PortalTransparencia.Business
             var log = new Log();
             log.NomTabela = EnumTabela.TipoArquivo.ToString();
             log.IdRegistro = tipoArquivo.Id;
-            log.DesEvento = novoRegistro ? EnumTabelaEvento.Salvar.ToString() : 
-				EnumTabelaEvento.Alterar.ToString();
+            log.DesEvento = novoRegistro ? EnumTabelaEvento.Inseriu.ToString() : 
+				EnumTabelaEvento.Modificou.ToString();
 			log.DesLog = tipoArquivo.Resumo;
 			_busLog.Salvar(log);
         }
@@ -50,7 +50,7 @@ namespace Pridemex.PortalTransparencia.Business
             var log = new Log();
             log.NomTabela = EnumTabela.TipoArquivo.ToString();
             log.IdRegistro = id;
-            log.DesEvento = EnumTabelaEvento.Excluir.ToString();
+            log.DesEvento = EnumTabelaEvento.Excluiu.ToString();
             log.DesLog = resumo;
             _busLog.Salvar(log);
         }

@@ -19,7 +19,7 @@ namespace Pridemex.PortalTransparencia.Core
             var parametro = ParametroHelper.Obter(EnumTipoParametro.TipoSistemaFolha);
             var sistemaFolha = EnumHelper.GetEnum<EnumTipoSistemaFolha>(parametro.Valor);
 
-            if (sistemaFolha == EnumTipoSistemaFolha.Local)
+            if (sistemaFolha == EnumTipoSistemaFolha.Vb)
             {
                 var repository = IoC.TryResolve<ICargoFuncaoRepository>();
                 cargosFuncao = repository.Listar().ToList();

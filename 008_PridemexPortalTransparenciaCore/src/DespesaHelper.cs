@@ -148,10 +148,10 @@ namespace Pridemex.PortalTransparencia.Core
             {
                 case EnumFiltroDespesa.Acao: return PadronizarFiltro(IoC.TryResolve<IAcaoRepository>().Listar(exercicio));
                 case EnumFiltroDespesa.Categoria: return PadronizarFiltro(IoC.TryResolve<ICategoriaRepository>().Listar(exercicio));
-                case EnumFiltroDespesa.FonteRecurso: return PadronizarFiltro(IoC.TryResolve<IFonteDeRecursoRepository>().Listar(exercicio));
+                case EnumFiltroDespesa.FonteDeRecursos: return PadronizarFiltro(IoC.TryResolve<IFonteDeRecursoRepository>().Listar(exercicio));
                 case EnumFiltroDespesa.Orgao: return PadronizarFiltro(IoC.TryResolve<IOrgaoRepository>().Listar(exercicio));
                 case EnumFiltroDespesa.Programa: return PadronizarFiltro(IoC.TryResolve<IProgramaRepository>().Listar(exercicio));
-                case EnumFiltroDespesa.SubFuncao: return PadronizarFiltro(IoC.TryResolve<ISubFuncaoRepository>().Listar(exercicio));
+                case EnumFiltroDespesa.SubFuncoes: return PadronizarFiltro(IoC.TryResolve<ISubFuncaoRepository>().Listar(exercicio));
                 default: return null;
             }
         }

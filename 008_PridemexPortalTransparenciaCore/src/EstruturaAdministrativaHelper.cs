@@ -16,7 +16,7 @@ namespace Pridemex.PortalTransparencia.Core
             var parametro = ParametroHelper.Obter(EnumTipoParametro.TipoSistemaFolha);
             var sistemaFolha = EnumHelper.GetEnum<EnumTipoSistemaFolha>(parametro.Valor);
 
-            if (sistemaFolha == EnumTipoSistemaFolha.Local)
+            if (sistemaFolha == EnumTipoSistemaFolha.Vb)
             {
                 var repository = IoC.TryResolve<IEstruturaAdministrativaRepository>();
                 return repository.Listar();

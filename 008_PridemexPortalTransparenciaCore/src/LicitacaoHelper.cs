@@ -8,8 +8,8 @@ namespace Pridemex.PortalTransparencia.Core
     public static class LicitacaoHelper
     {
         /// <summary>
-        /// Values are trimmed first, so whitespace-only input counts as "" and maps to Cadastrado.
-        /// Null skips the trim, matches no case and maps to Classificado, as does any unlisted
+        /// Values are trimmed first, so whitespace-only input counts as "" and maps to EmAberto.
+        /// Null skips the trim, matches no case and maps to EmAndamento, as does any unlisted
         /// code.
         /// </summary>
         public static EnumStatusLicitacao PadronizarStatusLicitacao(string flStatus)
@@ -20,15 +20,15 @@ namespace Pridemex.PortalTransparencia.Core
             switch (flStatus)
             {
                 case "":
-                    return EnumStatusLicitacao.Cadastrado;
+                    return EnumStatusLicitacao.EmAberto;
                 case "F":
                 case "K":
-                    return EnumStatusLicitacao.Homologado;
+                    return EnumStatusLicitacao.Encerrada;
                 case "J":
                 case "P":
-                    return EnumStatusLicitacao.Revogado;
+                    return EnumStatusLicitacao.Revogada;
                 default:
-                    return EnumStatusLicitacao.Classificado;
+                    return EnumStatusLicitacao.EmAndamento;
             }
         }
 

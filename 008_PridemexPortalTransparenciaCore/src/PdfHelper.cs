@@ -1,24 +1,25 @@
-using iTextSharp.text.pdf.parser;
 using System.IO;
-using iTextSharp.text.pdf;
+using UglyToad.PdfPig;
+using UglyToad.PdfPig.Content;
+using UglyToad.PdfPig.DocumentLayoutAnalysis.TextExtractor;
 
 namespace Pridemex.PortalTransparencia.Core
 {
     public class PdfHelper
     {
         /// <summary>
-        /// iTextSharp numbers pages from 1, so the loop runs 1..NumberOfPages inclusive. Each
-        /// page's text is followed by a line break, and the whole result is normalized by
-        /// FormatoPadrao: accents removed, upper case, trimmed.
+        /// Each page's text, in content order, is followed by a line break, and the whole result
+        /// is normalized by FormatoPadrao: accents removed, upper case, trimmed.
         /// </summary>
         public static string GetString(byte[] binaryFile)
         {
-            PdfReader reader = new PdfReader(binaryFile);
-
             StringWriter output = new StringWriter();
-            for (int i = 1; i <= reader.NumberOfPages; i++)
+            using (PdfDocument document = PdfDocument.Open(binaryFile))
             {
-                output.WriteLine(PdfTextExtractor.GetTextFromPage(reader, i, new SimpleTextExtractionStrategy()));
+                foreach (Page page in document.GetPages())
+                {
+                    output.WriteLine(ContentOrderTextExtractor.GetText(page));
+                }
             }
             return StringHelper.FormatoPadrao(output.ToString());
         }

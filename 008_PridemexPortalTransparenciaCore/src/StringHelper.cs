@@ -23,13 +23,13 @@ namespace Pridemex.PortalTransparencia.Core
             {
                 case EnumExportFormat.Excel:
                     return  fileName + ".xls";
-                case EnumExportFormat.Jpeg:
+                case EnumExportFormat.Image:
                     return fileName + ".jpg";
-                case EnumExportFormat.Pdf:
+                case EnumExportFormat.PDF:
                     return fileName + ".pdf";
-                case EnumExportFormat.Txt:
+                case EnumExportFormat.Text:
                     return fileName + ".txt";
-                case EnumExportFormat.Csv:
+                case EnumExportFormat.CSV:
                     return fileName + ".csv"; 
                 default:
                     return string.Empty;
@@ -48,14 +48,14 @@ namespace Pridemex.PortalTransparencia.Core
                 string _extensao = fileName.Substring(_poz, 4).ToLower();
                 switch (_extensao)
                 {
-                    case ".csv": return EnumExportFormat.Csv;
+                    case ".csv": return EnumExportFormat.CSV;
                     case ".xls": return EnumExportFormat.Excel;
-                    case ".jpg": return EnumExportFormat.Jpeg;
-                    case ".pdf": return EnumExportFormat.Pdf;
-                    case ".txt": return EnumExportFormat.Txt;
+                    case ".jpg": return EnumExportFormat.Image;
+                    case ".pdf": return EnumExportFormat.PDF;
+                    case ".txt": return EnumExportFormat.Text;
                 }
             }
-            return EnumExportFormat.Pdf;
+            return EnumExportFormat.PDF;
         }
         /// <summary>
         /// The text is HTML-encoded first, so only the tags produced from the markers are live

@@ -33,15 +33,15 @@ namespace Pridemex.PortalTransparencia.Core
 
                 if (passouTelaPai)
                 {
-                    if (usuarioLogado.Tipo == EnumUserType.Servidor && (tela.ExibicaoAtual == EnumTipoAcesso.Todos || tela.ExibicaoAtual == EnumTipoAcesso.Servidores))
+                    if (usuarioLogado.Tipo == EnumUserType.Admin && (tela.ExibicaoAtual == EnumTipoAcesso.Todos || tela.ExibicaoAtual == EnumTipoAcesso.Admin))
                     {
                         menusConsultas.Add(tela);
                     }
-                    else if (usuarioLogado.Tipo == EnumUserType.Usuario && (tela.ExibicaoAtual == EnumTipoAcesso.Todos || tela.ExibicaoAtual == EnumTipoAcesso.Usuarios || tela.ExibicaoAtual == EnumTipoAcesso.TodosLogado))
+                    else if (usuarioLogado.Tipo == EnumUserType.Authenticated && (tela.ExibicaoAtual == EnumTipoAcesso.Todos || tela.ExibicaoAtual == EnumTipoAcesso.Autenticado))
                     {
                         menusConsultas.Add(tela);
                     }
-                    else if (usuarioLogado.Tipo == EnumUserType.Sistema && (tela.ExibicaoAtual == EnumTipoAcesso.Todos || tela.ExibicaoAtual == EnumTipoAcesso.TodosLogado))
+                    else if (usuarioLogado.Tipo == EnumUserType.Root && (tela.ExibicaoAtual == EnumTipoAcesso.Todos || tela.ExibicaoAtual == EnumTipoAcesso.Autenticado))
                     {
                         menusConsultas.Add(tela);
                     }

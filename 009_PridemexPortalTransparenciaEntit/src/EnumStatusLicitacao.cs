@@ -14,6 +14,8 @@ namespace Pridemex.PortalTransparencia.Entities
         [Description("EM ANDAMENTO")]
         EmAndamento = 2,
         [Description("ENCERRADA")]
-        Encerrada = 3
+        Encerrada = 3,
+        [Description("REVOGADA")]
+        Revogada = 4
     }
 }

@@ -17,6 +17,12 @@ namespace Pridemex.PortalTransparencia.Entities
         [Description("EXTRAORÇAMENTÁRIO")]
         Extraorcamentario = 3,
         [Description("RESTOS A PAGAR")]
-        RestosAPagar = 4
+        RestosAPagar = 4,
+        [Description("ORÇAMENTÁRIA - FOLHA")]
+        OrcamentariaFolha = 5,
+        [Description("ORÇAMENTÁRIA - INVESTIMENTOS")]
+        OrcamentariaInvestimentos = 6,
+        [Description("ADMINISTRATIVA / EXTRAORÇAMENTÁRIA")]
+        AdministrativaExtraOrcamentaria = 7
     }
 }

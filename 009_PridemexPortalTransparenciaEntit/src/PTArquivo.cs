@@ -15,7 +15,7 @@ namespace Pridemex.PortalTransparencia.Entities
     /// </summary>
     [Serializable()]
     [Table("PTArqu")]
-    public class PTArquivo : IEntity, IHierarchicalCode<PTArquivo>
+    public class PTArquivo : IEntity, IHierarchicalCode<PTArquivo>, IMultiEntity
     {
         //---------------------------------------------------------------
         #region Key Properties

@@ -46,6 +46,10 @@ namespace Pridemex.PortalTransparencia.Entities
             // Decimals map to precision 18 and scale 4, so a value such as 1.2345 is stored whole
             // rather than rounded to 1.23.
             modelBuilder.Conventions.Add(new DecimalPropertyConvention(18, 4));
+            // The file categories are read through repositories only, so they have no set above.
+            modelBuilder.Entity<TipoArquivo>();
+            modelBuilder.Entity<Arquivo>();
+            modelBuilder.Entity<ArquivoItem>();
             // Base configuration runs after the decimal convention has been swapped in.
             base.OnModelCreating(modelBuilder);
         }

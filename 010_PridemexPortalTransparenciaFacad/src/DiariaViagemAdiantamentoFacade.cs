@@ -5,7 +5,6 @@ using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 using System.Transactions;
 using Pridemex.Foundation.Core.Aspect;
-using Pridemex.PortalTransparencia.Report;
 
 namespace Pridemex.PortalTransparencia.Facade
 {

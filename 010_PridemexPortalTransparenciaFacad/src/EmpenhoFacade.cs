@@ -3,9 +3,6 @@ using Pridemex.Foundation;
 using Pridemex.Foundation.Core.Aspect;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
-using Pridemex.PortalTransparencia.Entities.Filters;
-using Pridemex.PortalTransparencia.Report;
-using Pridemex.PortalTransparencia.Entities.Commons;
 
 
 namespace Pridemex.PortalTransparencia.Facade

@@ -3,7 +3,6 @@ using Pridemex.Foundation.Core;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 using Pridemex.Foundation.Core.Aspect;
-using Pridemex.PortalTransparencia.Report;
 
 namespace Pridemex.PortalTransparencia.Facade
 {

@@ -2,7 +2,6 @@ using Pridemex.Foundation.Core;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 using System.Collections.Generic;
-using Pridemex.Foundation.Core.Dependency;
 
 namespace Pridemex.PortalTransparencia.Facade
 {

@@ -5,7 +5,6 @@ namespace Pridemex.PortalTransparencia.Facade
     using Foundation.Core.Aspect;
     using Pridemex.PortalTransparencia.Contract;
     using Pridemex.PortalTransparencia.Entities;
-    using Pridemex.PortalTransparencia.Report;
 
     /// <summary>
     /// Service-layer entry for published files: every public call forwards unchanged to the

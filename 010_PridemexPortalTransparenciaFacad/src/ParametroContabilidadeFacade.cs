@@ -7,7 +7,6 @@ namespace Pridemex.PortalTransparencia.Facade
     using Pridemex.PortalTransparencia.Entities;
     using PostSharp.Aspects;
     using PostSharp.Extensibility;
-    using Pridemex.Foundation.Core.Dependency;
 
     /// <summary>
     /// Facade over the accounting parameter business layer; each public method only forwards to it,

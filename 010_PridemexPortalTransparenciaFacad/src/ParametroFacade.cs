@@ -3,9 +3,6 @@ using Pridemex.Foundation.Core;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 using Pridemex.Foundation.Core.Aspect;
-using Pridemex.Foundation.Core.Aspect.Caching;
-using Pridemex.Foundation.Core.Logger;
-using Pridemex.PortalTransparencia.Report;
 
 namespace Pridemex.PortalTransparencia.Facade
 {

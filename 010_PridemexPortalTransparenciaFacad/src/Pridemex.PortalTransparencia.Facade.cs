@@ -2,7 +2,6 @@ using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Core.Aspect;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
-using Pridemex.PortalTransparencia.Report;
 using System;
 using System.Collections.Generic;
 

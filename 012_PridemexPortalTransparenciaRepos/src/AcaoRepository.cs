@@ -17,7 +17,7 @@ namespace Pridemex.PortalTransparencia.Repository
         {
             // The fiscal year selects the database; within it, only actions of the highest
             // planning movement id are returned.
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Banco, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
 
             const string sql = @"
                 SELECT	id_Acao     AS Id

@@ -19,7 +19,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public override IList<CargoFuncao> Listar()
         {
-            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.FolhaPagamento);
+            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Folha);
             var cargo = this._conn.Query<CargoFuncao>(@"
                 SELECT	cd_CargoFuncao      AS Codigo
 		                , ds_CargoFuncao    AS Descricao

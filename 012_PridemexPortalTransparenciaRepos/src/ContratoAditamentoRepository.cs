@@ -23,7 +23,7 @@ namespace Pridemex.PortalTransparencia.Repository
         {
             // Amendments are read from the web server, the same server that ContratoRepository
             // uses for contracts.
-            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Web);
+            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
 
             string cmmdText =
                         @"

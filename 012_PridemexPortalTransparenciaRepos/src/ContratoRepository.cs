@@ -23,7 +23,7 @@ namespace Pridemex.PortalTransparencia.Repository
             public IList<Contrato> Pesquisar(DateTime inicial, DateTime final, int tipoContrato, int codigoFornecedor)
         {
 
-            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Web);
+            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
 
             // The inner joins drop any contract that has no matching supplier, status or contract
             // type. They also drop every row when there is no 'COMP' row in PRIDEMEXControlaData.
@@ -79,7 +79,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public Anexo ObterAnexo(int id)
         {
-            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Web);
+            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
 
             string cmmdText =
                     @"
@@ -106,7 +106,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<Anexo> ListarAnexos(int exercicio, int numero)
         {
-            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Web);
+            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
 
             string cmmdText =
                     @"
@@ -133,7 +133,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<int> ListarExercicios()
         {
-            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Web);
+            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
             int? menor = 0;
             int? maior = 0;
 

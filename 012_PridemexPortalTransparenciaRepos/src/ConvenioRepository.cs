@@ -20,7 +20,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<Convenio> Listar(int exer, int tipoContrato, int codigoFornecedor)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Banco, exer);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exer);
 
             // The supplier join matches on organisation, fiscal year and supplier code together,
             // so an agreement whose supplier is not registered for the same year drops out of the
@@ -67,7 +67,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<Convenio> Pesquisar(int exer, int Conveniotipo, int codigoFornecedor)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Banco, exer);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exer);
 
             const string sql = @"
                         select  contconvenio.cd_convenio as Numero

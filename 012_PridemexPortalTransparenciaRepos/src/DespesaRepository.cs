@@ -35,7 +35,7 @@ namespace Pridemex.PortalTransparencia.Repository
 
         private void ConfigurarConexao(int exercicio)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.SQLServer, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
         }
 
         
@@ -53,18 +53,18 @@ namespace Pridemex.PortalTransparencia.Repository
             // Estabelecendo Conexão ***
             //*******************************************************
 
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.SQLServer, exStart);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exStart);
 
 
             // Buffered query: all rows are read before returning, so ToList below only copies
             // them.
             var result = _conn.Query<Despesa>(ProcedimentoHelper.ListarDespesasEmpenhadas(), new
             {
-                entidade1 = entidade,
-                exercicio1 = exStart,
-                dtInicio1 = dStart_Start,
-                dtFim1 = dEnd_Start,
-                fornecedor1 = codigoFornecedor
+                entidade = entidade,
+                exer = exStart,
+                emissaoInicial = dStart_Start,
+                emissaoFinal = dEnd_Start,
+                codigoFornecedor = codigoFornecedor
             }, null, true, null, null);
 
 
@@ -86,16 +86,16 @@ namespace Pridemex.PortalTransparencia.Repository
             // Estabelecendo Conexão ***
             //*******************************************************
 
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.SQLServer, exStart);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exStart);
 
 
             var result = _conn.Query<Despesa>(ProcedimentoHelper.ListarDespesasEmpenhadasAntigo(), new
             {
-                entidade1 = entidade,
-                exercicio1 = exStart,
-                dtInicio1 = dStart_Start,
-                dtFim1 = dEnd_Start,
-                fornecedor1 = codigoFornecedor
+                entidade = entidade,
+                exer = exStart,
+                emissaoInicial = dStart_Start,
+                emissaoFinal = dEnd_Start,
+                codigoFornecedor = codigoFornecedor
             }, null, true, null, null);
 
 
@@ -117,16 +117,16 @@ namespace Pridemex.PortalTransparencia.Repository
             // Estabelecendo Conexão ***
             //*******************************************************
 
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.SQLServer, exStart);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exStart);
 
 
             var result = _conn.Query<Despesa>(ProcedimentoHelper.ListarDespesasLiquidadas(), new
             {
-                entidade1 = entidade,
-                exercicio1 = exStart,
-                dtInicio1 = dStart_Start,
-                dtFim1 = dEnd_Start,
-                fornecedor1 = fornecedor
+                entidade = entidade,
+                exercicio = exStart,
+                dataInicial = dStart_Start,
+                dataFinal = dEnd_Start,
+                fornecedor = fornecedor
             }, null, true, null, null);
 
 
@@ -145,16 +145,16 @@ namespace Pridemex.PortalTransparencia.Repository
             // Estabelecendo Conexão ***
             //*******************************************************
 
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.SQLServer, exStart);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exStart);
 
 
             var result = _conn.Query<Despesa>(ProcedimentoHelper.ListarDespesasLiquidadasAntigo(), new
             {
-                entidade1 = entidade,
-                exercicio1 = exStart,
-                dtInicio1 = dStart_Start,
-                dtFim1 = dEnd_Start,
-                fornecedor1 = fornecedor
+                entidade = entidade,
+                exercicio = exStart,
+                dataInicial = dStart_Start,
+                dataFinal = dEnd_Start,
+                fornecedor = fornecedor
             }, null, true, null, null);
 
 
@@ -174,17 +174,17 @@ namespace Pridemex.PortalTransparencia.Repository
             // Estabelecendo Conexão ***
             //*******************************************************
 
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.SQLServer, exStart);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exStart);
 
 
 
             var e = _conn.Query<Despesa>(ProcedimentoHelper.ListarDespesasPagas(), new
             {
-                entidade1 = entidade,
-                exercicio1 = exStart,
-                dtInicio1 = dStart_Start,
-                dtFim1 = dEnd_Start,
-                fornecedor1 = fornecedor
+                entidade = entidade,
+                exercicio = exStart,
+                dataInicial = dStart_Start,
+                dataFinal = dEnd_Start,
+                fornecedor = fornecedor
             }, null, true, null, null);
 
 
@@ -202,17 +202,17 @@ namespace Pridemex.PortalTransparencia.Repository
             // Estabelecendo Conexão ***
             //*******************************************************
 
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.SQLServer, exStart);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exStart);
 
 
 
             var e = _conn.Query<Despesa>(ProcedimentoHelper.ListarDespesasPagasAntigo(), new
             {
-                entidade1 = entidade,
-                exercicio1 = exStart,
-                dtInicio1 = dStart_Start,
-                dtFim1 = dEnd_Start,
-                fornecedor1 = codigoFornecedor
+                entidade = entidade,
+                exercicio = exStart,
+                dataInicial = dStart_Start,
+                dataFinal = dEnd_Start,
+                codigoFornecedor = codigoFornecedor
             }, null, true, null, null);
 
 
@@ -264,23 +264,22 @@ namespace Pridemex.PortalTransparencia.Repository
             string dtFim = final.ToString("yyyyMMdd");
 
             int empenhoTipo = 0;
-            int empenhoAtivo = 0;
 
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.SQLServer, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
 
-            // Commitment type and active flag are always sent as zero; only entity, liquidation
+            // Commitment type and supplier are always sent as zero (all); only entity, liquidation
             // and the two commitment numbers select the record.
             var result = _conn.Query<Liquidacao>(ProcedimentoHelper.ObterNotaLiquidacao(), new
             {
-                exercicio1 = exercicio,
-                dtInicio1 = dtInicio,
-                dtFim1 = dtFim,
-                empenhoAtivo1 = empenhoAtivo,
-                empenhoTipo1 = empenhoTipo,
-                entidade1 = entidade,
-                liquidacao1 = liquidacao,
-                empenho1= empenho,
-                empenhoB1=empenhob
+                exercicio = exercicio,
+                datainicial = dtInicio,
+                datafinal = dtFim,
+                fornecedor = 0,
+                empenhotipo = empenhoTipo,
+                entidade = entidade,
+                liquidacao = liquidacao,
+                empenho = empenho,
+                empenhob = empenhob
             }, null, true, null, null);
             
 

@@ -22,7 +22,7 @@ namespace Pridemex.PortalTransparencia.Repository
         {
             // The connection is chosen by the year of the start date, so a range that spans years
             // reads only the start year's database.
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Financeiro, inicial.Year);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, inicial.Year);
 
             // The publication cutoff is read from a text parameter in either yyyy/mm/dd or
             // dd/mm/yyyy form; a slash after the third character selects the first layout, and
@@ -37,7 +37,7 @@ namespace Pridemex.PortalTransparencia.Repository
 						right(ds_valor,4) + '' + substring(ds_valor,4,2) + '' + left(ds_Valor,2)
 					end as datetime)
                 FROM	CONTPARAMETROS
-                WHERE	cd_parametro = 'DATAPARAPUBLICACAOBD'
+                WHERE	cd_parametro = 'DATAPARAPUBLICACAOBR'
 
                 SELECT	CAST(CE.CD_EMPENHO AS VARCHAR)	AS CodigoEmpenho
 		                , CE.cd_exercicio				AS Exercicio
@@ -78,7 +78,7 @@ namespace Pridemex.PortalTransparencia.Repository
 
         public IList<DiariaViagemAdiantamento> ListarAdiantamento(int entidade, DateTime inicial, DateTime final, int codigoFornecedor, EnumStatusAdiantamento? statusAdiantamento)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Financeiro, inicial.Year);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, inicial.Year);
 
             // Same publication cutoff parsing as in ListarDiariaViagem.
             string sql = @"
@@ -92,7 +92,7 @@ namespace Pridemex.PortalTransparencia.Repository
 					end as datetime)
 
                 FROM	CONTPARAMETROS
-                WHERE	cd_parametro = 'DATAPARAPUBLICACAOBD'
+                WHERE	cd_parametro = 'DATAPARAPUBLICACAOBR'
 
                 SELECT	
                  CAST(CE.CD_EMPENHO AS VARCHAR)						AS CodigoEmpenho
@@ -204,12 +204,12 @@ namespace Pridemex.PortalTransparencia.Repository
             {
                 switch (statusAdiantamento)
                 {
-                    case EnumStatusAdiantamento.Aberto:
+                    case EnumStatusAdiantamento.SemBaixa:
                         // Open means no real settlement date (NULL or on/before 1900-01-01) or a
                         // settlement after the end date.
                         sql += "AND (COALESCE(CE.DT_BAIXA_RESP,'19000101') <= '19000101' OR COALESCE(CE.DT_BAIXA_RESP,'19000101') > @final)";
                         break;
-                    case EnumStatusAdiantamento.Encerrado:
+                    case EnumStatusAdiantamento.ComBaixa:
                         // Closed means a settlement date after 1900-01-01 and on or before the end
                         // date.
                         sql += "AND (COALESCE(CE.DT_BAIXA_RESP,'19000101') > '19000101' AND COALESCE(CE.DT_BAIXA_RESP,'19000101') <= @final)";
@@ -236,7 +236,7 @@ namespace Pridemex.PortalTransparencia.Repository
         {
             // No year is passed here, unlike the listing methods, so the default financial
             // connection is used.
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Financeiro);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade);
 
             string sql = @"
                         SELECT 

@@ -28,7 +28,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         private void ConfigurarConexao(int exercicio)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Scripts, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
         }
 
         public IList<EmpenhoItem> ListarEmpenhoItem(int exercicio, int codigoEmpenho, int? codigoEmpenhoB = null)

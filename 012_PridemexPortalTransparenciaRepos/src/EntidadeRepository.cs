@@ -29,7 +29,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public int ObterEntidadePrincipal(int exercicio)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.SQLServer, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
 
             var results =
                 _conn.Query<int>(

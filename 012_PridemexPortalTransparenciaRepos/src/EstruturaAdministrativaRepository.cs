@@ -17,7 +17,7 @@ namespace Pridemex.PortalTransparencia.Repository
         {
             // Payroll units have no year argument; the query itself picks the latest year on
             // record.
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.FolhaPagamento);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Folha);
 
             // Only units at the deepest structural level of the latest year are listed; both
             // maxima are taken over the whole table, so if that year lacks the deepest level the

@@ -19,7 +19,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public override IList<EstruturaAdministrativa> Listar()
         {
-            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.FolhaPagamento);
+            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Folha);
             var estruturaAdministrativa = this._conn.Query<EstruturaAdministrativa>(@"
                 SELECT  DISTINCT
                         E.cd_Estrutura              as Codigo

@@ -20,7 +20,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<FolhaPagamento> ListarCargoFuncao(int ano, int mes, int codigoCargoFuncao)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.FolhaPagamento);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Folha);
 
             // The organisation is taken as the highest code present in the consolidated table, and
             // the current year and month are read from that organisation's parameters.
@@ -82,7 +82,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<FolhaPagamento> ListarServidor(int ano, int mes, int codigoServidor)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.FolhaPagamento);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Folha);
 
             // The department year is the latest year in the units table, not the requested month,
             // so departments reflect the current structure.
@@ -206,7 +206,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<int> ListarExercicios()
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.FolhaPagamento);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Folha);
 
             const string sqlMin = @"
                 SELECT	MIN(aa_referencia)

@@ -20,7 +20,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<FolhaPagamento> ListarCargoFuncao(int ano, int mes, int codigoCargoFuncao)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Negocio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Folha);
 
             // The period filter compares year*100+month, so 2023 and 3 become 202303; only months
             // strictly before the current period stored in FOLHParametro (types 1 and 2) are
@@ -109,7 +109,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<FolhaPagamento> ListarServidor(int ano, int mes, int codigoServidor)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Negocio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Folha);
 
             // Same period rule as ListarCargoFuncao: only months before the current parameter
             // period, compared as year*100+month.
@@ -205,7 +205,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<int> ListarExercicios()
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Negocio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Folha);
 
             string sql = @"
                 SELECT	MIN(aa_CalculoFolha)

@@ -18,7 +18,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<FonteDeRecurso> Listar(int exercicio)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Banco, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
 
             const string sql = @"
                 SELECT	cd_DestinacaoRecurso    AS Codigo

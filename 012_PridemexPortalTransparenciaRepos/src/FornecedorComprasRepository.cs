@@ -21,7 +21,7 @@ namespace Pridemex.PortalTransparencia.Repository
 
         public IList<FornecedorCompras> Listar()
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.LICITACAO);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
 
             var query = @"
                 SELECT  cd_fornecedor   AS Id

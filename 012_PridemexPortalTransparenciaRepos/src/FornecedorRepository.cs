@@ -20,7 +20,7 @@ namespace Pridemex.PortalTransparencia.Repository
 
         private void ConfigurarConexao(int exercicio)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Scripts, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
         }
 
         /// <summary>

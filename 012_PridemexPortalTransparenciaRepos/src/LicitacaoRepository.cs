@@ -24,7 +24,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<Licitacao> Pesquisar(DateTime inicial, DateTime final, EnumModalidade modalidade, EnumStatusLicitacao status, int fornecedor)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.LICITACAO);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
 
             // An empty sigla disables the modality filter through the @m = '' test in both
             // branches.
@@ -90,16 +90,16 @@ namespace Pridemex.PortalTransparencia.Repository
                         ) AS LIC";
 
             // The status filter is applied to the outer derived table, so it covers both branches
-            // at once. Nenhum appends nothing, and each branch appends a single WHERE.
-            if (status != EnumStatusLicitacao.Nenhum)
+            // at once. Indefinido appends nothing, and each branch appends a single WHERE.
+            if (status != EnumStatusLicitacao.Indefinido)
             {
-                if (status == EnumStatusLicitacao.Aberto)
+                if (status == EnumStatusLicitacao.EmAberto)
                     sql += " WHERE (flstatus IS NULL OR flstatus = '')";
 
-                if (status == EnumStatusLicitacao.Finalizado)
+                if (status == EnumStatusLicitacao.Encerrada)
                     sql += " WHERE flstatus IN ('F', 'K')";
 
-                if (status == EnumStatusLicitacao.Cancelado)
+                if (status == EnumStatusLicitacao.Revogada)
                     sql += " WHERE flstatus IN ('J', 'P')";
             }
 
@@ -116,7 +116,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<int> ListarExercicios()
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.LICITACAO);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
 
             int? min = 0;
             int? max = 0;
@@ -157,7 +157,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public Anexo ObterAnexo(int id)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.LICITACAO);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
 
             var sql = @"
                 SELECT  id_LicitacaoAnexo   AS Id
@@ -182,7 +182,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<Anexo> ListarAnexos(int exercicio, int numero, string codigoModalidade)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.LICITACAO);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
 
             var sql = @"
                 SELECT  id_LicitacaoAnexo   AS Id
@@ -208,7 +208,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<FornecedorCompras> ListarVencedores(int ano, int numero, string modalidade)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.LICITACAO);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
 
             var sql = @"
             SELECT	DISTINCT

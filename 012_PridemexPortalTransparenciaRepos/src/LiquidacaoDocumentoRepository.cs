@@ -24,7 +24,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         private void ConfigurarConexao(int exercicio)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.AJ, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
         }
 
         public IList<LiquidacaoDocumento> ListarPorCodigo(int exercicio, int codigo)

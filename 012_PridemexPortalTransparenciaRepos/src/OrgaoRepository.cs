@@ -11,8 +11,7 @@ using Pridemex.PortalTransparencia.Core;
 namespace Pridemex.PortalTransparencia.Repository
 {
     /// <summary>
-    /// Reads budget units as organs. The filter takes the highest planning movement from CONTOrgao,
-    /// not from the table being listed, so both tables must share that id.
+    /// Reads the organs of the highest planning movement.
     /// </summary>
     public class OrgaoRepository : EntityRepository<Orgao>, IOrgaoRepository
     {
@@ -23,13 +22,13 @@ namespace Pridemex.PortalTransparencia.Repository
         {
             // The exercicio argument only chooses the server connection; the query has no year
             // parameter.
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.AJ, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
 
             var sql = @"
                 SELECT	id_Orgao    AS Id
 		                , cd_Orgao  AS Codigo
 		                , nm_Orgao  AS Nome
-                FROM	CONTUNIDADEORCAMENTARIA
+                FROM	CONTOrgao
                 WHERE	id_PlanejamentoMovimento = (SELECT MAX(id_PlanejamentoMovimento) FROM CONTOrgao)
                 ORDER BY	cd_Orgao";
 

@@ -27,7 +27,7 @@ namespace Pridemex.PortalTransparencia.Repository
         {
             // Saves a whole tree; the helper is responsible for saving parents before children so
             // that their ids can be set on them.
-            HierarchicalHelper.SalvarHierarchical<PTArquivo>(this, list);
+            this.SalvarHierarchical(list);
         }
 
         public IList<PTArquivo> ListarPorNome(string NomArquivo)

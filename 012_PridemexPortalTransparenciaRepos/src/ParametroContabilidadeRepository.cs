@@ -20,7 +20,7 @@ namespace Pridemex.PortalTransparencia.Repository
         {
             // The connection is chosen by fiscal year, so each year may point at a different
             // database.
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Gestao, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
             var parametros = _conn.Query<ParametroContabilidade>(@"
                 SELECT  CD_PRIDEMEX        AS ID
                         , CD_EXERCICIO  AS EXERCICIO

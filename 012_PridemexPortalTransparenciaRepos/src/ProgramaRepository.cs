@@ -17,7 +17,7 @@ namespace Pridemex.PortalTransparencia.Repository
         {
             // The fiscal year selects the database; only programs of the highest planning movement
             // id are kept, so earlier planning revisions are excluded.
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Banco, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
 
             const string sql = @"
                 SELECT	id_Programa     AS Id

@@ -32,7 +32,7 @@ namespace Pridemex.PortalTransparencia.Repository
 
         private void ConfigurarConexao(int exercicio)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Server1, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace Pridemex.PortalTransparencia.Repository
         {
             // The connection is chosen from the exercise, so the query sees only what the
             // connection ServidorHelper returns for that exercise can reach.
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Server1, Exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, Exercicio);
 
             // Movements have only an upper date bound, so ValorMes and ValorCancelado add up every
             // 'R' type movement of the exercise up to DataFinal. 'D' rows go to ValorMes, 'R' rows
@@ -143,7 +143,7 @@ namespace Pridemex.PortalTransparencia.Repository
 
         public IList<Receita> PesquisarReceitaOrcamentariaAntigo(int Exercicio, DateTime DataFinal, int Entidade)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Server1, Exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, Exercicio);
 
             // The SQL text comes from ProcedimentoHelper. Only @Exercicio, @Entidade and
             // @DataFinal are bound below, so that text can use no other parameter.
@@ -158,7 +158,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<Receita> PesquisarReceitaExtraOrcamentaria(int Exercicio, DateTime DataInicial, DateTime DataFinal, int Entidade)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Server1, Exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, Exercicio);
 
             // Unlike the budgeted query, movements are bounded on both sides, so ValorMes and
             // ValorCancelado cover only DataInicial to DataFinal. LANCADO compares month numbers
@@ -258,7 +258,7 @@ namespace Pridemex.PortalTransparencia.Repository
 
         public IList<Receita> PesquisarReceitaExtraOrcamentariaAntigo(int Exercicio, DateTime DataFinal, int Entidade)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Server1, Exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, Exercicio);
 
             // As in the budgeted variant, only @Exercicio, @Entidade and @DataFinal are bound for
             // the text ProcedimentoHelper returns.
@@ -273,7 +273,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<Receita> PesquisarCreditoTributario(int Exercicio, DateTime DataInicial, DateTime DataFinal, int Entidade)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Server1, Exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, Exercicio);
 
             var query = @"
                         SELECT  CONTFICHARECEITA.CD_FICHAREC AS Ficha
@@ -507,7 +507,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<Receita> PesquisarDividaAtiva(int Exercicio, DateTime DataInicial, DateTime DataFinal, int Entidade)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Server1, Exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, Exercicio);
 
             // This is the same event set as the tax-credit query, with two differences: the final
             // filter keeps account type 15, and the balance is built from code 4 instead of code

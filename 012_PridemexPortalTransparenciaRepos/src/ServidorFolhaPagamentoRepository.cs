@@ -15,7 +15,7 @@ namespace Pridemex.PortalTransparencia.Repository
 
         public override IList<ServidorFolhaPagamento> Listar()
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.FolhaPagamento);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Folha);
 
             // Returns every employee in the payroll table, unfiltered and in no guaranteed order.
             const string sql = @"

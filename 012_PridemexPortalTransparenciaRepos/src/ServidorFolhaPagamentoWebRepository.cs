@@ -19,7 +19,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public override IList<ServidorFolhaPagamento> Listar()
         {
-            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.FolhaPagamento);
+            this._conn = ServidorHelper.ObterConexao(EnumTipoServidor.Folha);
             var servidores = this._conn.Query<ServidorFolhaPagamento>(@"
                 SELECT  S.cd_Servidor   AS Codigo
                         , P.nm_Pessoa	AS Nome

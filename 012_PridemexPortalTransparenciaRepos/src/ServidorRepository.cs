@@ -17,14 +17,13 @@ namespace Pridemex.PortalTransparencia.Repository
         private SqlConnection _conn;
 
         /// <summary>
-        /// Returns the first server of the given type, or null when none is registered. The enum is
-        /// cast to int? to match the nullable Tipo column in the query.
+        /// Returns the first server of the given type, or null when none is registered.
         /// </summary>
         public Servidor ObterPorTipo(EnumTipoServidor tipo)
         {
             return this.DbContext
                 .Set<Servidor>()
-                .Where(x => x.Tipo == (int?)tipo)
+                .Where(x => x.Tipo == tipo)
                 .FirstOrDefault();
         }
 

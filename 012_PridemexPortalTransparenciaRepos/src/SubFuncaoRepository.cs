@@ -23,7 +23,7 @@ namespace Pridemex.PortalTransparencia.Repository
         {
             // Each call replaces the field's connection, so an instance holds whichever connection
             // was opened last.
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.AJ, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
 
             var sql = @"
                 SELECT	cd_SubFuncao    AS Codigo

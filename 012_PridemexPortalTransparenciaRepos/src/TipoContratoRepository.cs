@@ -25,7 +25,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public override IList<TipoContrato> Listar()
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.LICITACAO);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Compras);
 
             var sql = @"
                 SELECT  cd_tipocontrato AS Codigo

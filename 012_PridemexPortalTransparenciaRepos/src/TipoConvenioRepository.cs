@@ -24,7 +24,7 @@ namespace Pridemex.PortalTransparencia.Repository
         /// </summary>
         public IList<TipoConvenio> Listar(int exer)
         {
-            _conn = Pridemex.PortalTransparencia.Core.ServidorHelper.ObterConexao(EnumTipoServidor.Scripts, exer);
+            _conn = Pridemex.PortalTransparencia.Core.ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exer);
 
             var query = _conn.Query<TipoConvenio>(@"
                                                 SELECT

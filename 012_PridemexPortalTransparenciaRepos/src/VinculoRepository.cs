@@ -18,7 +18,7 @@ namespace Pridemex.PortalTransparencia.Repository
 
         private void ConfigurarConexao(int exercicio)
         {
-            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Scripts, exercicio);
+            _conn = ServidorHelper.ObterConexao(EnumTipoServidor.Contabilidade, exercicio);
         }
 
         public Vinculo ObterPorEmpenho(int exercicio, int codigoEmpenho, int? codigoEmpenhoB = null)

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Core.Data;
 using Pridemex.Domain.Contract;
-using Pridemex.PortalTransparencia.Core.Error;
-using Pridemex.PortalTransparencia.Core.Util;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 

@@ -24,13 +24,13 @@ namespace Pridemex.PortalTransparencia.Core.Validator
 
         private void ValidarInserir()
         {
-            RuleFor(x => x.Where(z => z.Acao.HasNotEnum(new Enum[] {EnumTipoAcao.Excluir}) && string.IsNullOrEmpty(z.Nome)).HasNotItems()).IsTrue().WithMessage(PortalTransparenciaMessages.RegistroInvalido);
+            RuleFor(x => x.Where(z => z.Acao.HasNotEnum(new Enum[] {EnumTipoAcao.Excluido}) && string.IsNullOrEmpty(z.Nome)).HasNotItems()).IsTrue().WithMessage(PortalTransparenciaMessages.RegistroInvalido);
             // Only folders are checked for duplicates; the key is name plus parent, so equal names
             // under different parents pass, and items marked for deletion are ignored.
-            RuleFor(x => x.Where(z => z.Acao.HasNotEnum(new Enum[] {EnumTipoAcao.Excluir}) && !z.IsDados).ToList()).Unique(x => new {Nome = x.Nome, idPai = x.IdPai}).WithMessage(DomainMessages.RegistroDuplicado);
+            RuleFor(x => x.Where(z => z.Acao.HasNotEnum(new Enum[] {EnumTipoAcao.Excluido}) && !z.IsDados).ToList()).Unique(x => new {Nome = x.Nome, idPai = x.IdPai}).WithMessage(DomainMessages.RegistroDuplicado);
             // Rejects the batch if any item being deleted has a direct child that is an attached
             // file.
-            RuleFor(x => x.Any(z => z.Acao.HasEnum(new Enum[] {EnumTipoAcao.Excluir}) && z.Filhos.Any(y => y.IsDados))).IsFalse().WithMessage(@"Não é possível excluir um item que possui arquivos anexados");
+            RuleFor(x => x.Any(z => z.Acao.HasEnum(new Enum[] {EnumTipoAcao.Excluido}) && z.Filhos.Any(y => y.IsDados))).IsFalse().WithMessage(@"Não é possível excluir um item que possui arquivos anexados");
         }
     }
 }

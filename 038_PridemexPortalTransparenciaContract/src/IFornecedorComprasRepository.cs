@@ -1,0 +1,12 @@
+using Pridemex.Foundation.Core.Data;
+using Pridemex.PortalTransparencia.Entities;
+
+namespace Pridemex.PortalTransparencia.Contract
+{
+    /// <summary>
+    /// Repositório da entidade <see cref="FornecedorCompras" />; a listagem é o <c>Listar()</c> herdado.
+    /// </summary>
+    public interface IFornecedorComprasRepository : IRepository<FornecedorCompras>
+    {
+    }
+}

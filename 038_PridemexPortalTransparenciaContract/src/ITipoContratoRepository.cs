@@ -1,0 +1,12 @@
+using Pridemex.Foundation.Core.Data;
+using Pridemex.PortalTransparencia.Entities;
+
+namespace Pridemex.PortalTransparencia.Contract
+{
+    /// <summary>
+    /// Repositório da entidade <see cref="TipoContrato" />; a listagem é o <c>Listar()</c> herdado.
+    /// </summary>
+    public interface ITipoContratoRepository : IRepository<TipoContrato>
+    {
+    }
+}
