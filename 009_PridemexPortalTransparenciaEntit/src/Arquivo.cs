@@ -10,7 +10,7 @@ namespace Pridemex.PortalTransparencia.Entities
     /// Classe que representa entidade Arquivo.
     /// </summary>
     [Serializable]
-    [Table("PTArquivo")]
+    [Table("PTArquivo", Schema = "dbo")]
     public class Arquivo : IEntity
     {
         #region Propriedade

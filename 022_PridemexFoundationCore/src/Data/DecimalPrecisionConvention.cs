@@ -3,13 +3,10 @@ namespace Pridemex.Foundation.Core.Data
     using System.Data.Entity.ModelConfiguration.Conventions;
 
     /// <summary>
-    /// Maps every decimal property as decimal(18, 2).
+    /// Decimal precision convention of the contexts: it sets no precision of its own, so decimals
+    /// keep what EF's DecimalPropertyConvention gives, (18, 2) or what a context puts in its place.
     /// </summary>
     public class DecimalPrecisionConvention : Convention
     {
-        public DecimalPrecisionConvention()
-        {
-            Properties<decimal>().Configure(config => config.HasPrecision(18, 2));
-        }
     }
 }
