@@ -29,7 +29,7 @@ namespace Pridemex.Domain.Web
         }
 
         /// <summary>
-        /// The overridable check runs only for Anonymous and Authenticated pages, and only after
+        /// The overridable check runs only for Everyone and Authenticated pages, and only after
         /// the permit check passed. Admin, Root and Master pages rely on user type alone.
         /// </summary>
         private bool IsAuthorizated()
@@ -40,7 +40,7 @@ namespace Pridemex.Domain.Web
 
             EnumPermitType permit = this.Page.GetPermitType();
             if (result &&
-                (((permit == EnumPermitType.Anonymous) || (permit == EnumPermitType.Authenticated))
+                (((permit == EnumPermitType.Everyone) || (permit == EnumPermitType.Authenticated))
                 )
                )
             {

@@ -89,11 +89,11 @@ namespace Pridemex.Domain.Web
         }
 
         /// <summary>
-        /// Pages without a PermitAttribute, including an inherited one, count as Anonymous.
+        /// Pages without a PermitAttribute, including an inherited one, count as Everyone.
         /// </summary>
         public static EnumPermitType GetPermitType(this Page page)
         {
-            var result = EnumPermitType.Anonymous;
+            var result = EnumPermitType.Everyone;
             var attribute = page.GetAttribute<PermitAttribute>(true);
             if (attribute.IsNotNull())
             {
@@ -104,7 +104,7 @@ namespace Pridemex.Domain.Web
         }
 
         /// <summary>
-        /// Anonymous and any unlisted type allow access. Authenticated checks the user's screens by
+        /// Everyone and any unlisted type allow access. Authenticated checks the user's screens by
         /// app-relative path. Master accepts either Root or Admin.
         /// </summary>
         public static bool HasAcessoPagina(this UsuarioLogado e, Page page)

@@ -3,7 +3,6 @@ using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Core.Aspect;
 using Pridemex.PortalTransparencia.Report;
 using Pridemex.PortalTransparencia.Report.ReportSet;
-using Pridemex.RelInventarioEstoque.Report;
 
 namespace Pridemex.PortalTransparencia.Facade
 {

@@ -1,6 +1,5 @@
 using Pridemex.Foundation.Core;
 using Pridemex.NewFramework;
-using Pridemex.NewFramework.Reporting;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 using Pridemex.PortalTransparencia.Report.Args;
@@ -38,7 +37,7 @@ namespace Pridemex.PortalTransparencia.Report
             return list.Select(x => new DespesaModel
             {
                 Tipo = args.TipoDespesa,
-                Empenho = (args.TipoDespesa == EnumTipoDespesa.Pagamento ? x.EmpenhoPago : x.CodigoEmpenho.ToString()),
+                Empenho = (args.TipoDespesa == EnumTipoDespesa.Paga ? x.EmpenhoPago : x.CodigoEmpenho.ToString()),
                 Codigo = x.CodigoLiquidacao,
                 Data = x.Data,
                 CpfCnpj = x.CPFCNPJ,
@@ -53,14 +52,14 @@ namespace Pridemex.PortalTransparencia.Report
 
         #region "Private Methods"
         /// <summary>
-        /// Chooses the amount column by expense type: committed for Empenho, settled for
-        /// Liquidacao, and paid for every other value.
+        /// Chooses the amount column by expense type: committed for Empenhada, settled for
+        /// Liquidada, and paid for every other value.
         /// </summary>
         private decimal ObterValor(Despesa desp, EnumTipoDespesa tipo)
         {
-            if (tipo == EnumTipoDespesa.Empenho)
+            if (tipo == EnumTipoDespesa.Empenhada)
                 return desp.ValorEmpenhado;
-            else if (tipo == EnumTipoDespesa.Liquidacao)
+            else if (tipo == EnumTipoDespesa.Liquidada)
                 return desp.ValorLiquidado;
             return desp.ValorPago;
         }

@@ -27,7 +27,7 @@ namespace Pridemex.PortalTransparencia.Report
         {
             get
             {
-                if (this.Tipo == EnumTipoEmpenho.Anulado)
+                if (this.Tipo == EnumTipoEmpenho.Anulacao)
                 {
                     return string.Format("ANULAÇÃO PARCIAL/TOTAL N° {0} (Ref.: {1})", this.CodigoEmpenho, this.CodigoEmpenhoOrigem);
                 }

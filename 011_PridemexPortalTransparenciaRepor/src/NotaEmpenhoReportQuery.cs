@@ -1,6 +1,5 @@
 using Pridemex.Foundation.Core;
 using Pridemex.NewFramework;
-using Pridemex.NewFramework.Reporting;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 using System;
@@ -15,12 +14,15 @@ namespace Pridemex.PortalTransparencia.Report
     {
         #region "Public Methods" 
         /// <summary>
-        /// Builds a one-row commitment-note model. The record is dereferenced without a null check.
+        /// Builds a one-row commitment-note model. It returns null when no record is found, and the
+        /// report set treats that as "no report".
         /// </summary>
         public IList<NotaEmpenhoModel> ListarInventarioEstoque(NotaEmpenhoReportArgs args)
         {
             var bus = IoC.TryResolve<IDespesaRepository>();
             var despesa = bus.ObterDadosNotaEmpenho(args.Entidade, args.DataInicial, args.DataFinal, args.CodigoEmpenho);
+            if (despesa.IsNull())
+                return null;
 
             var empenho = new NotaEmpenhoModel
             {

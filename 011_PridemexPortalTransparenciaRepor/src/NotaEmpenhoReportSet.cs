@@ -1,8 +1,5 @@
 using Pridemex.Foundation.Core;
 using Pridemex.NewFramework;
-using Pridemex.NewFramework.Faults;
-using Pridemex.NewFramework.Services;
-using Pridemex.RelInventarioEstoque.Report;
 using System.IO;
 
 namespace Pridemex.PortalTransparencia.Report

@@ -1,7 +1,6 @@
 using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Report;
 using Pridemex.NewFramework;
-using Pridemex.NewFramework.Reporting;
 using PortalTransparencia;
 using System.Drawing.Printing;
 using System.IO;

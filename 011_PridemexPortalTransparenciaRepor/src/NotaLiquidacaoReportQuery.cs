@@ -1,6 +1,5 @@
 using Pridemex.Foundation.Core;
 using Pridemex.NewFramework;
-using Pridemex.NewFramework.Reporting;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Core;
 using Pridemex.PortalTransparencia.Entities;
@@ -22,11 +21,13 @@ namespace Pridemex.PortalTransparencia.Report
         {
             var bus = IoC.TryResolve<IDespesaRepository>();
             var despesa = bus.ObterDadosNotaLiquidacao(args.Entidade, args.DataInicial, args.DataFinal, args.CodigoEmpenho, 0, args.CodigoLiquidacao);
+            if (despesa.IsNull())
+                return null;
 
             // The masks are looked up by the year of DataInicial, not by args.Exercicio, so both
             // should fall in the same year.
-            var mascara = ContabilidadeMascaraHelper.ObterMascara(EnumTipoMascara.CategoriaEconomica, args.DataInicial.Year);
-            var mascaraDestinacao = ContabilidadeMascaraHelper.ObterMascara(EnumTipoMascara.DestinacaoRecurso, args.DataInicial.Year);
+            var mascara = ContabilidadeMascaraHelper.ObterMascara(EnumTipoMascara.CategoriaEconomicaDespesa, args.DataInicial.Year);
+            var mascaraDestinacao = ContabilidadeMascaraHelper.ObterMascara(EnumTipoMascara.DestinacaoRecursos, args.DataInicial.Year);
             var item = EmpenhoHelper.ObterItens(args.Exercicio, args.CodigoEmpenho, 0);
 
             // Interessado joins supplier code and name, for example 15 and "ACME" become "15 -

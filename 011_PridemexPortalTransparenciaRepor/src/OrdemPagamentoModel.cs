@@ -29,7 +29,7 @@ namespace Pridemex.PortalTransparencia.Report
         {
             get
             {
-                if (this.Tipo == EnumTipoEmpenho.Anulado)
+                if (this.Tipo == EnumTipoEmpenho.Anulacao)
                 {
                     return string.Format("ANULAÇÃO DE ORDEM DE PAGAMENTO Nº {0} ( Ref O.P.: {1} / {2})", CodigoEmpenho, CodigoEmpenhoOrigem, CodigoEmpenhoBOrigem);
                 }
@@ -215,7 +215,7 @@ namespace Pridemex.PortalTransparencia.Report
         {
             get
             {
-                if (this.Tipo == EnumTipoEmpenho.Anulado)
+                if (this.Tipo == EnumTipoEmpenho.Anulacao)
                 {
                     return this.EmpenhoGlobal - this.OrdemPagamentoAnterior + this.ValorOrdemPagamento;
                 }

@@ -1,5 +1,4 @@
 using Pridemex.Foundation.Core;
-using Pridemex.NewFramework.Reporting;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.NewFramework;
 using Pridemex.PortalTransparencia.Entities;

@@ -1,8 +1,5 @@
 using Pridemex.Foundation.Core;
 using Pridemex.NewFramework;
-using Pridemex.NewFramework.Faults;
-using Pridemex.NewFramework.Services;
-using Pridemex.RelInventarioEstoque.Report;
 using System.IO;
 
 namespace Pridemex.PortalTransparencia.Report
@@ -35,8 +32,6 @@ namespace Pridemex.PortalTransparencia.Report
         /// </summary>
         public Stream ObterRelatorioOrdemPagamento(OrdemPagamentoReportArgs args)
         {
-            // The query method name is reused from the payment-order query; it returns
-            // payment-order rows.
             var inventarios = _query.ListarInventarioEstoque(args);         
 
             if (inventarios.HasNotItems()) return null;

@@ -1,6 +1,5 @@
 using Pridemex.Foundation.Core;
 using Pridemex.NewFramework;
-using Pridemex.NewFramework.Reporting;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 using Pridemex.PortalTransparencia.Report.Model;
@@ -30,7 +29,7 @@ namespace Pridemex.PortalTransparencia.Report
                     list = receitaBus.PesquisarReceitaOrcamentaria(args.Exercicio, args.TipoReceita, args.DataInicial, args.DataFinal, args.Entidade, args.Movimentacao).ToList();
                     break;
 
-                case EnumTipoReceita.Extra_Orcamentaria:
+                case EnumTipoReceita.ExtraOrcamentaria:
                     list = receitaBus.PesquisarReceitaExtraOrcamentaria(args.Exercicio, args.TipoReceita, args.DataInicial, args.DataFinal, args.Entidade, args.Movimentacao).ToList();
                     break;
 

@@ -1,4 +1,3 @@
-using Pridemex.NewFramework.Web.Extensions;
 using DevExpress.Web.ASPxEditors;
 using DevExpress.Web.ASPxGridLookup;
 using System;

@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Utils;
+using DevExpress.Web.ASPxEditors;
 using DevExpress.Web.ASPxGridView;
 
 namespace Pridemex.NewFramework.Web.Controls

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Pridemex.NewFramework.Web.Base;
 using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.ASPxEditors;
 

@@ -10,7 +10,7 @@ namespace Pridemex.NewFramework.Web.Controls
     [ToolboxData("<{0}:LoadingProgress runat=server Text=\"Carregando...\"></{0}:LoadingProgress>")]
     public class LoadingProgress : WebControl, INamingContainer
     {
-        Image img;
+        System.Web.UI.WebControls.Image img;
         Label lbl;
 
         UpdateProgress progress;
@@ -68,8 +68,8 @@ namespace Pridemex.NewFramework.Web.Controls
         }
 
         /// <summary>
-        /// The progress control is built here and its template adds that same instance, so the
-        /// label and image exist before any property accessor touches them.
+        /// The progress control and the controls its template adds are built here, so the label
+        /// and image exist before any property accessor touches them.
         /// </summary>
         protected override void CreateChildControls()
         {
@@ -77,7 +77,7 @@ namespace Pridemex.NewFramework.Web.Controls
             HtmlGenericControl the_Background = HtmlHelper.Generic(HtmlTextWriterTag.Div, "class=Pridemex-LoadingProgress-Background");
             HtmlGenericControl the_Container = HtmlHelper.Generic(HtmlTextWriterTag.Div, "class=Pridemex-LoadingProgress-Container");
 
-            img = ControlHelper.Create<Image>("imgLoading", "class=Pridemex-LoadingProgress-Image");
+            img = ControlHelper.Create<System.Web.UI.WebControls.Image>("imgLoading", "class=Pridemex-LoadingProgress-Image");
             img.ImageAlign = ImageAlign.Middle;
             img.ImageUrl = ResourceHelper.GetImageResourceUrl(this, "loading.gif");
             the_Container.Controls.Add(img);
@@ -90,10 +90,7 @@ namespace Pridemex.NewFramework.Web.Controls
 
             // The container is added before the background, so it precedes the background in
             // markup.
-            progress.Controls.Add(the_Container);
-            progress.Controls.Add(the_Background);
-
-            LoadingProgressTemplate template = new LoadingProgressTemplate(progress);
+            LoadingProgressTemplate template = new LoadingProgressTemplate(the_Container, the_Background);
             progress.ProgressTemplate = template;
 
             Controls.Add(progress);
@@ -108,15 +105,18 @@ namespace Pridemex.NewFramework.Web.Controls
         #region LoadingProgressTemplate
         private class LoadingProgressTemplate : ITemplate
         {
-            UpdateProgress progress;
-            public LoadingProgressTemplate(UpdateProgress progress)
+            Control[] controls;
+            public LoadingProgressTemplate(params Control[] controls)
             {
-                this.progress = progress;
+                this.controls = controls;
             }
 
             public void InstantiateIn(Control container)
             {
-                container.Controls.Add(progress);
+                foreach (var control in controls)
+                {
+                    container.Controls.Add(control);
+                }
             }
         }
         #endregion

@@ -4,12 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Pridemex.NewFramework.Web.Base;
+using DevExpress.Web.ASPxClasses;
 using DevExpress.Web.ASPxEditors;
 using DevExpress.Web.ASPxPanel;
 using DevExpress.Web.ASPxPopupControl;
 using DevExpress.Web.ASPxUploadControl; 
-using Pridemex.NewFramework.Data;
 
 namespace Pridemex.NewFramework.Web.Controls
 {

@@ -149,11 +149,11 @@ namespace Pridemex.NewFramework.Web.Controls
         {
             get
             {
-                // Only entries of type Step take part in numbering; in Beginning tab mode the
+                // Only entries of type Step take part in numbering; in Standard tab mode the
                 // context filter is skipped. The stable OrderBy puts non-optional steps first and
                 // keeps declaration order within each group.
                 var query = WizardSteps.Where(x => x.StepType == EnumQuickStepType.Step
-                    && (TabType == EnumWizardTabType.Beginning || x.IsContextValid(CurrentContext))).OrderBy(x => x.Optional);
+                    && (TabType == EnumWizardTabType.Standard || x.IsContextValid(CurrentContext))).OrderBy(x => x.Optional);
 
                 return query.ToList();
             }
@@ -252,13 +252,11 @@ namespace Pridemex.NewFramework.Web.Controls
         #region Methods
         public void GoToStep(int number, bool unloadStep = true)
         {
-            // unloadStep true maps to Nothing, which does unload; false maps to OnlyPage, which
-            // only skips the unload because the Unchange flag is absent.
-            OpenStep(number, unloadStep ? EnumControlActions.Nothing : EnumControlActions.OnlyPage);
+            OpenStep(number, unloadStep ? EnumControlActions.Nothing : EnumControlActions.Unchange);
         }
         public void GoToView(string id, bool unloadStep = true)
         {
-            OpenView(id, unloadStep ? EnumControlActions.Nothing : EnumControlActions.OnlyPage);
+            OpenView(id, unloadStep ? EnumControlActions.Nothing : EnumControlActions.Unchange);
         }
         public void Next(bool validate = false)
         {
@@ -718,13 +716,12 @@ namespace Pridemex.NewFramework.Web.Controls
 
         private void RaiseStepUnload()
         {
-            // Raises StepLoad, not StepUnload, and it runs before SetStep, so it reports the step
-            // being left.
-            if (StepLoad.IsNotNull())
+            // Runs before SetStep, so it reports the step being left.
+            if (StepUnload.IsNotNull())
             {
                 var ctrl = GetStepControl();
                 var eventArgs = new WizardStepControlEventArgs(ActiveStepNumber, ActiveStep, ctrl);
-                StepLoad(this, eventArgs);
+                StepUnload(this, eventArgs);
             }
         }
 

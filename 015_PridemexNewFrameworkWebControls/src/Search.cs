@@ -1,4 +1,3 @@
-using Pridemex.NewFramework.Web.Extensions;
 using DevExpress.Web.ASPxPopupControl;
 using DevExpress.Web.ASPxTreeList;
 using System;

@@ -133,7 +133,7 @@ namespace Pridemex.NewFramework.Web
         /// <summary>
         /// Any binding failure, such as a missing property, is swallowed and returns null.
         /// </summary>
-        public static Object Eval(Object container, String expression)
+        public static Object Eval(this Object container, String expression)
         {
             Object value = null;
             try

@@ -274,9 +274,9 @@ namespace Pridemex.Foundation.Web
         /// </summary>
         private void ExibeMensagemConfirmacao(string mensagem, string eventConfirm, string eventCancel)
         {
-            this.ucMessage.ShowMessage(EnumMessageType.Confirmation.GetDisplayString(),
+            this.ucMessage.ShowMessage(EnumMessageType.Confirm.GetDisplayString(),
                                         mensagem,
-                                        EnumMessageType.Confirmation,
+                                        EnumMessageType.Confirm,
                                         eventConfirm,
                                         eventCancel);
         }

@@ -26,7 +26,7 @@ namespace Pridemex.Foundation.Web
     }
 
     [Serializable]
-    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Method)]
     [AspectConfiguration(AspectPriority=2)]
     public sealed class PersistAttribute : LocationInterceptionAspect
     {
@@ -40,6 +40,8 @@ namespace Pridemex.Foundation.Web
         public PersistAttribute() : this(EnumLocation.ViewState) { }
 
         public PersistAttribute(EnumLocation location) : this(location, null) { }
+
+        public PersistAttribute(string key) : this(EnumLocation.ViewState, key) { }
 
         public PersistAttribute(EnumLocation location, string key)
         {

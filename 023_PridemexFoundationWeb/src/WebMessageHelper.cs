@@ -13,7 +13,7 @@ namespace Pridemex.Foundation.Web
     static class WebMessageHelper
     {
         #region ExibeMensage
-        public static void ShowMessage(MessageDialog control, string caption, string message, EnumMessageType type, string eventConfirm)
+        public static void ShowMessage(this MessageDialog control, string caption, string message, EnumMessageType type, string eventConfirm)
         {
             if (control.IsNotNull())
             {
@@ -25,7 +25,7 @@ namespace Pridemex.Foundation.Web
             }
         }
 
-        public static void ShowMessage(MessageDialog control, string caption, string message, EnumMessageType type, Action eventConfirm)
+        public static void ShowMessage(this MessageDialog control, string caption, string message, EnumMessageType type, Action eventConfirm)
         {
             if (control.IsNotNull())
             {
@@ -43,7 +43,7 @@ namespace Pridemex.Foundation.Web
         /// <summary>
         /// The string overloads set event names on the control instead of attaching delegates.
         /// </summary>
-        public static void ShowMessage(MessageDialog control, string caption, string message, EnumMessageType type, string eventConfirm, string eventCancel)
+        public static void ShowMessage(this MessageDialog control, string caption, string message, EnumMessageType type, string eventConfirm, string eventCancel)
         {
             if (control.IsNotNull())
             {
@@ -56,7 +56,7 @@ namespace Pridemex.Foundation.Web
             }
         }
 
-        public static void ShowMessage(MessageDialog control, string caption, string message, EnumMessageType type, Action eventConfirm, Action eventCancel)
+        public static void ShowMessage(this MessageDialog control, string caption, string message, EnumMessageType type, Action eventConfirm, Action eventCancel)
         {
             if (control.IsNotNull())
             {

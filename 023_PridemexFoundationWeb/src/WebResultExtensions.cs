@@ -21,15 +21,15 @@ namespace Pridemex.Foundation.Web
     public static class WebResultHelper
     {
         /// <summary>
-        /// SUCCESS and NONE both map to EnumMessageType.None, so a success result gets no warning,
-        /// info or error styling.
+        /// SUCCESS and NONE both map to EnumMessageType.Indefinido, so a success result gets no
+        /// warning, info or error styling.
         /// </summary>
         public static EnumMessageType GetMessageType(this EnumWebResultType resultType)
         {
             switch(resultType)
             {
                 case EnumWebResultType.WARNING:
-                    return EnumMessageType.Warn;
+                    return EnumMessageType.Warning;
 
                 case EnumWebResultType.INFO:
                     return EnumMessageType.Info;
@@ -38,29 +38,29 @@ namespace Pridemex.Foundation.Web
                     return EnumMessageType.Error;
 
                 default:
-                    return EnumMessageType.None;
+                    return EnumMessageType.Indefinido;
             }
         }
 
         /// <summary>
-        /// SUCESSO falls to the default and maps to EnumMessageType.None, the same as any unknown
-        /// value.
+        /// Sucesso falls to the default and maps to EnumMessageType.Indefinido, the same as any
+        /// unknown value.
         /// </summary>
         public static EnumMessageType GetMessageType(this EnumTipoResultado resultType)
         {
             switch (resultType)
             {
-                case EnumTipoResultado.ALERTA:
-                    return EnumMessageType.Warn;
+                case EnumTipoResultado.Alerta:
+                    return EnumMessageType.Warning;
 
-                case EnumTipoResultado.INFORMACAO:
+                case EnumTipoResultado.Info:
                     return EnumMessageType.Info;
 
-                case EnumTipoResultado.ERRO:
+                case EnumTipoResultado.Erro:
                     return EnumMessageType.Error;
 
                 default:
-                    return EnumMessageType.None;
+                    return EnumMessageType.Indefinido;
             }
         }
 
@@ -71,16 +71,16 @@ namespace Pridemex.Foundation.Web
         {
             switch (resultType)
             {
-                case EnumTipoResultado.SUCESSO:
+                case EnumTipoResultado.Sucesso:
                     return EnumWebResultType.SUCCESS;
 
-                case EnumTipoResultado.ERRO:
+                case EnumTipoResultado.Erro:
                     return EnumWebResultType.ERROR;
 
-                case EnumTipoResultado.ALERTA:
+                case EnumTipoResultado.Alerta:
                     return EnumWebResultType.WARNING;
 
-                case EnumTipoResultado.INFORMACAO:
+                case EnumTipoResultado.Info:
                     return EnumWebResultType.INFO;
 
                 default:
@@ -107,7 +107,7 @@ namespace Pridemex.Foundation.Web
         {
             // Gives an empty string for null or successful results, so callers can test for errors
             // with one string check.
-            return (result.IsNotNull() && result.Tipo != EnumTipoResultado.SUCESSO ? result.GetWebMessageString() : string.Empty);
+            return (result.IsNotNull() && result.Tipo != EnumTipoResultado.Sucesso ? result.GetWebMessageString() : string.Empty);
         }
     }
 }

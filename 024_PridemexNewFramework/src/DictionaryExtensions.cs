@@ -134,6 +134,10 @@ namespace Pridemex.NewFramework {
             return collection.IsNotNull() && key.IsNotNull() ? collection[key] : null;
         }
 
+        public static T GetOrDefault<T>(this System.Collections.Specialized.NameValueCollection collection, string key) {
+            return collection.GetOrDefault(key, default(T));
+        }
+
         public static T GetOrDefault<T>(this System.Collections.Specialized.NameValueCollection collection, string key, T defaultValue) {
             return collection.TryGetValue(key).ConvertTo(defaultValue);
         }

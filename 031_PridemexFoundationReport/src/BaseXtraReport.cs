@@ -39,7 +39,7 @@ namespace Pridemex.Foundation.Report
             _builder = new XtraReportAdapter<TDesign>();
             // By default every header element is shown. Subclasses or callers clear flags through
             // Header before printing.
-            _header = EnumHeaderTypes.MainLogo | EnumHeaderTypes.MainName | EnumHeaderTypes.MainField1 | EnumHeaderTypes.MainField2 | EnumHeaderTypes.MainField3 | EnumHeaderTypes.DateIssue | EnumHeaderTypes.UserName | EnumHeaderTypes.PageNumber;
+            _header = EnumHeaderTypes.Logo | EnumHeaderTypes.Title | EnumHeaderTypes.CustomField_1 | EnumHeaderTypes.CustomField_2 | EnumHeaderTypes.CustomField_3 | EnumHeaderTypes.DateTime | EnumHeaderTypes.User | EnumHeaderTypes.PageNumber;
             _customHeaders = new List<string>();
             _manualPagination = false;
             _customer = Singleton<ICustomer>.GetInstance(new Customer());
@@ -197,7 +197,7 @@ namespace Pridemex.Foundation.Report
                                   _customer.LogoUrl :
                                   GlobalHelper.GetOrDefault<string>("CustomerLogo");
 
-            if (Header.HasFlag(EnumHeaderTypes.MainLogo))
+            if (Header.HasFlag(EnumHeaderTypes.Logo))
             {
                 var xrPic = new XRPictureBox
                 {
@@ -218,7 +218,7 @@ namespace Pridemex.Foundation.Report
 
             float top = 0f;
 
-            if (Header.HasFlag(EnumHeaderTypes.MainName))
+            if (Header.HasFlag(EnumHeaderTypes.Title))
             {
                 // The bitmap exists only to get a Graphics for MeasureString. Its 300x300 size
                 // does not limit the measured width.
@@ -259,7 +259,7 @@ namespace Pridemex.Foundation.Report
                 panel.Controls.Add(xrLblNome);
             }
 
-            if (Header.HasFlag(EnumHeaderTypes.MainField1))
+            if (Header.HasFlag(EnumHeaderTypes.CustomField_1))
             {
                 var text = string.Empty;
                 // The header-fields object is used only when session is off and the object exists.
@@ -296,7 +296,7 @@ namespace Pridemex.Foundation.Report
                 }
             }
 
-            if (Header.HasFlag(EnumHeaderTypes.MainField2))
+            if (Header.HasFlag(EnumHeaderTypes.CustomField_2))
             {
                 var text = string.Empty;
                 if (_dontUseSession && _reportHeader.IsNotNull())
@@ -329,7 +329,7 @@ namespace Pridemex.Foundation.Report
                 }
             }
 
-            if (Header.HasFlag(EnumHeaderTypes.MainField3))
+            if (Header.HasFlag(EnumHeaderTypes.CustomField_3))
             {
                 var text = string.Empty;
                 if (_dontUseSession && _reportHeader.IsNotNull())
@@ -369,7 +369,7 @@ namespace Pridemex.Foundation.Report
             // name. Each item then stacks 15 below the previous one.
             var top = 20f;
 
-            if (Header.HasFlag(EnumHeaderTypes.DateIssue))
+            if (Header.HasFlag(EnumHeaderTypes.DateTime))
             {
                 var pageInfoDt = new XRPageInfo
                 {
@@ -403,7 +403,7 @@ namespace Pridemex.Foundation.Report
 
             // The user line needs both the header flag and the customer setting. Clearing either
             // one hides it.
-            if (Header.HasFlag(EnumHeaderTypes.UserName) & displayUserName)
+            if (Header.HasFlag(EnumHeaderTypes.User) & displayUserName)
             {
                 var xrLblUser = new XRLabel
                                 {
@@ -498,7 +498,7 @@ namespace Pridemex.Foundation.Report
         {
             var top = 20f;
 
-            if (Header.HasFlag(EnumHeaderTypes.DateIssue))
+            if (Header.HasFlag(EnumHeaderTypes.DateTime))
             {
                 var pageInfoDt = new XRPageInfo
                 {
@@ -528,7 +528,7 @@ namespace Pridemex.Foundation.Report
                 displayUserName = GlobalHelper.GetOrDefault<bool>("ReportUserName");
             }
 
-            if (Header.HasFlag(EnumHeaderTypes.UserName) & displayUserName)
+            if (Header.HasFlag(EnumHeaderTypes.User) & displayUserName)
             {
                 var xrLblUser = new XRLabel
                                 {

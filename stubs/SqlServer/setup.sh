@@ -6,6 +6,7 @@
 #                                           procedures) and start the stand-in in the background;
 #                                           waits until it answers. Idempotent: run it as often as you like.
 #   bash stubs/SqlServer/setup.sh restart   same, but restarts a running stand-in (after a code change)
+#   bash stubs/SqlServer/setup.sh fresh     same, but drops the databases first (a clean schema and seed)
 #   bash stubs/SqlServer/setup.sh stop      stop the stand-in (PostgreSQL keeps running)
 #   bash stubs/SqlServer/setup.sh status    exit 0 when the stand-in answers
 #
@@ -53,7 +54,7 @@ stop() {
 case "$ACTION" in
   stop) stop; exit 0 ;;
   status) if running && answers; then say "running on 127.0.0.1:$PORT (pid $(cat "$PIDFILE"))"; exit 0; else say "not running"; exit 1; fi ;;
-  start|restart) ;;
+  start|restart|fresh) ;;
   *) echo "usage: $0 [start|restart|stop|status]" >&2; exit 2 ;;
 esac
 
@@ -92,6 +93,12 @@ fi
 # --- databases ---
 run() { dotnet "$DLL" "$@"; }
 ALL_DBS="master $PORTAL_DB $ERP_DBS"
+if [ "$ACTION" = fresh ]; then
+  stop
+  for db in $PORTAL_DB $ERP_DBS; do
+    runuser -u postgres -- dropdb -p "$PG_PORT" --if-exists --force "$(echo "$db" | tr '[:upper:]' '[:lower:]')"
+  done
+fi
 run --create-db "$(echo $ALL_DBS | tr ' ' ',')" 2>>"$LOG"
 run --run-script "$ROOT/db/PortalTransparencia.sql" --database "$PORTAL_DB"
 for db in $ERP_DBS; do

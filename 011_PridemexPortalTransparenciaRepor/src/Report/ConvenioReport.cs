@@ -2,7 +2,6 @@ using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Report;
 using Pridemex.Folha.Report.Layout;
 using Pridemex.NewFramework;
-using Pridemex.NewFramework.Reporting;
 using System;
 using System.Drawing.Printing;
 using System.IO;

@@ -20,8 +20,8 @@ namespace Pridemex.PortalTransparencia.Report.Report
         {            
             string subtitulo = "MODALIDADE: {0} - STATUS: {1} - PERÍODO: {2} ATÉ {3}";
             subtitulo = String.Format(subtitulo, 
-                Modalidade != Entities.EnumModalidade.Todos ? Modalidade.GetDescription() : "TODOS",
-                Status != Entities.EnumStatusLicitacao.Todos ? Status.GetDescription() : "TODOS",
+                Modalidade != Entities.EnumModalidade.Indefinido ? Modalidade.GetDescription() : "TODOS",
+                Status != Entities.EnumStatusLicitacao.Indefinido ? Status.GetDescription() : "TODOS",
                 DataInicio.ToShortDateString(), DataFim.ToShortDateString());
             AddParameter("pSubtitulo", subtitulo);            
 

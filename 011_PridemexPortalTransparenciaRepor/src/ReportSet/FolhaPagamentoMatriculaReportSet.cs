@@ -56,7 +56,7 @@ namespace Pridemex.PortalTransparencia.Report.ReportSet
             // values an earlier call left on them.
             switch (args.TipoExibicaoSalario)
             {
-                case EnumTipoExibicaoSalario.Base:
+                case EnumTipoExibicaoSalario.SalarioBase:
                     this._reportBase.Ano = args.Ano;
                     this._reportBase.Mes = args.Mes;
                     this._reportBase.CodigoEstrutAdm = args.CodigoEstrutAdm;
@@ -65,14 +65,14 @@ namespace Pridemex.PortalTransparencia.Report.ReportSet
                     // injected report must also implement it, or this throws InvalidCastException.
                     reportStream = ((IReporting)_reportBase).Print(lista, args.Format);
                     break;
-                case EnumTipoExibicaoSalario.Bruto:
+                case EnumTipoExibicaoSalario.SalarioBruto:
                     this._reportBruto.Ano = args.Ano;
                     this._reportBruto.Mes = args.Mes;
                     this._reportBruto.CodigoEstrutAdm = args.CodigoEstrutAdm;
                     this._reportBruto.DescricaoEstrutAdm = args.DescricaoEstrutAdm;
                     reportStream = ((IReporting)_reportBruto).Print(lista, args.Format);
                     break;
-                case EnumTipoExibicaoSalario.Liquido:
+                case EnumTipoExibicaoSalario.SalarioLiquido:
                     this._reportLiquido.Ano = args.Ano;
                     this._reportLiquido.Mes = args.Mes;
                     this._reportLiquido.CodigoEstrutAdm = args.CodigoEstrutAdm;

@@ -1,5 +1,6 @@
 using System.IO;
 using Pridemex.Foundation.Core;
+using Pridemex.Foundation.Report;
 using Pridemex.PortalTransparencia.Report.Args;
 
 namespace Pridemex.PortalTransparencia.Report.ReportSet

@@ -282,6 +282,300 @@ namespace DevExpress.Web.ASPxClasses
     }
 
     /// <summary>
+    /// Client-script plumbing shared by every stand-in control: the JavaScript shim (embedded in this
+    /// assembly, written once into the page) and one client object per control.
+    /// </summary>
+    public static class ClientScriptHelper
+    {
+        private static string _shim;
+
+        /// <summary>The text of the embedded client shim.</summary>
+        public static string ShimScript
+        {
+            get
+            {
+                if (_shim == null)
+                {
+                    using (var s = typeof(ClientScriptHelper).Assembly.GetManifestResourceStream("DevExpress.Web.Scripts.dx-shim.js"))
+                    using (var r = new StreamReader(s, Encoding.UTF8))
+                        _shim = r.ReadToEnd();
+                }
+                return _shim;
+            }
+        }
+
+        /// <summary>Makes sure the page has the shim and __doPostBack.</summary>
+        public static void RegisterShim(Control control)
+        {
+            var page = control.Page;
+            if (page == null) return;
+            page.ClientScript.GetPostBackEventReference(control, string.Empty);
+            if (ScriptManager.GetCurrent(page) != null)
+                ScriptManager.RegisterClientScriptBlock(control, typeof(ClientScriptHelper), "dxShim", ShimScript, true);
+            else
+                page.ClientScript.RegisterClientScriptBlock(typeof(ClientScriptHelper), "dxShim", ShimScript, true);
+        }
+
+        /// <summary>Registers a startup script (through the ScriptManager when the page has one, so partial updates run it).</summary>
+        public static void RegisterStartupScript(Control control, string key, string script)
+        {
+            var page = control.Page;
+            if (page == null) return;
+            if (ScriptManager.GetCurrent(page) != null)
+                ScriptManager.RegisterStartupScript(control, typeof(ClientScriptHelper), key, script, true);
+            else
+                page.ClientScript.RegisterStartupScript(typeof(ClientScriptHelper), key, script, true);
+        }
+
+        /// <summary>Registers the startup script that creates the control's client object.</summary>
+        public static void RegisterClientObject(Control control, string type, string clientInstanceName,
+            ClientSideEventsBase events, Action<IDictionary<string, object>> addConfig)
+        {
+            if (control.Page == null) return;
+            RegisterShim(control);
+            var config = new Dictionary<string, object>();
+            config["type"] = type;
+            config["id"] = control.ClientID;
+            config["uid"] = control.UniqueID;
+            if (!string.IsNullOrEmpty(clientInstanceName)) config["name"] = clientInstanceName;
+            if (addConfig != null) addConfig(config);
+            var sb = new StringBuilder();
+            sb.Append("dxShim.init(");
+            WriteJson(sb, config);
+            if (events != null)
+            {
+                var handlers = events.GetHandlers();
+                if (handlers.Count > 0)
+                {
+                    sb.Append(",{");
+                    bool first = true;
+                    foreach (var h in handlers)
+                    {
+                        if (!first) sb.Append(',');
+                        first = false;
+                        WriteString(sb, h.Key);
+                        // Handlers are resolved lazily, so a named function from a script loaded
+                        // later is still found.
+                        sb.Append(":function(){return (").Append(h.Value).Append(");}");
+                    }
+                    sb.Append('}');
+                }
+            }
+            sb.Append(");");
+            RegisterStartupScript(control, "dxObj_" + control.ClientID, sb.ToString());
+        }
+
+        /// <summary>A postback call for the control with the given argument.</summary>
+        public static string PostBack(Control control, string argument)
+        {
+            return "__doPostBack(" + JsString(control.UniqueID) + "," + JsString(argument) + ")";
+        }
+
+        public static string JsString(string value)
+        {
+            var sb = new StringBuilder();
+            WriteString(sb, value);
+            return sb.ToString();
+        }
+
+        internal static void WriteJson(StringBuilder sb, object value)
+        {
+            if (value == null) { sb.Append("null"); return; }
+            if (value is string) { WriteString(sb, (string)value); return; }
+            if (value is bool) { sb.Append((bool)value ? "true" : "false"); return; }
+            if (value is DateTime) { WriteString(sb, ((DateTime)value).ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)); return; }
+            if (value is Enum) { WriteString(sb, value.ToString()); return; }
+            if (value is IConvertible && !(value is char))
+            {
+                var tc = Type.GetTypeCode(value.GetType());
+                if (tc >= TypeCode.SByte && tc <= TypeCode.Decimal) { sb.Append(Convert.ToString(value, CultureInfo.InvariantCulture)); return; }
+            }
+            var dict = value as IDictionary<string, object>;
+            if (dict != null)
+            {
+                sb.Append('{');
+                bool first = true;
+                foreach (var kv in dict)
+                {
+                    if (!first) sb.Append(',');
+                    first = false;
+                    WriteString(sb, kv.Key);
+                    sb.Append(':');
+                    WriteJson(sb, kv.Value);
+                }
+                sb.Append('}');
+                return;
+            }
+            var list = value as IEnumerable;
+            if (list != null)
+            {
+                sb.Append('[');
+                bool first = true;
+                foreach (var item in list)
+                {
+                    if (!first) sb.Append(',');
+                    first = false;
+                    WriteJson(sb, item);
+                }
+                sb.Append(']');
+                return;
+            }
+            WriteString(sb, Convert.ToString(value, CultureInfo.InvariantCulture));
+        }
+
+        internal static void WriteString(StringBuilder sb, string s)
+        {
+            sb.Append('"');
+            foreach (char c in s ?? string.Empty)
+            {
+                switch (c)
+                {
+                    case '"': sb.Append("\\\""); break;
+                    case '\\': sb.Append("\\\\"); break;
+                    case '\n': sb.Append("\\n"); break;
+                    case '\r': sb.Append("\\r"); break;
+                    case '\t': sb.Append("\\t"); break;
+                    case '<': sb.Append("\\u003c"); break;
+                    case '>': sb.Append("\\u003e"); break;
+                    case '\'': sb.Append("\\u0027"); break;
+                    default:
+                        if (c < ' ') sb.AppendFormat("\\u{0:x4}", (int)c); else sb.Append(c);
+                        break;
+                }
+            }
+            sb.Append('"');
+        }
+    }
+
+    /// <summary>Renders another control at its own place in the tree (puts an edit form inside a table row).</summary>
+    public sealed class RenderProxy : Control
+    {
+        private readonly Control _target;
+        public RenderProxy(Control target) { _target = target; }
+        protected override void Render(HtmlTextWriter writer) { _target.RenderControl(writer); }
+    }
+
+    /// <summary>A row that supplies its own field values (used by criteria evaluation).</summary>
+    public interface IFieldValueProvider { object GetFieldValue(string fieldName); }
+
+    /// <summary>Reads field values from data items (objects, DataRowView, dictionaries).</summary>
+    public static class DataItemHelper
+    {
+        public static object GetValue(object item, string fieldName)
+        {
+            if (item == null || string.IsNullOrEmpty(fieldName)) return null;
+            var provider = item as IFieldValueProvider;
+            if (provider != null) return provider.GetFieldValue(fieldName);
+            var rowView = item as System.Data.DataRowView;
+            if (rowView != null)
+                return rowView.Row.Table.Columns.Contains(fieldName) ? Normalize(rowView[fieldName]) : null;
+            var row = item as System.Data.DataRow;
+            if (row != null) return row.Table.Columns.Contains(fieldName) ? Normalize(row[fieldName]) : null;
+            var dict = item as IDictionary;
+            if (dict != null) return dict.Contains(fieldName) ? dict[fieldName] : null;
+            object current = item;
+            foreach (var part in fieldName.Split('.'))
+            {
+                if (current == null) return null;
+                var prop = TypeDescriptor.GetProperties(current).Find(part, true);
+                if (prop == null) return null;
+                current = prop.GetValue(current);
+            }
+            return current;
+        }
+
+        private static object Normalize(object value) { return value == DBNull.Value ? null : value; }
+
+        /// <summary>Turns a data source (IListSource, IEnumerable) into a list of items.</summary>
+        public static List<object> ToList(object dataSource)
+        {
+            var result = new List<object>();
+            if (dataSource == null) return result;
+            var listSource = dataSource as IListSource;
+            if (listSource != null) dataSource = listSource.GetList();
+            var table = dataSource as System.Data.DataTable;
+            if (table != null) dataSource = table.DefaultView;
+            var enumerable = dataSource as IEnumerable;
+            if (enumerable == null || dataSource is string) { result.Add(dataSource); return result; }
+            foreach (var item in enumerable) result.Add(item);
+            return result;
+        }
+
+        /// <summary>Selects the data of a data source control named by id, searching up the naming containers.</summary>
+        public static IEnumerable SelectFromDataSourceID(Control owner, string dataSourceID, string dataMember)
+        {
+            Control found = null;
+            for (Control container = owner.NamingContainer; container != null && found == null; container = container.NamingContainer)
+                found = container.FindControl(dataSourceID);
+            if (found == null && owner.Page != null) found = owner.Page.FindControl(dataSourceID);
+            var dataSource = found as IDataSource;
+            if (dataSource == null) throw new HttpException("The data source '" + dataSourceID + "' of '" + owner.ID + "' was not found or is not an IDataSource.");
+            IEnumerable data = null;
+            var view = dataSource.GetView(dataMember ?? string.Empty);
+            view.Select(DataSourceSelectArguments.Empty, d => { data = d; });
+            return data;
+        }
+
+        /// <summary>Converts a value to a type (null and "" give null; invariant culture first).</summary>
+        public static object ConvertTo(object value, Type type)
+        {
+            if (type == null || value == null) return value;
+            if (value is string && ((string)value).Length == 0 && type != typeof(string)) return null;
+            var target = Nullable.GetUnderlyingType(type) ?? type;
+            if (target.IsInstanceOfType(value)) return value;
+            try
+            {
+                if (target.IsEnum)
+                    return value is string ? Enum.Parse(target, (string)value, true) : Enum.ToObject(target, value);
+                if (target == typeof(Guid)) return new Guid(value.ToString());
+                if (target == typeof(string)) return Convert.ToString(value, CultureInfo.InvariantCulture);
+                if (value is string)
+                {
+                    var s = (string)value;
+                    try { return Convert.ChangeType(s, target, CultureInfo.InvariantCulture); }
+                    catch (FormatException) { return Convert.ChangeType(s, target, CultureInfo.CurrentCulture); }
+                }
+                return Convert.ChangeType(value, target, CultureInfo.InvariantCulture);
+            }
+            catch (Exception) { return null; }
+        }
+
+        /// <summary>Equality of two keys/values, tolerant of type differences (5 == "5").</summary>
+        public static bool ValuesEqual(object a, object b)
+        {
+            if (a == null || b == null) return a == null && b == null;
+            if (a.Equals(b)) return true;
+            return string.Equals(Convert.ToString(a, CultureInfo.InvariantCulture), Convert.ToString(b, CultureInfo.InvariantCulture), StringComparison.Ordinal);
+        }
+
+        /// <summary>Formats a value with a DevExpress-style format string ("{0:N2}" or "N2").</summary>
+        public static string Format(object value, string format)
+        {
+            if (value == null) return string.Empty;
+            if (string.IsNullOrEmpty(format)) return Convert.ToString(value, CultureInfo.CurrentCulture);
+            try
+            {
+                if (format.Contains("{0")) return string.Format(CultureInfo.CurrentCulture, format, value);
+                var f = value as IFormattable;
+                return f != null ? f.ToString(format, CultureInfo.CurrentCulture) : value.ToString();
+            }
+            catch (FormatException) { return Convert.ToString(value, CultureInfo.CurrentCulture); }
+        }
+
+        /// <summary>Keeps a value only if it can go into ViewState (primitives, strings, dates, enums, Guids).</summary>
+        internal static object Storable(object value)
+        {
+            if (value == null || value is string || value is DateTime || value is Guid || value is Enum || value is TimeSpan) return value;
+            var tc = Type.GetTypeCode(value.GetType());
+            if (tc != TypeCode.Object && tc != TypeCode.DBNull && tc != TypeCode.Empty) return value;
+            return null;
+        }
+    }
+}
+
+namespace DevExpress.Web.ASPxEditors
+{
+    /// <summary>
     /// Base of the column classes of the grid and the tree list. Columns are state-managed, so a
     /// column added in code keeps its settings across postbacks.
     /// </summary>
@@ -304,8 +598,12 @@ namespace DevExpress.Web.ASPxClasses
         public string ToolTip { get { return (string)ViewState["ToolTip"] ?? string.Empty; } set { ViewState["ToolTip"] = value; } }
         public virtual bool Visible { get { object o = ViewState["Visible"]; return o == null || (bool)o; } set { ViewState["Visible"] = value; } }
         public Unit Width { get { object o = ViewState["Width"]; return o == null ? Unit.Empty : (Unit)o; } set { ViewState["Width"] = value; } }
-        public int VisibleIndex { get { object o = ViewState["VisibleIndex"]; return o == null ? -1 : (int)o; } set { ViewState["VisibleIndex"] = value; } }
+        /// <summary>Position among the shown columns (defaults to the position in the collection; -1 hides).</summary>
+        public int VisibleIndex { get { object o = ViewState["VisibleIndex"]; return o == null ? Index : (int)o; } set { ViewState["VisibleIndex"] = value; } }
         public int Index { get; internal set; }
+
+        /// <summary>True when the column is shown (Visible, and VisibleIndex not set to -1).</summary>
+        internal bool IsShown { get { object o = ViewState["VisibleIndex"]; return Visible && (o == null || (int)o >= 0); } }
 
         /// <summary>True while the page is being designed (never, at run time).</summary>
         public bool IsDesignMode() { return false; }
@@ -442,268 +740,4 @@ namespace DevExpress.Web.ASPxClasses
 
     /// <summary>Implemented by columns that show a data field.</summary>
     public interface IFieldNameColumn { string FieldName { get; } }
-
-    /// <summary>
-    /// Client-script plumbing shared by every stand-in control: the JavaScript shim (embedded in this
-    /// assembly, written once into the page) and one client object per control.
-    /// </summary>
-    public static class ClientScriptHelper
-    {
-        private static string _shim;
-
-        /// <summary>The text of the embedded client shim.</summary>
-        public static string ShimScript
-        {
-            get
-            {
-                if (_shim == null)
-                {
-                    using (var s = typeof(ClientScriptHelper).Assembly.GetManifestResourceStream("DevExpress.Web.Scripts.dx-shim.js"))
-                    using (var r = new StreamReader(s, Encoding.UTF8))
-                        _shim = r.ReadToEnd();
-                }
-                return _shim;
-            }
-        }
-
-        /// <summary>Makes sure the page has the shim and __doPostBack.</summary>
-        public static void RegisterShim(Control control)
-        {
-            var page = control.Page;
-            if (page == null) return;
-            page.ClientScript.GetPostBackEventReference(control, string.Empty);
-            ScriptManager.RegisterClientScriptBlock(control, typeof(ClientScriptHelper), "dxShim", ShimScript, true);
-        }
-
-        /// <summary>Registers the startup script that creates the control's client object.</summary>
-        public static void RegisterClientObject(Control control, string type, string clientInstanceName,
-            ClientSideEventsBase events, Action<IDictionary<string, object>> addConfig)
-        {
-            if (control.Page == null) return;
-            RegisterShim(control);
-            var config = new Dictionary<string, object>();
-            config["type"] = type;
-            config["id"] = control.ClientID;
-            config["uid"] = control.UniqueID;
-            if (!string.IsNullOrEmpty(clientInstanceName)) config["name"] = clientInstanceName;
-            if (addConfig != null) addConfig(config);
-            var sb = new StringBuilder();
-            sb.Append("dxShim.init(");
-            WriteJson(sb, config);
-            if (events != null)
-            {
-                var handlers = events.GetHandlers();
-                if (handlers.Count > 0)
-                {
-                    sb.Append(",{");
-                    bool first = true;
-                    foreach (var h in handlers)
-                    {
-                        if (!first) sb.Append(',');
-                        first = false;
-                        WriteString(sb, h.Key);
-                        // Handlers are resolved lazily, so a named function from a script loaded
-                        // later is still found.
-                        sb.Append(":function(){return (").Append(h.Value).Append(");}");
-                    }
-                    sb.Append('}');
-                }
-            }
-            sb.Append(");");
-            ScriptManager.RegisterStartupScript(control, typeof(ClientScriptHelper), "dxObj_" + control.ClientID, sb.ToString(), true);
-        }
-
-        /// <summary>A postback call for the control with the given argument.</summary>
-        public static string PostBack(Control control, string argument)
-        {
-            return "__doPostBack(" + JsString(control.UniqueID) + "," + JsString(argument) + ")";
-        }
-
-        public static string JsString(string value)
-        {
-            var sb = new StringBuilder();
-            WriteString(sb, value);
-            return sb.ToString();
-        }
-
-        internal static void WriteJson(StringBuilder sb, object value)
-        {
-            if (value == null) { sb.Append("null"); return; }
-            if (value is string) { WriteString(sb, (string)value); return; }
-            if (value is bool) { sb.Append((bool)value ? "true" : "false"); return; }
-            if (value is DateTime) { WriteString(sb, ((DateTime)value).ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)); return; }
-            if (value is Enum) { WriteString(sb, value.ToString()); return; }
-            if (value is IConvertible && !(value is char))
-            {
-                var tc = Type.GetTypeCode(value.GetType());
-                if (tc >= TypeCode.SByte && tc <= TypeCode.Decimal) { sb.Append(Convert.ToString(value, CultureInfo.InvariantCulture)); return; }
-            }
-            var dict = value as IDictionary<string, object>;
-            if (dict != null)
-            {
-                sb.Append('{');
-                bool first = true;
-                foreach (var kv in dict)
-                {
-                    if (!first) sb.Append(',');
-                    first = false;
-                    WriteString(sb, kv.Key);
-                    sb.Append(':');
-                    WriteJson(sb, kv.Value);
-                }
-                sb.Append('}');
-                return;
-            }
-            var list = value as IEnumerable;
-            if (list != null)
-            {
-                sb.Append('[');
-                bool first = true;
-                foreach (var item in list)
-                {
-                    if (!first) sb.Append(',');
-                    first = false;
-                    WriteJson(sb, item);
-                }
-                sb.Append(']');
-                return;
-            }
-            WriteString(sb, Convert.ToString(value, CultureInfo.InvariantCulture));
-        }
-
-        internal static void WriteString(StringBuilder sb, string s)
-        {
-            sb.Append('"');
-            foreach (char c in s ?? string.Empty)
-            {
-                switch (c)
-                {
-                    case '"': sb.Append("\\\""); break;
-                    case '\\': sb.Append("\\\\"); break;
-                    case '\n': sb.Append("\\n"); break;
-                    case '\r': sb.Append("\\r"); break;
-                    case '\t': sb.Append("\\t"); break;
-                    case '<': sb.Append("\\u003c"); break;
-                    case '>': sb.Append("\\u003e"); break;
-                    case '\'': sb.Append("\\u0027"); break;
-                    default:
-                        if (c < ' ') sb.AppendFormat("\\u{0:x4}", (int)c); else sb.Append(c);
-                        break;
-                }
-            }
-            sb.Append('"');
-        }
-    }
-
-    /// <summary>Reads field values from data items (objects, DataRowView, dictionaries).</summary>
-    public static class DataItemHelper
-    {
-        public static object GetValue(object item, string fieldName)
-        {
-            if (item == null || string.IsNullOrEmpty(fieldName)) return null;
-            var rowView = item as System.Data.DataRowView;
-            if (rowView != null)
-                return rowView.Row.Table.Columns.Contains(fieldName) ? Normalize(rowView[fieldName]) : null;
-            var row = item as System.Data.DataRow;
-            if (row != null) return row.Table.Columns.Contains(fieldName) ? Normalize(row[fieldName]) : null;
-            var dict = item as IDictionary;
-            if (dict != null) return dict.Contains(fieldName) ? dict[fieldName] : null;
-            object current = item;
-            foreach (var part in fieldName.Split('.'))
-            {
-                if (current == null) return null;
-                var prop = TypeDescriptor.GetProperties(current).Find(part, true);
-                if (prop == null) return null;
-                current = prop.GetValue(current);
-            }
-            return current;
-        }
-
-        private static object Normalize(object value) { return value == DBNull.Value ? null : value; }
-
-        /// <summary>Turns a data source (IListSource, IEnumerable) into a list of items.</summary>
-        public static List<object> ToList(object dataSource)
-        {
-            var result = new List<object>();
-            if (dataSource == null) return result;
-            var listSource = dataSource as IListSource;
-            if (listSource != null) dataSource = listSource.GetList();
-            var table = dataSource as System.Data.DataTable;
-            if (table != null) dataSource = table.DefaultView;
-            var enumerable = dataSource as IEnumerable;
-            if (enumerable == null || dataSource is string) { result.Add(dataSource); return result; }
-            foreach (var item in enumerable) result.Add(item);
-            return result;
-        }
-
-        /// <summary>Selects the data of a data source control named by id, searching up the naming containers.</summary>
-        public static IEnumerable SelectFromDataSourceID(Control owner, string dataSourceID, string dataMember)
-        {
-            Control found = null;
-            for (Control container = owner.NamingContainer; container != null && found == null; container = container.NamingContainer)
-                found = container.FindControl(dataSourceID);
-            if (found == null && owner.Page != null) found = owner.Page.FindControl(dataSourceID);
-            var dataSource = found as IDataSource;
-            if (dataSource == null) throw new HttpException("The data source '" + dataSourceID + "' of '" + owner.ID + "' was not found or is not an IDataSource.");
-            IEnumerable data = null;
-            var view = dataSource.GetView(dataMember ?? string.Empty);
-            view.Select(DataSourceSelectArguments.Empty, d => { data = d; });
-            return data;
-        }
-
-        /// <summary>Converts a value to a type (null and "" give null; invariant culture first).</summary>
-        public static object ConvertTo(object value, Type type)
-        {
-            if (type == null || value == null) return value;
-            if (value is string && ((string)value).Length == 0 && type != typeof(string)) return null;
-            var target = Nullable.GetUnderlyingType(type) ?? type;
-            if (target.IsInstanceOfType(value)) return value;
-            try
-            {
-                if (target.IsEnum)
-                    return value is string ? Enum.Parse(target, (string)value, true) : Enum.ToObject(target, value);
-                if (target == typeof(Guid)) return new Guid(value.ToString());
-                if (target == typeof(string)) return Convert.ToString(value, CultureInfo.InvariantCulture);
-                if (value is string)
-                {
-                    var s = (string)value;
-                    try { return Convert.ChangeType(s, target, CultureInfo.InvariantCulture); }
-                    catch (FormatException) { return Convert.ChangeType(s, target, CultureInfo.CurrentCulture); }
-                }
-                return Convert.ChangeType(value, target, CultureInfo.InvariantCulture);
-            }
-            catch (Exception) { return null; }
-        }
-
-        /// <summary>Equality of two keys/values, tolerant of type differences (5 == "5").</summary>
-        public static bool ValuesEqual(object a, object b)
-        {
-            if (a == null || b == null) return a == null && b == null;
-            if (a.Equals(b)) return true;
-            return string.Equals(Convert.ToString(a, CultureInfo.InvariantCulture), Convert.ToString(b, CultureInfo.InvariantCulture), StringComparison.Ordinal);
-        }
-
-        /// <summary>Formats a value with a DevExpress-style format string ("{0:N2}" or "N2").</summary>
-        public static string Format(object value, string format)
-        {
-            if (value == null) return string.Empty;
-            if (string.IsNullOrEmpty(format)) return Convert.ToString(value, CultureInfo.CurrentCulture);
-            try
-            {
-                if (format.Contains("{0")) return string.Format(CultureInfo.CurrentCulture, format, value);
-                var f = value as IFormattable;
-                return f != null ? f.ToString(format, CultureInfo.CurrentCulture) : value.ToString();
-            }
-            catch (FormatException) { return Convert.ToString(value, CultureInfo.CurrentCulture); }
-        }
-
-        /// <summary>Keeps a value only if it can go into ViewState (primitives, strings, dates, enums, Guids).</summary>
-        internal static object Storable(object value)
-        {
-            if (value == null || value is string || value is DateTime || value is Guid || value is Enum || value is TimeSpan) return value;
-            var tc = Type.GetTypeCode(value.GetType());
-            if (tc != TypeCode.Object && tc != TypeCode.DBNull && tc != TypeCode.Empty) return value;
-            return null;
-        }
-    }
 }

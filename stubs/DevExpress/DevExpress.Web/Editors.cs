@@ -363,11 +363,11 @@ namespace DevExpress.Web.ASPxEditors
             public override string ValidationGroup { get { return _owner.ValidationSettings.ValidationGroup; } set { } }
             public override bool Visible { get { return _owner.Visible; } set { } }
             public override bool Enabled { get { return _owner.IsEnabled; } set { } }
-            public override string ErrorMessage { get { return _owner.ErrorText ?? string.Empty; } set { } }
             protected override bool ControlPropertiesValid() { return true; }
             protected override bool EvaluateIsValid()
             {
                 _owner.Validate();
+                ErrorMessage = _owner.ErrorText ?? string.Empty;
                 return _owner.IsValid;
             }
         }

@@ -86,7 +86,6 @@ namespace DevExpress.Web.ASPxEditors
         public ListEditItem Add(string text, object value) { return Add(new ListEditItem(text, value)); }
         public ListEditItem Add(string text, object value, string imageUrl) { return Add(new ListEditItem(text, value, imageUrl)); }
         public void AddRange(IEnumerable<ListEditItem> items) { foreach (var i in items.ToList()) Add(i); }
-        public void AddRange(ICollection items) { foreach (ListEditItem i in items.Cast<ListEditItem>().ToList()) Add(i); }
         public void Insert(int index, ListEditItem item)
         {
             item.Owner = _owner;

@@ -4,13 +4,11 @@ using System.Web.UI;
 using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Core.Log;
 using Pridemex.Foundation.Core.Resource;
-using Pridemex.Foundation.Core.Security;
 using Pridemex.NewFramework;
-using Pridemex.Foundation.Core.Context;
 using Pridemex.Foundation.Core.Data;
 using Pridemex.Foundation.Web;
 using Pridemex.Domain.Web;
-using Pridemex.Domain.Web.Models.Security;
+using Pridemex.PortalTransparencia.Core;
 using Pridemex.PortalTransparencia.Core.Resource;
 using Pridemex.PortalTransparencia.Entities;
 
@@ -39,7 +37,7 @@ namespace Pridemex.PortalTransparencia.Web
             // The logger and the message resources are singletons, shared by every request for the
             // life of the application.
             WindsorRegister.RegisterSingleton(typeof(ILogger), typeof(Log4NetLogger));
-            WindsorRegister.RegisterSingleton(typeof(IMessageResource), typeof(PortalTransparenciaResources));
+            WindsorRegister.RegisterSingleton(typeof(IMessageResource), typeof(PortalTransparenciaRes));
 
             // Whole assemblies are scanned by name, so each named assembly has to be present in
             // the deployed application.

@@ -116,6 +116,16 @@ namespace Pridemex.PortalTransparencia.Web
             return IoC.TryResolve<IServidorFacade>();
         }
 
+        public IArquivoFacade GetArquivo()
+        {
+            return IoC.TryResolve<IArquivoFacade>();
+        }
+
+        public ITipoArquivoFacade GetTipoArquivo()
+        {
+            return IoC.TryResolve<ITipoArquivoFacade>();
+        }
+
         public IContratoFacade GetContrato()
         {
             return IoC.TryResolve<IContratoFacade>();

@@ -2,13 +2,9 @@ using System;
 using System.Web;
 using Pridemex.Domain.Facade;
 using Pridemex.Domain.Web;
-using Pridemex.Domain.Web.Models.Base;
-using Pridemex.Domain.Web.Models.Security;
-using Pridemex.Foundation.Core.Security;
 using Pridemex.Foundation.Core.Util;
 using Pridemex.NewFramework;
 using Pridemex.PortalTransparencia.Contract;
-using Pridemex.Foundation.Core.Context;
 
 
 namespace Pridemex.PortalTransparencia.Web

@@ -32,6 +32,10 @@ namespace Pridemex.PortalTransparencia.Web
         IParametroContabilidadeFacade GetParametroContabilidade();
         IConfiguracaoFacade GetConfiguracao();
         IServidorFacade GetServidor();
+
+        IArquivoFacade GetArquivo();
+
+        ITipoArquivoFacade GetTipoArquivo();
         IContratoFacade GetContrato();
         IContratoAditamentoFacade GetContratoAditamento();
         IConvenioFacade GetConvenio();

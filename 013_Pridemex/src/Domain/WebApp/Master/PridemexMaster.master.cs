@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Pridemex.Domain.Core;
 using Pridemex.Domain.Entities;
-using Pridemex.Domain.Entities.Aspect;
 using Pridemex.Domain.Web;
 using Pridemex.Domain.Web.Controls;
 using Pridemex.PortalTransparencia.Core;
@@ -60,7 +59,7 @@ namespace Pridemex.Domain.WebApp.Master
         /// </summary>
         private void ConfigurarRodape()
         {
-            versao.InnerText = StringHelper.Format("Versão: {0}", Versao);
+            versao.InnerText = NewFramework.StringHelper.Format("Versão: {0}", Versao);
         }
 
         /// <summary>
@@ -70,8 +69,8 @@ namespace Pridemex.Domain.WebApp.Master
         {
             sistema.InnerText = GlobalHelper.GetOrDefault<string>("ProductName");
             cliente.InnerText = DomainHelper.Instituicao.NomeFantasia;
-            loginData.InnerText = DateHelper.Now.ToShortDateString();
-            var parametro = ParametroHelper.Obter(EnumTipoParametro.MensagemBemVindo);
+            loginData.InnerText = NewFramework.DateHelper.Now.ToShortDateString();
+            var parametro = ParametroHelper.Obter(EnumTipoParametro.MensagemPadrao);
             var mensagem = parametro.Valor;
             msgCliente.InnerText = mensagem;
         }
@@ -86,12 +85,12 @@ namespace Pridemex.Domain.WebApp.Master
             // Recupera o logo customizado
             if (logoPath.Contains("~"))
             {
-                imgLogo.ImageMode = EnumImageMode.NormalSize;
+                imgLogo.ImageMode = EnumImageMode.File;
                 imgLogo.ImageUrl = logoPath;
             }
             else
             {
-                imgLogo.ImageMode = EnumImageMode.Stretch;
+                imgLogo.ImageMode = EnumImageMode.Binary;
                 imgLogo.ImageBytes = File.ReadAllBytes(logoPath);
             }
         }

@@ -1,4 +1,3 @@
-using Pridemex.Domain.Core.Controller;
 using Pridemex.Domain.Entities;
 using Pridemex.Domain.Facade;
 using Pridemex.Domain.Web;
@@ -15,7 +14,7 @@ using System.Web.UI.WebControls;
 
 namespace Pridemex.Domain.WebApp.Shared
 {
-    [PermitAttribute(EnumPermitType.NormalPage)]
+    [PermitAttribute(EnumPermitType.Authenticated)]
     public partial class wfInstituicao : MainPage
     {
         #region Propriedades

@@ -127,7 +127,7 @@ namespace Pridemex.Domain.WebApp.Shared
 
         private void ExecuteRequest(string req)
         {
-            string grvKey = StringHelper.Format("{0}_DoubleClick", this.grvAddress.ClientID);
+            string grvKey = NewFramework.StringHelper.Format("{0}_DoubleClick", this.grvAddress.ClientID);
             // A prefix match on the grid ClientID filters out postback arguments that other
             // controls send to the same panel.
             bool isDoubleClick = req.StartsWith(grvKey);
@@ -186,7 +186,7 @@ namespace Pridemex.Domain.WebApp.Shared
             // The grid double-click posts back to the update panel with the argument "<grid
             // ClientID>_DoubleClick_<visibleIndex>". ExecuteRequest parses this exact format, so
             // change both together.
-            this.grvAddress.ClientSideEvents.RowDblClick = StringHelper.Format("function(s, e) {{ e.processOnServer = false; __doPostBack('{0}','{1}_DoubleClick_' + e.visibleIndex.toString()); }}", this.uppEndereco.ClientID, this.grvAddress.ClientID);
+            this.grvAddress.ClientSideEvents.RowDblClick = NewFramework.StringHelper.Format("function(s, e) {{ e.processOnServer = false; __doPostBack('{0}','{1}_DoubleClick_' + e.visibleIndex.toString()); }}", this.uppEndereco.ClientID, this.grvAddress.ClientID);
         }
 
         private IList<Municipio> GetSourceMunicipio()

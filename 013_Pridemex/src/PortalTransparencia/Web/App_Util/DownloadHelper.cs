@@ -25,7 +25,7 @@ namespace Pridemex.PortalTransparencia.Web.App_Util
         {
             // A text-type file asked for as PDF is served as plain text from its Texto field;
             // every other combination streams the stored binary data unchanged.
-            if (StringHelper.GetExportFormat(arq.Nome) == EnumExportFormat.Texto && format == EnumExportFormat.Pdf)
+            if (PortalTransparencia.Core.StringHelper.GetExportFormat(arq.Nome) == EnumExportFormat.Text && format == EnumExportFormat.PDF)
             {
                 DownloadHelper.DownloadTexto(arq);
             }
@@ -42,6 +42,15 @@ namespace Pridemex.PortalTransparencia.Web.App_Util
         public static void Download(PTArquivo arq)
         {
             DownloadHandler.OpenFile(arq.Dados, arq.Nome);
+        }
+
+        /// <summary>
+        /// Faz download de um arquivo gravado no servidor.
+        /// </summary>
+        /// <param name="path">Caminho físico do arquivo</param>
+        public static void Download(string path)
+        {
+            DownloadHandler.OpenFile(System.IO.File.ReadAllBytes(path), System.IO.Path.GetFileName(path));
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         private void CarregarArquivos()
         {
             IPTArquivoFacade facade = FacadeFactory.Current.GetPTArquivo();
-            this.Arquivos = facade.ListarPorTela(EnumTela.DespesaFolhaPagamentoExibicao);
+            this.Arquivos = facade.ListarPorTela(EnumTela.FolhaPagamento);
             this.ExibeMensagem(facade.Resultado, false);
             // The search is raised after Arquivos is assigned, because the data source handler
             // reads that list.
@@ -76,7 +76,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             string titulo = this.txtPesquisa.Text;
             // Filtering goes through the full persisted Arquivos list for this screen, not the
             // rows currently shown.
-            TreeListHelper.Pesquisar(this.tltArquivos, EnumTela.DespesaFolhaPagamentoExibicao, Arquivos, titulo);
+            TreeListHelper.Pesquisar(this.tltArquivos, EnumTela.FolhaPagamento, Arquivos, titulo);
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         /// With no format every button keeps its current visibility; passing one shows only the
         /// matching button(s).
         /// </summary>
-        public void ExibirPopUp(bool exibe = true, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Nenhum, EnumExportFormat? format = null, string uri = "")
+        public void ExibirPopUp(bool exibe = true, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Indefinido, EnumExportFormat? format = null, string uri = "")
         {
             this.ppcDownload.ShowOnPageLoad = exibe;
             this.TipoRelatorio = tipoRelatorio;
@@ -69,7 +69,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             {
                 // PDF also offers the text export, and the popup widens from 100 to 180 to fit two
                 // buttons.
-                case EnumExportFormat.Pdf:
+                case EnumExportFormat.PDF:
                     this.btnPdf.Visible = true;
                 	this.btnTexto.Visible = true; 
 					this.ppcDownload.Width = 180;
@@ -106,7 +106,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         /// </summary>
         protected void btnPdf_Click(object sender, EventArgs e)
         {
-            Sucess(EnumExportFormat.Pdf, this.TipoRelatorio);
+            Sucess(EnumExportFormat.PDF, this.TipoRelatorio);
             // Closing resets the report type to Nenhum and clears the URI link.
             ExibirPopUp(false);
         }
@@ -136,7 +136,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         public event SucessoEventHandler Sucess;
 
-        public delegate void SucessoEventHandler(EnumExportFormat format, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Nenhum);
+        public delegate void SucessoEventHandler(EnumExportFormat format, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Indefinido);
 
 
 

@@ -11,10 +11,7 @@ using Pridemex.Foundation.Core.Aspect;
 using DevExpress.Web;
 using System.Web.UI.HtmlControls;
 using Pridemex.Foundation.Identity;
-using Pridemex.Foundation.StaticCore;
-using Pridemex.PortalTransparencia.Contract.Service.v1_0;
 using Pridemex.PortalTransparencia.Core;
-using sc = Pridemex.PortalTransparencia.Contract.Service.v1_1;
 
 namespace Pridemex.PortalTransparencia.Web.Pages
 {
@@ -43,7 +40,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
                 // The presentation text is converted to HTML here and persisted, so postbacks
                 // render it without reconverting.
-                ComplementoPagina = StringHelper.ConvertToHtml(config.DescricaoApresentacao);
+                ComplementoPagina = PortalTransparencia.Core.StringHelper.ConvertToHtml(config.DescricaoApresentacao);
             }
 		}
 	}

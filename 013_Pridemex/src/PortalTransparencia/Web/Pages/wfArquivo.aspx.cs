@@ -18,7 +18,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         #region Propriedades
 
         [CheckNull, Persist("_arquivo")]
-        private Arquivo Arquivo { get; set; }
+        private Entities.Arquivo Arquivo { get; set; }
 
         [CheckNull, Persist("_idArquivo")]
         private Int32 IdArquivo { get; set; }
@@ -222,7 +222,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                     IArquivoFacade arquivoFacade = FacadeFactory.Current.GetArquivo();
                     // Each Status cell triggers a separate Obter call, so rendering a grid of N
                     // files performs N extra lookups on top of the list query.
-                    Arquivo arquivo = arquivoFacade.Obter(idArquivo);
+                    Entities.Arquivo arquivo = arquivoFacade.Obter(idArquivo);
 
                     e.Cell.BackColor = WebHelper.DefinirCorStatusArquivo(arquivo.IsExibir);
                 }

@@ -14,7 +14,6 @@ using System.Linq;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using Pridemex.Foundation.Web.ValueResult;
 using Pridemex.Domain.Entities;
 
 namespace Pridemex.PortalTransparencia.Web.Pages
@@ -88,7 +87,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             // Either an administrator user type or the user's admin flag unlocks every screen;
             // everyone else is filtered by their applied roles.
-            if (base.UsuarioLogado.Tipo == EnumUserType.Adm || base.UsuarioLogado.Usuario.IsAdmin)
+            if (base.UsuarioLogado.Tipo == EnumUserType.Admin || base.UsuarioLogado.Usuario.IsAdmin)
             {
                 Telas = EnumHelper.GetList<EnumTela>();
             }

@@ -66,7 +66,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             // service.
             if (origens.HasNotItems() || destino.IsNull())
             {
-                this.ExibeMensagem(EnumTipoResultado.Falha, PortalTransparenciaMessages.NenhumRegistroSelecionado);
+                this.ExibeMensagem(EnumTipoResultado.Erro, PortalTransparenciaMessages.NenhumRegistroSelecionado);
                 return;
             }
 

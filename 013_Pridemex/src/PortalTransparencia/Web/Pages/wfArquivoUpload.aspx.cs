@@ -8,7 +8,6 @@ namespace Pridemex.PortalTransparencia.Web.Pages
     using Pridemex.Foundation.Web;
     using Pridemex.NewFramework;
     using Pridemex.NewFramework.Web.Controls;
-    using Pridemex.NewFramework.Web.Controls.Extensions;
     using Pridemex.PortalTransparencia.Contract;
     using Pridemex.PortalTransparencia.Core;
     using Pridemex.PortalTransparencia.Entities;
@@ -159,7 +158,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             var arquivo = new PTArquivo
             {
-                Acao = Foundation.Core.EnumTipoAcao.Adicionar,
+                Acao = Foundation.Core.EnumTipoAcao.Adicionado,
                 Nome = UploadHelper.FileNameCleaner(this.FileName),
                 IdTela = cbxTela.SelectedValue.AsInt(),
                 IdPai = this.Pai.Id,
@@ -168,7 +167,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                 Dados = Bytes,
                 Ordem = 999,
                 Resumo = this.txtResumo.Text,
-                Texto = StringHelper.GetExportFormat(UploadHelper.FileNameCleaner(this.FileName)) == EnumExportFormat.Pdf ? Core.PdfHelper.GetString(Bytes) : null,
+                Texto = PortalTransparencia.Core.StringHelper.GetExportFormat(UploadHelper.FileNameCleaner(this.FileName)) == EnumExportFormat.PDF ? Core.PdfHelper.GetString(Bytes) : null,
             };
 
             this.Arquivos.Add(arquivo);
@@ -227,7 +226,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         private void ListarTelasPorUsuario()
         {
             // Administrators, by user type or by flag, see every screen without rule checks.
-            if (this.UsuarioLogado.Tipo == EnumUserType.Administrador
+            if (this.UsuarioLogado.Tipo == EnumUserType.Admin
                 || this.UsuarioLogado.Usuario.IsAdmin)
             {
                 this.Telas = EnumHelper.GetList<EnumTela>();
@@ -298,7 +297,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             // The grid lists files of the selected item, hiding entries whose Acao is Nenhum.
             e.DataSource = this.Arquivos
                 .Where(x => x.IdPai == Pai.Id && x.IsDados
-                && !(x.Acao == Foundation.Core.EnumTipoAcao.Nenhum));
+                && !(x.Acao == Foundation.Core.EnumTipoAcao.Nenhuma));
         }
 
         protected void gvwArquivo_DataCommand(object sender, DataCommandEventArgs e)
@@ -350,7 +349,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                     .FirstOrDefault();
 
                 // Only Acao and Resumo change on edit; the stored file bytes and name are kept.
-                arquivo.Acao = Foundation.Core.EnumTipoAcao.Alterar;
+                arquivo.Acao = Foundation.Core.EnumTipoAcao.Alterado;
                 arquivo.Resumo = this.txtResumo.Text;
 
                 // Reset before saving so a later click does not edit the same attachment again.

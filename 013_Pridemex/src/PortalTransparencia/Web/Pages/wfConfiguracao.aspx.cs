@@ -9,7 +9,7 @@ using Pridemex.PortalTransparencia.Entities;
 
 namespace Pridemex.PortalTransparencia.Web.Pages
 {
-    [Permit(EnumPermitType.Public)]
+    [Permit(EnumPermitType.Everyone)]
     public class wfConfiguracao : MainPage
     {
         #region Controles

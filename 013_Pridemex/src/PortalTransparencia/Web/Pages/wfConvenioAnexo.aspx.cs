@@ -9,7 +9,6 @@ using Pridemex.NewFramework.Web.Controls;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 using Pridemex.PortalTransparencia.Web.App_Util;
-using Pridemex.PortalTransparencia.Web.Exceptions;
 using DevExpress.Web.ASPxEditors;
 
 namespace Pridemex.PortalTransparencia.Web.Pages
@@ -51,7 +50,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             var facade = FacadeFactory.Current.GetPTArquivo();
             // Must run before RaiseDataSearch below, since the data source handler filters this
             // list.
-            Arquivos = facade.ListarPorTela(EnumTela.ConvenioAnexo);
+            Arquivos = facade.ListarPorTela(EnumTela.Convenio);
             // The second argument is passed as false.
             ExibeMensagem(facade.Resultado, false);
             tltArquivos.RaiseDataSearch();
@@ -101,7 +100,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         protected void btnPesquisar_Click(object sender, EventArgs e)
         {
             string pesquisa = txtPesquisa.Text;
-            TreeListHelper.Pesquisar(tltArquivos, EnumTela.ConvenioAnexo, Arquivos, pesquisa);
+            TreeListHelper.Pesquisar(tltArquivos, EnumTela.Convenio, Arquivos, pesquisa);
         }
         #endregion
 

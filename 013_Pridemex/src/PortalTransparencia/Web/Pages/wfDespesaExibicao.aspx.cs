@@ -41,7 +41,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             // recupera lista de arquivos
             IPTArquivoFacade facade = FacadeFactory.Current.GetPTArquivo();
-            this.Arquivos = facade.ListarPorTela(EnumTela.Despesas);
+            this.Arquivos = facade.ListarPorTela(EnumTela.Despesa);
             this.ExibeMensagem(facade.Resultado, false);
 
             // carrega lista ordenada
@@ -82,7 +82,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             // recebe filtro recuperado
             string filtro = this.txtPesquisa.Text;
-            TreeListHelper.Pesquisar(this.tltArquivos, EnumTela.Despesas, this.Arquivos, filtro);
+            TreeListHelper.Pesquisar(this.tltArquivos, EnumTela.Despesa, this.Arquivos, filtro);
         }
         #endregion
     }

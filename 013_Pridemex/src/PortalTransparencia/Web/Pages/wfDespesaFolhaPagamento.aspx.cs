@@ -92,7 +92,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             IArquivoFacade facade = FacadeFactory.Current.GetArquivo();
 
             // Only active items of the payroll expense screen are listed.
-            IList<ArquivoItem> list = facade.ListarAtivosPorTela(EnumTela.DespesaFolhaPagamento.AsInt());
+            IList<ArquivoItem> list = facade.ListarAtivosPorTela(EnumTela.FolhaPagamento.AsInt());
 
             ExibeMensagem(facade.Resultado);
 

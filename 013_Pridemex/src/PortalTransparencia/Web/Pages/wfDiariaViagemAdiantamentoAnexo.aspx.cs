@@ -32,7 +32,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             var facade = FacadeFactory.Current.GetPTArquivo();
             // The list is read once, on the first request, and kept in Arquivos for the postbacks
             // that follow. Search and download work from this stored copy.
-            Arquivos = facade.ListarPorTela(EnumTela.wfDiariaViagemAdiantamentoAnexo);
+            Arquivos = facade.ListarPorTela(EnumTela.DiariaViagemAdiantamento);
             ExibeMensagem(facade.Resultado, false);
             // The grid is filled only through customDataSource_DataSearch, so it must be raised
             // again after Arquivos changes.
@@ -60,7 +60,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             e.DataSource = Arquivos.Where(x => x.IsExibir).ToList();
         }
 
-        protected void ucFormatoDownload_Sucess(NewFramework.EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.None)
+        protected void ucFormatoDownload_Sucess(NewFramework.EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Indefinido)
         {
             // The format comes from the download control, and Arquivo is the file that is sent.
             DownloadHelper.Download(Arquivo, formato);
@@ -72,7 +72,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             string valor = txtPesquisa.Text;
             // The search runs over the stored list for this screen and does not reload it.
-            TreeListHelper.Pesquisar(tltArquivos, EnumTela.wfDiariaViagemAdiantamentoAnexo, Arquivos, valor);
+            TreeListHelper.Pesquisar(tltArquivos, EnumTela.DiariaViagemAdiantamento, Arquivos, valor);
         }
     }
 }

@@ -77,7 +77,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
             switch (tipo)
             {
-                case Pridemex.PortalTransparencia.Entities.EnumTipoDespesa.NE:
+                case Pridemex.PortalTransparencia.Entities.EnumTipoDespesa.Empenhada:
                     var argumentos = new Pridemex.PortalTransparencia.Report.NotaEmpenhoReportArgs
                     {
                         Entidade = entidade, Exercicio = exercicio, DataInicial = dtInicial, DataFinal = dtFinal, CodigoEmpenho = empenho
@@ -90,7 +90,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                     nomeArquivo = string.Format("NotaEmpenho.pdf");
                     Handlers.DownloadHandler.OpenFile(arquivoRelatorio.GetBytes(), nomeArquivo);
                     break;
-                case Pridemex.PortalTransparencia.Entities.EnumTipoDespesa.NL:
+                case Pridemex.PortalTransparencia.Entities.EnumTipoDespesa.Liquidada:
                     var argsNL = new Pridemex.PortalTransparencia.Report.NotaLiquidacaoReportArgs()
                     {
 
@@ -108,7 +108,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                     nomeArquivo = string.Format("NotaLiquidacao.pdf");
                     Handlers.DownloadHandler.OpenFile(arquivoRelatorio.GetBytes(), nomeArquivo);
                     break;
-                case Pridemex.PortalTransparencia.Entities.EnumTipoDespesa.OP:
+                case Pridemex.PortalTransparencia.Entities.EnumTipoDespesa.Paga:
                     var argsOP = new Pridemex.PortalTransparencia.Report.OrdemPagamentoReportArgs()
                     {
                         Entidade = entidade,
@@ -143,7 +143,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             switch (tipoAnexo.ToUpper())
             { 
                 case "C":
-                        var anexoC = Pridemex.PortalTransparencia.Core.ArquivoHelper.ObterAnexo(Pridemex.PortalTransparencia.Entities.EnumTipoAnexo.Convenio, codigoAnexo);
+                        var anexoC = Pridemex.PortalTransparencia.Core.ArquivoHelper.ObterAnexo(Pridemex.PortalTransparencia.Entities.EnumTipoAnexo.Contrato, codigoAnexo);
                         // The download name always gets ".pdf" appended, whatever the stored file
                         // actually is.
                         Handlers.DownloadHandler.OpenFile(anexoC.Arquivo, anexoC.Nome + ".pdf");

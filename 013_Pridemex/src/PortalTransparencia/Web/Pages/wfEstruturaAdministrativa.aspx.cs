@@ -45,7 +45,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             IPTArquivoFacade _facadeArquivo = FacadeFactory.Current.GetPTArquivo();
 
-            Arquivos = _facadeArquivo.ListarPorTela(EnumTela.AdministracaoEstrutura);
+            Arquivos = _facadeArquivo.ListarPorTela(EnumTela.EstruturaAdministrativa);
 
             // The facade result is shown even when the list loads, with false passed as the second
             // argument.
@@ -80,7 +80,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             e.DataSource = Arquivos.Where(x => x.IsExibir).ToList();
         }
 
-        protected void ucFormatoDownload_Sucess(EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.TabelaCompleta)
+        protected void ucFormatoDownload_Sucess(EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Exportacao)
         {
             // Downloads the file held in Arquivo, not one taken from the Arquivos list.
             DownloadHelper.Download(Arquivo, formato);
@@ -90,7 +90,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             var pesquisa = txtPesquisa.Text;
 
-            TreeListHelper.Pesquisar(tltArquivos, EnumTela.AdministracaoEstrutura, Arquivos, pesquisa);
+            TreeListHelper.Pesquisar(tltArquivos, EnumTela.EstruturaAdministrativa, Arquivos, pesquisa);
         }
         #endregion
     }

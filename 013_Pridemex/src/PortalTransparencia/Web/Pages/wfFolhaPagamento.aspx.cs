@@ -8,6 +8,7 @@ using Pridemex.NewFramework;
 using Pridemex.NewFramework.Web.Controls;
 using Pridemex.Foundation.Web;
 using Pridemex.Foundation.Core;
+using Pridemex.Foundation.Core.Aspect;
 using System.IO;
 using Pridemex.PortalTransparencia.Web.App_Util;
 using Pridemex.PortalTransparencia.Entities;
@@ -29,31 +30,19 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         /// </summary>
         [Persist]
         private bool IsPesquisar
-        {
-            get { return ( bool ) this.Get(); }
-            set { this.Set( value ); }
-        }
+        { get; set; }
 
         [Persist, CheckNull]
         private IList<int> Exercicios
-        {
-            get { return ( IList<int> ) this.Get(); }
-            set { this.Set( value ); }
-        }
+        { get; set; }
 
         [Persist, CheckNull]
         private IList<EstruturaAdministrativa> EstruturasAdministrativas
-        {
-            get { return ( IList<EstruturaAdministrativa> ) this.Get(); }
-            set { this.Set( value ); }
-        }
+        { get; set; }
 
         [Persist, CheckNull]
         private IList<ServidorFolhaPagamento> Servidores
-        {
-            get { return ( IList<ServidorFolhaPagamento> ) this.Get(); }
-            set { this.Set( value ); }
-        }
+        { get; set; }
 
 		/// <summary>
 		/// Holds the rows of the last grid search, used both as the grid source and for the details
@@ -61,10 +50,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 		/// </summary>
 		[Persist, CheckNull]
 		private IList<FolhaPagamento> FolhasPagamento
-		{
-			get { return ( IList<FolhaPagamento> ) this.Get(); }
-			set { this.Set( value ); }
-		}
+		{ get; set; }
         #endregion
 
         #region Methods
@@ -110,7 +96,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             };
             var folhaPagamentoRelatorioSet = FacadeFactory.Current.GetFolhaPagamentoRelatorio();
             Stream stream =  folhaPagamentoRelatorioSet.ObterRelFolhaPagamento( args );
-            string extensao = StringHelper.Extensao( "FolhaPagamento", format );
+            string extensao = PortalTransparencia.Core.StringHelper.Extensao( "FolhaPagamento", format );
             // The file name is "FolhaPagamento" with the extension for the chosen format.
             DownloadHandler.OpenFile( stream.GetBytes(), extensao );
 
@@ -290,7 +276,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                     // details.
                     var codigo = this.gvwFolhaPagamento.GetField(index, "CodigoServidor").AsInt();
 
-                    this.ExibeMensagem(EnumTipoResultado.Informacao, ObterDetalhes(codigo));
+                    this.ExibeMensagem(EnumTipoResultado.Info, ObterDetalhes(codigo));
                     break;
                 default:
                     break;
@@ -317,7 +303,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             int mes = cbxMes.SelectedValue.AsInt();
             int codEstrutAdm = cbxDepartamento.SelectedValue.AsInt();
             int codServidor = lksServidor.Key.AsInt();
-            Parametro param = ParametroHelper.Obter(EnumTipoParametro.URL);
+            Parametro param = ParametroHelper.Obter(EnumTipoParametro.URLCliente);
             string url = param.Valor;
 
             // Falls back to the current request address when the URL parameter is empty.
@@ -330,7 +316,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             // VerificarFiltro.
             string codigoExportacao = DownloadHelper.ObterURIFolhaPagamento( url, exercicio, mes, codEstrutAdm, codServidor );
 
-            this.ucFormatoDownload.ExibirPopUp( true, EnumTipoRelatorio.FolhaPagamento, null, codigoExportacao );
+            this.ucFormatoDownload.ExibirPopUp( true, EnumTipoRelatorio.Exportacao, null, codigoExportacao );
 
 
         }

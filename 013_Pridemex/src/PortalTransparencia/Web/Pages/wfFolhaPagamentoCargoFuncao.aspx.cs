@@ -8,7 +8,6 @@ using Pridemex.NewFramework.Web.Controls;
 using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Core.Aspect;
 using Pridemex.Foundation.Web;
-using Pridemex.NewFramework.Exceptions;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Core;
 using Pridemex.PortalTransparencia.Entities;
@@ -127,7 +126,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                     dados = folhaPagamentoCargoFuncaoSalarioBruto.ObterRelFolhaPagamentoCargoFuncaoSalarioBruto(args);
                     break;
             }
-            string extension = StringHelper.Extensao("FolhaPagamentoCargoFuncao", format);
+            string extension = PortalTransparencia.Core.StringHelper.Extensao("FolhaPagamentoCargoFuncao", format);
             // If the setting matches none of the cases, dados stays null and this call fails.
             DownloadHandler.OpenFile(dados.GetBytes(), extension);
             
@@ -178,7 +177,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
             // The advance amount is independent of the salary display type and is shown only when
             // this setting is exactly "S".
-            Object adiantamento = ParametroHelper.Obter(EnumTipoParametro.PaginarAdiantamento).Valor;
+            Object adiantamento = ParametroHelper.Obter(EnumTipoParametro.ExibeAdiantamento).Valor;
             if (adiantamento.ToString() == "S")
             {
                 details += @"<b> Valor Adiantamento:</b> " + folhaPagamentoCargoFuncao.ValorAdiantamento.ToString("c2") + @" <br/><br/>";
@@ -221,7 +220,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                     break;               
                     
             }
-            Object adiantamento = ParametroHelper.Obter(EnumTipoParametro.PaginarAdiantamento).Valor;
+            Object adiantamento = ParametroHelper.Obter(EnumTipoParametro.ExibeAdiantamento).Valor;
             if (adiantamento.ToString() == "S")
             {
                 gvwFolhaPagamentoCargoFuncao.Columns["ValorAdiantamento"].Visible = true;
@@ -321,7 +320,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             {
                 case "DETALHES":
                     Int32 codigo = gvwFolhaPagamentoCargoFuncao.GetField(pos, "CodigoCargoFuncao").AsInt();
-                    ExibeMensagem(EnumTipoResultado.Informacao, ObterDetalhes(codigo));
+                    ExibeMensagem(EnumTipoResultado.Info, ObterDetalhes(codigo));
                     break;
                 default:
                     break;
@@ -344,7 +343,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             Int32 codigoMes = cbxMes.SelectedValue.AsInt();
             Int32 codigoCargoFuncao = lksCargoFuncao.Key.AsInt();
 
-            Parametro parametroReportServerUrl = ParametroHelper.Obter(EnumTipoParametro.ReportServerUrl);
+            Parametro parametroReportServerUrl = ParametroHelper.Obter(EnumTipoParametro.URLCliente);
             String reportServerUrl = parametroReportServerUrl.Valor;
 
             // With no report server configured, the current page address is used as the base of
@@ -358,7 +357,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
             // The actual file is produced later in ucFormatoDownload_Sucess, after the user picks
             // a format in this popup.
-            ucFormatoDownload.ExibirPopUp(true, EnumTipoRelatorio.VencimentoCargoFuncao, urlRelatorio: urlRelatorio);
+            ucFormatoDownload.ExibirPopUp(true, EnumTipoRelatorio.Exportacao, uri: urlRelatorio);
         }
 
         protected void ucFormatoDownload_Sucess(EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = null)

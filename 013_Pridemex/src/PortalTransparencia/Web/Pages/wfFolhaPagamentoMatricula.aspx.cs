@@ -100,7 +100,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             };
 
             var stream = FacadeFactory.Current.GetFolhaPagamentoMatriculaRelatorio().ObterRelFolhaPagamentoMatricula(args);
-            string extensao = StringHelper.Extensao("FolhaPagamentoMatricula", format);
+            string extensao = PortalTransparencia.Core.StringHelper.Extensao("FolhaPagamentoMatricula", format);
 
             DownloadHandler.OpenFile(stream.GetBytes(), extensao);
         }
@@ -151,17 +151,17 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
             // Each amount is added only when the configured display type includes it, so the
             // details stay consistent with the grid columns chosen in DesativarColunas.
-            if (tipoExibicao == EnumTipoExibicaoSalario.Ambos || tipoExibicao == EnumTipoExibicaoSalario.Base)
+            if (tipoExibicao == EnumTipoExibicaoSalario.Todos || tipoExibicao == EnumTipoExibicaoSalario.SalarioBase)
             {
                 detalhes = detalhes + string.Format("<b> Valor Base:</b> {0} <br/><br/>", folhaPagamento.ValorBase.ToString("c2"));
             }
 
-            if (tipoExibicao == EnumTipoExibicaoSalario.Ambos || tipoExibicao == EnumTipoExibicaoSalario.Bruto)
+            if (tipoExibicao == EnumTipoExibicaoSalario.Todos || tipoExibicao == EnumTipoExibicaoSalario.SalarioBruto)
             {
                 detalhes = detalhes + string.Format("<b> Valor Bruto:</b> {0} <br/><br/>", folhaPagamento.ValorBruto.ToString("c2"));
             }
 
-            string valorAdiantamento = ParametroHelper.Obter(EnumTipoParametro.ExibirAdiantamento).Valor;
+            string valorAdiantamento = ParametroHelper.Obter(EnumTipoParametro.ExibeAdiantamento).Valor;
 
             // The advance amount is independent of the display type and is shown only when the
             // parameter value is exactly "S".
@@ -170,7 +170,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                 detalhes = detalhes + string.Format("<b> Valor Adiantamento:</b> {0} <br/><br/>", folhaPagamento.ValorAdiantamento.ToString("c2"));
             }
 
-            if (tipoExibicao == EnumTipoExibicaoSalario.Ambos || tipoExibicao == EnumTipoExibicaoSalario.Liquido)
+            if (tipoExibicao == EnumTipoExibicaoSalario.Todos || tipoExibicao == EnumTipoExibicaoSalario.SalarioLiquido)
             {
                 detalhes = detalhes + string.Format("<b> Valor Líquido:</b> {0} <br/><br/>", folhaPagamento.ValorLiquido.ToString("c2"));
             }
@@ -192,23 +192,23 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
             switch (tipoExibicao)
             {
-                case EnumTipoExibicaoSalario.Ambos:
+                case EnumTipoExibicaoSalario.Todos:
                     gvwFolhaPagamento.Columns["ValorBase"].Visible = true;
                     gvwFolhaPagamento.Columns["ValorLiquido"].Visible = true;
                     gvwFolhaPagamento.Columns["ValorBruto"].Visible = true;
                     break;
-                case EnumTipoExibicaoSalario.Base:
+                case EnumTipoExibicaoSalario.SalarioBase:
                     gvwFolhaPagamento.Columns["ValorBase"].Visible = true;
                     break;
-                case EnumTipoExibicaoSalario.Liquido:
+                case EnumTipoExibicaoSalario.SalarioLiquido:
                     gvwFolhaPagamento.Columns["ValorLiquido"].Visible = true;
                     break;
-                case EnumTipoExibicaoSalario.Bruto:
+                case EnumTipoExibicaoSalario.SalarioBruto:
                     gvwFolhaPagamento.Columns["ValorBruto"].Visible = true;
                     break;
             }
 
-            string valorAdiantamento = ParametroHelper.Obter(EnumTipoParametro.ExibirAdiantamento).Valor;
+            string valorAdiantamento = ParametroHelper.Obter(EnumTipoParametro.ExibeAdiantamento).Valor;
 
             if (valorAdiantamento.ToString() == "S")
             {
@@ -314,7 +314,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                     // The command only carries the row index, so the employee code is read from
                     // that grid row.
                     int codigo = gvwFolhaPagamento.GetField(index, "CodigoServidor").AsInt();
-                    ExibeMensagem(Pridemex.Foundation.Core.EnumTipoResultado.Informacao, ObterDetalhes(codigo));
+                    ExibeMensagem(Pridemex.Foundation.Core.EnumTipoResultado.Info, ObterDetalhes(codigo));
                     break;
             }
         }
@@ -335,7 +335,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             var mes = cbxMes.SelectedValue.AsInt();
             var departamento = cbxDepartamento.SelectedValue.AsInt();
             var servidor = lksServidor.Key.AsInt();
-            var wfsFichaFinanceira = ParametroHelper.Obter(EnumTipoParametro.EnderecoFichaFinanceira);
+            var wfsFichaFinanceira = ParametroHelper.Obter(EnumTipoParametro.URLCliente);
             string url = wfsFichaFinanceira.Valor;
 
             // When no address is configured, the current page address is used as the base for the
@@ -349,7 +349,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
             // The popup calls back into ucFormatoDownload_Sucess with the chosen format, which
             // then builds the report.
-            ucFormatoDownload.ExibirPopUp(abrirPopUp: true, tipoRelatorio: EnumTipoRelatorio.Excel, id: id);
+            ucFormatoDownload.ExibirPopUp(exibe: true, tipoRelatorio: EnumTipoRelatorio.Exportacao, uri: id);
         }
 
         protected void ucFormatoDownload_Sucess(EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = default(EnumTipoRelatorio))

@@ -9,7 +9,6 @@ using Pridemex.PortalTransparencia.Entities;
 using Pridemex.PortalTransparencia.Report.Args;
 using Pridemex.PortalTransparencia.Report.ReportSet;
 using Pridemex.PortalTransparencia.Web.Handlers;
-using Pridemex.PortalTransparencia.Web.Pages.Commons;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -127,7 +126,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                     // up in the persisted list. That list must still hold the rows from the last
                     // search.
                     Int32 codigo = gvwFolhaPagamento.GetField(indexRow, "CodigoServidor").AsInt();
-                    ExibeMensagem(EnumTipoResultado.Informacao, ObterDetalhes(codigo));
+                    ExibeMensagem(EnumTipoResultado.Info, ObterDetalhes(codigo));
                     break;
             }
         }
@@ -149,7 +148,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             Int32 codigoEstruturaAdministrativa = cbxDepartamento.SelectedValue.AsInt();
             Int32 codigoServidor = lksServidor.Key.AsInt();
 
-            Parametro parametroUrlSite = ParametroHelper.Obter(EnumTipoParametro.EnderecoURLBase);
+            Parametro parametroUrlSite = ParametroHelper.Obter(EnumTipoParametro.URLCliente);
             String URIAtual = parametroUrlSite.Valor;
             // An empty base-URL setting falls back to the address of the current request.
             if (URIAtual == "")
@@ -161,7 +160,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
             // The popup gets the download link, and the actual export runs in
             // ucFormatoDownload_Sucess once a format is chosen.
-            ucFormatoDownload.ExibirPopUp(true, EnumTipoRelatorio.FolhaPagamento, null, URI);
+            ucFormatoDownload.ExibirPopUp(true, EnumTipoRelatorio.Exportacao, null, URI);
         }
 
         protected void ucFormatoDownload_Sucess(EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = null)
@@ -220,17 +219,17 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                 case EnumTipoExibicaoSalario.Todos:
                     IFolhaPagamentoSalarioReportSet folhaPgtoSalario = FacadeFactory.Current.GetFolhaPagamentoSalarioRelatorio();
                     stream = folhaPgtoSalario.ObterRelFolhaPagamentoSalario(args); break;
-                case EnumTipoExibicaoSalario.SomenteSalarioBase:
+                case EnumTipoExibicaoSalario.SalarioBase:
                     IFolhaPagamentoSalarioBaseReportSet folhaPtgoSalatioBase = FacadeFactory.Current.GetFolhaPagamentoSalarioBaseRelatorio();
                     stream = folhaPtgoSalatioBase.ObterRelFolhaPagamentoSalarioBase(args); break;
-                case EnumTipoExibicaoSalario.SomenteSalarioLiquido:
+                case EnumTipoExibicaoSalario.SalarioLiquido:
                     IFolhaPagamentoSalarioLiquidoReportSet folhaPgtoSalarioLiquido = FacadeFactory.Current.GetFolhaPagamentoSalarioLiquidoRelatorio();
                     stream = folhaPgtoSalarioLiquido.ObterRelFolhaPagamentoSalarioLiquido(args); break;
-                case EnumTipoExibicaoSalario.SomenteSalarioBruto:
+                case EnumTipoExibicaoSalario.SalarioBruto:
                     IFolhaPagamentoSalarioBrutoReportSet folhaPgtoSalarioBruto = FacadeFactory.Current.GetFolhaPagamentoSalarioBrutoRelatorio();
                     stream = folhaPgtoSalarioBruto.ObterRelFolhaPagamentoSalarioBruto(args); break;
             }
-            filename = StringHelper.Extensao("FolhaPagamento", format);
+            filename = PortalTransparencia.Core.StringHelper.Extensao("FolhaPagamento", format);
             // If the setting matches none of the four cases, stream stays null here.
             DownloadHandler.OpenFile(stream.GetBytes(), filename);
         }
@@ -277,17 +276,17 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
             // Each salary field is added only when the display rule shows its column, so the
             // details stay in line with the grid.
-            if (tipoExibicaoSalario == EnumTipoExibicaoSalario.Todos || tipoExibicaoSalario == EnumTipoExibicaoSalario.SomenteSalarioBase)
+            if (tipoExibicaoSalario == EnumTipoExibicaoSalario.Todos || tipoExibicaoSalario == EnumTipoExibicaoSalario.SalarioBase)
             {
                 detalhes += @"<b> Valor Base:</b> " + folhaPgto.ValorBase.ToString("c2") + @" <br/><br/>";
             }
 
-            if (tipoExibicaoSalario == EnumTipoExibicaoSalario.Todos || tipoExibicaoSalario == EnumTipoExibicaoSalario.SomenteSalarioBruto)
+            if (tipoExibicaoSalario == EnumTipoExibicaoSalario.Todos || tipoExibicaoSalario == EnumTipoExibicaoSalario.SalarioBruto)
             {
                 detalhes += @"<b> Valor Bruto:</b> " + folhaPgto.ValorBruto.ToString("c2") + @" <br/><br/>";
             }
 
-            Parametro parametroPermitirExibAdiantamento = ParametroHelper.Obter(EnumTipoParametro.PermitirExibirAdiantamento);
+            Parametro parametroPermitirExibAdiantamento = ParametroHelper.Obter(EnumTipoParametro.ExibeAdiantamento);
             String permExibAdiantamento = parametroPermitirExibAdiantamento.Valor;
             // The advance is shown only when the setting is exactly "S". Any other value,
             // including lowercase, hides it.
@@ -296,7 +295,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                 detalhes += @"<b> Valor Adiantamento:</b> " + folhaPgto.ValorAdiantamento.ToString("c2") + @" <br/><br/>";
             }
 
-            if (tipoExibicaoSalario == EnumTipoExibicaoSalario.Todos || tipoExibicaoSalario == EnumTipoExibicaoSalario.SomenteSalarioLiquido)
+            if (tipoExibicaoSalario == EnumTipoExibicaoSalario.Todos || tipoExibicaoSalario == EnumTipoExibicaoSalario.SalarioLiquido)
             {
                 detalhes += @"<b> Valor Líquido:</b> " + folhaPgto.ValorLiquido.ToString("c2") + @" <br/><br/>";
             }  
@@ -323,18 +322,18 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                     gvwFolhaPagamento.Columns["ValorLiquido"].Visible = true;
                     gvwFolhaPagamento.Columns["ValorBruto"].Visible = true;
                     break;
-                case EnumTipoExibicaoSalario.SomenteSalarioBase:
+                case EnumTipoExibicaoSalario.SalarioBase:
                     gvwFolhaPagamento.Columns["ValorBase"].Visible = true;
                     break;
-                case EnumTipoExibicaoSalario.SomenteSalarioLiquido:
+                case EnumTipoExibicaoSalario.SalarioLiquido:
                     gvwFolhaPagamento.Columns["ValorLiquido"].Visible = true;
                     break;
-                case EnumTipoExibicaoSalario.SomenteSalarioBruto:
+                case EnumTipoExibicaoSalario.SalarioBruto:
                     gvwFolhaPagamento.Columns["ValorBruto"].Visible = true;
                     break;
             }
 
-            Parametro parametroPermitirExibAdiantamento = ParametroHelper.Obter(EnumTipoParametro.PermitirExibirAdiantamento);
+            Parametro parametroPermitirExibAdiantamento = ParametroHelper.Obter(EnumTipoParametro.ExibeAdiantamento);
             String permExibAdiantamento = parametroPermitirExibAdiantamento.Valor;
             if (permExibAdiantamento.ToString() == "S")
             {

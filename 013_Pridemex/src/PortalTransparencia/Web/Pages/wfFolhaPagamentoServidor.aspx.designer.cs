@@ -1,4 +1,3 @@
-using Pridemex.PortalTransparencia.Web.Pages.Commons;
 
 namespace Pridemex.PortalTransparencia.Web.Pages
 {

@@ -10,10 +10,7 @@ using Pridemex.Foundation.Web;
 using DevExpress.Web;
 using System.Web.UI.HtmlControls;
 using Pridemex.Foundation.Identity;
-using Pridemex.Foundation.StaticCore;
-using Pridemex.PortalTransparencia.Contract.Service.v1_0;
 using Pridemex.PortalTransparencia.Core;
-using sc = Pridemex.PortalTransparencia.Contract.Service.v1_1;
 
 namespace Pridemex.PortalTransparencia.Web.Pages
 {

@@ -8,7 +8,6 @@ using Pridemex.Foundation.Web;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 using Pridemex.PortalTransparencia.Web.App_Util;
-using Pridemex.Foundation.Web.Controls;
 using Pridemex.NewFramework;
 using Pridemex.NewFramework.Web.Controls;
 using System.Diagnostics;

@@ -94,7 +94,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             IArquivoFacade facade = FacadeFactory.Current.GetArquivo();
             // Lists only active files that belong to this screen.
-            IList<ArquivoItem> lista = facade.ListarAtivosPorTela(((int)EnumTela.LicitacoesContratos).AsInt());
+            IList<ArquivoItem> lista = facade.ListarAtivosPorTela(((int)EnumTela.Licitacoes).AsInt());
 
             ExibeMensagem(facade.Resultado);
 

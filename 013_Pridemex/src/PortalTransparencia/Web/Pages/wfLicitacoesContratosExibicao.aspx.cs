@@ -34,7 +34,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             var facade = FacadeFactory.Current.GetPTArquivo();
 
-            Arquivos = facade.ListarPorTela(EnumTela.LicitacoesEContratos);
+            Arquivos = facade.ListarPorTela(EnumTela.Licitacoes);
 
             ExibeMensagem(facade.Resultado, false);
             // Arquivos must be assigned before this call, since the search handler filters that
@@ -74,7 +74,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             string pesquisa = txtPesquisa.Text;
 
             // Searches the full list, including rows not marked for display.
-            TreeListHelper.Pesquisar(tltArquivos, EnumTela.LicitacoesEContratos, Arquivos, pesquisa);
+            TreeListHelper.Pesquisar(tltArquivos, EnumTela.Licitacoes, Arquivos, pesquisa);
         }
     }
 }

@@ -69,7 +69,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             e.DataSource = this.Arquivos.Where(x => x.IsExibir).ToList();
         }
 
-        protected void ucFormatoDownload_Sucess(EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.EstatisticoPorCredor)
+        protected void ucFormatoDownload_Sucess(EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Exportacao)
         {
             // The format comes from the download control; tipoRelatorio is not used here.
             DownloadHelper.Download(this.Arquivo, formato);

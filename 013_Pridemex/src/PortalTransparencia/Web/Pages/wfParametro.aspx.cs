@@ -7,10 +7,12 @@ using System.Web.UI.WebControls;
 using Pridemex.NewFramework;
 using Pridemex.PortalTransparencia.Entities;
 using Pridemex.Domain.Web;
+using Pridemex.Foundation.Core.Aspect;
+using Pridemex.Foundation.Web;
 
 namespace Pridemex.PortalTransparencia.Web.Pages
 {
-	[Permit(EnumPermitType.Administrador)]
+	[Permit(EnumPermitType.Admin)]
 	public partial class wfParametro : MainPage
 	{
 		#region Properties
@@ -39,13 +41,13 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
 		private void PreencherCampos()
 		{
-			var tipoExibicao = Parametros.Where(x => x.Tipo == EnumTipoParametro.EXIBICAO_SALARIO).FirstOrDefault();
+			var tipoExibicao = Parametros.Where(x => x.Tipo == EnumTipoParametro.TipoExibicaoSalario).FirstOrDefault();
 			this.cbxTipoExibicao.SelectedValue = tipoExibicao.Valor.GetEnum<EnumTipoExibicaoSalario>();
 
-			var sistema = Parametros.Where(x => x.Tipo == EnumTipoParametro.SISTEMA).FirstOrDefault();
+			var sistema = Parametros.Where(x => x.Tipo == EnumTipoParametro.TipoSistemaFolha).FirstOrDefault();
 			this.cbxTipoSistema.SelectedValue = sistema.Valor.GetEnum<EnumTipoSistemaFolha>();
 
-			var textoImagemPrincipal = Parametros.Where(x => x.Tipo == EnumTipoParametro.TEXTO_IMAGEM_PRINCIPAL).FirstOrDefault();
+			var textoImagemPrincipal = Parametros.Where(x => x.Tipo == EnumTipoParametro.MensagemPadrao).FirstOrDefault();
 			// Only the banner text is null-checked here; the other parameter types are expected to
 			// exist and throw if missing.
 			if (textoImagemPrincipal.IsNotNull())
@@ -53,19 +55,19 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 				this.txtTextoPadrao.Text = textoImagemPrincipal.Valor;
 			}
 
-			var urlCliente = Parametros.Where(x => x.Tipo == EnumTipoParametro.URL_CLIENTE).FirstOrDefault();
+			var urlCliente = Parametros.Where(x => x.Tipo == EnumTipoParametro.URLCliente).FirstOrDefault();
 			this.txtURLCliente.Text = urlCliente.Valor;
 
-			var exibicaoReceita = Parametros.Where(x => x.Tipo == EnumTipoParametro.EXIBIR_ANEXO_RECEITA).FirstOrDefault();
+			var exibicaoReceita = Parametros.Where(x => x.Tipo == EnumTipoParametro.AnexoReceita).FirstOrDefault();
 			this.chkAnexoReceita.Checked = exibicaoReceita.Valor.ToUpper() == "S" ? true : false;
 
-			var exibicaoDespesa = Parametros.Where(x => x.Tipo == EnumTipoParametro.EXIBIR_ANEXO_DESPESA).FirstOrDefault();
+			var exibicaoDespesa = Parametros.Where(x => x.Tipo == EnumTipoParametro.AnexoDespesa).FirstOrDefault();
 			this.chkAnexoDespesa.Checked = exibicaoDespesa.Valor.ToUpper() == "S" ? true : false;
 
-			var exibicaoDoctoPrestacaoConta = Parametros.Where(x => x.Tipo == EnumTipoParametro.EXIBIR_ANEXO_DOCTO_PRESTACAO_CONTA).FirstOrDefault();
+			var exibicaoDoctoPrestacaoConta = Parametros.Where(x => x.Tipo == EnumTipoParametro.DoctoPrestacaoConta).FirstOrDefault();
 			this.chkDoctoPrestacaoConta.Checked = exibicaoDoctoPrestacaoConta.Valor.ToUpper() == "S" ? true : false;
 
-			var exibicaoAdiantamentoSalario = Parametros.Where(x => x.Tipo == EnumTipoParametro.EXIBIR_ANEXO_ADIANTAMENTO_SALARIO).FirstOrDefault();
+			var exibicaoAdiantamentoSalario = Parametros.Where(x => x.Tipo == EnumTipoParametro.ExibeAdiantamento).FirstOrDefault();
 			this.chkAdiantamentoSalario.Checked = exibicaoAdiantamentoSalario.Valor.ToUpper() == "S" ? true : false;
 		}
 
@@ -98,24 +100,24 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 				// reverse. The two screens of a pair never end up both allowed or both denied.
 				if (!chkAnexoReceita.Checked)
 				{
-					telaReceita.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Permite;
-					telaExibicaoReceita.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Nega;
+					telaReceita.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Todos;
+					telaExibicaoReceita.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Nenhum;
 				}
 				else if (chkAnexoReceita.Checked == anexoReceita)
 				{
-					telaReceita.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Nega;
-					telaExibicaoReceita.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Permite;
+					telaReceita.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Nenhum;
+					telaExibicaoReceita.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Todos;
 				}
 
 				if (!chkAnexoDespesa.Checked)
 				{
-					telaDespesa.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Permite;
-					telaExibicaoDespesa.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Nega;
+					telaDespesa.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Todos;
+					telaExibicaoDespesa.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Nenhum;
 				}
 				else if (chkAnexoDespesa.Checked == anexoReceita)
 				{
-					telaDespesa.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Nega;
-					telaExibicaoDespesa.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Permite;
+					telaDespesa.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Nenhum;
+					telaExibicaoDespesa.ExibicaoAtual = Domain.Entities.EnumTipoAcesso.Todos;
 				}
 
 				var lstSalTela = new List<Domain.Entities.Tela>();
@@ -140,32 +142,32 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
 		private void PreencherParametro()
 		{
-			var tipoExibicao = Parametros.Where(x => x.Tipo == EnumTipoParametro.EXIBICAO_SALARIO).FirstOrDefault();
+			var tipoExibicao = Parametros.Where(x => x.Tipo == EnumTipoParametro.TipoExibicaoSalario).FirstOrDefault();
 			// Enum values are stored as their integer value in text form, the form PreencherCampos
 			// reads back with GetEnum.
 			tipoExibicao.Valor = this.cbxTipoExibicao.SelectedValue.GetEnum<EnumTipoExibicaoSalario>().GetIntValue().ToString();
 
-			var sistema = Parametros.Where(x => x.Tipo == EnumTipoParametro.SISTEMA).FirstOrDefault();
+			var sistema = Parametros.Where(x => x.Tipo == EnumTipoParametro.TipoSistemaFolha).FirstOrDefault();
 			sistema.Valor = this.cbxTipoSistema.SelectedValue.GetEnum<EnumTipoSistemaFolha>().GetIntValue().ToString();
 
-			var textoImagemPrincipal = Parametros.Where(x => x.Tipo == EnumTipoParametro.TEXTO_IMAGEM_PRINCIPAL).FirstOrDefault();
+			var textoImagemPrincipal = Parametros.Where(x => x.Tipo == EnumTipoParametro.MensagemPadrao).FirstOrDefault();
 			textoImagemPrincipal.Valor = this.txtTextoPadrao.Text;
 
-			var urlCliente = Parametros.Where(x => x.Tipo == EnumTipoParametro.URL_CLIENTE).FirstOrDefault();
+			var urlCliente = Parametros.Where(x => x.Tipo == EnumTipoParametro.URLCliente).FirstOrDefault();
 			urlCliente.Valor = this.txtURLCliente.Text;
 
-			var exibicaoReceita = Parametros.Where(x => x.Tipo == EnumTipoParametro.EXIBIR_ANEXO_RECEITA).FirstOrDefault();
+			var exibicaoReceita = Parametros.Where(x => x.Tipo == EnumTipoParametro.AnexoReceita).FirstOrDefault();
 			// Attachment flags are stored as "S" or "N"; reading them back compares
 			// case-insensitively against "S", so any other value shows as unchecked.
 			exibicaoReceita.Valor = this.chkAnexoReceita.Checked ? "S" : "N";
 
-			var exibicaoDespesa = Parametros.Where(x => x.Tipo == EnumTipoParametro.EXIBIR_ANEXO_DESPESA).FirstOrDefault();
+			var exibicaoDespesa = Parametros.Where(x => x.Tipo == EnumTipoParametro.AnexoDespesa).FirstOrDefault();
 			exibicaoDespesa.Valor = this.chkAnexoDespesa.Checked ? "S" : "N";
 
-			var exibicaoDoctoPrestacaoConta = Parametros.Where(x => x.Tipo == EnumTipoParametro.EXIBIR_ANEXO_DOCTO_PRESTACAO_CONTA).FirstOrDefault();
+			var exibicaoDoctoPrestacaoConta = Parametros.Where(x => x.Tipo == EnumTipoParametro.DoctoPrestacaoConta).FirstOrDefault();
 			exibicaoDoctoPrestacaoConta.Valor = this.chkDoctoPrestacaoConta.Checked ? "S" : "N";
 
-			var exibicaoAdiantamentoSalario = Parametros.Where(x => x.Tipo == EnumTipoParametro.EXIBIR_ANEXO_ADIANTAMENTO_SALARIO).FirstOrDefault();
+			var exibicaoAdiantamentoSalario = Parametros.Where(x => x.Tipo == EnumTipoParametro.ExibeAdiantamento).FirstOrDefault();
 			exibicaoAdiantamentoSalario.Valor = this.chkAdiantamentoSalario.Checked ? "S" : "N";
 		}
 		#endregion

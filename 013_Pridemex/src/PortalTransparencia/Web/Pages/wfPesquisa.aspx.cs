@@ -33,7 +33,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                 ITelaFacade telaFacade = FacadeFactory.Current.GetTela();
                 IList<Tela> telas = telaFacade.ListarPorSistema();
                 string url = "";
-                Parametro cnpj = ParametroHelper.Obter(EnumTipoParametro.URL);
+                Parametro cnpj = ParametroHelper.Obter(EnumTipoParametro.URLCliente);
                 string UrlPortal = cnpj.Valor;
 
                 // An empty URL parameter falls back to this request's own absolute URI as the base
@@ -45,7 +45,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
                 // Only screens marked Permitir are listed, matched case-insensitively on either
                 // name or title.
-                telas = telas.Where(x => x.Exibicao == EnumTipoAcesso.Permitir && (x.Nome.ToLower().Contains(strPesquisa.ToLower()) || x.Titulo.ToLower().Contains(strPesquisa.ToLower()))).ToList();
+                telas = telas.Where(x => x.Exibicao == EnumTipoAcesso.Todos && (x.Nome.ToLower().Contains(strPesquisa.ToLower()) || x.Titulo.ToLower().Contains(strPesquisa.ToLower()))).ToList();
                 foreach (Tela item in telas)
                 {
                     // Screens without a path are skipped, since no page link can be built for

@@ -35,7 +35,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         private void CarregarArquivos()
         {
             IPTArquivoFacade arquivoFacade = FacadeFactory.Current.GetPTArquivo();
-            Arquivos = arquivoFacade.ListarPorTela(EnumTela.PlanejamentoExibicao);
+            Arquivos = arquivoFacade.ListarPorTela(EnumTela.Planejamento);
             ExibeMensagem(arquivoFacade.Resultado, false);
             // The list is fetched before the tree is told to search, since the search handler
             // reads Arquivos and would see the previous value otherwise.
@@ -75,7 +75,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             var texto = txtPesquisa.Text;
             // The search covers the full Arquivos list, not just the entries currently displayed.
-            TreeListHelper.Pesquisar(tltArquivos, EnumTela.PlanejamentoExibicao, Arquivos, texto);
+            TreeListHelper.Pesquisar(tltArquivos, EnumTela.Planejamento, Arquivos, texto);
         }
     }
 }

@@ -9,7 +9,6 @@ using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Entities;
 using Pridemex.PortalTransparencia.Web.App_Util;
 using Pridemex.Foundation.Web;
-using Pridemex.Foundation.Web.UI;
 using Pridemex.NewFramework;
 using Pridemex.NewFramework.Web.Controls;
 using Pridemex.Foundation.Core.Aspect;
@@ -51,7 +50,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             IPTArquivoFacade oXmlFacade = FacadeFactory.Current.GetPTArquivo();
             // Only files registered for the WfPrecatorio screen are loaded; the search button
             // passes the same screen value so filtering stays within this set.
-            Arquivos = oXmlFacade.ListarPorTela(EnumTela.WfPrecatorio);
+            Arquivos = oXmlFacade.ListarPorTela(EnumTela.Precatorios);
 
             // The facade result is shown after every load, so a failed listing is reported to the
             // user rather than leaving an unexplained empty list.
@@ -92,7 +91,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         #region Download
 
-        protected void ucFormatoDownload_Sucess(EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Pdf)
+        protected void ucFormatoDownload_Sucess(EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Exportacao)
         {
             DownloadHelper.Download(Arquivo, formato);
         }
@@ -102,7 +101,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             string strFiltro = txtPesquisa.Text;
 
-            TreeListHelper.Pesquisar(tltArquivos, EnumTela.WfPrecatorio, Arquivos, strFiltro);
+            TreeListHelper.Pesquisar(tltArquivos, EnumTela.Precatorios, Arquivos, strFiltro);
         }
     }
 }

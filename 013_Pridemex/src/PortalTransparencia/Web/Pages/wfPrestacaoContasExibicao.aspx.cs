@@ -48,7 +48,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 			IPTArquivoFacade pTArquivo = FacadeFactory.Current.GetPTArquivo();
 			// The list is loaded once on first request and kept across postbacks by Persist, so
 			// search and download work on this copy rather than refetching.
-			this.Arquivos = pTArquivo.ListarPorTela(EnumTela.PrestacaoConta);
+			this.Arquivos = pTArquivo.ListarPorTela(EnumTela.PrestacaoContas);
 			base.ExibeMensagem(pTArquivo.Resultado, false);
 			// Raising the search here is what binds the grid after loading; without it the first
 			// render shows no rows.
@@ -89,7 +89,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 		{
 			string textToFind = this.txtPesquisa.Text;
 			// Searches the persisted list rather than reloading it.
-			TreeListHelper.Pesquisar(this.tltArquivos, EnumTela.PrestacaoConta, this.Arquivos, textToFind);
+			TreeListHelper.Pesquisar(this.tltArquivos, EnumTela.PrestacaoContas, this.Arquivos, textToFind);
 		}
 	}
 }

@@ -7,6 +7,7 @@ using Pridemex.NewFramework;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Web.App_Util;
 using Pridemex.PortalTransparencia.Web.Handlers;
+using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Core.Aspect;
 using Pridemex.Foundation.Web;
 using Pridemex.PortalTransparencia.Core;
@@ -128,7 +129,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             // returns before the filter label, columns or grid are touched.
             if (parametroReceita.IsNull())
             {
-                ExibeMensagem(EnumTipoResultado.Invalido, PortalTransparenciaMessages.DataPublicacaoNaoDefinida);
+                ExibeMensagem(EnumTipoResultado.Erro, PortalTransparenciaMessages.DataPublicacaoNaoDefinida);
                 return false;
             }
 
@@ -157,7 +158,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             if (cbxTipoReceita.SelectedValue.AsInt().GetEnum<EnumTipoReceita>() == EnumTipoReceita.Orcamentaria &&
                 Configuracao.InstTipo == EnumInstituicaoTipo.Camara)
             {
-                ExibeMensagem(EnumTipoResultado.Invalido, PortalTransparenciaMessages.ReceitaCamara);
+                ExibeMensagem(EnumTipoResultado.Erro, PortalTransparenciaMessages.ReceitaCamara);
             }
             else
             {
@@ -194,7 +195,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         private void PreencherExercicio()
         {
             var facade = FacadeFactory.Current.GetServidor();
-            var servidor = facade.ObterPorTipo(EnumTipoServidor.Bancos);
+            var servidor = facade.ObterPorTipo(EnumTipoServidor.Contabilidade);
             ExibeMensagem(facade.Resultado, false);
 
             if (servidor.IsEmpty())
@@ -240,8 +241,8 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             switch (tipoReceita)
             {
                 case EnumTipoReceita.Orcamentaria:
-                case EnumTipoReceita.Credito_Tributario:
-                case EnumTipoReceita.Divida_Ativa:
+                case EnumTipoReceita.CreditoTributario:
+                case EnumTipoReceita.DividaAtiva:
                     gvwReceita.Columns["ValorOrcado"].Visible = true;
                     gvwReceita.Columns["ValorLancado"].Visible = true;
                     gvwReceita.Columns["Codigo"].Caption = "Categoria Econômica";
@@ -252,7 +253,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             {
                 // Active debt reuses the levied column for the enrolled amount, so the caption and
                 // total label change with it.
-                case EnumTipoReceita.Divida_Ativa:
+                case EnumTipoReceita.DividaAtiva:
                     gvwReceita.Columns["ValorLancado"].Caption = "Inscrito (R$)";
                     gvwReceita.TotalSummary["ValorLancado"].DisplayFormat = "Total Inscrito: {0:#,##0.00}";
                     break;
@@ -287,7 +288,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                         var receita = FacadeFactory.Current.GetReceitaRelatorio();
                         var arquivo = receita.ObterRelReceita(parametros);
 
-                        DownloadHandler.OpenFile(arquivo.GetBytes(), StringHelper.Extensao("Receitas", parametros.Format));
+                        DownloadHandler.OpenFile(arquivo.GetBytes(), PortalTransparencia.Core.StringHelper.Extensao("Receitas", parametros.Format));
                     }
                     break;
                 case EnumTipoReceita.ExtraOrcamentaria:
@@ -295,23 +296,23 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                         var receitaExtra = FacadeFactory.Current.GetReceitaExtraorcamentariaRelatorio();
                         var arquivoExtra = receitaExtra.ObterRelReceitaExtraorcamentaria(parametros);
 
-                        DownloadHandler.OpenFile(arquivoExtra.GetBytes(), StringHelper.Extensao("Receitas", parametros.Format));
+                        DownloadHandler.OpenFile(arquivoExtra.GetBytes(), PortalTransparencia.Core.StringHelper.Extensao("Receitas", parametros.Format));
                     }
                     break;
-                case EnumTipoReceita.Credito_Tributario:
+                case EnumTipoReceita.CreditoTributario:
                     {
                         var credito = FacadeFactory.Current.GetReceitaCreditoTributarioRelatorio();
                         var arquivoCredito = credito.ObterRelReceitaCreditoTributario(parametros);
 
-                        DownloadHandler.OpenFile(arquivoCredito.GetBytes(), StringHelper.Extensao("Receitas", parametros.Format));
+                        DownloadHandler.OpenFile(arquivoCredito.GetBytes(), PortalTransparencia.Core.StringHelper.Extensao("Receitas", parametros.Format));
                     }
                     break;
-                case EnumTipoReceita.Divida_Ativa:
+                case EnumTipoReceita.DividaAtiva:
                     {
                         var divida = FacadeFactory.Current.GetReceitaDividaAtivaRelatorio();
                         var arquivoDivida = divida.ObterRelReceitaDividaAtiva(parametros);
 
-                        DownloadHandler.OpenFile(arquivoDivida.GetBytes(), StringHelper.Extensao("Receitas", parametros.Format));
+                        DownloadHandler.OpenFile(arquivoDivida.GetBytes(), PortalTransparencia.Core.StringHelper.Extensao("Receitas", parametros.Format));
                     }
                     break;
             }
@@ -433,10 +434,10 @@ namespace Pridemex.PortalTransparencia.Web.Pages
                 case EnumTipoReceita.ExtraOrcamentaria:
                     lista = mFacade.PesquisarReceitaExtraOrcamentaria(Exercicio, TipoReceita, DataInicial, DataFinal, Entidade, Movimentacao).ToList();
                     break;
-                case EnumTipoReceita.Credito_Tributario:
+                case EnumTipoReceita.CreditoTributario:
                     lista = mFacade.PesquisarCreditoTributario(Exercicio, DataInicial, DataFinal, Entidade, Movimentacao).ToList();
                     break;
-                case EnumTipoReceita.Divida_Ativa:
+                case EnumTipoReceita.DividaAtiva:
                     lista = mFacade.PesquisarDividaAtiva(Exercicio, DataInicial, DataFinal, Entidade, Movimentacao).ToList();
                     break;
             }
@@ -454,8 +455,8 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             var dataSource = EnumHelper.GetList<EnumTipoReceita>();
             var extraOrc = EnumTipoReceita.ExtraOrcamentaria.AsInt();
-            var creditoTrib = EnumTipoReceita.Credito_Tributario.AsInt();
-            var dividaAtiva = EnumTipoReceita.Divida_Ativa.AsInt();
+            var creditoTrib = EnumTipoReceita.CreditoTributario.AsInt();
+            var dividaAtiva = EnumTipoReceita.DividaAtiva.AsInt();
 
             if (Configuracao.InstTipo == EnumInstituicaoTipo.Camara)
             {
@@ -494,7 +495,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         protected void btnExportar_Click(object sender, EventArgs e)
         {
-            var parametroUrl = ParametroHelper.Obter(EnumTipoParametro.UrlSistemaGeral);
+            var parametroUrl = ParametroHelper.Obter(EnumTipoParametro.URLCliente);
             var url = parametroUrl.Valor;
             // When the general system URL parameter is empty, the current page address is used as
             // the base of the download link.
@@ -503,7 +504,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
             var urlCompleta = DownloadHelper.ObterURIReceita(url, DataInicial, DataFinal, TipoReceita, Movimentacao);
 
-            ucFormatoDownload.ExibirPopUp(true, EnumTipoRelatorio.EmpenhadoLiquidado, url: urlCompleta);
+            ucFormatoDownload.ExibirPopUp(true, EnumTipoRelatorio.Exportacao, uri: urlCompleta);
         }
 
         #endregion
@@ -511,7 +512,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         #region UserControl
 
         protected void ucFormatoDownload_Sucess(EnumExportFormat formato,
-            EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.EmpenhadoLiquidado)
+            EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Exportacao)
         {
             ExportarDados(formato);
         }

@@ -30,7 +30,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         private void CarregarArquivos()
         {
             var facade = FacadeFactory.Current.GetPTArquivo();
-            Arquivos = facade.ListarPorTela(EnumTela.ReceitaPublica);
+            Arquivos = facade.ListarPorTela(EnumTela.Receita);
            
             ExibeMensagem(facade.Resultado, false);
             
@@ -62,7 +62,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             e.DataSource = Arquivos.Where(x => x.IsExibir).ToList();
         }
 
-        protected void ucFormatoDownload_Sucess(EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Detalhado)
+        protected void ucFormatoDownload_Sucess(EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Exportacao)
         {   
             DownloadHelper.Download(Arquivo, formato);
         }
@@ -72,7 +72,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             string filtro = txtPesquisa.Text;
             // The search runs over the full persisted list, not over what the tree currently
             // shows.
-            TreeListHelper.Pesquisar(tltArquivos, EnumTela.ReceitaPublica, Arquivos,  filtro);
+            TreeListHelper.Pesquisar(tltArquivos, EnumTela.Receita, Arquivos,  filtro);
         }
     }
 }

@@ -78,7 +78,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         #endregion
 
-        protected void ucFormatoDownload_Sucess(NewFramework.EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Nenhum)
+        protected void ucFormatoDownload_Sucess(NewFramework.EnumExportFormat formato, EnumTipoRelatorio? tipoRelatorio = EnumTipoRelatorio.Indefinido)
         {
             // Downloads whichever document Arquivo holds in the chosen format; the report type
             // argument is ignored.

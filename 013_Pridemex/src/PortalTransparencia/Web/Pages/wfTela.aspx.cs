@@ -52,8 +52,8 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             Tela telaPai = new Tela();
             Boolean removerTelaPortal = false;
 
-            String exibirReceitas = ParametroHelper.Obter(EnumTipoParametro.ExibirReceitas).Valor;
-            String exibirDespesas = ParametroHelper.Obter(EnumTipoParametro.ExibirDespesas).Valor;
+            String exibirReceitas = ParametroHelper.Obter(EnumTipoParametro.AnexoReceita).Valor;
+            String exibirDespesas = ParametroHelper.Obter(EnumTipoParametro.AnexoDespesa).Valor;
 
             // Input order is preserved in the result, so the tree keeps the order returned by
             // ListarPorSistema.

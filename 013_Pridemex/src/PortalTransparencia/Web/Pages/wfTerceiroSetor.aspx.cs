@@ -9,7 +9,6 @@ using Pridemex.NewFramework.Web.Controls;
 using Pridemex.PortalTransparencia.Contract;
 using Pridemex.PortalTransparencia.Core;
 using Pridemex.PortalTransparencia.Entities;
-using Pridemex.PortalTransparencia.Entities.Report.Filter;
 using Pridemex.PortalTransparencia.Web.App_Util;
 using DevExpress.Web.ASPxTreeList;
 

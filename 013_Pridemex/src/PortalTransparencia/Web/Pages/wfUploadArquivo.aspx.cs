@@ -158,7 +158,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             IArquivoFacade facade = FacadeFactory.Current.GetArquivo();
 
-            IList<Arquivo> list = facade.ListarPorTipoArquivo(cbxTipoArquivo.SelectedValue.AsInt());
+            IList<Entities.Arquivo> list = facade.ListarPorTipoArquivo(cbxTipoArquivo.SelectedValue.AsInt());
 
             ExibeMensagem(facade.Resultado);
 

@@ -27,7 +27,7 @@ namespace Pridemex.PortalTransparencia.Web.UserControls
             Tipo = tipo;
             // The publication-date column is shown only for the OBJETO kind and hidden for every
             // other kind.
-            grvAnexo.Columns["DataPublicacao"].Visible = tipo == EnumTipoAnexo.OBJETO;
+            grvAnexo.Columns["DataPublicacao"].Visible = tipo == EnumTipoAnexo.Licitacao;
             popAnexo.ShowOnPageLoad = true;
             // The grid is searched after Tipo is set, so it binds to Arquivos for the chosen kind.
             grvAnexo.RaiseDataSearch();

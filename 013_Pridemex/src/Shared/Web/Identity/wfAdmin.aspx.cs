@@ -45,7 +45,7 @@ namespace Pridemex.Shared.Web.Identity
 
             if (facade.Resultado.IsSucesso)
             {
-                var msg = StringHelper.Format("Chave: {0}", chave);
+                var msg = NewFramework.StringHelper.Format("Chave: {0}", chave);
                 ExibeMensagem(EnumTipoResultado.Info, msg);
             }
         }

@@ -85,7 +85,7 @@ namespace Pridemex.Shared.Web.Identity
 
         private void PosSalvar(object sender, MessageEventArgs e)
         {
-            if (e.MessageType == EnumMessageType.Success)
+            if (e.MessageType == EnumMessageType.Sucess)
             {
                 // On success the user goes back to the admin list; on any other message type the
                 // wizard is cancelled.

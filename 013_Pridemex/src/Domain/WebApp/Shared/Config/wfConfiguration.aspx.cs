@@ -3,7 +3,7 @@ using Pridemex.Domain.Web;
 
 namespace Pridemex.Domain.WebApp.Shared.Config
 {
-    [Permit(EnumPermitType.Gestao)]
+    [Permit(EnumPermitType.Admin)]
     public partial class wfConfiguration : MainPage
     {
         /// <summary>

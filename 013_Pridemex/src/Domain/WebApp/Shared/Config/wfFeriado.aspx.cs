@@ -49,7 +49,7 @@ namespace Pridemex.Domain.WebApp.Shared.Config
             if (!IsPostBack)
             {
                 // The calendar opens at the first day of the current year.
-                cldDatasEspeciais.SelectedDate = DateHelper.NowBase.GetFirstDayOfYear();
+                cldDatasEspeciais.SelectedDate = NewFramework.DateHelper.NowBase.GetFirstDayOfYear();
                 Carregar();
 
                 lgdFederal.BackColor = Color.Red;

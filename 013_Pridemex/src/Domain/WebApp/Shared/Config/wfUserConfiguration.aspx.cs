@@ -15,7 +15,7 @@ using Pridemex.NewFramework.Web.Controls;
 
 namespace Pridemex.Domain.WebApp.Shared.Config
 {
-    [Permit(EnumPermitType.AcessoRestrito)]
+    [Permit(EnumPermitType.Admin)]
     public partial class wfUserConfiguration : MainPage
     {
         /// <summary>

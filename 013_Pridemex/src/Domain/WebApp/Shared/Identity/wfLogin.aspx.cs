@@ -45,7 +45,7 @@ namespace Pridemex.Domain.WebApp.Shared.Identity
 
         private void ConfigurarRodape()
         {
-            spanVersao.InnerText = StringHelper.Format("Versão: {0}", Versao);
+            spanVersao.InnerText = NewFramework.StringHelper.Format("Versão: {0}", Versao);
         }
 
         private void ConfigurarImagem()
@@ -96,7 +96,7 @@ namespace Pridemex.Domain.WebApp.Shared.Identity
                 // straight to the menu.
                 if (usuario.IsAlteraSenha)
                 {
-                    ExibeMensagem(EnumTipoResultado.Aviso, "Necessário redefinir a Senha.", Redirecionar);
+                    ExibeMensagem(EnumTipoResultado.Alerta, "Necessário redefinir a Senha.", Redirecionar);
                 }
                 else
                 {

@@ -201,7 +201,7 @@ namespace Pridemex.Domain.WebApp.Shared.Identity
 
     private void Redirecionar(object sender, MessageEventArgs e)
     {
-      if (e.MessageType == EnumMessageType.OK)
+      if (e.MessageType == EnumMessageType.Sucess)
       {
         RedirecionarLogin();
       }

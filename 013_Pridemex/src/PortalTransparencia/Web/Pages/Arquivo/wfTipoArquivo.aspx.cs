@@ -32,7 +32,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages.Arquivo
         private void PreencherTipoArquivo()
         {
             this.TipoArquivo.DesTipoArquivo = this.txtTipoArquivo.Text;
-            this.TipoArquivo.IdTela = EnumTela.TipoArquivo.AsInt();
+            this.TipoArquivo.IdTela = EnumTela.Indefinido.AsInt();
         }
 
         public void SalvarTipoArquivo()

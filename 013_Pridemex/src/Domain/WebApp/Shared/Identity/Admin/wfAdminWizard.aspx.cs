@@ -66,7 +66,7 @@ namespace Pridemex.Domain.WebApp.Shared.Identity.Admin
         private void PosSalvar(object sender, MessageEventArgs e)
         {
             // Only success returns to the list. Any other message type cancels the wizard instead.
-            if(e.MessageType == EnumMessageType.Success)
+            if(e.MessageType == EnumMessageType.Sucess)
             {
                 this.Response.Redirect("~/Shared/Identity/Admin/wfAdmin.aspx");
             }

@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="ucCustomUser.ascx.cs" Inherits="Pridemex.Domain.WebApp.Shared.Identity.User.ucCustomUser" %>

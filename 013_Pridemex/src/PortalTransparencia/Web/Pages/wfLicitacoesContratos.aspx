@@ -1,0 +1,18 @@
+<%@ Page Language="C#" MasterPageFile="~/Master/PridemexMaster.master" AutoEventWireup="true" CodeBehind="wfLicitacoesContratos.aspx.cs" Inherits="Pridemex.PortalTransparencia.Web.Pages.wfLicitacoesContratos" %>
+<asp:Content ID="cntConteudo" ContentPlaceHolderID="cphConteudo" runat="server">
+    <asp:UpdatePanel ID="uppLicitacoesContratos" runat="server">
+        <ContentTemplate>
+            <dx:ASPxRoundPanel ID="rpnGrid" runat="server" HeaderText="Licitações e Contratos" Width="100%">
+                <nf:GridView ID="grvLicitacoesContratos" runat="server" KeyFieldName="Id" Width="100%" OnDataSearch="grvLicitacoesContratos_DataSearch" OnDataCommand="grvLicitacoesContratos_DataCommand" OnLoad="grvLicitacoesContratos_Load">
+                    <Columns>
+                        <nf:GridCommandCustomColumn ButtonId="DOWNLOAD" ImageUrl="~/UI/img/ico-download.png" ImageToolTip="Download" />
+                        <nf:GridDataTextColumn FieldName="DesTipoArquivo" Caption="Tipo" GroupIndex="0" Settings-SortMode="Custom" />
+                        <nf:GridDataTextColumn FieldName="DesArquivo" Caption="Documento" Settings-SortMode="Custom" />
+                        <nf:GridDataTextColumn FieldName="NomArquivoItem" Caption="Arquivo" />
+                    </Columns>
+                </nf:GridView>
+            </dx:ASPxRoundPanel>
+            <nf:LoadingProgress ID="ldpLoading" runat="server" />
+        </ContentTemplate>
+    </asp:UpdatePanel>
+</asp:Content>

@@ -1,0 +1,27 @@
+using System.Web.UI;
+
+// The scripts and images the controls name through ResourceHelper (016), embedded under
+// Pridemex.NewFramework.Web.Controls.Resource.{scripts,images}.<file> by the project file.
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.scripts.button.js", "text/javascript")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.scripts.image.js", "text/javascript")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.scripts.popup.js", "text/javascript")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.scripts.quickupload.js", "text/javascript")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.alert.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.bt-cancel.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.bt-next.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.bt-no.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.bt-OK.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.bt-return.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.bt-select.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.bt-update.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.bt-yes.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.error.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.ico-cancel.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.ico-delete.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.ico-edit.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.ico-insert.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.ico-magnifier.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.ico-update.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.info.png", "image/png")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.loading.gif", "image/gif")]
+[assembly: WebResource("Pridemex.NewFramework.Web.Controls.Resource.images.success.png", "image/png")]

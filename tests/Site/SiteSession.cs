@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Web;
+
+namespace Pridemex.Tests.Site
+{
+    /// <summary>
+    /// A visitor of the test site: keeps the cookies across requests and posts a page's own form.
+    /// </summary>
+    public class SiteSession
+    {
+        private readonly SiteHost _site;
+        private readonly Dictionary<string, string> _cookies = new Dictionary<string, string>();
+
+        public SiteSession(SiteHost site)
+        {
+            _site = site;
+        }
+
+        public SiteResponse Get(string path, string query = null)
+        {
+            return Keep(_site.Send(path, query, null, Cookies()));
+        }
+
+        /// <summary>
+        /// Posts the form of a page (its hidden and text fields as rendered), with the fields whose
+        /// names end with the given control ids set, as the named button does.
+        /// </summary>
+        public SiteResponse Post(string path, SiteResponse page, IDictionary<string, string> values, string button)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(page.Body, "<input[^>]*>", RegexOptions.IgnoreCase))
+            {
+                var name = Attribute(input.Value, "name");
+                var type = (Attribute(input.Value, "type") ?? "text").ToLowerInvariant();
+                if (name == null || type == "submit" || type == "button" || type == "image" || type == "checkbox")
+                {
+                    continue;
+                }
+                form[name] = Attribute(input.Value, "value") ?? "";
+                var id = values.Keys.FirstOrDefault(x => name.EndsWith(x));
+                if (id != null)
+                {
+                    form[name] = values[id];
+                }
+            }
+            // the page's buttons post back through __doPostBack with their name as the event target
+            var submit = Regex.Matches(page.Body, "<(button|input)[^>]*>", RegexOptions.IgnoreCase).Cast<Match>()
+                .Select(x => Attribute(x.Value, "name")).First(x => x != null && x.EndsWith(button));
+            form["__EVENTTARGET"] = submit;
+            return Keep(_site.Send(path, null, form, Cookies()));
+        }
+
+        private static string Attribute(string tag, string name)
+        {
+            var match = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"", RegexOptions.IgnoreCase);
+            return match.Success ? HttpUtility.HtmlDecode(match.Groups[1].Value) : null;
+        }
+
+        private string Cookies()
+        {
+            return string.Join("; ", _cookies.Select(x => x.Key + "=" + x.Value));
+        }
+
+        private SiteResponse Keep(SiteResponse response)
+        {
+            foreach (var cookie in response.Cookies)
+            {
+                var pair = cookie.Split(new[] { '=' }, 2);
+                _cookies[pair[0].Trim()] = pair.Length > 1 ? pair[1] : "";
+            }
+            return response;
+        }
+    }
+}
