@@ -30,6 +30,7 @@ namespace Pridemex.Tests.Web
         }
     }
 
+    [Collection("Web pages")]
     public class DataControlTests
     {
         private static TestPage GridPage()

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Pridemex.Tests.Web
 {
+    [Collection("Web pages")]
     public class EditorAndDialogTests
     {
         private static TestPage ComboPage()

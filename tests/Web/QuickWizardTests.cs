@@ -15,6 +15,7 @@ namespace Pridemex.Tests.Web
         public void CancelStep() { }
     }
 
+    [Collection("Web pages")]
     public class QuickWizardTests
     {
         private static TestPage WizardPage()

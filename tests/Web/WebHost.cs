@@ -10,6 +10,7 @@ using Castle.MicroKernel.Registration;
 using Pridemex.Foundation.Core;
 using Pridemex.Foundation.Web;
 using Pridemex.NewFramework;
+using Xunit;
 
 namespace Pridemex.Tests.Web
 {
@@ -43,6 +44,7 @@ namespace Pridemex.Tests.Web
             var from = Path.GetDirectoryName(new Uri(typeof(WebHost).Assembly.CodeBase).LocalPath);
             var site = Path.Combine(Path.GetTempPath(), "pridemex-web-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(site, "bin"));
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { Directory.Delete(site, true); } catch (IOException) { } };
             foreach (var file in Directory.GetFiles(from, "*.dll"))
                 File.Copy(file, Path.Combine(site, "bin", Path.GetFileName(file)));
             File.WriteAllText(Path.Combine(site, "web.config"),
@@ -109,6 +111,10 @@ namespace Pridemex.Tests.Web
             return output.ToString();
         }
     }
+
+    /// <summary>The page tests share the web domain and run alone, after the others.</summary>
+    [CollectionDefinition("Web pages", DisableParallelization = true)]
+    public class WebPagesCollection { }
 
     /// <summary>
     /// A page of the portal's kind (023 BasePage) whose form, with a ScriptManager, gets its
