@@ -5,7 +5,8 @@
 -- EF6's SQL Server type conventions (string -> nvarchar(max), decimal -> decimal(18,4), enum -> int,
 -- int key "Id" -> IDENTITY). PTConf also carries CodVers, the version marker ServidorRepository.AtualizarVersao reads.
 --
--- Re-runnable: each table is created only when missing and each seed block runs only on an empty table.
+-- Re-runnable: each table is created only when missing and each seed block runs only on an empty table (the
+-- accounting databases of a new fiscal year are added to PTBancDado when missing).
 -- The seed leaves PTConf.CodVers = '1.0', so the one-time data migration in AtualizarVersao (which rewrites
 -- CCSist and inserts PTPara rows) does not run again on top of it; its guarded CREATE/ALTER steps do run.
 -- Run it with any SQL Server client (GO separates batches); stubs/SqlServer/setup.sh runs it through the
@@ -608,6 +609,17 @@ BEGIN
     INSERT INTO PTBancDado (IdServ, NumExer, NomBanc) VALUES (2, NULL, 'Folha')
     INSERT INTO PTBancDado (IdServ, NumExer, NomBanc) VALUES (3, NULL, 'Compras')
 END
+GO
+-- A database seeded in an earlier year gets the accounting databases of this year and the last when the script
+-- runs again (setup.sh creates those databases every time).
+DECLARE @ano INT
+DECLARE @serv INT
+SET @ano = YEAR(GETDATE())
+SELECT @serv = MIN(IdServ) FROM PTServ WHERE IdTipoServ = 1
+IF @serv IS NOT NULL AND NOT EXISTS (SELECT 1 FROM PTBancDado WHERE IdServ = @serv AND NumExer = @ano - 1)
+    INSERT INTO PTBancDado (IdServ, NumExer, NomBanc) VALUES (@serv, @ano - 1, 'Contabilidade' + CAST(@ano - 1 AS VARCHAR))
+IF @serv IS NOT NULL AND NOT EXISTS (SELECT 1 FROM PTBancDado WHERE IdServ = @serv AND NumExer = @ano)
+    INSERT INTO PTBancDado (IdServ, NumExer, NomBanc) VALUES (@serv, @ano, 'Contabilidade' + CAST(@ano AS VARCHAR))
 GO
 
 -- Portal screens (system 23 PORT). IdTela of a query screen = its EnumTela value (PTArqu.IdTela refers to it);

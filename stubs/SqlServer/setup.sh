@@ -59,6 +59,10 @@ case "$ACTION" in
 esac
 
 mkdir -p "$STATE"
+# One setup at a time on this machine (test runs start it in parallel): concurrent CREATE OR REPLACE of the
+# compat functions fails in PostgreSQL with "tuple concurrently updated".
+exec 9>"$STATE/setup.lock"
+flock 9
 
 # --- PostgreSQL: install, cluster, start, role ---
 if ! command -v pg_ctlcluster >/dev/null 2>&1 || ! ls /usr/lib/postgresql/*/bin/postgres >/dev/null 2>&1; then
@@ -86,7 +90,7 @@ SQL
 if [ "$ACTION" = restart ]; then stop; fi
 if ! running; then
   say "building"
-  dotnet build "$HERE/SqlServerStandIn.csproj" -c Release -o "$STATE/bin" -nologo -v q >"$STATE/build.log" 2>&1 \
+  dotnet build "$HERE/SqlServerStandIn.csproj" -c Release -o "$STATE/bin" -nologo -v q >"$STATE/build.log" 2>&1 9>&- \
     || { cat "$STATE/build.log"; say "build failed"; exit 1; }
 fi
 
@@ -108,7 +112,7 @@ done
 
 # --- start ---
 if ! running; then
-  nohup dotnet "$DLL" --port "$PORT" >>"$LOG" 2>&1 </dev/null &
+  nohup dotnet "$DLL" --port "$PORT" >>"$LOG" 2>&1 </dev/null 9>&- &
   echo $! >"$PIDFILE"
 fi
 for _ in $(seq 1 100); do answers && break; running || break; sleep 0.2; done

@@ -49,7 +49,19 @@ namespace Pridemex.Tests.Site
         {
             var site = SiteHost.Current;
             site.Send("Shared/Error/wfError.aspx", null, null, null);
-            site.BeginBehindLicenceCheck();
+            site.BehindLicenceCheck(true);
+            try
+            {
+                Abrir(site);
+            }
+            finally
+            {
+                site.BehindLicenceCheck(false);
+            }
+        }
+
+        private static void Abrir(SiteHost site)
+        {
             var documento = site.Run(typeof(PagesTests).FullName, nameof(Preparar));
 
             var visitor = new SiteSession(site);

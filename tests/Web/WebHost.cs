@@ -32,7 +32,7 @@ namespace Pridemex.Tests.Web
             {
                 if (_host == null)
                 {
-                    _host = (WebHost)ApplicationHost.CreateApplicationHost(typeof(WebHost), "/", CreateSite());
+                    _host = (WebHost)Site.SiteHost.Launcher.CreateHost(typeof(WebHost), CreateSite());
                     _host.Register();
                 }
                 _host.Invoke(scenario);

@@ -147,6 +147,11 @@ CREATE OR REPLACE FUNCTION object_id(text) RETURNS integer LANGUAGE sql STABLE A
     (SELECT CAST(CAST(p.oid AS bigint) AS integer) FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace
       WHERE n.nspname = 'public' AND p.proname = tsql_unquote($1) LIMIT 1)) $$;
 CREATE OR REPLACE FUNCTION object_id(text, text) RETURNS integer LANGUAGE sql STABLE AS 'SELECT object_id($1)';
+-- DB_ID(): EF6's SQL Server provider asks DB_ID(N'name') IS NOT NULL (from master) before it checks a context's model.
+CREATE OR REPLACE FUNCTION db_id() RETURNS integer LANGUAGE sql STABLE AS
+  'SELECT CAST(CAST(oid AS bigint) AS integer) FROM pg_database WHERE datname = current_database()';
+CREATE OR REPLACE FUNCTION db_id(text) RETURNS integer LANGUAGE sql STABLE AS
+  'SELECT CAST(CAST(oid AS bigint) AS integer) FROM pg_database WHERE datname = tsql_unquote($1) AND NOT datistemplate';
 
 -- DATEADD / DATEDIFF / DATEPART (the translator passes the date part as a string)
 CREATE OR REPLACE FUNCTION tsql_datepart_name(text) RETURNS text LANGUAGE sql IMMUTABLE AS $$
