@@ -22,11 +22,19 @@ namespace Pridemex.Tests.NewFramework
 
         private static HttpContext NewRequest()
         {
-            return new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+            return new HttpContext(new System.Web.Hosting.SimpleWorkerRequest("Default.aspx", "", new StringWriter()));
         }
 
         [Fact]
         public void WebRequestComponentsLiveForOneRequest()
+        {
+            // web requests of its own are made inside the test site's application domain
+            var site = Pridemex.Tests.Site.SiteHost.Current;
+            site.Send("Shared/Error/wfError.aspx", null, null, null);
+            site.Run(typeof(WindsorRegisterTests).FullName, nameof(Requests));
+        }
+
+        public static void Requests()
         {
             WindsorRegister.RegisterWebRequest(typeof(IRequestCounter), typeof(RequestCounter));
             try

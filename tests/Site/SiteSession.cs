@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Web;
 
 namespace Pridemex.Tests.Site
 {
@@ -55,7 +54,7 @@ namespace Pridemex.Tests.Site
         private static string Attribute(string tag, string name)
         {
             var match = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"", RegexOptions.IgnoreCase);
-            return match.Success ? HttpUtility.HtmlDecode(match.Groups[1].Value) : null;
+            return match.Success ? System.Net.WebUtility.HtmlDecode(match.Groups[1].Value) : null;
         }
 
         private string Cookies()
