@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
@@ -392,30 +393,9 @@ namespace DevExpress.Web.ASPxGridView
         public ImageProperties Image { get; } = new ImageProperties();
     }
 
-    public class GridViewCommandColumnCustomButtonCollection : IList, IEnumerable<GridViewCommandColumnCustomButton>
+    public class GridViewCommandColumnCustomButtonCollection : Collection<GridViewCommandColumnCustomButton>
     {
-        private readonly List<GridViewCommandColumnCustomButton> _items = new List<GridViewCommandColumnCustomButton>();
-        public int Count { get { return _items.Count; } }
-        public GridViewCommandColumnCustomButton this[int index] { get { return _items[index]; } }
-        public GridViewCommandColumnCustomButton this[string id] { get { return _items.FirstOrDefault(b => b.ID == id); } }
-        public void Add(GridViewCommandColumnCustomButton button) { _items.Add(button); }
-        public void Clear() { _items.Clear(); }
-        public IEnumerator<GridViewCommandColumnCustomButton> GetEnumerator() { return _items.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return _items.GetEnumerator(); }
-        object IList.this[int index] { get { return _items[index]; } set { _items[index] = (GridViewCommandColumnCustomButton)value; } }
-        bool IList.IsReadOnly { get { return false; } }
-        bool IList.IsFixedSize { get { return false; } }
-        int IList.Add(object value) { _items.Add((GridViewCommandColumnCustomButton)value); return _items.Count - 1; }
-        bool IList.Contains(object value) { return _items.Contains(value as GridViewCommandColumnCustomButton); }
-        int IList.IndexOf(object value) { return _items.IndexOf(value as GridViewCommandColumnCustomButton); }
-        void IList.Insert(int index, object value) { _items.Insert(index, (GridViewCommandColumnCustomButton)value); }
-        void IList.Remove(object value) { _items.Remove(value as GridViewCommandColumnCustomButton); }
-        void IList.RemoveAt(int index) { _items.RemoveAt(index); }
-        void IList.Clear() { _items.Clear(); }
-        int ICollection.Count { get { return _items.Count; } }
-        bool ICollection.IsSynchronized { get { return false; } }
-        object ICollection.SyncRoot { get { return this; } }
-        void ICollection.CopyTo(Array array, int index) { ((ICollection)_items).CopyTo(array, index); }
+        public GridViewCommandColumnCustomButton this[string id] { get { return this.FirstOrDefault(b => b.ID == id); } }
     }
 
     /// <summary>The column of row commands (edit, delete, new, select check box, custom buttons).</summary>
@@ -503,31 +483,11 @@ namespace DevExpress.Web.ASPxGridView
         }
     }
 
-    public class ASPxSummaryItemCollection : IList, IEnumerable<ASPxSummaryItem>
+    public class ASPxSummaryItemCollection : Collection<ASPxSummaryItem>
     {
-        private readonly List<ASPxSummaryItem> _items = new List<ASPxSummaryItem>();
-        public int Count { get { return _items.Count; } }
-        public ASPxSummaryItem this[int index] { get { return _items[index]; } }
-        public ASPxSummaryItem this[string fieldName] { get { return _items.FirstOrDefault(i => i.FieldName == fieldName); } }
-        public ASPxSummaryItem Add(ASPxSummaryItem item) { _items.Add(item); return item; }
+        public ASPxSummaryItem this[string fieldName] { get { return this.FirstOrDefault(i => i.FieldName == fieldName); } }
+        public new ASPxSummaryItem Add(ASPxSummaryItem item) { base.Add(item); return item; }
         public ASPxSummaryItem Add(SummaryItemType summaryType, string fieldName) { return Add(new ASPxSummaryItem(fieldName, summaryType)); }
-        public void Clear() { _items.Clear(); }
-        public IEnumerator<ASPxSummaryItem> GetEnumerator() { return _items.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return _items.GetEnumerator(); }
-        object IList.this[int index] { get { return _items[index]; } set { _items[index] = (ASPxSummaryItem)value; } }
-        bool IList.IsReadOnly { get { return false; } }
-        bool IList.IsFixedSize { get { return false; } }
-        int IList.Add(object value) { _items.Add((ASPxSummaryItem)value); return _items.Count - 1; }
-        bool IList.Contains(object value) { return _items.Contains(value as ASPxSummaryItem); }
-        int IList.IndexOf(object value) { return _items.IndexOf(value as ASPxSummaryItem); }
-        void IList.Insert(int index, object value) { _items.Insert(index, (ASPxSummaryItem)value); }
-        void IList.Remove(object value) { _items.Remove(value as ASPxSummaryItem); }
-        void IList.RemoveAt(int index) { _items.RemoveAt(index); }
-        void IList.Clear() { _items.Clear(); }
-        int ICollection.Count { get { return _items.Count; } }
-        bool ICollection.IsSynchronized { get { return false; } }
-        object ICollection.SyncRoot { get { return this; } }
-        void ICollection.CopyTo(Array array, int index) { ((ICollection)_items).CopyTo(array, index); }
     }
     #endregion
 

@@ -6,6 +6,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Globalization;
@@ -141,32 +142,12 @@ namespace DevExpress.Web.ASPxEditors
         public bool Visible { get; set; } = true;
     }
 
-    public class ListBoxColumnCollection : IList, IEnumerable<ListBoxColumn>
+    public class ListBoxColumnCollection : Collection<ListBoxColumn>
     {
-        private readonly List<ListBoxColumn> _items = new List<ListBoxColumn>();
-        public int Count { get { return _items.Count; } }
-        public ListBoxColumn this[int index] { get { return _items[index]; } }
-        public ListBoxColumn Add(ListBoxColumn column) { _items.Add(column); return column; }
+        public new ListBoxColumn Add(ListBoxColumn column) { base.Add(column); return column; }
         public ListBoxColumn Add(string fieldName) { return Add(new ListBoxColumn(fieldName)); }
         public ListBoxColumn Add(string fieldName, string caption) { return Add(new ListBoxColumn(fieldName, caption)); }
         public ListBoxColumn Add(string fieldName, string caption, Unit width) { return Add(new ListBoxColumn(fieldName, caption, width)); }
-        public void Clear() { _items.Clear(); }
-        public IEnumerator<ListBoxColumn> GetEnumerator() { return _items.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return _items.GetEnumerator(); }
-        object IList.this[int index] { get { return _items[index]; } set { _items[index] = (ListBoxColumn)value; } }
-        bool IList.IsReadOnly { get { return false; } }
-        bool IList.IsFixedSize { get { return false; } }
-        int IList.Add(object value) { _items.Add((ListBoxColumn)value); return _items.Count - 1; }
-        bool IList.Contains(object value) { return _items.Contains(value as ListBoxColumn); }
-        int IList.IndexOf(object value) { return _items.IndexOf(value as ListBoxColumn); }
-        void IList.Insert(int index, object value) { _items.Insert(index, (ListBoxColumn)value); }
-        void IList.Remove(object value) { _items.Remove(value as ListBoxColumn); }
-        void IList.RemoveAt(int index) { _items.RemoveAt(index); }
-        void IList.Clear() { _items.Clear(); }
-        int ICollection.Count { get { return _items.Count; } }
-        bool ICollection.IsSynchronized { get { return false; } }
-        object ICollection.SyncRoot { get { return this; } }
-        void ICollection.CopyTo(Array array, int index) { ((ICollection)_items).CopyTo(array, index); }
     }
 
     /// <summary>
