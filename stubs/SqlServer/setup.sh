@@ -63,20 +63,22 @@ mkdir -p "$STATE"
 # compat functions fails in PostgreSQL with "tuple concurrently updated".
 exec 9>"$STATE/setup.lock"
 flock 9
+# (what keeps running after this script - PostgreSQL, the stand-in - is started with the lock's fd closed,
+# or it would hold the lock for as long as it runs and every later setup would wait for ever)
 
 # --- PostgreSQL: install, cluster, start, role ---
 if ! command -v pg_ctlcluster >/dev/null 2>&1 || ! ls /usr/lib/postgresql/*/bin/postgres >/dev/null 2>&1; then
   say "installing PostgreSQL (Debian package)"
   export DEBIAN_FRONTEND=noninteractive
   apt-get update -qq
-  apt-get install -y -qq postgresql >/dev/null
+  apt-get install -y -qq postgresql >/dev/null 9>&-
 fi
 PG_VER="$(ls /usr/lib/postgresql | sort -V | tail -1)"
 if ! pg_lsclusters -h | awk '{print $1" "$2}' | grep -q "^$PG_VER main$"; then
   pg_createcluster "$PG_VER" main --port "$PG_PORT" >/dev/null
 fi
 if ! pg_lsclusters -h | awk -v v="$PG_VER" '$1==v && $2=="main" {print $4}' | grep -q online; then
-  pg_ctlcluster "$PG_VER" main start
+  pg_ctlcluster "$PG_VER" main start 9>&-
 fi
 for _ in $(seq 1 60); do pg_isready -q -h 127.0.0.1 -p "$PG_PORT" && break; sleep 0.5; done
 pg_isready -q -h 127.0.0.1 -p "$PG_PORT" || { say "PostgreSQL does not answer on 127.0.0.1:$PG_PORT"; exit 1; }
