@@ -109,7 +109,7 @@ nohup nginx -c "$STATE/nginx.conf" > "$STATE/nginx.log" 2>&1 &
 echo $! > "$STATE/nginx.pid"
 
 for _ in $(seq 1 60); do
-  if curl -s -o /dev/null "http://127.0.0.1:$PORT/" 2>/dev/null; then break; fi
+  if curl -sf -o /dev/null "http://127.0.0.1:$PORT/" 2>/dev/null; then break; fi
   sleep 1
 done
 say "serving http://127.0.0.1:$PORT/ (logs in $STATE)"
