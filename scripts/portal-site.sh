@@ -20,7 +20,9 @@ PORT="${PORTAL_PORT:-8080}"
 FCGI_PORT="${PORTAL_FCGI_PORT:-9000}"
 SMTP_PORT="${PORTAL_SMTP_PORT:-2525}"
 STATE="${PORTAL_STATE_DIR:-/tmp/portal-site-state}"
-export MONO_IOMAP=all
+# the fastcgi server watches no files (a new layout restarts it): ASP.NET's watchers would otherwise hold
+# one inotify instance per folder, past the machine's 128, and the test host could then not start beside it
+export MONO_IOMAP=all MONO_MANAGED_WATCHER=disabled
 
 say() { echo "portal-site: $*"; }
 
