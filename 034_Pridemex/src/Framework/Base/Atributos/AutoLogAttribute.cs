@@ -104,7 +104,8 @@ namespace Pridemex.Framework.Base.Atributos
 						sb.Append(this.ChaveMetodo);
 						sb.Append(": ");
 						sb.Append(text);
-						File2.PrependAllText(path, sb.ToString());
+						using (var file = new System.IO.FileStream(path, System.IO.FileMode.OpenOrCreate))
+							Prepend(file, sb.ToString());
 					}
 				}
 			}

@@ -10,7 +10,7 @@ namespace Pridemex.Framework.Base.Business
     /// The suppression justification states disposal is handled internally.
     /// </summary>
     [SuppressMessage("Microsoft.Design", "CA1063:ImplementIDisposableCorrectly", Justification = "Disposição por baixo dos panos")]
-    public abstract class BusinessCrudBase<T> :BusinessBase, ICrudBusiness<T>
+    public abstract class BusinessCrudBase<T> :BusinessBase, ICrudBusiness<T> where T : new()
     {
         #region construtores
         protected BusinessCrudBase(object context) : base(context) { }

@@ -5,7 +5,6 @@ using Pridemex.Framework.Base.Business;
 using PostSharp.Serialization;
 using System.Transactions;
 using System.Data.SqlClient;
-using Pridemex.Framework.Base.Interface;
 using PostSharp.Aspects;
 using Pridemex.Framework.Base.Data.GeradorSequencia;
 

@@ -2,12 +2,11 @@ using System.Data;
 using Pridemex.Framework.Base.Atributos;
 using Pridemex.Framework.Util;
 using Pridemex.Framework.Base.Business;
-using Pridemex.Framework.Base.Interface;
 using PostSharp.Aspects;
 
 namespace Pridemex.Framework.Base.Facade
 {
-    public abstract class FacadeCrudBase<U> : FacadeBase, IFacaceCrud<U>
+    public abstract class FacadeCrudBase<U> : FacadeBase, IFacaceCrud<U> where U : new()
     {
         /// <summary>
         /// The cast fails unless BusinessType, or any instance that was set, is a
@@ -15,6 +14,26 @@ namespace Pridemex.Framework.Base.Facade
         /// </summary>
         protected BusinessCrudBase<U> BusinessCrudBase
         { get { return (BusinessCrudBase<U>)this.BusinessBase; } }
+
+        public virtual Resultado<U> Obter(U item)
+        {
+            return new Resultado<U>(this.BusinessCrudBase.Obter(item));
+        }
+
+        public virtual ResultadoLista<U> Listar()
+        {
+            return new ResultadoLista<U>(this.BusinessCrudBase.Listar());
+        }
+
+        public virtual Resultado Salvar(U item)
+        {
+            return this.BusinessCrudBase.Salvar(item);
+        }
+
+        public virtual Resultado Excluir(U item)
+        {
+            return this.BusinessCrudBase.Excluir(item);
+        }
 
         public virtual DataSet GetDataSet()
         {

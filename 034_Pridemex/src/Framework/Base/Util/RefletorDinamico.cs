@@ -4,9 +4,6 @@ using System.Linq;
 using System.Reflection;
 using System.Data;
 
-using Pridemex.Framework.Base.Data.Transacao;
-using Pridemex.Framework.Base.Atributos.Propriedade;
-using Pridemex.Framework.Base.Data.DataAccess;
 using System.ComponentModel;
 
 namespace Pridemex.Framework.Base.Util

@@ -114,11 +114,11 @@ namespace Pridemex.Framework.Base.Business.Data
                 // execution, so any field after it is never bound to this command.
                 foreach (var column in qb.Campos)
                 {
-                    if (!column.Value.AutoIncremento)
-                        AddInParameter(cmd, qb.GetParameterName(column.Key), column.Value.DbType, column.Key.GetValue(item, null) == null ? DBNull.Value : column.Key.GetValue(item, null));
+                    if (!(qb.AutoIncremento && column.Key.Name == qb.ChavePrimaria))
+                        AddInParameter(cmd, qb.GetParameterName(column.Key.Name), qb.GetDbType(column.Key.Name), column.Key.GetValue(item, null) == null ? DBNull.Value : column.Key.GetValue(item, null));
                     else
                     {
-                        var prop = qb.Refletor.Buscar(column.Key.Name);
+                        var prop = qb.Refletor.Propriedade(column.Key.Name);
                         // ExecuteScalar runs the insert itself and returns the appended last-id
                         // value, which is converted to the key property's type and written back
                         // into the item.
@@ -150,7 +150,7 @@ namespace Pridemex.Framework.Base.Business.Data
 
                     foreach (var c in qb.Campos)
                     {
-                        if (!c.Value.AutoIncremento)
+                        if (!(qb.AutoIncremento && c.Key.Name == qb.ChavePrimaria))
                             sb.Append("(?" + c.Key.Name + counter + "?)");
                     }
 
@@ -165,9 +165,9 @@ namespace Pridemex.Framework.Base.Business.Data
 
                     foreach (var c in qb.Campos)
                     {
-                        AddInParameter(cmd, qb.GetParameterName(c.Key.Name + counter), c.Value.DbType, c.Key.GetValue(item, null) != null ? c.Key.GetValue(item, null) : DBNull.Value);
+                        AddInParameter(cmd, qb.GetParameterName(c.Key.Name + counter), qb.GetDbType(c.Key.Name), c.Key.GetValue(item, null) != null ? c.Key.GetValue(item, null) : DBNull.Value);
 
-                        if (!c.Value.AutoIncremento)
+                        if (!(qb.AutoIncremento && c.Key.Name == qb.ChavePrimaria))
                         {
                             if (needComma) sb.Append(", ");
                             sb.Append("(?" + c.Key.Name + counter + "?)");
@@ -200,7 +200,7 @@ namespace Pridemex.Framework.Base.Business.Data
                 // command.
                 foreach (var c in qb.Campos)
                 {
-                    if (c.Value.AutoIncremento)
+                    if (qb.AutoIncremento && c.Key.Name == qb.ChavePrimaria)
                     {
                         c.Key.SetValue(item, Convert.ChangeType(ExecuteScalar(cmd), c.Key.PropertyType), null);
                     }
@@ -470,13 +470,13 @@ namespace Pridemex.Framework.Base.Business.Data
         public virtual void Atualizar(QueryBuilder qb, T item)
         {
             var strUpdate = new StringBuilder();
-            strUpdate.AppendFormat("UPDATE {0} SET {1} WHERE {2}", qb.EntidadeName, qb.GetUpdatePrepared(), qb.GetWhere());
+            strUpdate.AppendFormat("UPDATE {0} SET {1} WHERE {2}", qb.EntidadeName, qb.GetSets(), qb.GetWhere());
             var query = GetSqlStringCommand(strUpdate.ToString());
 
             // Every field is bound, including the key, which the WHERE from GetWhere uses.
             foreach (var column in qb.Campos)
             {
-                AddInParameter(query, qb.GetParameterName(column.Key), column.Value.DbType, column.Key.GetValue(item, null) == null ? DBNull.Value : column.Key.GetValue(item, null));
+                AddInParameter(query, qb.GetParameterName(column.Key.Name), qb.GetDbType(column.Key.Name), column.Key.GetValue(item, null) == null ? DBNull.Value : column.Key.GetValue(item, null));
             }
 
             ExecuteNonQuery(query);
@@ -493,7 +493,7 @@ namespace Pridemex.Framework.Base.Business.Data
                                     "WHERE {1}.{2} = ?{2}?", qb.EntidadeName, qb.PrepareCommandText("{0}"), qb.ChavePrimaria);
             var query = GetSqlStringCommand(strUpdate.ToString());
             AddInParameter(query, qb.GetParameterName(qb.ChavePrimaria), qb.GetDbType(), qb.GetChaveValue(item));
-            AddInParameter(query, qb.GetParameterName("dt_Sincronizacao"), qb.GetDbType("dt_Sincronizacao"), qb.GetDateTime());
+            AddInParameter(query, qb.GetParameterName("dt_Sincronizacao"), qb.GetDbType("dt_Sincronizacao"), DateTime.Now);
             AddInParameter(query, qb.GetParameterName("cd_Sr"), qb.GetDbType("cd_Sr"), '1');
 
             ExecuteNonQuery(query);
@@ -525,7 +525,7 @@ namespace Pridemex.Framework.Base.Business.Data
             DbCommand query = GetSqlStringCommand(strSQL);
             AddInParameter(query, qb.GetParameterName(campo), qb.GetDbType(campo), valor);
 
-            return ExecuteDataset(query);
+            return ExecuteDataSet(query);
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using Pridemex.Framework.Base.Atributos.Entidade;
-using Pridemex.Framework.Base.Data.Common;
 using Pridemex.Framework.Base.Util;
 
 namespace Pridemex.Framework.Base.Data.QueryBuilder
