@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
+using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web.ASPxGridView;
 
@@ -452,7 +453,7 @@ namespace Pridemex.Framework.Controls
             // Fields prefixed vl, cd or id are right-aligned. A one-character field name throws
             // here.
             string parte = (string.IsNullOrEmpty(campo) ? "" : campo.Substring(0, 2));
-            var lstTipo = ListAux.New<string>("vl", "cd", "id");
+            var lstTipo = new List<string> { "vl", "cd", "id" };
             if (lstTipo.Contains(parte))
             {
                 return HorizontalAlign.Right;
