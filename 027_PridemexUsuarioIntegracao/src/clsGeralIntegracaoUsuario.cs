@@ -471,8 +471,8 @@ namespace Pridemex.Usuario.Integracao
             {
                 UserService.UsuarioServiceSoap usuarioserviceclient = new UsuarioService().Channel;
                 usuarioserviceclient.UpdateUserPorID(usuario);
-                res.Status = StatusResultado.Completed;
-                res.Mensagens.Add(new Resultado.Mensagem("Usuário atualizado com sucesso.", Resultado.Mensagem.StatusMensagem.Valid));
+                res.Status = StatusResultado.SUCESSO;
+                res.Mensagens.Add(new Resultado.Mensagem("Usuário atualizado com sucesso.", Resultado.Mensagem.StatusMensagem.OK));
                 return res;
             }
             catch (Exception ex)
@@ -480,8 +480,8 @@ namespace Pridemex.Usuario.Integracao
                 // A fresh Resultado is created so that no success message added before the failure
                 // is kept. The exception text becomes the single message, marked as Exception.
                 res = new Resultado();
-                res.Status = StatusResultado.Error;
-                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.Exception));
+                res.Status = StatusResultado.FALHA;
+                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.ERRO));
                 return res;
             }
         }
@@ -565,8 +565,8 @@ namespace Pridemex.Usuario.Integracao
 
                 if (retorno)
                 {
-                    res.Status = StatusResultado.Completed;
-                    res.Mensagens.Add(new Resultado.Mensagem("Grupo excluido com sucesso.", Resultado.Mensagem.StatusMensagem.Valid));
+                    res.Status = StatusResultado.SUCESSO;
+                    res.Mensagens.Add(new Resultado.Mensagem("Grupo excluido com sucesso.", Resultado.Mensagem.StatusMensagem.OK));
                 }
                 else
                 {
@@ -583,8 +583,8 @@ namespace Pridemex.Usuario.Integracao
                 // The Resultado is rebuilt so the result carries only the error status and this
                 // one message.
                 res = new Resultado();
-                res.Status = StatusResultado.Error;
-                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.Exception));
+                res.Status = StatusResultado.FALHA;
+                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.ERRO));
                 return res;
             }
 
@@ -605,8 +605,8 @@ namespace Pridemex.Usuario.Integracao
 
                 if (retorno)
                 {
-                    res.Status = StatusResultado.Completed;
-                    res.Mensagens.Add(new Resultado.Mensagem("Grupo salvo com sucesso.", Resultado.Mensagem.StatusMensagem.Valid));
+                    res.Status = StatusResultado.SUCESSO;
+                    res.Mensagens.Add(new Resultado.Mensagem("Grupo salvo com sucesso.", Resultado.Mensagem.StatusMensagem.OK));
                 }
                 else
                 {
@@ -620,8 +620,8 @@ namespace Pridemex.Usuario.Integracao
             catch (Exception ex)
             {
                 res = new Resultado();
-                res.Status = StatusResultado.Error;
-                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.Exception));
+                res.Status = StatusResultado.FALHA;
+                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.ERRO));
                 return res;
             }
 
@@ -714,8 +714,8 @@ namespace Pridemex.Usuario.Integracao
 
                 if (retorno)
                 {
-                    res.Status = StatusResultado.Completed;
-                    res.Mensagens.Add(new Resultado.Mensagem("Vinculo excluido com sucesso.", Resultado.Mensagem.StatusMensagem.Valid));
+                    res.Status = StatusResultado.SUCESSO;
+                    res.Mensagens.Add(new Resultado.Mensagem("Vinculo excluido com sucesso.", Resultado.Mensagem.StatusMensagem.OK));
                 }
                 else
                 {
@@ -729,8 +729,8 @@ namespace Pridemex.Usuario.Integracao
             catch (Exception ex)
             {
                 res = new Resultado();
-                res.Status = StatusResultado.Error;
-                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.Exception));
+                res.Status = StatusResultado.FALHA;
+                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.ERRO));
                 return res;
             }
 
@@ -751,8 +751,8 @@ namespace Pridemex.Usuario.Integracao
 
                 if (retorno)
                 {
-                    res.Status = StatusResultado.Completed;
-                    res.Mensagens.Add(new Resultado.Mensagem("Vinculo gravado com sucesso.", Resultado.Mensagem.StatusMensagem.Valid));
+                    res.Status = StatusResultado.SUCESSO;
+                    res.Mensagens.Add(new Resultado.Mensagem("Vinculo gravado com sucesso.", Resultado.Mensagem.StatusMensagem.OK));
                 }
                 else
                 {
@@ -765,8 +765,8 @@ namespace Pridemex.Usuario.Integracao
             catch (Exception ex)
             {
                 res = new Resultado();
-                res.Status = StatusResultado.Error;
-                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.Exception));
+                res.Status = StatusResultado.FALHA;
+                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.ERRO));
                 return res;
             }
 
@@ -829,8 +829,8 @@ namespace Pridemex.Usuario.Integracao
 
                 if (retorno)
                 {
-                    res.Status = StatusResultado.Completed;
-                    res.Mensagens.Add(new Resultado.Mensagem("Permissões gravadas com sucesso.", Resultado.Mensagem.StatusMensagem.Valid));
+                    res.Status = StatusResultado.SUCESSO;
+                    res.Mensagens.Add(new Resultado.Mensagem("Permissões gravadas com sucesso.", Resultado.Mensagem.StatusMensagem.OK));
                 }
                 else
                 {
@@ -844,8 +844,8 @@ namespace Pridemex.Usuario.Integracao
             catch (Exception ex)
             {
                 res = new Resultado();
-                res.Status = StatusResultado.Error;
-                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.Exception));
+                res.Status = StatusResultado.FALHA;
+                res.Mensagens.Add(new Resultado.Mensagem(ex.Message, Resultado.Mensagem.StatusMensagem.ERRO));
                 return res;
             }
         }
