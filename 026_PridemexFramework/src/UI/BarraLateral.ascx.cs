@@ -13,7 +13,6 @@ using Pridemex.Usuario.Integracao;
 using Pridemex.Usuario.Integracao.UserService;
 using System.IO;
 using Pridemex.Framework.UI;
-using Pridemex.Framework.Core;
 using DevExpress.Web.ASPxGridView;
 using DevExpress.Web.ASPxTabControl;
 using Pridemex.Framework;

@@ -9,8 +9,8 @@ using System.Web.UI.WebControls;
 using System.Reflection;
 
 using Pridemex.Framework.Base;
-using Pridemex.Framework.Core.Error;
-using Pridemex.Framework.Core.Error.Class;
+using PRIDEMEX.General.Error;
+using PRIDEMEX.General.Error.Class;
 
 using System.Web.Services;
 
@@ -270,7 +270,7 @@ namespace Pridemex.Framework.UI
 
                     if (pp != null)
                     {
-                        var valSet = pp.GetValue(c, null) as ValidationSettings;
+                        var valSet = pp.GetValue(c, null) as DevExpress.Web.ASPxEditors.ValidationSettings;
                         var editBase = c as ASPxEditBase;
                         if (valSet != null && editBase != null)
                             if (valSet.RequiredField.IsRequired && !string.IsNullOrEmpty(editBase.ClientInstanceName) && editBase.Visible)
@@ -500,7 +500,7 @@ namespace Pridemex.Framework.UI
                     listMensagem.Add(new clsError() { ErrDescription = m.Texto });
                 }
             }
-            this.MsgDialog(objDialog, r.Status == StatusResultado.Warning ? "Aviso" : "Concluído", r.Mensagens.Count == 1 ? r.Mensagens[0].Texto : "", (TiposMensagens)(r.Mensagens.Count == 1 ? (int)r.Mensagens[0].Status : (r.Status == StatusResultado.Success) ? (int)TiposMensagens.OK : (int)TiposMensagens.ERRO), r.Mensagens.Count > 1 ? listMensagem : null, isModal, RetornoJavaScript);
+            this.MsgDialog(objDialog, r.Status == StatusResultado.FALHA ? "Aviso" : "Concluído", r.Mensagens.Count == 1 ? r.Mensagens[0].Texto : "", (TiposMensagens)(r.Mensagens.Count == 1 ? (int)r.Mensagens[0].Status : (r.Status == StatusResultado.SUCESSO) ? (int)TiposMensagens.OK : (int)TiposMensagens.ERRO), r.Mensagens.Count > 1 ? listMensagem : null, isModal, RetornoJavaScript);
         }
 
         public void MsgDialog(dynamic objDialog, Exception ex, bool isModal = true, string RetornoJavaScript = "")
@@ -521,7 +521,7 @@ namespace Pridemex.Framework.UI
                     listMensagem.Add(new clsError() { ErrDescription = m.Texto });
                 }
             }
-            this.MsgDialog(objDialog, Titulo, r.Mensagens.Count == 1 ? r.Mensagens[0].Texto : "", (TiposMensagens)(r.Mensagens.Count == 1 ? (int)r.Mensagens[0].Status : (r.Status == StatusResultado.Success) ? (int)TiposMensagens.OK : (int)TiposMensagens.INFORMACAO), r.Mensagens.Count > 1 ? listMensagem : null, isModal, RetornoJavaScript);
+            this.MsgDialog(objDialog, Titulo, r.Mensagens.Count == 1 ? r.Mensagens[0].Texto : "", (TiposMensagens)(r.Mensagens.Count == 1 ? (int)r.Mensagens[0].Status : (r.Status == StatusResultado.SUCESSO) ? (int)TiposMensagens.OK : (int)TiposMensagens.INFORMACAO), r.Mensagens.Count > 1 ? listMensagem : null, isModal, RetornoJavaScript);
         }
 
 

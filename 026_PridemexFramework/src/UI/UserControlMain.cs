@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 
 using DevExpress.Web.ASPxEditors;
 using System.Web.UI.HtmlControls;
-using Pridemex.Framework.Core;
 using Pridemex.Framework.UI;
 using Pridemex.Framework;
 using System.Collections.Generic;
