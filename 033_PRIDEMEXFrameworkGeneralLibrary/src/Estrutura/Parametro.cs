@@ -187,7 +187,7 @@ namespace PRIDEMEX.Framework.General.Library.Estrutura
                     while ((linhaString = reader.ReadLine()) != null)
                         conteudoArquivo = conteudoArquivo + linhaString;
 
-                    conteudoArquivo = cripto.Criptografia(enumCriptoAcao.enumDescriptografar, conteudoArquivo, _ccc);
+                    conteudoArquivo = cripto.Criptografia(enumCriptoAcao.Decriptografar, conteudoArquivo, _ccc);
 
                     XmlParserContext context = new XmlParserContext(null, null, string.Empty, XmlSpace.None, System.Text.Encoding.UTF8);
                     XmlTextReader xmlreader = new XmlTextReader(conteudoArquivo, XmlNodeType.Element, context);
@@ -327,7 +327,7 @@ namespace PRIDEMEX.Framework.General.Library.Estrutura
 
 
                 string conteudoXML = xmlConteudo.ToString();
-                conteudoXML = cripto.Criptografia(enumCriptoAcao.enumCriptografar, conteudoXML, _ccc);
+                conteudoXML = cripto.Criptografia(enumCriptoAcao.Criptografar, conteudoXML, _ccc);
 
                 using (StreamWriter arq = new StreamWriter(PathArquivoParametro, false))
                 {

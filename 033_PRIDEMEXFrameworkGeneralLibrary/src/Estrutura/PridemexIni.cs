@@ -62,7 +62,7 @@ namespace PRIDEMEX.Framework.General.Library.Estrutura
             get
             {
                 if (senha.Length > 0)
-                    return cripto.Criptografia(enumCriptoAcao.Descriptografar, senha, Chave);
+                    return cripto.Criptografia(enumCriptoAcao.Decriptografar, senha, Chave);
                 else
                     return string.Empty;
             }
@@ -74,7 +74,7 @@ namespace PRIDEMEX.Framework.General.Library.Estrutura
         public string UsuarioAt { get 
         {
             if (usuarioAt.Length > 0)
-                return cripto.Criptografia(enumCriptoAcao.Descriptografar, usuarioAt, Chave); 
+                return cripto.Criptografia(enumCriptoAcao.Decriptografar, usuarioAt, Chave); 
             else
                 return string.Empty;
         }
@@ -84,7 +84,7 @@ namespace PRIDEMEX.Framework.General.Library.Estrutura
             get
             {
                 if (senhaAt.Length > 0)
-                    return cripto.Criptografia(enumCriptoAcao.Descriptografar, senhaAt, Chave);
+                    return cripto.Criptografia(enumCriptoAcao.Decriptografar, senhaAt, Chave);
                 else
                     return string.Empty;
             }
@@ -99,7 +99,7 @@ namespace PRIDEMEX.Framework.General.Library.Estrutura
             get
             {
                 if (senhaLocal.Length > 0)
-                    return cripto.Criptografia(enumCriptoAcao.Descriptografar, senhaLocal, Chave);
+                    return cripto.Criptografia(enumCriptoAcao.Decriptografar, senhaLocal, Chave);
                 else
                     return string.Empty;
             }

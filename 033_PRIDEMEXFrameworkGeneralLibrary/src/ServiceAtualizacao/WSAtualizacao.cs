@@ -73,6 +73,7 @@ namespace PRIDEMEX.Framework.General.Library.ServiceAtualizacao {
         PRIDEMEX.Framework.General.Library.ServiceAtualizacao.ParametroEstaVencidoNaPRIDEMEXResponse ParametroEstaVencidoNaPRIDEMEX(PRIDEMEX.Framework.General.Library.ServiceAtualizacao.ParametroEstaVencidoNaPRIDEMEXRequest request);
     }
     
+#if WSATUALIZACAO_BODY_MESSAGES // Older shape of six message contracts (body only, no WSValidacao header); IWegAtualizacao.cs holds the ones WSAtualizacaoSoapClient fills, built once from there.
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -234,4 +235,5 @@ namespace PRIDEMEX.Framework.General.Library.ServiceAtualizacao {
         public ClienteDataValidaSistemasResponseBody() {
         }
     }
+#endif
 }
