@@ -18,9 +18,9 @@ namespace Pridemex.Framework.Core
 
 	using Pridemex.Framework.Core.General;
 	using Pridemex.Framework.Core.Attribute;
-	using Pridemex.Framework.Core.Error;
-	using Pridemex.Framework.Core.Error.Collection;
-	using Pridemex.Framework.Core.Error.Class;
+	using PRIDEMEX.General.Error;
+	using PRIDEMEX.General.Error.Collecion;
+	using PRIDEMEX.General.Error.Class;
 	using Pridemex.Framework.Core.Log.Collection;
 	using Pridemex.Framework.Core.Log.Table;
 	using Pridemex.Framework.Core.Log.Trans;

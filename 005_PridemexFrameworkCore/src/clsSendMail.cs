@@ -1,8 +1,8 @@
 namespace Pridemex.Framework.Core
 {
-    using Pridemex.Framework.Core.Error;
-    using Pridemex.Framework.Core.Error.Class;
-    using Pridemex.Framework.Core.Error.Collection;
+    using PRIDEMEX.General.Error;
+    using PRIDEMEX.General.Error.Class;
+    using PRIDEMEX.General.Error.Collecion;
     using System;
     using System.Collections;
     using System.ComponentModel;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Text;
-using Pridemex.Framework.Core.Error;
+using PRIDEMEX.General.Error;
 using Pridemex.Framework.Core.Complement;
 using Pridemex.Usuario.Integracao;
 using System.Data.Common;

@@ -4,7 +4,7 @@ using System.Data;
 using System.Configuration;
 using System.Data.Common;
 using System.Linq;
-using Pridemex.Framework.Core.Error;
+using PRIDEMEX.General.Error;
 
 
 

@@ -1,7 +1,7 @@
 namespace Pridemex.Framework.Core.Log.Event
 {
-    using Pridemex.Framework.Core.Error;
-    using Pridemex.Framework.Core.Error.Collection;
+    using PRIDEMEX.General.Error;
+    using PRIDEMEX.General.Error.Collecion;
     using Pridemex.Framework.Core.Log.Table;
     using Pridemex.Framework.Core.Log.Trans;
     using Pridemex.Framework.Core.StructEnum;

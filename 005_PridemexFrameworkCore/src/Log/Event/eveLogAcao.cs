@@ -8,8 +8,8 @@ using System.Configuration;
 
 using Pridemex.Framework.Core.StructEnum;
 using Pridemex.Framework.Core.Main;
-using Pridemex.Framework.Core.Error;
-using Pridemex.Framework.Core.Error.Collection;
+using PRIDEMEX.General.Error;
+using PRIDEMEX.General.Error.Collecion;
 using Pridemex.Framework.Core.Log.Table;
 using Pridemex.Framework.Core.Log.Trans;
 

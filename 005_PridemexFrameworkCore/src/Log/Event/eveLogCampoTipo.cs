@@ -2,7 +2,7 @@ namespace Pridemex.Framework.Core.Log.Event {
     [System.ComponentModel.DataObjectAttribute(true)]
     public class eveLogCampoTipo : Pridemex.Framework.Core.Log.Table.clsLogCampoTipo {
         private System.Data.Common.DbDataReader _mdrTemp;
-        private Pridemex.Framework.Core.Error.ErrorTrap _mET = new Pridemex.Framework.Core.Error.ErrorTrap(System.Configuration.ConfigurationManager.AppSettings["PathErrorLog"]);
+        private PRIDEMEX.General.Error.ErrorTrap _mET = new PRIDEMEX.General.Error.ErrorTrap(System.Configuration.ConfigurationManager.AppSettings["PathErrorLog"]);
     
         public eveLogCampoTipo() {
         }
@@ -191,7 +191,7 @@ namespace Pridemex.Framework.Core.Log.Event {
             System.Reflection.MethodInfo lMMetodo = _acDAO.GetType().GetMethod("getErrors");
             // The error collection is taken from the argument before its fields are copied, so
             // this object reports the argument's validation errors.
-            _mcolError = (Pridemex.Framework.Core.Error.Collection.colError)lMMetodo.Invoke(_acDAO, null);
+            _mcolError = (PRIDEMEX.General.Error.Collecion.colError)lMMetodo.Invoke(_acDAO, null);
             this.fillClass(_acDAO, this);
         } //fillClass
 

@@ -1,8 +1,8 @@
 namespace Pridemex.Framework.Core.Log.Trans
 {
     using Pridemex.Framework.Core.Base.Trans;
-    using Pridemex.Framework.Core.Error;
-    using Pridemex.Framework.Core.Error.Class;
+    using PRIDEMEX.General.Error;
+    using PRIDEMEX.General.Error.Class;
     using Pridemex.Framework.Core.General;
     using Pridemex.Framework.Core.Log.Event;
     using Pridemex.Framework.Core.Main;
