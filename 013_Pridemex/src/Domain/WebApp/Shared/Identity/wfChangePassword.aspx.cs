@@ -35,9 +35,10 @@ namespace Pridemex.Domain.WebApp.Shared.Identity
         #region Propriedades
 
         /// <summary>
-        /// Zero means no user was given; Configurar redirects to the dashboard in that case.
+        /// The signed-in user, kept by the sign-in under "UserId" (021 UserManager.Autenticar);
+        /// zero means no user was given; Configurar redirects to the dashboard in that case.
         /// </summary>
-        [GlobalPersistAttribute]
+        [GlobalPersistAttribute("UserId")]
         protected int IdUsuario { get; set; }
 
         #endregion
