@@ -1,5 +1,6 @@
 using System;
 using Pridemex.Foundation.Web;
+using Pridemex.Foundation.Core.Aspect;
 using Pridemex.NewFramework;
 using Pridemex.Domain.Facade;
 using Pridemex.Domain.Entities;
@@ -12,7 +13,7 @@ namespace Pridemex.Domain.WebApp.Shared.Identity
   {
     #region Property
 
-    [Persist]
+    [CheckNull, Persist]
     public Usuario Usuario
     {
       get; set;
