@@ -46,8 +46,13 @@ namespace Pridemex.Foundation.Core
             }
             else
             {
-                // For any other period the date becomes the minimum date, and only the time of day
-                // is kept.
+                // For any other period a date inside it stays as it is (the base selector's period,
+                // DateHelper.MinValue..MaxValue, holds the clock); a date outside it becomes the
+                // minimum date, and only the time of day is kept.
+                if (dt >= limiteMin && dt <= limiteMax)
+                {
+                    return dt;
+                }
                 return new DateTime(limiteMin.Year, limiteMin.Month, limiteMin.Day, dt.Hour, dt.Minute, dt.Second);
             }
         }
