@@ -54,10 +54,12 @@ namespace Pridemex.Domain.Web
             _usuario = usuarioCustom.Usuario;
         }
 
-        [Persist]
+        // Kept under the keys the wizard pages (wfAdminWizard, wfUser) keep theirs, so page and
+        // step hold one user.
+        [Persist("Usuario")]
         private Usuario _usuario { get; set; }
 
-        [Persist]
+        [Persist("UsuarioCustom")]
         private IUsuarioCustom _usuarioCustom { get; set; }
     }
 }

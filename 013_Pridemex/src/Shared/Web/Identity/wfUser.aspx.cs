@@ -14,10 +14,11 @@ namespace Pridemex.Shared.Web.Identity
     [Permit]
     public partial class wfUser : MainPage
     {
-        [Persist]
+        // the same keys as the step's user (004 BaseUsuarioStep): one user passes between them
+        [Persist("Usuario")]
         private Usuario _usuario;
 
-        [Persist]
+        [Persist("UsuarioCustom")]
         private IUsuarioCustom _usuarioCustom;
 
         protected Usuario Usuario
@@ -62,6 +63,9 @@ namespace Pridemex.Shared.Web.Identity
         
         private void Salvar()
         {
+            // the step copies what was typed into the user before it is saved
+            wzdUser.UnloadStep();
+
             Result resultado;
             
             // In custom mode, saving goes to the step control with id qwsCustom, which must

@@ -15,8 +15,9 @@ namespace Pridemex.Domain.WebApp.Shared.Identity.Admin
 {
     public partial class wfAdminWizard : MainPage
     {
-        [Persist] private Usuario _usuario;
-        [Persist] private IUsuarioCustom _usuarioCustom;
+        // the same keys as the step's user (004 BaseUsuarioStep): one user passes between them
+        [Persist("Usuario")] private Usuario _usuario;
+        [Persist("UsuarioCustom")] private IUsuarioCustom _usuarioCustom;
 
         /// <summary>
         /// When a custom user is set and its account has a saved Id (above 0), that account
