@@ -101,8 +101,9 @@ namespace Pridemex.Domain.WebApp.Shared.Identity
                 else
                 {
                     // Redireciona para a página de menu principal sem necessidade de 
-                    // adicionar o valor padrão na URL (a defaultUrl do Web.config: Mono's
-                    // RedirectFromLoginPage looks for index.aspx instead)
+                    // adicionar o valor padrão na URL
+                    // (the Web.config's defaultUrl: Mono's RedirectFromLoginPage ignores it and
+                    // looks for an index.aspx instead)
                     FormsAuthentication.SetAuthCookie(login, false);
                     Response.Redirect(FormsAuthentication.DefaultUrl);
                 }
