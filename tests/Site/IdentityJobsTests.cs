@@ -106,19 +106,20 @@ namespace Pridemex.Tests.Site
 
         /// <summary>
         /// The rule under the settings pages: a stored settings row is saved over again (the
-        /// settings wizard's e-mails step, CCConf).
+        /// settings wizard's e-mails step, CCConf; the user policy, CCUsuaConf, posted as shown).
         /// </summary>
-        [Fact]
-        public void TheSettingsWizardSavesASecondTime()
+        [Theory]
+        [InlineData("Shared/Config/wfConfiguration.aspx", "txtEmailAdmin", "admin@localhost")]
+        [InlineData("Shared/Config/wfUserConfiguration.aspx", "txtTamanhoSenha", "6")]
+        public void SettingsRowsSaveASecondTime(string path, string campo, string valor)
         {
             Behind(site =>
             {
                 var visitor = Admin(site);
-                var path = "Shared/Config/wfConfiguration.aspx";
-                var emails = new Dictionary<string, string> { { "txtEmailAdmin", "admin@localhost" } };
+                var values = new Dictionary<string, string> { { campo, valor } };
 
-                var primeira = Salvar(visitor, path, visitor.Get(path), emails);
-                var segunda = Salvar(visitor, path, primeira, emails);
+                var primeira = Salvar(visitor, path, visitor.Get(path), values);
+                var segunda = Salvar(visitor, path, primeira, values);
 
                 Assert.Equal(Sucesso, Mensagem(primeira));
                 Assert.Equal(Sucesso, Mensagem(segunda));
