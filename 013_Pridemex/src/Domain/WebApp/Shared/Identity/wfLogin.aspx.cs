@@ -102,7 +102,10 @@ namespace Pridemex.Domain.WebApp.Shared.Identity
                 {
                     // Redireciona para a página de menu principal sem necessidade de 
                     // adicionar o valor padrão na URL
-                    FormsAuthentication.RedirectFromLoginPage(login, false);
+                    // (the Web.config's defaultUrl: Mono's RedirectFromLoginPage ignores it and
+                    // looks for an index.aspx instead)
+                    FormsAuthentication.SetAuthCookie(login, false);
+                    Response.Redirect(FormsAuthentication.DefaultUrl);
                 }
             }
         }
