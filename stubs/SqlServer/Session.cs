@@ -388,9 +388,33 @@ namespace SqlServerStandIn
         ResultData Query(List<Tok> toks, Ctx ctx)
         {
             var b = new Binder();
-            var tr = new Translator(toks, b);
+            var tr = new Translator(KeyOrder(toks), b);
             NoteNames(toks);
             return Run(tr.All(), b, ctx);
+        }
+
+        /// <summary>SQL Server reads a plain scan of a table (no join, grouping, aggregate, DISTINCT or ORDER BY) along its
+        /// clustered primary key, so the rows come back in key order; PostgreSQL's come in storage order, which changes
+        /// with updates. Such a SELECT gets ORDER BY the primary key.</summary>
+        List<Tok> KeyOrder(List<Tok> toks)
+        {
+            var scan = Translator.PlainScan(toks);
+            if (scan == null) return toks;
+            using var cmd = new NpgsqlCommand("SELECT a.attname FROM pg_index i JOIN pg_attribute a ON a.attrelid = i.indrelid AND a.attnum = ANY(i.indkey) " +
+                "WHERE i.indrelid = to_regclass($1) AND i.indisprimary ORDER BY array_position(i.indkey::int2[], a.attnum)", pg);
+            cmd.Parameters.Add(new NpgsqlParameter { Value = Translator.Ident(scan.Value.table) });
+            var keys = new List<Tok>();
+            using (var rd = cmd.ExecuteReader())
+                while (rd.Read())
+                {
+                    keys.Add(new Tok(keys.Count == 0 ? TK.Word : TK.Comma, keys.Count == 0 ? "BY" : ","));
+                    keys.AddRange(new[] { scan.Value.name, new Tok(TK.Dot, "."), new Tok(TK.QIdent, rd.GetString(0)) });
+                }
+            if (keys.Count == 0) return toks;
+            var r = toks.TakeWhile(x => x.K != TK.Semi).ToList();
+            r.Add(new Tok(TK.Word, "ORDER"));
+            r.AddRange(keys);
+            return r;
         }
 
         void NoteNames(List<Tok> toks)

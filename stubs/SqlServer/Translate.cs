@@ -90,6 +90,43 @@ namespace SqlServerStandIn
 
         public string All() => Expr(0, t.Count);
 
+        static readonly HashSet<string> NotPlain = new HashSet<string>(
+            "JOIN APPLY ORDER GROUP HAVING UNION EXCEPT INTERSECT DISTINCT INTO FOR OPTION".Split(' '));
+        static readonly HashSet<string> Aggregates = new HashSet<string>(
+            "COUNT COUNT_BIG SUM MIN MAX AVG STDEV STDEVP VAR VARP STRING_AGG CHECKSUM_AGG GROUPING".Split(' '));
+
+        /// <summary>A plain scan: SELECT [TOP n] ... FROM one table [[AS] alias] [WITH (hints)] [WHERE ...], with no join,
+        /// grouping, aggregate, DISTINCT, ORDER BY or set operator at its level. Gives the table's name token and the
+        /// token its columns go by, else null.</summary>
+        public static (Tok table, Tok name)? PlainScan(List<Tok> t)
+        {
+            if (t.Count == 0 || !t[0].Is("SELECT")) return null;
+            int d = 0, from = -1;
+            for (int i = 0; i < t.Count; i++)
+            {
+                var x = t[i];
+                if (x.K == TK.LParen) d++;
+                else if (x.K == TK.RParen) d--;
+                else if (x.K == TK.Word && i + 1 < t.Count && t[i + 1].K == TK.LParen && Aggregates.Contains(x.U)) return null;
+                else if (d == 0 && x.K == TK.Word && NotPlain.Contains(x.U)) return null;
+                else if (d == 0 && from >= 0 && x.K == TK.Comma) return null;
+                else if (d == 0 && from < 0 && x.Is("FROM")) from = i;
+            }
+            int k = from + 1;
+            if (from < 0 || k >= t.Count || !t[k].IsIdent) return null;
+            while (k + 2 < t.Count && t[k + 1].K == TK.Dot) k += t[k + 2].K == TK.Dot ? 3 : 2;
+            Tok table = t[k], name = table;
+            k++;
+            if (k < t.Count && t[k].Is("AS")) k++;
+            if (k < t.Count && t[k].IsIdent && !t[k].Is("WHERE") && !t[k].Is("WITH")) name = t[k++];
+            if (k + 1 < t.Count && t[k].Is("WITH") && t[k + 1].K == TK.LParen)
+            {
+                int dd = 0;
+                for (k++; k < t.Count; k++) { if (t[k].K == TK.LParen) dd++; else if (t[k].K == TK.RParen && --dd == 0) { k++; break; } }
+            }
+            return k >= t.Count || t[k].K == TK.Semi || t[k].Is("WHERE") ? (table, name) : null;
+        }
+
         static void Add(StringBuilder sb, string s)
         {
             if (s.Length == 0) return;
