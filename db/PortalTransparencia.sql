@@ -573,15 +573,18 @@ IF NOT EXISTS (SELECT 1 FROM PTConf)
 GO
 
 -- Parameters (EnumTipoParametro): 1 salary display type and 2 payroll system get the values the code's own
--- migration writes ('2', '1' = the "VB" payroll tables); the others start neutral.
+-- migration writes ('2', '1' = the "VB" payroll tables); 4 the client's URL starts empty, so the links the pages build
+-- start from the page's own address (a value must be an address in the pages' folder, ending with '/'); 6 shows
+-- the expense attachments (the screen DespesaExibicao) instead of wfDespesa.aspx, which is not deployed; the
+-- others start neutral.
 IF NOT EXISTS (SELECT 1 FROM PTPara)
 BEGIN
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (1, N'2')
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (2, N'1')
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (3, N'Bem-vindo ao Portal da Transparência')
-    INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (4, N'http://127.0.0.1/')
+    INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (4, N'')
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (5, N'N')
-    INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (6, N'N')
+    INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (6, N'S')
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (7, N'N')
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (8, N'N')
 END
@@ -622,36 +625,58 @@ IF @serv IS NOT NULL AND NOT EXISTS (SELECT 1 FROM PTBancDado WHERE IdServ = @se
     INSERT INTO PTBancDado (IdServ, NumExer, NomBanc) VALUES (@serv, @ano, 'Contabilidade' + CAST(@ano AS VARCHAR))
 GO
 
--- Portal screens (system 23 PORT). IdTela of a query screen = its EnumTela value (PTArqu.IdTela refers to it);
--- Caminho = the deployed page path (~/Pages/...). "Consultas" heads the public query menu (TelaHelper),
--- "Manutenção" the administration pages. TipExibOrig/TipExibAtua: EnumTipoAcesso 0 = everyone, 1 = signed in.
+-- Portal screens (system 23 PORT). The ids give the order SQL Server hands the table back in (its clustered key):
+-- TelaHelper.ListarMenuConsultas skips the screens before the one named "Consultas" and keeps those after it, so the
+-- administration screens come first and "Consultas" heads the public ones. PTArqu.IdTela holds EnumTela values, not
+-- these ids. Caminho = the deployed page path (scripts/portal-site.sh), '' for a group (wfPesquisa skips those); a
+-- [Permit] page is refused to a visitor only when its path is here. TipExibOrig/TipExibAtua: EnumTipoAcesso 0 everyone,
+-- 1 signed in, 3 administrator, 5 none; wfParametro shows one screen of each pair Receita/ReceitaExibicao and
+-- Despesa/DespesaExibicao after the parameters AnexoReceita/AnexoDespesa (wfDespesa.aspx is not in this repository).
 IF NOT EXISTS (SELECT 1 FROM CCTela WHERE IdSist = 23)
 BEGIN
     SET IDENTITY_INSERT [dbo].[CCTela] ON
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (100, NULL, N'Consultas', N'Consultas', N'Consultas', NULL, 1, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (1, 100, N'Receita', N'Receitas', N'RECEITA', N'~/Pages/wfReceita.aspx', 1, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (2, 100, N'Despesa', N'Despesas', N'DESPESA', N'~/Pages/wfDespesaExibicao.aspx', 2, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (3, 100, N'Planejamento', N'Planejamento', N'PLANEJAMENTO', N'~/Pages/wfPlanejamento.aspx', 3, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (4, 100, N'PrestacaoContas', N'Prestação de Contas', N'PRESTAÇÃO DE CONTAS', N'~/Pages/wfPrestacaoContas.aspx', 4, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (5, 100, N'Licitacoes', N'Licitações', N'LICITAÇÕES E CONTRATOS', N'~/Pages/wfLicitacoesContratos.aspx', 5, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (6, 100, N'FolhaPagamento', N'Folha de Pagamento', N'FOLHA DE PAGAMENTO', N'~/Pages/wfFolhaPagamento.aspx', 6, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (7, 100, N'OutrasInformacoes', N'Outras Informações', N'OUTRAS INFORMAÇÕES', N'~/Pages/wfOutrasInformacoes.aspx', 7, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (8, 100, N'TerceiroSetor', N'Terceiro Setor', N'TERCEIRO SETOR', N'~/Pages/wfTerceiroSetor.aspx', 8, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (9, 100, N'EstruturaAdministrativa', N'Estrutura Administrativa', N'ESTRUTURA ADMINISTRATIVA', N'~/Pages/wfEstruturaAdministrativa.aspx', 9, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (10, 100, N'Precatorios', N'Precatórios', N'PRECATÓRIOS', N'~/Pages/wfPrecatorio.aspx', 10, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (11, 100, N'LegislacaoMunicipal', N'Legislação Municipal', N'LEGISLAÇÃO MUNICIPAL', N'~/Pages/wfLegislacaoMunicial.aspx', 11, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (12, 100, N'RestosAPagar', N'Restos a Pagar', N'RESTOS A PAGAR', N'~/Pages/wfRestosAPagar.aspx', 12, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (13, 100, N'Convenio', N'Convênios', N'CONVÊNIOS', N'~/Pages/wfConvenioAnexo.aspx', 13, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (14, 100, N'DiariaViagemAdiantamento', N'Diárias, Viagens e Adiantamentos', N'DIÁRIAS, VIAGENS E ADIANTAMENTOS', N'~/Pages/wfDiariaViagemAdiantamentoAnexo.aspx', 14, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (200, NULL, N'Manutencao', N'Manutenção', N'Manutenção do portal', NULL, 2, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (201, 200, N'Configuracao', N'Configuração', N'Configuração do portal', N'~/Pages/wfConfiguracao.aspx', 1, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (202, 200, N'Parametro', N'Parâmetros', N'Parâmetros do portal', N'~/Pages/wfParametro.aspx', 2, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (203, 200, N'Tela', N'Telas', N'Exibição das telas', N'~/Pages/wfTela.aspx', 3, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (204, 200, N'ArquivoCadastro', N'Estrutura de Arquivos', N'Estrutura de arquivos por tela', N'~/Pages/wfArquivoCadastro.aspx', 4, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (205, 200, N'ArquivoUpload', N'Envio de Arquivos', N'Envio de arquivos', N'~/Pages/wfArquivoUpload.aspx', 5, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (206, 200, N'ArquivoTransferencia', N'Transferência de Arquivos', N'Transferência de arquivos', N'~/Pages/wfArquivoTransferencia.aspx', 6, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (207, 200, N'Apresentacao', N'Apresentação', N'Texto de apresentação', N'~/Pages/wfApresentacao.aspx', 7, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (208, 200, N'Auditoria', N'Auditoria', N'Registro de alterações', N'~/Pages/wfAuditoria.aspx', 8, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (1, NULL, N'Manutenção', N'Manutenção', N'Manutenção do portal', N'', 2, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (2, 1, N'Configuracao', N'Configuração', N'Configuração do portal', N'~/Pages/wfConfiguracao.aspx', 1, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (3, 1, N'Parametro', N'Parâmetros', N'Parâmetros do portal', N'~/Pages/wfParametro.aspx', 2, 23, 3, 3)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (4, 1, N'Tela', N'Telas', N'Exibição das telas', N'~/Pages/wfTela.aspx', 3, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (5, 1, N'ArquivoCadastro', N'Estrutura de Arquivos', N'Estrutura de arquivos por tela', N'~/Pages/wfArquivoCadastro.aspx', 4, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (6, 1, N'ArquivoUpload', N'Envio de Arquivos', N'Envio de arquivos', N'~/Pages/wfArquivoUpload.aspx', 5, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (7, 1, N'ArquivoTransferencia', N'Transferência de Arquivos', N'Transferência de arquivos', N'~/Pages/wfArquivoTransferencia.aspx', 6, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (8, 1, N'Apresentacao', N'Apresentação', N'Texto de apresentação', N'~/Pages/wfApresentacao.aspx', 7, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (9, 1, N'Auditoria', N'Auditoria', N'Registro de alterações', N'~/Pages/wfAuditoria.aspx', 8, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (10, 1, N'TipoArquivo', N'Tipos de Arquivo', N'Tipos de arquivo por tela', N'~/Pages/Arquivo/wfTipoArquivo.aspx', 9, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (11, 1, N'Arquivo', N'Arquivos', N'Arquivos por tipo', N'~/Pages/wfArquivo.aspx', 10, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (12, 1, N'UploadArquivo', N'Itens de Arquivo', N'Envio de itens de arquivo', N'~/Pages/wfUploadArquivo.aspx', 11, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (13, 1, N'EdicaoTexto', N'Edição de Texto', N'Edição de texto', N'~/Pages/wfEdicaoTexto.aspx', 12, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (14, 1, N'Instituicao', N'Instituição', N'Dados da instituição', N'~/Shared/Default.aspx', 13, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (15, 1, N'Admin', N'Usuários', N'Cadastro de usuários', N'~/Shared/Identity/Admin/wfAdmin.aspx', 14, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (16, 1, N'AdminWizard', N'Usuário', N'Cadastro de usuário', N'~/Shared/Identity/Admin/wfAdminWizard.aspx', 15, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (17, 1, N'UserGroup', N'Grupos de Usuários', N'Grupos de usuários', N'~/Shared/Identity/wfUserGroup.aspx', 16, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (18, 1, N'Permission', N'Permissões', N'Permissões dos grupos', N'~/Shared/Identity/wfPermission.aspx', 17, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (19, 1, N'Configuration', N'Configuração do Sistema', N'Configuração do sistema', N'~/Shared/Config/wfConfiguration.aspx', 18, 23, 3, 3)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (20, 1, N'UserConfiguration', N'Política de Usuários', N'Política de usuários', N'~/Shared/Config/wfUserConfiguration.aspx', 19, 23, 3, 3)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (21, 1, N'EmailConfiguraion', N'Servidor de E-mail', N'Servidor de e-mail', N'~/Shared/Config/wfEmailConfiguraion.aspx', 20, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (22, 1, N'Feriado', N'Feriados', N'Calendário de feriados', N'~/Shared/Config/wfFeriado.aspx', 21, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (23, 1, N'CadastroFeriado', N'Cadastro de Feriado', N'Cadastro de feriado', N'~/Shared/Config/wfCadastroFeriado.aspx', 22, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (24, 1, N'User', N'Minha Conta', N'Dados do usuário', N'~/Shared/Identity/wfUser.aspx', 23, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (25, 1, N'ChangePassword', N'Alterar Senha', N'Alteração de senha', N'~/Shared/Identity/wfChangePassword.aspx', 24, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (26, NULL, N'Consultas', N'Consultas', N'Consultas', N'', 1, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (27, 26, N'Receita', N'Receitas', N'RECEITA', N'~/Pages/wfReceita.aspx', 1, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (28, 26, N'ReceitaExibicao', N'Receitas', N'RECEITA', N'~/Pages/wfReceitaExibicao.aspx', 1, 23, 0, 5)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (29, 26, N'Despesa', N'Despesas', N'DESPESA', N'~/Pages/wfDespesa.aspx', 2, 23, 0, 5)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (30, 26, N'DespesaExibicao', N'Despesas', N'DESPESA', N'~/Pages/wfDespesaExibicao.aspx', 2, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (31, 26, N'Planejamento', N'Planejamento', N'PLANEJAMENTO', N'~/Pages/wfPlanejamento.aspx', 3, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (32, 26, N'PrestacaoContas', N'Prestação de Contas', N'PRESTAÇÃO DE CONTAS', N'~/Pages/wfPrestacaoContas.aspx', 4, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (33, 26, N'Licitacoes', N'Licitações', N'LICITAÇÕES E CONTRATOS', N'~/Pages/wfLicitacoesContratos.aspx', 5, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (34, 26, N'FolhaPagamento', N'Folha de Pagamento', N'FOLHA DE PAGAMENTO', N'~/Pages/wfFolhaPagamento.aspx', 6, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (35, 26, N'OutrasInformacoes', N'Outras Informações', N'OUTRAS INFORMAÇÕES', N'~/Pages/wfOutrasInformacoes.aspx', 7, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (36, 26, N'TerceiroSetor', N'Terceiro Setor', N'TERCEIRO SETOR', N'~/Pages/wfTerceiroSetor.aspx', 8, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (37, 26, N'EstruturaAdministrativa', N'Estrutura Administrativa', N'ESTRUTURA ADMINISTRATIVA', N'~/Pages/wfEstruturaAdministrativa.aspx', 9, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (38, 26, N'Precatorios', N'Precatórios', N'PRECATÓRIOS', N'~/Pages/wfPrecatorio.aspx', 10, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (39, 26, N'LegislacaoMunicipal', N'Legislação Municipal', N'LEGISLAÇÃO MUNICIPAL', N'~/Pages/wfLegislacaoMunicial.aspx', 11, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (40, 26, N'RestosAPagar', N'Restos a Pagar', N'RESTOS A PAGAR', N'~/Pages/wfRestosAPagar.aspx', 12, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (41, 26, N'Convenio', N'Convênios', N'CONVÊNIOS', N'~/Pages/wfConvenioAnexo.aspx', 13, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (42, 26, N'DiariaViagemAdiantamento', N'Diárias, Viagens e Adiantamentos', N'DIÁRIAS, VIAGENS E ADIANTAMENTOS', N'~/Pages/wfDiariaViagemAdiantamentoAnexo.aspx', 14, 23, 0, 0)
     SET IDENTITY_INSERT [dbo].[CCTela] OFF
 END
 GO
