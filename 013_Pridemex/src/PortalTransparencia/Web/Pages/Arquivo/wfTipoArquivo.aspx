@@ -3,6 +3,9 @@
     <asp:UpdatePanel ID="uppTipoArquivo" runat="server">
         <ContentTemplate>
             <dx:ASPxRoundPanel ID="rpnCadastro" runat="server" HeaderText="Tipo de Arquivo" Width="100%">
+                Tela:
+                <nf:ComboBox ID="cbxTela" runat="server" ValueField="Key" TextField="Text" OnDataSearch="cbxTela_DataSearch" />
+                Tipo:
                 <nf:TextBox ID="txtTipoArquivo" runat="server" Width="300px" />
                 <nf:Button ID="btnSalvarTipoArquivo" runat="server" Text="Salvar" OnClick="btnSalvarTipoArquivo_Click" />
             </dx:ASPxRoundPanel>

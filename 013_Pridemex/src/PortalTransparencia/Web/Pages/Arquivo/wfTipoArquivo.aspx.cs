@@ -21,18 +21,20 @@ namespace Pridemex.PortalTransparencia.Web.Pages.Arquivo
 
         public void CarregarDados()
         {
+            this.cbxTela.DataBind();
             this.grvTipoArquivo.DataBind();
         }
 
         private void PreencherCampos()
         {
             this.txtTipoArquivo.Text = this.TipoArquivo.DesTipoArquivo;
+            this.cbxTela.SelectedValue = this.TipoArquivo.IdTela;
         }
 
         private void PreencherTipoArquivo()
         {
             this.TipoArquivo.DesTipoArquivo = this.txtTipoArquivo.Text;
-            this.TipoArquivo.IdTela = EnumTela.Indefinido.AsInt();
+            this.TipoArquivo.IdTela = this.cbxTela.SelectedValue.AsInt();
         }
 
         public void SalvarTipoArquivo()
@@ -101,6 +103,11 @@ namespace Pridemex.PortalTransparencia.Web.Pages.Arquivo
         protected void btnSalvarTipoArquivo_Click(object sender, EventArgs e)
         {
             this.SalvarTipoArquivo();
+        }
+
+        protected void cbxTela_DataSearch(object sender, SearchEventArgs e)
+        {
+            e.DataSource = EnumHelper.GetList<EnumTela>(null);
         }
 
         protected void grvTipoArquivo_DataSearch(object sender, SearchEventArgs e)

@@ -6,6 +6,8 @@ namespace Pridemex.PortalTransparencia.Web.Pages.Arquivo
 
         protected global::DevExpress.Web.ASPxRoundPanel.ASPxRoundPanel rpnCadastro;
 
+        protected global::Pridemex.NewFramework.Web.Controls.ComboBox cbxTela;
+
         protected global::Pridemex.NewFramework.Web.Controls.TextBox txtTipoArquivo;
 
         protected global::Pridemex.NewFramework.Web.Controls.Button btnSalvarTipoArquivo;
