@@ -14,9 +14,9 @@ namespace Pridemex.Tests.Site
     [Collection("Site data")]
     public class SeedJobsTests
     {
-        private static readonly string[] Consultas = { "Receitas", "Despesas", "Planejamento", "Prestação de Contas", "Licitações", "Folha de Pagamento",
+        private static readonly string[] Consultas = { "Receitas", "Despesas", "Planejamento", "Prestação de Contas", "Licitações", "Contratos", "Folha de Pagamento",
             "Outras Informações", "Terceiro Setor", "Estrutura Administrativa", "Precatórios", "Legislação Municipal", "Restos a Pagar", "Convênios",
-            "Diárias, Viagens e Adiantamentos" };
+            "Diárias, Viagens e Adiantamentos", "Por Servidor", "Por Matrícula", "Por Cargo/Função", "Despesas com Folha de Pagamento" };
 
         [Fact]
         public void ParametersAreSavedAndReadBack()
