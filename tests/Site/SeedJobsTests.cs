@@ -33,14 +33,17 @@ namespace Pridemex.Tests.Site
         }
 
         [Fact]
-        public void AVisitorIsRefusedThePermissionsPage()
+        public void AVisitorIsRefusedTheIdentityAndSettingsPages()
         {
             Behind(site =>
             {
-                var visitante = new SiteSession(site).Get("Shared/Identity/wfPermission.aspx");
+                foreach (var pagina in new[] { "Shared/Identity/wfPermission.aspx", "Shared/Identity/Admin/wfAdminWizard.aspx", "Shared/Config/wfEmailConfiguraion.aspx" })
+                {
+                    var visitante = new SiteSession(site).Get(pagina);
 
-                Assert.Equal(302, visitante.Status);
-                Assert.EndsWith("/Shared/Error/wfErrorUnauthorized.aspx", visitante.Location);
+                    Assert.Equal(302, visitante.Status);
+                    Assert.EndsWith("/Shared/Error/wfErrorUnauthorized.aspx", visitante.Location);
+                }
             });
         }
 

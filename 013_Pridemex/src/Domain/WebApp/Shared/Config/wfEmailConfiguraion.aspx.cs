@@ -10,6 +10,7 @@ using Pridemex.Foundation.Web;
 
 namespace Pridemex.Domain.WebApp.Shared.Config
 {
+    [Permit(EnumPermitType.Admin)]
     public partial class wfEmailConfiguraion
         : MainPage
     {

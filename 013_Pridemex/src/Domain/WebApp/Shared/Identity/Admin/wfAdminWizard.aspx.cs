@@ -13,6 +13,7 @@ using DevExpress.Web.ASPxEditors;
 
 namespace Pridemex.Domain.WebApp.Shared.Identity.Admin
 {
+    [Permit]
     public partial class wfAdminWizard : MainPage
     {
         [Persist] private Usuario _usuario;
