@@ -28,6 +28,7 @@ namespace Pridemex.Tests.Site
                 var salvar = admin.Post("Pages/wfParametro.aspx", admin.Get("Pages/wfParametro.aspx"), new Dictionary<string, string> { { "txtTextoPadrao", texto } }, "btnSalvar");
 
                 Assert.Equal(200, salvar.Status);
+                Assert.Contains("Operação realizada com sucesso", salvar.Body);
                 Assert.Contains(texto, admin.Get("Pages/wfParametro.aspx").Body);
             });
         }
@@ -71,6 +72,8 @@ namespace Pridemex.Tests.Site
 
                 var pagina = visitante.Get(new Uri(link).AbsolutePath.TrimStart('/'));
                 Assert.Equal(200, pagina.Status);
+                // a group screen (no page) is left out of the results
+                Assert.Equal(200, visitante.Get("Pages/wfPesquisa.aspx", "id=consultas").Status);
             });
         }
 

@@ -3,7 +3,7 @@
     <h2>Consultas</h2>
     <ul>
         <% if (Telas != null) foreach (var tela in Telas) { %>
-        <li><a href="<%= tela.Caminho == null ? "#" : ResolveUrl(tela.Caminho) %>"><%= Server.HtmlEncode(tela.Titulo ?? tela.Nome) %></a></li>
+        <li><a href="<%= string.IsNullOrEmpty(tela.Caminho) ? "#" : ResolveUrl(tela.Caminho) %>"><%= Server.HtmlEncode(tela.Titulo ?? tela.Nome) %></a></li>
         <% } %>
     </ul>
 </asp:Content>
