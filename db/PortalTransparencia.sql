@@ -573,15 +573,18 @@ IF NOT EXISTS (SELECT 1 FROM PTConf)
 GO
 
 -- Parameters (EnumTipoParametro): 1 salary display type and 2 payroll system get the values the code's own
--- migration writes ('2', '1' = the "VB" payroll tables); the others start neutral.
+-- migration writes ('2', '1' = the "VB" payroll tables); 4 the client's URL starts empty, so the links the pages build
+-- start from the page's own address (a value must be an address in the pages' folder, ending with '/'); 6 shows
+-- the expense attachments (the screen DespesaExibicao) instead of wfDespesa.aspx, which is not deployed; the
+-- others start neutral.
 IF NOT EXISTS (SELECT 1 FROM PTPara)
 BEGIN
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (1, N'2')
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (2, N'1')
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (3, N'Bem-vindo ao Portal da Transparência')
-    INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (4, N'http://127.0.0.1/')
+    INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (4, N'')
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (5, N'N')
-    INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (6, N'N')
+    INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (6, N'S')
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (7, N'N')
     INSERT INTO PTPara (IdTipoPara, ValPara) VALUES (8, N'N')
 END
@@ -622,36 +625,71 @@ IF @serv IS NOT NULL AND NOT EXISTS (SELECT 1 FROM PTBancDado WHERE IdServ = @se
     INSERT INTO PTBancDado (IdServ, NumExer, NomBanc) VALUES (@serv, @ano, 'Contabilidade' + CAST(@ano AS VARCHAR))
 GO
 
--- Portal screens (system 23 PORT). IdTela of a query screen = its EnumTela value (PTArqu.IdTela refers to it);
--- Caminho = the deployed page path (~/Pages/...). "Consultas" heads the public query menu (TelaHelper),
--- "Manutenção" the administration pages. TipExibOrig/TipExibAtua: EnumTipoAcesso 0 = everyone, 1 = signed in.
+-- Portal screens (system 23 PORT): each page of the program a user opens, with its deployed path (scripts/portal-site.sh);
+-- '' for a group (wfPesquisa skips those). The ids give the order SQL Server hands the table back in (its clustered
+-- key): TelaHelper.ListarMenuConsultas skips the screens before the one named "Consultas" and keeps those after it,
+-- so the public pages and "Manutenção" come first, then "Consultas" and its query screens. PTArqu.IdTela holds
+-- EnumTela values, not these ids. A [Permit] page is refused to a visitor only when its path is here.
+-- TipExibOrig/TipExibAtua: EnumTipoAcesso 0 everyone, 1 signed in, 3 administrator, 5 none. wfParametro shows one
+-- screen of each pair Receita/ReceitaExibicao and Despesa/DespesaExibicao after AnexoReceita/AnexoDespesa (there is no
+-- wfDespesa.aspx in this repository); the other *Exibicao views (the same documents as a tree) start hidden.
 IF NOT EXISTS (SELECT 1 FROM CCTela WHERE IdSist = 23)
 BEGIN
     SET IDENTITY_INSERT [dbo].[CCTela] ON
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (100, NULL, N'Consultas', N'Consultas', N'Consultas', NULL, 1, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (1, 100, N'Receita', N'Receitas', N'RECEITA', N'~/Pages/wfReceita.aspx', 1, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (2, 100, N'Despesa', N'Despesas', N'DESPESA', N'~/Pages/wfDespesaExibicao.aspx', 2, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (3, 100, N'Planejamento', N'Planejamento', N'PLANEJAMENTO', N'~/Pages/wfPlanejamento.aspx', 3, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (4, 100, N'PrestacaoContas', N'Prestação de Contas', N'PRESTAÇÃO DE CONTAS', N'~/Pages/wfPrestacaoContas.aspx', 4, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (5, 100, N'Licitacoes', N'Licitações', N'LICITAÇÕES E CONTRATOS', N'~/Pages/wfLicitacoesContratos.aspx', 5, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (6, 100, N'FolhaPagamento', N'Folha de Pagamento', N'FOLHA DE PAGAMENTO', N'~/Pages/wfFolhaPagamento.aspx', 6, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (7, 100, N'OutrasInformacoes', N'Outras Informações', N'OUTRAS INFORMAÇÕES', N'~/Pages/wfOutrasInformacoes.aspx', 7, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (8, 100, N'TerceiroSetor', N'Terceiro Setor', N'TERCEIRO SETOR', N'~/Pages/wfTerceiroSetor.aspx', 8, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (9, 100, N'EstruturaAdministrativa', N'Estrutura Administrativa', N'ESTRUTURA ADMINISTRATIVA', N'~/Pages/wfEstruturaAdministrativa.aspx', 9, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (10, 100, N'Precatorios', N'Precatórios', N'PRECATÓRIOS', N'~/Pages/wfPrecatorio.aspx', 10, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (11, 100, N'LegislacaoMunicipal', N'Legislação Municipal', N'LEGISLAÇÃO MUNICIPAL', N'~/Pages/wfLegislacaoMunicial.aspx', 11, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (12, 100, N'RestosAPagar', N'Restos a Pagar', N'RESTOS A PAGAR', N'~/Pages/wfRestosAPagar.aspx', 12, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (13, 100, N'Convenio', N'Convênios', N'CONVÊNIOS', N'~/Pages/wfConvenioAnexo.aspx', 13, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (14, 100, N'DiariaViagemAdiantamento', N'Diárias, Viagens e Adiantamentos', N'DIÁRIAS, VIAGENS E ADIANTAMENTOS', N'~/Pages/wfDiariaViagemAdiantamentoAnexo.aspx', 14, 23, 0, 0)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (200, NULL, N'Manutencao', N'Manutenção', N'Manutenção do portal', NULL, 2, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (201, 200, N'Configuracao', N'Configuração', N'Configuração do portal', N'~/Pages/wfConfiguracao.aspx', 1, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (202, 200, N'Parametro', N'Parâmetros', N'Parâmetros do portal', N'~/Pages/wfParametro.aspx', 2, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (203, 200, N'Tela', N'Telas', N'Exibição das telas', N'~/Pages/wfTela.aspx', 3, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (204, 200, N'ArquivoCadastro', N'Estrutura de Arquivos', N'Estrutura de arquivos por tela', N'~/Pages/wfArquivoCadastro.aspx', 4, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (205, 200, N'ArquivoUpload', N'Envio de Arquivos', N'Envio de arquivos', N'~/Pages/wfArquivoUpload.aspx', 5, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (206, 200, N'ArquivoTransferencia', N'Transferência de Arquivos', N'Transferência de arquivos', N'~/Pages/wfArquivoTransferencia.aspx', 6, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (207, 200, N'Apresentacao', N'Apresentação', N'Texto de apresentação', N'~/Pages/wfApresentacao.aspx', 7, 23, 1, 1)
-    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (208, 200, N'Auditoria', N'Auditoria', N'Registro de alterações', N'~/Pages/wfAuditoria.aspx', 8, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (1, NULL, N'Apresentacao', N'Apresentação', N'Apresentação do portal', N'~/Pages/wfApresentacao.aspx', 1, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (2, NULL, N'Legislacao', N'Legislação', N'Legislação', N'~/Pages/wfLegislacao.aspx', 2, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (3, NULL, N'Glossario', N'Glossário', N'Glossário', N'~/Pages/wfGlossario.aspx', 4, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (4, NULL, N'Manutenção', N'Manutenção', N'Manutenção do portal', N'', 5, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (5, 4, N'Configuracao', N'Configuração', N'Configuração do portal', N'~/Pages/wfConfiguracao.aspx', 1, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (6, 4, N'Parametro', N'Parâmetros', N'Parâmetros do portal', N'~/Pages/wfParametro.aspx', 2, 23, 3, 3)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (7, 4, N'Tela', N'Telas', N'Exibição das telas', N'~/Pages/wfTela.aspx', 3, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (8, 4, N'EdicaoTexto', N'Textos', N'Textos do portal', N'~/Pages/wfEdicaoTexto.aspx', 4, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (9, 4, N'ArquivoCadastro', N'Estrutura de Arquivos', N'Estrutura de arquivos por tela', N'~/Pages/wfArquivoCadastro.aspx', 5, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (10, 4, N'ArquivoUpload', N'Envio de Arquivos', N'Envio de arquivos', N'~/Pages/wfArquivoUpload.aspx', 6, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (11, 4, N'ArquivoTransferencia', N'Transferência de Arquivos', N'Transferência de arquivos', N'~/Pages/wfArquivoTransferencia.aspx', 7, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (12, 4, N'TipoArquivo', N'Tipos de Arquivo', N'Tipos de arquivo por tela', N'~/Pages/Arquivo/wfTipoArquivo.aspx', 8, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (13, 4, N'Arquivo', N'Arquivos', N'Arquivos por tipo', N'~/Pages/wfArquivo.aspx', 9, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (14, 4, N'UploadArquivo', N'Itens de Arquivo', N'Envio de itens de arquivo', N'~/Pages/wfUploadArquivo.aspx', 10, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (15, 4, N'Auditoria', N'Auditoria', N'Registro de alterações', N'~/Pages/wfAuditoria.aspx', 11, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (16, 4, N'Instituicao', N'Instituição', N'Dados da instituição', N'~/Shared/Default.aspx', 12, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (17, 4, N'Admin', N'Usuários', N'Cadastro de usuários', N'~/Shared/Identity/Admin/wfAdmin.aspx', 13, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (18, 4, N'AdminWizard', N'Usuário', N'Cadastro de usuário', N'~/Shared/Identity/Admin/wfAdminWizard.aspx', 14, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (19, 4, N'UserGroup', N'Grupos de Usuários', N'Grupos de usuários', N'~/Shared/Identity/wfUserGroup.aspx', 15, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (20, 4, N'Permission', N'Permissões', N'Permissões dos grupos', N'~/Shared/Identity/wfPermission.aspx', 16, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (21, 4, N'Configuration', N'Configuração do Sistema', N'Configuração do sistema', N'~/Shared/Config/wfConfiguration.aspx', 17, 23, 3, 3)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (22, 4, N'UserConfiguration', N'Política de Usuários', N'Política de usuários', N'~/Shared/Config/wfUserConfiguration.aspx', 18, 23, 3, 3)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (23, 4, N'EmailConfiguraion', N'Servidor de E-mail', N'Servidor de e-mail', N'~/Shared/Config/wfEmailConfiguraion.aspx', 19, 23, 3, 3)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (24, 4, N'Feriado', N'Feriados', N'Calendário de feriados', N'~/Shared/Config/wfFeriado.aspx', 20, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (25, 4, N'CadastroFeriado', N'Cadastro de Feriado', N'Cadastro de feriado', N'~/Shared/Config/wfCadastroFeriado.aspx', 21, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (26, 4, N'User', N'Minha Conta', N'Dados do usuário', N'~/Shared/Identity/wfUser.aspx', 22, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (27, 4, N'ChangePassword', N'Alterar Senha', N'Alteração de senha', N'~/Shared/Identity/wfChangePassword.aspx', 23, 23, 1, 1)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (28, NULL, N'Consultas', N'Consultas', N'Consultas', N'', 3, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (29, 28, N'Receita', N'Receitas', N'RECEITA', N'~/Pages/wfReceita.aspx', 1, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (30, 28, N'ReceitaExibicao', N'Receitas', N'RECEITA', N'~/Pages/wfReceitaExibicao.aspx', 1, 23, 0, 5)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (31, 28, N'Despesa', N'Despesas', N'DESPESA', N'~/Pages/wfDespesa.aspx', 2, 23, 0, 5)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (32, 28, N'DespesaExibicao', N'Despesas', N'DESPESA', N'~/Pages/wfDespesaExibicao.aspx', 2, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (33, 28, N'Planejamento', N'Planejamento', N'PLANEJAMENTO', N'~/Pages/wfPlanejamento.aspx', 3, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (34, 28, N'PlanejamentoExibicao', N'Planejamento', N'PLANEJAMENTO', N'~/Pages/wfPlanejamentoExibicao.aspx', 3, 23, 0, 5)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (35, 28, N'PrestacaoContas', N'Prestação de Contas', N'PRESTAÇÃO DE CONTAS', N'~/Pages/wfPrestacaoContas.aspx', 4, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (36, 28, N'PrestacaoContasExibicao', N'Prestação de Contas', N'PRESTAÇÃO DE CONTAS', N'~/Pages/wfPrestacaoContasExibicao.aspx', 4, 23, 0, 5)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (37, 28, N'Licitacoes', N'Licitações', N'LICITAÇÕES E CONTRATOS', N'~/Pages/wfLicitacoesContratos.aspx', 5, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (38, 28, N'LicitacoesExibicao', N'Licitações', N'LICITAÇÕES E CONTRATOS', N'~/Pages/wfLicitacoesContratosExibicao.aspx', 5, 23, 0, 5)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (39, 28, N'Contratos', N'Contratos', N'CONTRATOS', N'~/Pages/wfContratoAnexo.aspx', 5, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (40, 28, N'FolhaPagamento', N'Folha de Pagamento', N'FOLHA DE PAGAMENTO', N'~/Pages/wfFolhaPagamento.aspx', 6, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (41, 28, N'OutrasInformacoes', N'Outras Informações', N'OUTRAS INFORMAÇÕES', N'~/Pages/wfOutrasInformacoes.aspx', 7, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (42, 28, N'OutrasInformacoesExibicao', N'Outras Informações', N'OUTRAS INFORMAÇÕES', N'~/Pages/wfOutrasInformacoesExibicao.aspx', 7, 23, 0, 5)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (43, 28, N'TerceiroSetor', N'Terceiro Setor', N'TERCEIRO SETOR', N'~/Pages/wfTerceiroSetor.aspx', 8, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (44, 28, N'EstruturaAdministrativa', N'Estrutura Administrativa', N'ESTRUTURA ADMINISTRATIVA', N'~/Pages/wfEstruturaAdministrativa.aspx', 9, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (45, 28, N'Precatorios', N'Precatórios', N'PRECATÓRIOS', N'~/Pages/wfPrecatorio.aspx', 10, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (46, 28, N'LegislacaoMunicipal', N'Legislação Municipal', N'LEGISLAÇÃO MUNICIPAL', N'~/Pages/wfLegislacaoMunicial.aspx', 11, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (47, 28, N'RestosAPagar', N'Restos a Pagar', N'RESTOS A PAGAR', N'~/Pages/wfRestosAPagar.aspx', 12, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (48, 28, N'Convenio', N'Convênios', N'CONVÊNIOS', N'~/Pages/wfConvenioAnexo.aspx', 13, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (49, 28, N'DiariaViagemAdiantamento', N'Diárias, Viagens e Adiantamentos', N'DIÁRIAS, VIAGENS E ADIANTAMENTOS', N'~/Pages/wfDiariaViagemAdiantamentoAnexo.aspx', 14, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (50, 40, N'FolhaPagamentoServidor', N'Por Servidor', N'FOLHA DE PAGAMENTO POR SERVIDOR', N'~/Pages/wfFolhaPagamentoServidor.aspx', 1, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (51, 40, N'FolhaPagamentoMatricula', N'Por Matrícula', N'FOLHA DE PAGAMENTO POR MATRÍCULA', N'~/Pages/wfFolhaPagamentoMatricula.aspx', 2, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (52, 40, N'FolhaPagamentoCargoFuncao', N'Por Cargo/Função', N'FOLHA DE PAGAMENTO POR CARGO/FUNÇÃO', N'~/Pages/wfFolhaPagamentoCargoFuncao.aspx', 3, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (53, 40, N'DespesaFolhaPagamento', N'Despesas com Folha de Pagamento', N'DESPESAS COM FOLHA DE PAGAMENTO', N'~/Pages/wfDespesaFolhaPagamento.aspx', 4, 23, 0, 0)
+    INSERT INTO CCTela (IdTela, IdPai, NomTela, NomTitu, DesTela, DesCami, NumOrde, IdSist, TipExibOrig, TipExibAtua) VALUES (54, 40, N'DespesaFolhaPagamentoExibicao', N'Despesas com Folha de Pagamento', N'DESPESAS COM FOLHA DE PAGAMENTO', N'~/Pages/DespesaFolhaPagamentoExibicao.aspx', 4, 23, 0, 5)
     SET IDENTITY_INSERT [dbo].[CCTela] OFF
 END
 GO

@@ -13,6 +13,7 @@ using DevExpress.Web.ASPxEditors;
 
 namespace Pridemex.Domain.WebApp.Shared.Identity.Admin
 {
+    [Permit]
     public partial class wfAdminWizard : MainPage
     {
         // the same keys as the step's user (004 BaseUsuarioStep): one user passes between them
