@@ -8,11 +8,11 @@ namespace Pridemex.Foundation.Core
         #region Propriedades
 
         /// <summary>
-        /// Excel is the export format unless the caller picks another.
+        /// PDF is the export format unless the caller picks another.
         /// </summary>
         public ReportArgs()
         {
-            Format = EnumExportFormat.Excel;
+            Format = EnumExportFormat.PDF;
         }
 
         public EnumExportFormat Format { get; set; }
