@@ -23,8 +23,8 @@ namespace Pridemex.Tests.Site
         }
 
         /// <summary>
-        /// Posts the form of a page (its hidden and text fields as rendered), with the fields whose
-        /// names end with the given control ids set, as the named button does.
+        /// Posts the form of a page (its hidden and text fields as rendered), with the fields (and lists)
+        /// whose names end with the given control ids set, as the named button does.
         /// </summary>
         public SiteResponse Post(string path, SiteResponse page, IDictionary<string, string> values, string button)
         {
@@ -39,6 +39,15 @@ namespace Pridemex.Tests.Site
                 }
                 form[name] = Attribute(input.Value, "value") ?? "";
                 var id = values.Keys.FirstOrDefault(x => name.EndsWith(x));
+                if (id != null)
+                {
+                    form[name] = values[id];
+                }
+            }
+            foreach (Match select in Regex.Matches(page.Body, "<select[^>]*>", RegexOptions.IgnoreCase))
+            {
+                var name = Attribute(select.Value, "name");
+                var id = values.Keys.FirstOrDefault(x => name != null && name.EndsWith(x));
                 if (id != null)
                 {
                     form[name] = values[id];
