@@ -34,6 +34,7 @@ namespace Pridemex.Tests.Site
                     var page = visitor.Get(link.Split('?')[0], link.Split('?')[1]);
                     Assert.Contains("TAXA DE LIMPEZA", page.Body);
                     Assert.Contains("1.234,50", page.Body);
+                    Assert.Contains(" DE 01/01/" + Y + " A 31/03/" + Y, page.Body);
 
                     var pdf = Exportar(visitor, page, "Pages/wfReceita.aspx", link);
                     Assert.StartsWith("%PDF", pdf);
@@ -69,7 +70,7 @@ namespace Pridemex.Tests.Site
                 {
                     var nota = "0000000000000073155500";
                     Func<string, string> baixar = id => Baixar(visitor, visitor.Get("Pages/wfDownload.aspx", "id=" + id));
-                    // commitment note and payment order of 15/03 to 31/12: PDF documents
+                    // the commitment, settlement and payment notes of 15/03 to 31/12, the tender and agreement reports: PDF documents
                     Assert.StartsWith("%PDF", baixar("Not1503" + Y + "3112" + Y + "01" + nota + "00000000000"));
                     Assert.StartsWith("%PDF", baixar("Not1503" + Y + "3112" + Y + "02" + nota + "00000007315"));
                     Assert.StartsWith("%PDF", baixar("Not1503" + Y + "3112" + Y + "03" + nota + "00000000000"));
@@ -185,8 +186,8 @@ namespace Pridemex.Tests.Site
         private static string Exportar(SiteSession visitor, SiteResponse page, string path, string link)
         {
             var popup = visitor.Post(path, page, new Dictionary<string, string>(), "btnExportar");
-            var shown = Regex.Match(popup.Body, "id=\"[^\"]*lblURI\"[^>]*href=\"([^\"]*)\"|href=\"([^\"]*)\"[^>]*id=\"[^\"]*lblURI\"");
-            Assert.Equal("/" + link, new Uri(System.Net.WebUtility.HtmlDecode(shown.Groups[1].Value + shown.Groups[2].Value)).PathAndQuery);
+            var shown = Regex.Match(popup.Body, "id=\"[^\"]*lblURI\"[^>]*href=\"([^\"]*)\"").Groups[1].Value;
+            Assert.Equal("/" + link, new Uri(System.Net.WebUtility.HtmlDecode(shown)).PathAndQuery);
             return Baixar(visitor, visitor.Post(path, popup, new Dictionary<string, string>(), "btnPdf"));
         }
 
