@@ -25,11 +25,15 @@ using DevExpress.Web.Data;
 
 namespace DevExpress.Web.ASPxTreeList.Internal
 {
-    /// <summary>A data cell of a tree-list row.</summary>
-    public class TreeListDataCell : TableCell
+    /// <summary>A data cell of a tree-list row; a column's DataCellTemplate is instantiated into the cell itself.</summary>
+    public class TreeListDataCell : TableCell, INamingContainer, IDataItemContainer
     {
         public TreeListDataCell(TreeListDataColumn column) { Column = column; }
         public TreeListDataColumn Column { get; private set; }
+        internal TreeListNode Node { get; set; }
+        public object DataItem { get { return Node == null ? null : Node.DataItem; } }
+        int IDataItemContainer.DataItemIndex { get { return 0; } }
+        int IDataItemContainer.DisplayIndex { get { return 0; } }
     }
 
     /// <summary>A command cell of a tree-list row.</summary>
@@ -416,19 +420,6 @@ namespace DevExpress.Web.ASPxTreeList
     #endregion
 
     #region Template support
-    public class TreeListDataCellTemplateContainer : Control, INamingContainer, IDataItemContainer
-    {
-        internal TreeListDataCellTemplateContainer(TreeListNode node, TreeListDataColumn column) { Node = node; Column = column; }
-        public TreeListNode Node { get; private set; }
-        public TreeListDataColumn Column { get; private set; }
-        public object DataItem { get { return Node == null ? null : Node.DataItem; } }
-        public string NodeKey { get { return Node == null ? null : Node.Key; } }
-        public string Text { get { return Convert.ToString(Node == null ? null : Node.GetValue(Column.FieldName), CultureInfo.CurrentCulture); } }
-        public object GetValue(string fieldName) { return Node == null ? null : Node.GetValue(fieldName); }
-        int IDataItemContainer.DataItemIndex { get { return 0; } }
-        int IDataItemContainer.DisplayIndex { get { return 0; } }
-    }
-
     public class TreeListEditFormTemplateContainer : Control, INamingContainer, IDataItemContainer
     {
         internal TreeListEditFormTemplateContainer(ASPxTreeList tree, TreeListNode node) { TreeList = tree; Node = node; }
@@ -488,7 +479,7 @@ namespace DevExpress.Web.ASPxTreeList
         private Table _table;
         private TreeListEditFormTemplateContainer _editForm;
         private readonly List<KeyValuePair<TreeListDataColumn, Control>> _editors = new List<KeyValuePair<TreeListDataColumn, Control>>();
-        private readonly List<TreeListDataCellTemplateContainer> _cellTemplates = new List<TreeListDataCellTemplateContainer>();
+        private readonly List<TreeListDataCell> _cellTemplates = new List<TreeListDataCell>();
         private bool _editFresh;
         private string _editError;
         private bool _selectionChangedOnClient;
@@ -892,12 +883,19 @@ namespace DevExpress.Web.ASPxTreeList
         {
             EnsureTable();
             foreach (var c in _cellTemplates)
-                if (c.NodeKey == nodeKey && (column == null || c.Column == column))
+                if (c.Node.Key == nodeKey && (column == null || c.Column == column))
                 {
                     var found = c.FindControl(id);
                     if (found != null) return found;
                 }
             return null;
+        }
+
+        /// <summary>A control of a data cell template (a postback's sender) is found once the rows are built.</summary>
+        protected override Control FindControl(string id, int pathOffset)
+        {
+            if (string.CompareOrdinal(id, pathOffset, "DXCT", 0, 4) == 0) EnsureTable();
+            return base.FindControl(id, pathOffset);
         }
 
         public Control FindEditCellTemplateControl(TreeListDataColumn column, string id) { return FindEditFormTemplateControl(id); }
@@ -960,7 +958,8 @@ namespace DevExpress.Web.ASPxTreeList
         {
             if (_table != null) Controls.Remove(_table);
             _cellTemplates.Clear();
-            _table = new Table { ID = "DXMainTable", CellSpacing = 0, CellPadding = 3, CssClass = "dxtlTable" };
+            // Rebuilt on every request from the data, so it keeps no view state (the edit form may take its place).
+            _table = new Table { ID = "DXMainTable", CellSpacing = 0, CellPadding = 3, CssClass = "dxtlTable", EnableViewState = false };
             _table.Style["width"] = "100%";
             _table.Style["border-collapse"] = "collapse";
             Controls.Add(_table);
@@ -1000,6 +999,7 @@ namespace DevExpress.Web.ASPxTreeList
                     continue;
                 }
                 var row = new TableRow { CssClass = "dxtlDataRow" };
+                _table.Rows.Add(row);
                 row.Attributes["data-key"] = node.Key;
                 if (number++ % 2 == 1 && Styles.AlternatingNode.BackColor != System.Drawing.Color.Empty) Styles.AlternatingNode.ApplyTo(row);
                 if (node.Selected) { row.CssClass += " dxtlSelectedNode"; Styles.SelectedNode.ApplyTo(row); }
@@ -1055,17 +1055,17 @@ namespace DevExpress.Web.ASPxTreeList
                     var dataCol = col as TreeListDataColumn;
                     if (dataCol == null) { row.Cells.Add(new TableCell()); continue; }
                     var value = node.GetValue(dataCol.FieldName);
-                    var dataCell = new TreeListDataCell(dataCol);
+                    var dataCell = new TreeListDataCell(dataCol) { Node = node };
                     Styles.Cell.ApplyTo(dataCell);
                     dataCol.CellStyle.ApplyTo(dataCell);
                     var template = dataCol.DataCellTemplate ?? Templates.DataCell;
                     if (template != null)
                     {
-                        var container = new TreeListDataCellTemplateContainer(node, dataCol) { ID = "DXCT" + node.Key.GetHashCode().ToString("x", CultureInfo.InvariantCulture) + "_" + dataCol.Index.ToString(CultureInfo.InvariantCulture) + "_" + _cellTemplates.Count.ToString(CultureInfo.InvariantCulture) };
-                        template.InstantiateIn(container);
-                        dataCell.Controls.Add(container);
-                        container.DataBind();
-                        _cellTemplates.Add(container);
+                        dataCell.ID = "DXCT" + node.Key.GetHashCode().ToString("x", CultureInfo.InvariantCulture) + "_" + dataCol.Index.ToString(CultureInfo.InvariantCulture) + "_" + _cellTemplates.Count.ToString(CultureInfo.InvariantCulture);
+                        template.InstantiateIn(dataCell);
+                        row.Cells.Add(dataCell);
+                        dataCell.DataBind();
+                        _cellTemplates.Add(dataCell);
                     }
                     else if (dataCol is TreeListCheckColumn)
                     {
@@ -1086,9 +1086,8 @@ namespace DevExpress.Web.ASPxTreeList
                         dataCell.Text = string.Empty;
                         dataCell.Controls.Add(new LiteralControl(string.IsNullOrEmpty(text) ? "&nbsp;" : text));
                     }
-                    row.Cells.Add(dataCell);
+                    if (dataCell.Parent == null) row.Cells.Add(dataCell);
                 }
-                _table.Rows.Add(row);
                 Raise(EventHtmlRowPrepared, new TreeListHtmlRowEventArgs(node, row, TreeListRowKind.Data));
                 if (editingThis || (IsNewNodeEditing && NewNodeParentKey == node.Key)) AddEditRow(columns.Count + 1);
             }

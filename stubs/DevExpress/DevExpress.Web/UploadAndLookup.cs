@@ -141,6 +141,8 @@ namespace DevExpress.Web.ASPxUploadControl
         {
             base.OnPreRender(e);
             if (Page != null && Page.Form != null) Page.Form.Enctype = "multipart/form-data";
+            // The posted file is not a form field, so the next postback reads it only when asked to.
+            if (Page != null) Page.RegisterRequiresPostBack(this);
         }
 
         /// <summary>Checks a file against AllowedFileExtensions and MaxFileSize.</summary>
