@@ -584,7 +584,7 @@ namespace DevExpress.Web.ASPxGridView
                 var v2 = GetListSourceValue(b, col.FieldName);
                 int r;
                 var e = new CustomColumnSortEventArgs(this, col, v1, v2, a, b, order);
-                if (handler != null) handler(this, e);
+                if (handler != null && col.Settings.SortMode == ColumnSortMode.Custom) handler(this, e);
                 r = e.Handled ? e.Result : BinaryOperator.Compare(v1, v2);
                 if (order == ColumnSortOrder.Descending) r = -r;
                 if (r != 0) return r;
@@ -597,7 +597,7 @@ namespace DevExpress.Web.ASPxGridView
             var v1 = GetListSourceValue(a, col.FieldName);
             var v2 = GetListSourceValue(b, col.FieldName);
             var handler = (ASPxGridViewCustomColumnSortEventHandler)Events[EventCustomColumnGroup];
-            if (handler != null)
+            if (handler != null && col.Settings.SortMode == ColumnSortMode.Custom)
             {
                 var e = new CustomColumnSortEventArgs(this, col, v1, v2, a, b, col.SortOrder);
                 handler(this, e);

@@ -6,7 +6,7 @@
                 <nf:GridView ID="grvPlanejamento" runat="server" KeyFieldName="Id" Width="100%" OnDataSearch="grvPlanejamento_DataSearch" OnDataCommand="grvPlanejamento_DataCommand" OnLoad="grvPlanejamento_Load">
                     <Columns>
                         <nf:GridCommandCustomColumn ButtonId="DOWNLOAD" ImageUrl="~/UI/img/ico-download.png" ImageToolTip="Download" />
-                        <nf:GridDataTextColumn FieldName="DesTipoArquivo" Caption="Tipo" GroupIndex="0" Settings-SortMode="Custom" />
+                        <nf:GridDataTextColumn FieldName="DesTipoArquivo" Caption="Tipo" GroupIndex="0" />
                         <nf:GridDataTextColumn FieldName="DesArquivo" Caption="Documento" Settings-SortMode="Custom" />
                         <nf:GridDataTextColumn FieldName="NomArquivoItem" Caption="Arquivo" />
                     </Columns>

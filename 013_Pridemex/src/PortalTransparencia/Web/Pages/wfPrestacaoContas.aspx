@@ -6,7 +6,7 @@
                 <nf:GridView ID="grvPrestacaoContas" runat="server" KeyFieldName="Id" Width="100%" OnDataSearch="grvPrestacaoContas_DataSearch" OnDataCommand="grvPrestacaoContas_DataCommand" OnLoad="grvPrestacaoContas_Load">
                     <Columns>
                         <nf:GridCommandCustomColumn ButtonId="DOWNLOAD" ImageUrl="~/UI/img/ico-download.png" ImageToolTip="Download" />
-                        <nf:GridDataTextColumn FieldName="DesTipoArquivo" Caption="Tipo" GroupIndex="0" Settings-SortMode="Custom" />
+                        <nf:GridDataTextColumn FieldName="DesTipoArquivo" Caption="Tipo" GroupIndex="0" />
                         <nf:GridDataTextColumn FieldName="DesArquivo" Caption="Documento" Settings-SortMode="Custom" />
                         <nf:GridDataTextColumn FieldName="NomArquivoItem" Caption="Arquivo" />
                     </Columns>
