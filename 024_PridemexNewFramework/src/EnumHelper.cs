@@ -247,9 +247,9 @@ namespace Pridemex.NewFramework
             {
                 values = values.Where(predicate);
             }
-            // The value-0 member, typically "None", and any negative members are always excluded
-            // from every listing built here.
-            return values.Where(x => Convert.ToInt64(x) > 0);
+            // Without a predicate the value-0 member, typically "None", and any negative members are
+            // excluded; a caller's predicate decides on its own.
+            return predicate != null ? values : values.Where(x => Convert.ToInt64(x) > 0);
         }
 
         /// <summary>

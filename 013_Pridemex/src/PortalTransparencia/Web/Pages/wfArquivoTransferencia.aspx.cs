@@ -194,6 +194,11 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             this.CarregarArquivos();
         }
 
+        protected void btnSelecionar_Command(object sender, System.Web.UI.WebControls.CommandEventArgs e)
+        {
+            this.AtualizarSelecionado(e.CommandArgument.AsInt());
+        }
+
         protected void tltDestino_DataRowCreated(object sender, DataRowCreatedEventArgs e)
         {
             var value = e.Value.CastAs(new PTArquivo());

@@ -280,6 +280,12 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             this.CarregarArquivos();
         }
 
+        protected void btnSelecionar_Command(object sender, System.Web.UI.WebControls.CommandEventArgs e)
+        {
+            IdSelecionado = e.CommandArgument.AsInt();
+            this.AtualizarSelecionado();
+        }
+
         protected void tltTeste_DataIniting(object sender, DataInitEventArgs e)
         {
             var entity = (PTArquivo)e.NewValue;

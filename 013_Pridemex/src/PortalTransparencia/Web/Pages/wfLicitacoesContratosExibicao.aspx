@@ -8,7 +8,9 @@
                 <nf:Button ID="btnPesquisar" runat="server" Text="Pesquisar" OnClick="btnPesquisar_Click" />
                 <nf:TreeList ID="tltArquivos" runat="server" DataSourceID="customDataSource" KeyFieldName="Id" ParentFieldName="IdPai" Width="100%" OnDataRowCreated="tltArquivos_DataRowCreated">
                     <Columns>
-                        <nf:TreeDataColumn FieldName="NomeResumo" Caption="Arquivo" PropertiesEdit-EncodeHtml="false" />
+                        <nf:TreeDataColumn FieldName="NomeResumo" Caption="Arquivo" PropertiesEdit-EncodeHtml="false">
+                            <DataCellTemplate><asp:HyperLink ID="lnkDownload" runat="server" Text="Download" ImageUrl="~/UI/img/ico-download.png" NavigateUrl='<%# "~/Pages/wfDownload.aspx?id=Arq" + Eval("Id") %>' /><asp:Literal ID="ltlNome" runat="server" Text='<%# Eval("NomeResumo") %>' /></DataCellTemplate>
+                        </nf:TreeDataColumn>
                     </Columns>
                 </nf:TreeList>
             </dx:ASPxRoundPanel>

@@ -158,7 +158,8 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         protected void cbxExibicao_DataSearch(object sender, Pridemex.NewFramework.Web.Controls.SearchEventArgs e)
         {
-            List<UDataItem> list = EnumHelper.GetList<EnumTipoAcesso>();
+            // LIBERADO (Todos) is the value 0, so the whole enum is asked for.
+            List<UDataItem> list = EnumHelper.GetList<EnumTipoAcesso>(x => true);
             e.DataSource = list;
         }
 
