@@ -132,10 +132,11 @@ public static class EnumExtensions
     /// <returns>Enumerable of Enum</returns>
     internal static IEnumerable<Enum> Split(this Enum value)
     {
-        // Members with value 0 or below are skipped, so None never appears in a split. A composite
-        // member such as All is yielded alongside the single bits it covers.
+        // Members with value 0 or below are skipped, so None never appears in the split of a set
+        // value; a zero value is its own 0 member (LIBERADO). A composite member such as All is
+        // yielded alongside the single bits it covers.
         foreach (Enum enumValue in Enum.GetValues(value.GetType()).Cast<Enum>())
-            if (Convert.ToInt64(enumValue) > 0 && value.HasEnum(enumValue))
+            if (Convert.ToInt64(enumValue) > 0 ? value.HasEnum(enumValue) : Convert.ToInt64(value) == 0 && Convert.ToInt64(enumValue) == 0)
                 yield return enumValue;
     }
 
@@ -302,7 +303,7 @@ public static class EnumExtensions
     public static string GetDescription(this Enum value)
     {
         // Labels are read per split member, so a flags value lists each set member's label joined
-        // with a comma. A zero value splits to nothing and yields an empty string.
+        // with a comma. A zero value gives its 0 member's label (empty when there is none).
         return value.IsNotNull() ?
             value.Split().ToList().JoinWith(x => x.GetObject().GetDescription(), ",") : string.Empty;
     }

@@ -89,8 +89,8 @@ public static class ParseExtensions
     /// </returns>
     public static string ParseToString(this Enum value)
     {
-        // Only members above zero are split out, so a zero or None value produces an empty string.
-        // Several members are joined with " | ".
+        // Only members above zero are split out of a set value; a zero value gives its 0 member's
+        // description. Several members are joined with " | ".
         return EnumExtensions.Split(value).JoinWith(x => x.GetDescription(), " | ");
     }
 

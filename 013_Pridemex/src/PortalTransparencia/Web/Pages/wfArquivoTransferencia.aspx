@@ -15,9 +15,9 @@
             <dx:ASPxRoundPanel ID="ASPxRoundPanel3" runat="server" HeaderText="Destino" Width="100%">
                 <nf:TreeList ID="tltDestino" runat="server" DataSourceID="customDataSourceDestino" KeyFieldName="Id" ParentFieldName="IdPai" Width="100%" OnDataBound="tltDestino_DataBound" OnDataRowCreated="tltDestino_DataRowCreated">
                     <Columns>
-                        <nf:TreeDataTextColumn FieldName="Nome" Caption="Nome">
+                        <nf:TreeDataColumn FieldName="Nome" Caption="Nome">
                             <DataCellTemplate><asp:Button ID="btnSelecionar" runat="server" Text="Selecionar" Enabled='<%# !(bool)Eval("IsSelecionado") %>' CommandArgument='<%# Eval("Id") %>' OnCommand="btnSelecionar_Command" /><asp:Label ID="lblNome" runat="server" Text='<%# Eval("Nome") %>' /></DataCellTemplate>
-                        </nf:TreeDataTextColumn>
+                        </nf:TreeDataColumn>
                     </Columns>
                 </nf:TreeList>
             </dx:ASPxRoundPanel>

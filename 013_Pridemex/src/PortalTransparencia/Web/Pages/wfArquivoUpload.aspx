@@ -6,9 +6,9 @@
                 <nf:ComboBox ID="cbxTela" runat="server" ValueField="Key" TextField="Text" AutoPostBack="true" OnDataSearch="cbxTela_DataSearch" OnValueChanged="cbxTela_ValueChanged" />
                 <nf:TreeList ID="tltTeste" runat="server" DataSourceID="customDataSource" KeyFieldName="Id" ParentFieldName="IdPai" Width="100%" OnDataIniting="tltTeste_DataIniting" OnDataRowCreated="tltTeste_DataRowCreated">
                     <Columns>
-                        <nf:TreeDataTextColumn FieldName="Nome" Caption="Nome">
+                        <nf:TreeDataColumn FieldName="Nome" Caption="Nome">
                             <DataCellTemplate><asp:Button ID="btnSelecionar" runat="server" Text="Selecionar" Enabled='<%# !(bool)Eval("IsSelecionado") %>' CommandArgument='<%# Eval("Id") %>' OnCommand="btnSelecionar_Command" /><asp:Label ID="lblNome" runat="server" Text='<%# Eval("Nome") %>' /></DataCellTemplate>
-                        </nf:TreeDataTextColumn>
+                        </nf:TreeDataColumn>
                     </Columns>
                 </nf:TreeList>
             </dx:ASPxRoundPanel>
