@@ -24,31 +24,46 @@ namespace Pridemex.Tests.Site
 
         /// <summary>
         /// Posts the form of a page (its hidden and text fields as rendered), with the fields whose
-        /// names end with the given control ids set, as the named button does.
+        /// names end with the given control ids set, as the named button does (or as a control's
+        /// script posts back, when the page has no such button); a file goes to the file input
+        /// whose name ends with fileField (multipart).
         /// </summary>
-        public SiteResponse Post(string path, SiteResponse page, IDictionary<string, string> values, string button)
+        public SiteResponse Post(string path, SiteResponse page, IDictionary<string, string> values, string button, string fileField = null, string fileName = null, byte[] fileBytes = null)
         {
             var form = new Dictionary<string, string>();
             foreach (Match input in Regex.Matches(page.Body, "<input[^>]*>", RegexOptions.IgnoreCase))
             {
                 var name = Attribute(input.Value, "name");
                 var type = (Attribute(input.Value, "type") ?? "text").ToLowerInvariant();
-                if (name == null || type == "submit" || type == "button" || type == "image" || type == "checkbox")
+                var id = values.Keys.FirstOrDefault(x => name != null && name.EndsWith(x));
+                if (name == null || type == "submit" || type == "button" || type == "image" || type == "checkbox" && id == null || type == "file")
                 {
+                    fileField = type == "file" && fileField != null && name.EndsWith(fileField) ? name : fileField;
                     continue;
                 }
                 form[name] = Attribute(input.Value, "value") ?? "";
-                var id = values.Keys.FirstOrDefault(x => name.EndsWith(x));
                 if (id != null)
                 {
                     form[name] = values[id];
                 }
             }
+            // a list posts its selected option (the first when none is), as a browser does
+            foreach (Match select in Regex.Matches(page.Body, "<select[^>]*>.*?</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+            {
+                var name = Attribute(select.Value, "name");
+                if (name == null)
+                {
+                    continue;
+                }
+                var option = Regex.Matches(select.Value, "<option[^>]*>", RegexOptions.IgnoreCase).Cast<Match>().Select(x => x.Value);
+                var id = values.Keys.FirstOrDefault(x => name.EndsWith(x));
+                form[name] = id != null ? values[id] : Attribute(option.FirstOrDefault(x => x.Contains("selected=")) ?? option.FirstOrDefault() ?? "", "value") ?? "";
+            }
             // the page's buttons post back through __doPostBack with their name as the event target
             var submit = Regex.Matches(page.Body, "<(button|input)[^>]*>", RegexOptions.IgnoreCase).Cast<Match>()
-                .Select(x => Attribute(x.Value, "name")).First(x => x != null && x.EndsWith(button));
-            form["__EVENTTARGET"] = submit;
-            return Keep(_site.Send(path, null, form, Cookies()));
+                .Select(x => Attribute(x.Value, "name")).FirstOrDefault(x => x != null && x.EndsWith(button));
+            form["__EVENTTARGET"] = submit ?? button;
+            return Keep(_site.Send(path, null, form, Cookies(), fileField, fileName, fileBytes));
         }
 
         private static string Attribute(string tag, string name)

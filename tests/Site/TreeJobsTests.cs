@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using Pridemex.PortalTransparencia.Entities;
+using Pridemex.PortalTransparencia.Web;
+using Xunit;
+
+namespace Pridemex.Tests.Site
+{
+    /// <summary>
+    /// The document trees (admin structure, upload, transfer, public trees), the older public grids
+    /// and the screens' tree, driven as a user would.
+    /// </summary>
+    public class TreeJobsTests
+    {
+        [Fact]
+        public void AnAdministratorCreatesAndRenamesAFolder()
+        {
+            Behind(site =>
+            {
+                var admin = Admin(site);
+                var nome = "trees-pasta-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                var page = Tela(admin, "Pages/wfArquivoCadastro.aspx", EnumTela.RestosAPagar);
+                page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "NEWNODE|");
+                page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "UPDATEEDIT", "DXEditor3", nome);
+                page = admin.Post("Pages/wfArquivoCadastro.aspx", page, new Dictionary<string, string>(), "btnSalvar");
+                var pasta = Linhas(site).Single(x => x[3] == nome);
+                Assert.Equal((int)EnumTela.RestosAPagar + "", pasta[2]);
+
+                page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "STARTEDIT|" + pasta[0]);
+                page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "UPDATEEDIT", "DXEditor3", nome + "-nova");
+                admin.Post("Pages/wfArquivoCadastro.aspx", page, new Dictionary<string, string>(), "btnSalvar");
+                Assert.Equal(nome + "-nova", Linhas(site).Single(x => x[0] == pasta[0])[3]);
+            });
+        }
+
+        [Fact]
+        public void AFileUploadedIntoTheChosenFolderIsStoredThere()
+        {
+            Behind(site =>
+            {
+                var admin = Admin(site);
+                var pasta = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararUpload)).Split('|');
+                var page = Tela(admin, "Pages/wfArquivoUpload.aspx", EnumTela.LegislacaoMunicipal);
+                page = admin.Post("Pages/wfArquivoUpload.aspx", page, new Dictionary<string, string>(), Selecionar(page, "tltTeste", pasta[0]));
+                page = admin.Post("Pages/wfArquivoUpload.aspx", page, new Dictionary<string, string>(), "btnPesquisar");
+                var upload = Regex.Match(page.Body, "name=\"([^\"]*uplUpload)\"").Groups[1].Value;
+                page = admin.Post("Pages/wfArquivoUpload.aspx", page, new Dictionary<string, string>(), upload, "uplUpload", pasta[1] + ".txt", Encoding.ASCII.GetBytes("bytes " + pasta[1]));
+                admin.Post("Pages/wfArquivoUpload.aspx", page, new Dictionary<string, string>(), "btnSalvar");
+
+                var arquivo = Linhas(site).Single(x => x[3] == pasta[1] + ".txt");
+                Assert.Equal(pasta[0], arquivo[1]);
+                Assert.Equal("bytes " + pasta[1], arquivo[4]);
+            });
+        }
+
+        [Fact]
+        public void ATransferMovesTheFileIntoTheChosenDestination()
+        {
+            Behind(site =>
+            {
+                var admin = Admin(site);
+                var ids = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararTransferencia)).Split('|');
+                var page = Tela(admin, "Pages/wfArquivoTransferencia.aspx", EnumTela.EstruturaAdministrativa);
+                page = Arvore(admin, "Pages/wfArquivoTransferencia.aspx", page, "tltOrigem", "EXPAND|" + ids[0]);
+                page = admin.Post("Pages/wfArquivoTransferencia.aspx", page, new Dictionary<string, string>(), Selecionar(page, "tltDestino", ids[1]));
+                var marca = Regex.Match(page.Body, "data-key=\"" + ids[2] + "\".*?name=\"[^\"]*tltOrigem\\$SEL\" value=\"(\\d+)\"", RegexOptions.Singleline).Groups[1].Value;
+                admin.Post("Pages/wfArquivoTransferencia.aspx", page, new Dictionary<string, string> { { "tltOrigem$SEL", marca } }, "btnSalvar");
+
+                Assert.Equal(ids[1], Linhas(site).Single(x => x[0] == ids[2])[1]);
+            });
+        }
+
+        [Fact]
+        public void APublicTreeShowsFolderNamesAndAFileRowDownloadsTheFile()
+        {
+            Behind(site =>
+            {
+                var ids = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararPrecatorio)).Split('|');
+                var visitor = new SiteSession(site);
+                var page = visitor.Get("Pages/wfPrecatorio.aspx");
+                Assert.Contains(">" + ids[2] + "<", page.Body);
+                page = Arvore(visitor, "Pages/wfPrecatorio.aspx", page, "tltArquivos", "EXPAND|" + ids[0]);
+                var link = Regex.Match(page.Body, "href=\"[^\"]*(wfDownload\\.aspx\\?id=Arq" + ids[1] + ")\"").Groups[1].Value;
+                var arquivo = Regex.Match(visitor.Get("Pages/wfDownload.aspx", link.Substring(link.IndexOf('?') + 1)).Body, "window.open\\('/([^']*)'\\)").Groups[1].Value.Replace("\\u0026", "&").Split('?');
+                Assert.Equal("bytes " + ids[2], visitor.Get(arquivo[0], arquivo[1]).Body);
+            });
+        }
+
+        [Fact]
+        public void AnOlderPublicGridShowsOneTypeAsOneGroup()
+        {
+            Behind(site =>
+            {
+                var tipo = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararGrade));
+                var page = new SiteSession(site).Get("Pages/wfOutrasInformacoes.aspx");
+                Assert.Single(Regex.Matches(page.Body, "Tipo: " + tipo));
+                Assert.Contains("Tipo: " + tipo + " (2)", page.Body);
+            });
+        }
+
+        [Fact]
+        public void EditingAScreenOffersLiberado()
+        {
+            Behind(site =>
+            {
+                var admin = Admin(site);
+                var page = admin.Get("Pages/wfTela.aspx");
+                var tela = Regex.Match(page.Body, "dxtlDataRow\" data-key=\"(\\d+)\"").Groups[1].Value;
+                page = Arvore(admin, "Pages/wfTela.aspx", page, "trlTela", "STARTEDIT|" + tela);
+                Assert.Equal(200, page.Status);
+                Assert.Matches("<option value=\"\\d+\" data-v=\"0\"[^>]*>\\s*LIBERADO\\s*<", page.Body);
+            });
+        }
+
+        /// <summary>Inside the site: the portal's document rows, as Id, IdPai, IdTela, Nome, content.</summary>
+        public static string ListarArquivos()
+        {
+            var facade = FacadeFactory.Current.GetPTArquivo();
+            return string.Join("\n", Enum.GetValues(typeof(EnumTela)).Cast<EnumTela>().SelectMany(facade.ListarPorTela).Where(x => x.Nome != null && x.Nome.StartsWith("trees-"))
+                .Select(x => x.Id + "|" + x.IdPai + "|" + x.IdTela + "|" + x.Nome + "|" + (x.IsDados ? Encoding.ASCII.GetString(facade.Obter(x.Id).Dados ?? new byte[0]) : "")));
+        }
+
+        /// <summary>Inside the site: a folder of the municipal legislation screen (id, name).</summary>
+        public static string PrepararUpload()
+        {
+            var pasta = Pasta(EnumTela.LegislacaoMunicipal, null);
+            return pasta.Id + "|" + pasta.Nome;
+        }
+
+        /// <summary>Inside the site: two folders of the administrative structure, a file in the first (ids).</summary>
+        public static string PrepararTransferencia()
+        {
+            var origem = Pasta(EnumTela.EstruturaAdministrativa, null);
+            var destino = Pasta(EnumTela.EstruturaAdministrativa, null);
+            return origem.Id + "|" + destino.Id + "|" + Pasta(EnumTela.EstruturaAdministrativa, origem, "bytes").Id;
+        }
+
+        /// <summary>Inside the site: a folder of the precatórios screen with a file in it (ids, folder name).</summary>
+        public static string PrepararPrecatorio()
+        {
+            var pasta = Pasta(EnumTela.Precatorios, null);
+            return pasta.Id + "|" + Pasta(EnumTela.Precatorios, pasta, "bytes " + pasta.Nome).Id + "|" + pasta.Nome;
+        }
+
+        /// <summary>Inside the site: a file type of the other-information screen with two documents (its name).</summary>
+        public static string PrepararGrade()
+        {
+            var nome = "trees-tipo-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var tipos = FacadeFactory.Current.GetTipoArquivo();
+            tipos.Salvar(new TipoArquivo { DesTipoArquivo = nome, IdTela = (int)EnumTela.OutrasInformacoes });
+            var tipo = tipos.Listar().Single(x => x.DesTipoArquivo == nome);
+            foreach (var documento in new[] { "a", "b" })
+            {
+                FacadeFactory.Current.GetArquivo().Salvar(new Arquivo { IdTipoArquivo = tipo.Id, DesArquivo = nome + documento, IsExibir = true });
+            }
+            return nome;
+        }
+
+        /// <summary>A new folder (or file, with content) at the root or in a folder, saved as the tree pages save (parent first).</summary>
+        private static PTArquivo Pasta(EnumTela tela, PTArquivo pai, string dados = null)
+        {
+            var nome = "trees-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var facade = FacadeFactory.Current.GetPTArquivo();
+            var lista = pai == null ? new List<PTArquivo>() : new List<PTArquivo> { pai };
+            lista.Add(new PTArquivo { Nome = nome, IdTela = (int)tela, IdPai = pai == null ? (int?)null : pai.Id, IsExibir = true, IsDados = dados != null, Dados = dados == null ? null : Encoding.ASCII.GetBytes(dados), Acao = Pridemex.Foundation.Core.EnumTipoAcao.Adicionado });
+            facade.Salvar(lista);
+            Assert.True(facade.Resultado.IsSucesso, facade.Resultado.GetMensagem());
+            return facade.ListarPorTela(tela).Single(x => x.Nome == nome);
+        }
+
+        private static List<string[]> Linhas(SiteHost site)
+        {
+            return site.Run(typeof(TreeJobsTests).FullName, nameof(ListarArquivos)).Split('\n').Select(x => x.Split('|')).ToList();
+        }
+
+        /// <summary>Opens a page and picks a screen in its list (a postback of the list).</summary>
+        private static SiteResponse Tela(SiteSession session, string path, EnumTela tela)
+        {
+            var page = session.Get(path);
+            var opcao = Regex.Match(page.Body, "<option value=\"(\\d+)\" data-v=\"" + (int)tela + "\"").Groups[1].Value;
+            return session.Post(path, page, new Dictionary<string, string> { { "cbxTela", opcao } }, Regex.Match(page.Body, "name=\"([^\"]*cbxTela)\"").Groups[1].Value);
+        }
+
+        /// <summary>Posts back a tree's command as its links do, with an editor's value.</summary>
+        private static SiteResponse Arvore(SiteSession session, string path, SiteResponse page, string tree, string command, string editor = null, string value = null)
+        {
+            var target = Regex.Match(page.Body, "__doPostBack\\(&quot;([^&]*\\$" + tree + ")&quot;").Groups[1].Value;
+            var values = new Dictionary<string, string> { { "__EVENTARGUMENT", command } };
+            if (editor != null)
+            {
+                values[editor] = value;
+            }
+            return session.Post(path, page, values, target);
+        }
+
+        /// <summary>The name of the selector button in a tree's row.</summary>
+        private static string Selecionar(SiteResponse page, string tree, string key)
+        {
+            return Regex.Match(page.Body, "data-key=\"" + key + "\"((?!</tr>).)*name=\"([^\"]*" + tree + "\\$[^\"]*btnSelecionar)\"", RegexOptions.Singleline).Groups[2].Value;
+        }
+
+        private static void Behind(Action<SiteHost> test)
+        {
+            var site = SiteHost.Current;
+            site.Send("Shared/Error/wfError.aspx", null, null, null);
+            site.BehindLicenceCheck(true);
+            try
+            {
+                test(site);
+            }
+            finally
+            {
+                site.BehindLicenceCheck(false);
+            }
+        }
+
+        private static SiteSession Admin(SiteHost site)
+        {
+            site.Run(typeof(PagesTests).FullName, nameof(PagesTests.Preparar));
+            var admin = new SiteSession(site);
+            var login = admin.Get("Shared/Identity/wfLogin.aspx");
+            Assert.Equal(302, admin.Post("Shared/Identity/wfLogin.aspx", login, new Dictionary<string, string> { { "txtLogin", "teste.admin" }, { "txtSenha", "senha123" } }, "btnEntrar").Status);
+            return admin;
+        }
+    }
+}
