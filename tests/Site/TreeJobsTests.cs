@@ -29,7 +29,9 @@ namespace Pridemex.Tests.Site
                 var pasta = Linhas(site).Single(x => x[3] == nome);
                 Assert.Equal((int)EnumTela.RestosAPagar + "", pasta[2]);
 
-                page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "STARTEDIT|" + pasta[0]);
+                // the row's own edit link, rendered after the save (no stale key)
+                var editar = Regex.Match(page.Body, "STARTEDIT\\|(\\d+)&quot;((?!</tr>).)*>" + nome + "</td>", RegexOptions.Singleline).Groups[1].Value;
+                page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "STARTEDIT|" + editar);
                 page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "UPDATEEDIT", "DXEditor3", nome + "-nova");
                 admin.Post("Pages/wfArquivoCadastro.aspx", page, new Dictionary<string, string>(), "btnSalvar");
                 Assert.Equal(nome + "-nova", Linhas(site).Single(x => x[0] == pasta[0])[3]);
@@ -44,6 +46,7 @@ namespace Pridemex.Tests.Site
                 var admin = Admin(site);
                 var pasta = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararUpload)).Split('|');
                 var page = Tela(admin, "Pages/wfArquivoUpload.aspx", EnumTela.LegislacaoMunicipal);
+                Assert.Matches("btnPesquisar\"[^>]*disabled", page.Body);
                 page = admin.Post("Pages/wfArquivoUpload.aspx", page, new Dictionary<string, string>(), Selecionar(page, "tltTeste", pasta[0]));
                 page = admin.Post("Pages/wfArquivoUpload.aspx", page, new Dictionary<string, string>(), "btnPesquisar");
                 var upload = Regex.Match(page.Body, "name=\"([^\"]*uplUpload)\"").Groups[1].Value;
@@ -82,6 +85,7 @@ namespace Pridemex.Tests.Site
                 var visitor = new SiteSession(site);
                 var page = visitor.Get("Pages/wfPrecatorio.aspx");
                 Assert.Contains(">" + ids[2] + "<", page.Body);
+                Assert.DoesNotContain("id=Arq" + ids[0] + "\"", page.Body);
                 page = Arvore(visitor, "Pages/wfPrecatorio.aspx", page, "tltArquivos", "EXPAND|" + ids[0]);
                 var link = Regex.Match(page.Body, "href=\"[^\"]*(wfDownload\\.aspx\\?id=Arq" + ids[1] + ")\"").Groups[1].Value;
                 var arquivo = Regex.Match(visitor.Get("Pages/wfDownload.aspx", link.Substring(link.IndexOf('?') + 1)).Body, "window.open\\('/([^']*)'\\)").Groups[1].Value.Replace("\\u0026", "&").Split('?');
@@ -148,8 +152,14 @@ namespace Pridemex.Tests.Site
         /// <summary>Inside the site: a file type of the other-information screen with two documents (its name).</summary>
         public static string PrepararGrade()
         {
-            var nome = "trees-tipo-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // the grid shows one page: the types of earlier runs go, and this one sorts first
+            var nome = "0-trees-tipo-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             var tipos = FacadeFactory.Current.GetTipoArquivo();
+            foreach (var antigo in tipos.Listar().Where(x => x.DesTipoArquivo.Contains("trees-tipo-")))
+            {
+                FacadeFactory.Current.GetArquivo().ListarPorTipoArquivo(antigo.Id).ToList().ForEach(x => FacadeFactory.Current.GetArquivo().Excluir(x.Id));
+                tipos.Excluir(antigo.Id);
+            }
             tipos.Salvar(new TipoArquivo { DesTipoArquivo = nome, IdTela = (int)EnumTela.OutrasInformacoes });
             var tipo = tipos.Listar().Single(x => x.DesTipoArquivo == nome);
             foreach (var documento in new[] { "a", "b" })
