@@ -10,16 +10,11 @@ using System.Security;
 using System.Security.Authentication;
 using System.Security.Permissions;
 using classRHWEB.ExceptionRhWeb;
-using Data.Banco;
 using classRHWEB.Funcoes;
 using System.Globalization;
 using asp.Table;
 using asp.Event;
-using Pridemex.RHWeb.Core.Error;
-using ImageHandler.BO;
-using Pridemex.ImageHandler.BO;
-using asp.classLogica;
-using asp.Factory;
+using PRIDEMEX.General.Error;
 using System.Web.Security;
 
 public partial class Cadastro_cadastrousuario : System.Web.UI.Page

@@ -9,7 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Globalization;
 
 using Pridemex.RHWeb;
-using Pridemex.RHWeb.Core.Error;
+using PRIDEMEX.General.Error;
 
 
 public partial class Default : System.Web.UI.Page
@@ -20,7 +20,7 @@ public partial class Default : System.Web.UI.Page
     public string sdescBemVindo;
     public string sdescManuais;
 
-    PRIDEMEX.ImageHandler.wccIVal wcValidacao;
+    ImageHandler.wccIVal wcValidacao;
     private TextBox _TextImage;
     private bool captchaValid;
 
@@ -29,7 +29,7 @@ public partial class Default : System.Web.UI.Page
          _TextImage = (TextBox)this.FindControl("ctl00$ConteudoSideBar$Login1$txtImagem");
          
          int sempresa = Convert.ToInt32(ConfigurationManager.AppSettings["Pridemex"]);
-             wcValidacao = (PRIDEMEX.ImageHandler.wccIVal)Login1.FindControl("wcValidation");
+             wcValidacao = (ImageHandler.wccIVal)Login1.FindControl("wcValidation");
              if (IsPostBack)
              {
                  captchaValid = ViewState["vldtn"].ToString() == _TextImage.Text.ToUpper();

@@ -17,7 +17,7 @@ public partial class Default2 : System.Web.UI.Page
     public string sdescBemVindo;
     public string sdescManuais;
 
-    PRIDEMEX.ImageHandler.wccIVal wcValidacao;
+    ImageHandler.wccIVal wcValidacao;
     private TextBox _TextImage;
     
     protected void Page_Load(object sender, EventArgs e)

@@ -12,7 +12,7 @@ using System.Net.Mail;
 
 public partial class EsqueceuaSenha : System.Web.UI.Page
 {
-    Pridemex.RHWeb.Core.Error.ErrorTrap ET = new Pridemex.RHWeb.Core.Error.ErrorTrap(ConfigurationManager.AppSettings["PathErrorLog"].ToString());
+    PRIDEMEX.General.Error.ErrorTrap ET = new PRIDEMEX.General.Error.ErrorTrap(ConfigurationManager.AppSettings["PathErrorLog"].ToString());
     SmtpSection smtpConfiguration = (SmtpSection)ConfigurationManager.GetSection("smtp");
     clsXML classexml = clsXML.getInstance();
 
@@ -31,7 +31,7 @@ public partial class EsqueceuaSenha : System.Web.UI.Page
 
     protected bool fSendEmail()
     {
-        Pridemex.RHWeb.Core.Error.ErrorTrap ET = new Pridemex.RHWeb.Core.Error.ErrorTrap();
+        PRIDEMEX.General.Error.ErrorTrap ET = new PRIDEMEX.General.Error.ErrorTrap();
         global::asp.Event.eveCADUSUARIOS usuario = fgetFuncionarioBD(txtLogin.Text);
 
         ET.ErrTrap(new Exception("txtLogin: " + txtLogin.Text), "fSendEmail");

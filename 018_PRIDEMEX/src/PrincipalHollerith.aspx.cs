@@ -14,8 +14,7 @@ using System.IO;
 
 using asp.Event;
 using asp.Table;
-using PRIDEMEX.Validation;
-using Pridemex.RHWeb.Core.Error;
+using PRIDEMEX.General.Error;
 
 public partial class PrincipalHollerith : System.Web.UI.Page
 {

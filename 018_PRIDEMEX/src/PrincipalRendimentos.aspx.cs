@@ -8,7 +8,7 @@ using System.Web.DynamicData;
 using asp.Event;
 using asp.Table;
 using System.Web.UI.WebControls.Expressions;
-using Pridemex.RHWeb.Core.Error;
+using PRIDEMEX.General.Error;
 using classRHWEB.XML.XMLRhWebInformeRendimento;
 
 public partial class PrincipalRendimentos : System.Web.UI.Page

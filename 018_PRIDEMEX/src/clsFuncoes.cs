@@ -13,7 +13,6 @@ using System.Web.UI.HtmlControls;
 
 
 
-using PRIDEMEX.ImageHandler;
 
 
 

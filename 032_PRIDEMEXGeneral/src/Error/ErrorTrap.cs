@@ -28,6 +28,14 @@ namespace PRIDEMEX.General.Error
         }
 
         /// <summary>
+        /// Grava o LOG no arquivo informado; sem caminho, no arquivo padrão de App_Data.
+        /// </summary>
+        public ErrorTrap(string logPath)
+        {
+            mstrPath = logPath;
+        }
+
+        /// <summary>
         /// Cria o arquivo de LOG na pasta DATA do projeto
         /// </summary>
         private void OpenLogFile()

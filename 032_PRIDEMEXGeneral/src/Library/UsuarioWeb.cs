@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using PRIDEMEX.Framework;
 using System.Data.SqlClient;
 
 namespace PRIDEMEX.General.Library

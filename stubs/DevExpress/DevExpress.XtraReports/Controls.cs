@@ -25,7 +25,7 @@ namespace DevExpress.XtraReports.UI
         public bool Cancel { get; set; }
     }
 
-    public class XRControl
+    public partial class XRControl
     {
         private readonly XRControlCollection _controls = new XRControlCollection();
         private readonly XRBindingCollection _dataBindings = new XRBindingCollection();

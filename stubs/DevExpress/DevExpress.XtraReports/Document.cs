@@ -83,7 +83,8 @@ namespace DevExpress.XtraReports.UI
             var topHeight = Math.Max(report.Margins.Top, HeightOf(bands[BandKind.TopMargin]));
             var bottomHeight = Math.Max(report.Margins.Bottom, HeightOf(bands[BandKind.BottomMargin]));
             var headerHeight = HeightOf(bands[BandKind.PageHeader]);
-            var room = paginate ? report.PageHeight - topHeight - bottomHeight - headerHeight : float.MaxValue;
+            var footerHeight = HeightOf(bands[BandKind.PageFooter]);
+            var room = paginate ? report.PageHeight - topHeight - bottomHeight - headerHeight - footerHeight : float.MaxValue;
 
             var pages = new List<List<Entry>> { new List<Entry>() };
             var used = 0f;
@@ -119,8 +120,11 @@ namespace DevExpress.XtraReports.UI
                 foreach (var entry in pages[i].Take(first)) put(entry.Band, entry.Row, entry.Rows, 0f);
                 put(bands[BandKind.PageHeader], null, null, 0f);
                 foreach (var entry in pages[i].Skip(first)) put(entry.Band, entry.Row, entry.Rows, 0f);
-                if (paginate) y = report.PageHeight - bottomHeight;
-                put(bands[BandKind.BottomMargin], null, null, 0f);
+                // The page footer and bottom margin print the fields of the page's last row.
+                var last = pages[i].LastOrDefault() ?? new Entry();
+                if (paginate) y = report.PageHeight - bottomHeight - footerHeight;
+                put(bands[BandKind.PageFooter], last.Row, last.Rows, 0f);
+                put(bands[BandKind.BottomMargin], last.Row, last.Rows, 0f);
                 document.Pages.Add(page);
             }
             return document;
@@ -144,6 +148,7 @@ namespace DevExpress.XtraReports.UI
         private static IList RowsOf(object source)
         {
             if (source == null) return new object[0];
+            if (source is System.ComponentModel.IListSource) source = ((System.ComponentModel.IListSource) source).GetList();
             if (source is IEnumerable && !(source is string)) return ((IEnumerable) source).Cast<object>().ToList();
             return new[] { source };
         }
@@ -257,6 +262,12 @@ namespace DevExpress.XtraReports.UI
             foreach (var name in member.Split('.'))
             {
                 if (value == null) return null;
+                var view = value as System.Data.DataRowView;
+                if (view != null)
+                {
+                    value = view.Row.Table.Columns.Contains(name) ? view[name] : null;
+                    continue;
+                }
                 var property = value.GetType().GetProperty(name);
                 value = property == null ? null : property.GetValue(value, null);
             }
@@ -265,6 +276,8 @@ namespace DevExpress.XtraReports.UI
 
         private static bool Has(object row, string member)
         {
+            var view = row as System.Data.DataRowView;
+            if (view != null) return view.Row.Table.Columns.Contains(member.Split('.')[0]);
             return row != null && row.GetType().GetProperty(member.Split('.')[0]) != null;
         }
     }

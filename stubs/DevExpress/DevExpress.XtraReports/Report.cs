@@ -19,6 +19,7 @@ namespace DevExpress.XtraReports.UI
         Detail,
         DetailReport,
         ReportFooter,
+        PageFooter,
         BottomMargin
     }
 
@@ -96,7 +97,7 @@ namespace DevExpress.XtraReports.UI
     /// A report: bands with their controls, parameters and a data source (a list of rows, or one
     /// object). A layout derives from it and builds its bands in its constructor.
     /// </summary>
-    public class XtraReport
+    public partial class XtraReport
     {
         private readonly BandCollection _bands = new BandCollection();
         private readonly ParameterCollection _parameters = new ParameterCollection();
@@ -138,7 +139,7 @@ namespace DevExpress.XtraReports.UI
             return null;
         }
 
-        private static XRControl Find(XRControl control, string name, StringComparison comparison)
+        internal static XRControl Find(XRControl control, string name, StringComparison comparison)
         {
             if (string.Equals(control.Name, name, comparison)) return control;
             foreach (var child in control.Controls)

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using asp.Table;
 
-using Pridemex.RHWeb.Core.Error;
+using PRIDEMEX.General.Error;
 using System.Configuration;
 using System.Collections;
 

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.Security;
 using System.Web;
 
-using classRHWEB.Controle;
 using classRHWEB.XML.XMLCommon;
 
 namespace classRHWEB.Funcoes

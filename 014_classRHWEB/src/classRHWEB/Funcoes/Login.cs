@@ -6,8 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.Security;
 using System.Web;
 
-using classRHWEB.Controle;
-using classRHWEB.DB;
 using classRHWEB.XML.XMLCommon;
 
 using asp;

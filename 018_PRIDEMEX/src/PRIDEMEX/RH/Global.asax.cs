@@ -15,7 +15,7 @@ namespace PRIDEMEX.RH
 
         protected void Session_Start(object sender, EventArgs e)
         {
-            Pridemex.RHWeb.Core.Error.ErrorTrap ET = new Pridemex.RHWeb.Core.Error.ErrorTrap(System.Web.HttpContext.Current.Request.PhysicalApplicationPath + "App_Data\\CustomError.log");
+            PRIDEMEX.General.Error.ErrorTrap ET = new PRIDEMEX.General.Error.ErrorTrap(System.Web.HttpContext.Current.Request.PhysicalApplicationPath + "App_Data\\CustomError.log");
 
             try
             {

@@ -90,6 +90,7 @@ namespace PRIDEMEX.General.Library.ServicePRIDEMEX {
         GetClienteVersaoSistemaResponse GetClienteVersaoSistema(GetClienteVersaoSistemaRequest request);
     }
 
+#if SERVICECLIENT_MESSAGES // Older shape of the message contracts (no clsValidacao header); Reference.cs and Service_CCM.cs hold the ones ServiceSoapClient fills, built once from there.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.MessageContractAttribute(WrapperName="VerificaServicoRede", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class VerificaServicoRedeRequest {
@@ -479,4 +480,5 @@ namespace PRIDEMEX.General.Library.ServicePRIDEMEX {
         public GetClienteVersaoSistemaResponse() {
         }
     }
+#endif
 }

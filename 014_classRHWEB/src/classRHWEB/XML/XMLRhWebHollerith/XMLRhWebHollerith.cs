@@ -4,7 +4,7 @@ using System.Xml;
 using System.Xml.Xsl;
 
 using classRHWEB.XML.XMLRhWebHollerith.Common;
-using Pridemex.RHWeb.Core.Error;
+using PRIDEMEX.General.Error;
 
 namespace classRHWEB.XML.XMLRhWebHollerith {
     /// <summary>

@@ -9,7 +9,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 
-using Pridemex.RHWeb.Core.Error;
+using PRIDEMEX.General.Error;
 using classRHWEB.XML.XMLRhWebHollerith;
 
 

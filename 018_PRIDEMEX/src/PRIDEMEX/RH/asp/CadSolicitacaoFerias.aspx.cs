@@ -9,8 +9,6 @@ using DevExpress.Web.ASPxLoadingPanel;
 using DevExpress.Web;
 using Pridemex.RHWeb.DAO.Event;
 using Pridemex.RHWeb.DAO.Table;
-using Pridemex.RHWeb.DAO.Footprint;
-using Pridemex.ImageHandler.BO;
 using classRHWEB.Funcoes;
 
 namespace PRIDEMEX.RH.asp

@@ -1,8 +1,9 @@
 using System;
 using System.Web;
+using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Configuration;
-using Pridemex.RHWeb.Core.Error;
+using PRIDEMEX.General.Error;
 using classRHWEB.Funcoes;
 using System.Reflection;
 

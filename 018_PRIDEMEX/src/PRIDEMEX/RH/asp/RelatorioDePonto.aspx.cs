@@ -9,7 +9,6 @@ using System.Web.SessionState;
 using System.Web.UI.WebControls.Expressions;
 using asp.Event;
 using asp.Table;
-using PRIDEMEX.Validation;
 
 namespace PRIDEMEX.RH.asp
 {

@@ -10,7 +10,6 @@ using System.Web.UI.WebControls.Expressions;
 
 using asp.Event;
 using asp.Table;
-using PRIDEMEX.Validation;
 
 namespace PRIDEMEX.RH.asp
 {

@@ -1,4 +1,4 @@
-using Pridemex.RHWeb.Core.Error;
+using PRIDEMEX.General.Error;
 using Pridemex.RHWeb.DAO.Table;
 using Pridemex.RHWeb.DAO.Trans;
 using System;
@@ -23,7 +23,7 @@ namespace Pridemex.RHWeb.DAO.Event
 		/// The log path is read from AppSettings once per instance; ErrTrap wraps every failure
 		/// below so callers get its exception, not the raw one.
 		/// </summary>
-		private Core.Error.ErrorTrap ET = new Core.Error.ErrorTrap(ConfigurationManager.AppSettings["PathErrorLog"]);
+		private ErrorTrap ET = new ErrorTrap(ConfigurationManager.AppSettings["PathErrorLog"]);
 		/// <summary>
 		/// Starts true, so the first fSave on a fresh instance inserts unless a search has loaded a
 		/// row first.

@@ -1,4 +1,4 @@
-using Pridemex.RHWeb.Core.Error;
+using PRIDEMEX.General.Error;
 using Pridemex.RHWeb.DAO.Table;
 using Pridemex.RHWeb.DAO.Trans;
 using System;
@@ -18,7 +18,7 @@ namespace Pridemex.RHWeb.DAO.Event
 
 		private string _mstrMsg = "";
 		private IDataReader mdrTemp;
-		private Core.Error.ErrorTrap ET = new Core.Error.ErrorTrap(ConfigurationManager.AppSettings["PathErrorLog"]);
+		private ErrorTrap ET = new ErrorTrap(ConfigurationManager.AppSettings["PathErrorLog"]);
 		/// <summary>
 		/// Starts true, so the first fSave inserts unless a search has loaded a row.
 		/// </summary>

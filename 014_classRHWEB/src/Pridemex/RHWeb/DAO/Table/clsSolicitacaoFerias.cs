@@ -1,6 +1,5 @@
 using System;
 using Pridemex.RHWeb.DAO.Trans;
-using Pridemex.RHWeb.Core.Error;
 
 namespace Pridemex.RHWeb.DAO.Table
 {

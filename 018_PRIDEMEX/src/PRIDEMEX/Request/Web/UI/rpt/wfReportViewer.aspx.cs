@@ -8,7 +8,7 @@ using System.Web.Security;
 using System.Data;
 using asp;
 using System.Runtime.CompilerServices;
-using Pridemex.RHWeb.Core.Error;
+using PRIDEMEX.General.Error;
 using System.Globalization;
 
 namespace Pridemex.Request.Web.UI.rpt

@@ -1,0 +1,7 @@
+namespace PRIDEMEX.RH.asp
+{
+    public partial class CalculoPrevidenciario
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl dvMensagem;
+    }
+}
