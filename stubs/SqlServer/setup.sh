@@ -14,6 +14,7 @@
 #   STANDIN_PORT        TDS port (1433)
 #   STANDIN_STATE_DIR   build output, pid and log (/tmp/sqlserver-standin): pid file standin.pid, log standin.log
 #   STANDIN_PORTAL_DB   portal database (PortalTransparencia) - gets /work/main/db/PortalTransparencia.sql
+#   STANDIN_RH_DB       the HR site's database (PridemexRH) - gets /work/main/db/PridemexRH.sql
 #   STANDIN_ERP_DBS     ERP databases (Contabilidade Contabilidade<last year> Contabilidade<this year> Folha Compras)
 #                       - each gets sql/erp-tables.sql (empty tables) and sql/erp-procs.sql
 #   STANDIN_PG_PORT / STANDIN_PG_USER / STANDIN_PG_PASSWORD   PostgreSQL role the stand-in uses (5432 / tds_standin)
@@ -29,6 +30,7 @@ PG_PORT="${STANDIN_PG_PORT:-5432}"
 PG_USER="${STANDIN_PG_USER:-tds_standin}"
 PG_PASSWORD="${STANDIN_PG_PASSWORD:-tds_standin}"
 PORTAL_DB="${STANDIN_PORTAL_DB:-PortalTransparencia}"
+RH_DB="${STANDIN_RH_DB:-PridemexRH}"
 YEAR="$(date +%Y)"
 ERP_DBS="${STANDIN_ERP_DBS:-Contabilidade Contabilidade$((YEAR - 1)) Contabilidade$YEAR Folha Compras}"
 PIDFILE="$STATE/standin.pid"
@@ -98,15 +100,16 @@ fi
 
 # --- databases ---
 run() { dotnet "$DLL" "$@"; }
-ALL_DBS="master $PORTAL_DB $ERP_DBS"
+ALL_DBS="master $PORTAL_DB $RH_DB $ERP_DBS"
 if [ "$ACTION" = fresh ]; then
   stop
-  for db in $PORTAL_DB $ERP_DBS; do
+  for db in $PORTAL_DB $RH_DB $ERP_DBS; do
     runuser -u postgres -- dropdb -p "$PG_PORT" --if-exists --force "$(echo "$db" | tr '[:upper:]' '[:lower:]')"
   done
 fi
 run --create-db "$(echo $ALL_DBS | tr ' ' ',')" 2>>"$LOG"
 run --run-script "$ROOT/db/PortalTransparencia.sql" --database "$PORTAL_DB"
+run --run-script "$ROOT/db/PridemexRH.sql" --database "$RH_DB"
 for db in $ERP_DBS; do
   run --run-script "$HERE/sql/erp-tables.sql" --database "$db"
   run --run-pg "$HERE/sql/erp-procs.sql" --database "$db"
