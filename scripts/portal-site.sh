@@ -6,6 +6,8 @@
 #                                             sink, fastcgi-mono-server4 and nginx on 127.0.0.1, print the URL
 #   bash scripts/portal-site.sh layout DIR    only lay the built site out in DIR (markup at the URLs the
 #                                             code uses, bin/, App_Data, placeholder images)
+#   bash scripts/portal-site.sh serve DIR     only serve a laid-out site from DIR (SMTP sink, fastcgi, nginx;
+#                                             scripts/hr-site.sh serves the HR site through it)
 #   bash scripts/portal-site.sh stop          stop nginx, the fastcgi server and the SMTP sink
 #
 # Settings (environment): PORTAL_BIN (the built site's bin folder, 013_Pridemex/bin/Release), PORTAL_PORT (8080), PORTAL_FCGI_PORT (9000), PORTAL_SMTP_PORT (2525),
@@ -60,20 +62,11 @@ stop() {
   done
 }
 
-case "$ACTION" in
-  layout) layout; exit 0 ;;
-  stop) stop; say "stopped"; exit 0 ;;
-  start) ;;
-  *) echo "usage: $0 [start [DIR]|layout DIR|stop]" >&2; exit 2 ;;
-esac
-
+serve() {
 if ! dpkg -s mono-complete mono-fastcgi-server4 nginx >/dev/null 2>&1; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete mono-fastcgi-server4 nginx >/dev/null
 fi
-dotnet build "$ROOT/013_Pridemex/Pridemex.PortalTransparencia.Web.csproj" -c Release -v q -nologo
-layout
-bash "$ROOT/stubs/SqlServer/setup.sh"
 stop
 mkdir -p "$STATE"
 
@@ -115,3 +108,17 @@ for _ in $(seq 1 60); do
   sleep 1
 done
 say "serving http://127.0.0.1:$PORT/ (logs in $STATE)"
+}
+
+case "$ACTION" in
+  layout) layout; exit 0 ;;
+  serve) serve; exit 0 ;;
+  stop) stop; say "stopped"; exit 0 ;;
+  start) ;;
+  *) echo "usage: $0 [start [DIR]|layout DIR|serve DIR|stop]" >&2; exit 2 ;;
+esac
+
+dotnet build "$ROOT/013_Pridemex/Pridemex.PortalTransparencia.Web.csproj" -c Release -v q -nologo
+layout
+bash "$ROOT/stubs/SqlServer/setup.sh"
+serve

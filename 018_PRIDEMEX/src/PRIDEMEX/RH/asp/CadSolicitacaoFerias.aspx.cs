@@ -28,7 +28,7 @@ namespace PRIDEMEX.RH.asp
         {
             eveRegistroFerias eveFerias = new eveRegistroFerias();
             List<clsRegistroFerias> registroFerias = new List<clsRegistroFerias>();
-            eveFerias.pid_Matricula = 347;
+            eveFerias.pid_Matricula = Convert.ToInt32(((global::asp.Event.eveCADUSUARIOS)Session["User"]).pID_CODIGO);
             registroFerias = eveFerias.fSearch("PES_POR_MATRICULA");
             
             gwFerias.DataSource = registroFerias;
@@ -93,7 +93,7 @@ namespace PRIDEMEX.RH.asp
           eveSolicitacaoFerias eveSol = new eveSolicitacaoFerias();
                 /*Alterando a solicitação*/
                 eveSol.pid_RegistroFerias = id;
-                eveSol.pdt_PeriodoSolicitadoAte = Convert.ToDateTime(txtPeriodoDe.Text);
+                eveSol.pdt_PeriodoSolicitadoDe = Convert.ToDateTime(txtPeriodoDe.Text);
                 eveSol.pdt_PeriodoSolicitadoAte = Convert.ToDateTime(txtPeriodoAte.Text);
                 eveSol.pnm_funcionario = this.Page.User.Identity.Name.ToUpper();
                 eveSol.fSave(false);
