@@ -75,7 +75,7 @@ public partial class PrincipalHollerith : System.Web.UI.Page
             string[] vRefTemp2 = new string[fs.Length];
             while (e.MoveNext())
             {
-                vStrArquivos = vStrArquivos + e.Current.ToString() + "|";
+                vStrArquivos = vStrArquivos + ((FileInfo)e.Current).Name + "|";
             }
 
             if (vStrArquivos != "")
