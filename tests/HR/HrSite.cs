@@ -74,7 +74,10 @@ namespace Pridemex.Tests.HR
 
         public void Dispose()
         {
-            _smtp.Kill();
+            if (!_smtp.HasExited)
+            {
+                _smtp.Kill();
+            }
         }
     }
 }

@@ -35,5 +35,69 @@ namespace Pridemex.Tests.HR
             Assert.Equal("FUNCIONARIO 9101", HrSite.Sql("SELECT DC_NOMECOMPLETO FROM CADUSUARIOS WHERE DC_LOGIN = 'hr.teste9101'"));
             Assert.EndsWith("/asp/cadastrousuario.aspx", visitor.Get("PrincipalHollerith.aspx").Location);
         }
+
+        /// <summary>A new employee, registered with a password of his own (the registration page's job).</summary>
+        private SiteSession Registrado(int n)
+        {
+            HrSite.Sql("DELETE FROM CADUSUARIOS WHERE ID_CODIGO = @p0", n.ToString());
+            var visitor = new SiteSession(_hr.Site);
+            Assert.Equal(302, Entrar(visitor, "hr.teste" + n, HrSite.SenhaProvisoria(n)).Status);
+            var cadastro = visitor.Get("asp/cadastrousuario.aspx");
+            var salvo = visitor.Post("asp/cadastrousuario.aspx", cadastro, new Dictionary<string, string> { { "txtSenha", "nova" + n }, { "txtConfirmaSenha", "nova" + n }, { "txtEmail", "hr.teste" + n + "@localhost" } }, "btnSalvar");
+            Assert.Contains("Obrigado por atualizar seu cadastro", salvo.Body);
+            return visitor;
+        }
+
+        [Fact]
+        public void AnEmployeePrintsThePayslipOfTheMonthWhoseKeyValidates()
+        {
+            var visitor = Registrado(9102);
+            var escolha = visitor.Get("PrincipalHollerith.aspx");
+            var holerite = visitor.Post("PrincipalHollerith.aspx", escolha, new Dictionary<string, string> { { "drpComp", "HOLLERITH" + HrSite.Mes } }, "btnGerar");
+            holerite.Body = System.Net.WebUtility.HtmlDecode(holerite.Body);
+
+            Assert.Contains("FUNCIONARIO 9102", holerite.Body);
+            Assert.Contains("Líquido 2.700,00", holerite.Body);
+            var emissao = System.Text.RegularExpressions.Regex.Match(holerite.Body, @"Emitido em (\S+) (\d\d:\d\d:\d\d)");
+            var chave = System.Text.RegularExpressions.Regex.Match(holerite.Body, @"Chave de validação\s+(\d+)").Groups[1].Value;
+            var valida = new SiteSession(_hr.Site);
+            var pagina = valida.Get("asp/ValidaHollerith.aspx");
+            var dados = new Dictionary<string, string> { { "txtMatricula", "9102" }, { "txtDataEmissao", emissao.Groups[1].Value }, { "txtHoraEmissao", emissao.Groups[2].Value }, { "txtChaveValidacao", chave } };
+            Assert.Contains("Os dados informados são válidos", valida.Post("asp/ValidaHollerith.aspx", pagina, dados, "btnSalvar").Body);
+            dados["txtChaveValidacao"] = "1" + chave;
+            Assert.Contains("não correspondem a um Holerite Válido", valida.Post("asp/ValidaHollerith.aspx", pagina, dados, "btnSalvar").Body);
+        }
+
+        [Fact]
+        public void AForgottenPasswordIsMailedToTheEmployee()
+        {
+            Registrado(9103);
+            var visitor = new SiteSession(_hr.Site);
+            var pagina = visitor.Get("asp/EsqueceuaSenha.aspx");
+
+            Assert.Contains("E-MAIL ENVIADO COM SUCESSO", visitor.Post("asp/EsqueceuaSenha.aspx", pagina, new Dictionary<string, string> { { "txtLogin", "hr.teste9103" } }, "btnSalvar").Body);
+            var mail = System.IO.File.ReadAllText(_hr.MailLog);
+            Assert.Contains("To: \"FUNCIONARIO 9103\" <hr.teste9103@localhost>", mail);
+            Assert.Contains("Senha: nova9103", mail);
+        }
+
+        [Fact]
+        public void TheAdministratorGivesAnEmployeeATokenToEnterWith()
+        {
+            Registrado(9104);
+            var admin = new SiteSession(_hr.Site);
+            Assert.Equal(302, Entrar(admin, "ADMIN", "ADMINRH").Status);
+            var cadastro = admin.Get("asp/cadastrousuario.aspx");
+            var gerado = admin.Post("asp/cadastrousuario.aspx", cadastro, new Dictionary<string, string> { { "drpUsuarios", "9104" } }, "btnToken");
+            var token = System.Text.RegularExpressions.Regex.Match(gerado.Body, "txtToken\"[^>]*value=\"(\\d+)\"").Groups[1].Value;
+
+            var visitor = new SiteSession(_hr.Site);
+            var pagina = visitor.Get("asp/EsqueceuaSenha.aspx");
+            var entrou = visitor.Post("asp/EsqueceuaSenha.aspx", pagina, new Dictionary<string, string> { { "txtLoginToken", "hr.teste9104" }, { "txtToken", token } }, "btnValidarToken");
+            Assert.Equal(302, entrou.Status);
+            Assert.EndsWith("/asp/cadastrousuario.aspx", visitor.Get("PrincipalHollerith.aspx").Location);
+            var recusado = visitor.Post("asp/EsqueceuaSenha.aspx", pagina, new Dictionary<string, string> { { "txtLoginToken", "hr.teste9104" }, { "txtToken", token + "1" } }, "btnValidarToken");
+            Assert.Contains("Token Inválido", recusado.Body);
+        }
     }
 }

@@ -44,6 +44,16 @@ namespace Pridemex.Tests.Site
                     form[name] = values[id];
                 }
             }
+            // a list posts the value given for it
+            foreach (Match select in Regex.Matches(page.Body, "<select[^>]*>", RegexOptions.IgnoreCase))
+            {
+                var name = Attribute(select.Value, "name");
+                var id = values.Keys.FirstOrDefault(x => name != null && name.EndsWith(x));
+                if (id != null)
+                {
+                    form[name] = values[id];
+                }
+            }
             // the page's buttons post back through __doPostBack with their name as the event target
             var submit = Regex.Matches(page.Body, "<(button|input)[^>]*>", RegexOptions.IgnoreCase).Cast<Match>()
                 .Select(x => Attribute(x.Value, "name")).First(x => x != null && x.EndsWith(button));
