@@ -13,7 +13,7 @@ using System.Net.Mail;
 public partial class EsqueceuaSenha : System.Web.UI.Page
 {
     PRIDEMEX.General.Error.ErrorTrap ET = new PRIDEMEX.General.Error.ErrorTrap(ConfigurationManager.AppSettings["PathErrorLog"].ToString());
-    SmtpSection smtpConfiguration = (SmtpSection)ConfigurationManager.GetSection("smtp");
+    SmtpSection smtpConfiguration = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
     clsXML classexml = clsXML.getInstance();
 
     protected void Page_Load(object sender, EventArgs e)
@@ -44,7 +44,7 @@ public partial class EsqueceuaSenha : System.Web.UI.Page
                 using (SmtpClient smtp = new SmtpClient())
                 {
                     MailMessage e = new MailMessage();
-                    MailAddress destinatario = new MailAddress(e.From.Address, "RHWEB");
+                    MailAddress destinatario = new MailAddress(smtpConfiguration.From, "RHWEB");
                     MailAddress from = new MailAddress(usuario.pDC_EMAIL, usuario.pDC_NOMECOMPLETO);
                     e = new MailMessage(destinatario, from);
                     e.Subject = "Pedido de Senha - RH WEB";

@@ -13,15 +13,20 @@ namespace Pridemex.Tests.HR
     /// </summary>
     public class HrSite : IDisposable
     {
-        public const int SmtpPort = 2581;
         public static readonly string Mes = DateTime.Today.ToString("MMyyyy");
         private readonly Process _smtp;
 
         public HrSite()
         {
             MailLog = Path.Combine(Path.GetTempPath(), "hr-site-tests-mail-" + Process.GetCurrentProcess().Id + ".log");
-            _smtp = Process.Start(new ProcessStartInfo("bash", "-c \"exec python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:" + SmtpPort + " > '" + MailLog + "' 2>&1\"") { UseShellExecute = false });
-            Site = SiteHost.Create("scripts/hr-site.sh", "HR_SMTP_PORT=" + SmtpPort + " HR_BIN=\"" + Path.Combine(SiteHost.Root, "018_PRIDEMEX", "bin", "Debug") + "\"");
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            var port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            _smtp = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:" + port) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            _smtp.OutputDataReceived += (sender, e) => File.AppendAllText(MailLog, e.Data + "\n");
+            _smtp.BeginOutputReadLine();
+            Site = SiteHost.Create("scripts/hr-site.sh", "HR_SMTP_PORT=" + port + " HR_BIN=\"" + Path.Combine(SiteHost.Root, "018_PRIDEMEX", "bin", "Debug") + "\"");
             File.WriteAllText(Path.Combine(Site.PhysicalPath, "App_Data", "HOLLERITH" + Mes + ".xml"),
                 "<HOLLERITH><CLIENTE><NOME>PREFEITURA DE TESTE</NOME><ENDERECO>RUA A, 1</ENDERECO><CIDADE>TESTE</CIDADE><ESTADO>SP</ESTADO><CNPJ>00000000000191</CNPJ><IE>ISENTO</IE></CLIENTE><FUNCIONARIO>"
                 + string.Concat(Enumerable.Range(9101, 4).Select(Funcionario)) + "</FUNCIONARIO></HOLLERITH>");

@@ -76,7 +76,11 @@ namespace Pridemex.Tests.HR
             var pagina = visitor.Get("asp/EsqueceuaSenha.aspx");
 
             Assert.Contains("E-MAIL ENVIADO COM SUCESSO", visitor.Post("asp/EsqueceuaSenha.aspx", pagina, new Dictionary<string, string> { { "txtLogin", "hr.teste9103" } }, "btnSalvar").Body);
-            var mail = System.IO.File.ReadAllText(_hr.MailLog);
+            var mail = "";
+            for (var i = 0; i < 50 && !mail.Contains("END MESSAGE"); i++, System.Threading.Thread.Sleep(100))
+            {
+                mail = System.IO.File.ReadAllText(_hr.MailLog);
+            }
             Assert.Contains("To: \"FUNCIONARIO 9103\" <hr.teste9103@localhost>", mail);
             Assert.Contains("Senha: nova9103", mail);
         }
@@ -89,15 +93,15 @@ namespace Pridemex.Tests.HR
             Assert.Equal(302, Entrar(admin, "ADMIN", "ADMINRH").Status);
             var cadastro = admin.Get("asp/cadastrousuario.aspx");
             var gerado = admin.Post("asp/cadastrousuario.aspx", cadastro, new Dictionary<string, string> { { "drpUsuarios", "9104" } }, "btnToken");
-            var token = System.Text.RegularExpressions.Regex.Match(gerado.Body, "txtToken\"[^>]*value=\"(\\d+)\"").Groups[1].Value;
+            var token = System.Text.RegularExpressions.Regex.Match(gerado.Body, "value=\"(\\d+)\"[^>]*txtToken").Groups[1].Value;
 
             var visitor = new SiteSession(_hr.Site);
             var pagina = visitor.Get("asp/EsqueceuaSenha.aspx");
+            var recusado = visitor.Post("asp/EsqueceuaSenha.aspx", pagina, new Dictionary<string, string> { { "txtLoginToken", "hr.teste9104" }, { "txtToken", token + "1" } }, "btnValidarToken");
+            Assert.Contains("Token Inválido", recusado.Body);
             var entrou = visitor.Post("asp/EsqueceuaSenha.aspx", pagina, new Dictionary<string, string> { { "txtLoginToken", "hr.teste9104" }, { "txtToken", token } }, "btnValidarToken");
             Assert.Equal(302, entrou.Status);
             Assert.EndsWith("/asp/cadastrousuario.aspx", visitor.Get("PrincipalHollerith.aspx").Location);
-            var recusado = visitor.Post("asp/EsqueceuaSenha.aspx", pagina, new Dictionary<string, string> { { "txtLoginToken", "hr.teste9104" }, { "txtToken", token + "1" } }, "btnValidarToken");
-            Assert.Contains("Token Inválido", recusado.Body);
         }
     }
 }
