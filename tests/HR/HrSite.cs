@@ -28,9 +28,11 @@ namespace Pridemex.Tests.HR
             _smtp.BeginOutputReadLine();
             Site = SiteHost.Create("scripts/hr-site.sh", "HR_SMTP_PORT=" + port + " HR_BIN=\"" + Path.Combine(SiteHost.Root, "018_PRIDEMEX", "bin", "Debug") + "\"");
             File.WriteAllText(Path.Combine(Site.PhysicalPath, "App_Data", "HOLLERITH" + Mes + ".xml"),
-                "<HOLLERITH><CLIENTE><NOME>PREFEITURA DE TESTE</NOME><ENDERECO>RUA A, 1</ENDERECO><CIDADE>TESTE</CIDADE><ESTADO>SP</ESTADO><CNPJ>00000000000191</CNPJ><IE>ISENTO</IE></CLIENTE><FUNCIONARIO>"
-                + string.Concat(Enumerable.Range(9101, 4).Select(Funcionario)) + "</FUNCIONARIO></HOLLERITH>");
+                "<HOLLERITH><CLIENTE>" + Cliente + "</CLIENTE><FUNCIONARIO>"
+                + string.Concat(Enumerable.Range(9101, 6).Select(Funcionario)) + "</FUNCIONARIO></HOLLERITH>");
         }
+
+        private const string Cliente = "<NOME>PREFEITURA DE TESTE</NOME><ENDERECO>RUA A, 1</ENDERECO><CIDADE>TESTE</CIDADE><ESTADO>SP</ESTADO><CNPJ>00000000000191</CNPJ><IE>ISENTO</IE>";
 
         public SiteHost Site { get; private set; }
 
@@ -46,6 +48,17 @@ namespace Pridemex.Tests.HR
                 + string.Concat(new[] { "PLANOCARREIRA", "ADICIONAIS", "SEXTAPARTE", "GRATIFICACOES", "SALARIOESPOSA", "SALARIOFAMILIA", "FAIXAIRRF" }.Select(x => e(x, "0,00")))
                 + e("CONTA", "1234") + e("TOTALVENC", "3000,00") + e("TOTALDESC", "300,00") + e("SALARIOBASE", "3000,00") + e("SALCONINSS", "3000,00") + e("BASEFGTS", "3000,00")
                 + e("FGTS", "240,00") + e("BASEIRRF", "2700,00") + provento(1, "SALARIO", "3000,00", "0,00") + provento(2, "INSS", "0,00", "300,00") + "</DADOSPESSOAIS>";
+        }
+
+        /// <summary>The income statement of the year for employee n (App_Data/RENDIMENTO{yyyy}.xml): total 36.000,00.</summary>
+        public void Rendimentos(int n)
+        {
+            Func<string, string, string> e = (nome, valor) => "<" + nome + ">" + valor + "</" + nome + ">";
+            File.WriteAllText(Path.Combine(Site.PhysicalPath, "App_Data", "RENDIMENTO" + DateTime.Today.Year + ".xml"),
+                "<RENDIMENTO ANOREF=\"" + DateTime.Today.Year + "\">" + e("CLIENTE", Cliente) + "<FUNCIONARIO><DADOSPESSOAIS chave=\"" + n + "\">"
+                + e("CODIGO", n.ToString()) + e("NOME", "FUNCIONARIO " + n) + e("DATANASC", "15/03/1980") + e("CPF", Cpf(n)) + e("TIPORENDIMENTO", "ASSALARIADO") + e("TOTALRENDIMENTO", "36000,00")
+                + string.Concat(new[] { "CONTPREV", "PREVPRIVADA", "PENSAOJUDICIAL", "IMPOSTORETIDO", "SALFAMILIA", "PARCPROVAPOSENT", "DIAAJUDCUSTO", "PROVPENSAO", "RENDLUCRODISTR", "INDENIZACOES", "OUTROSISENTOS", "DECIMOTERCEIRO", "OUTROSTRIB" }.Select(x => e(x, "0,00")))
+                + e("RESPONSAVELINFO", "RECURSOS HUMANOS") + "</DADOSPESSOAIS></FUNCIONARIO></RENDIMENTO>");
         }
 
         public static string Cpf(int n)

@@ -103,5 +103,18 @@ namespace Pridemex.Tests.HR
             Assert.Equal(302, entrou.Status);
             Assert.EndsWith("/asp/cadastrousuario.aspx", visitor.Get("PrincipalHollerith.aspx").Location);
         }
+
+        [Fact]
+        public void AnEmployeePrintsTheIncomeStatementOfTheYear()
+        {
+            _hr.Rendimentos(9105);
+            var visitor = Registrado(9105);
+            var escolha = visitor.Get("PrincipalRendimentos.aspx");
+            var informe = visitor.Post("PrincipalRendimentos.aspx", escolha, new Dictionary<string, string>(), "btnGerar");
+            informe.Body = System.Net.WebUtility.HtmlDecode(informe.Body);
+
+            Assert.Contains("Beneficiário FUNCIONARIO 9105 CPF 123.456.789-05", informe.Body);
+            Assert.Contains("Total dos rendimentos 36.000,00", informe.Body);
+        }
     }
 }
