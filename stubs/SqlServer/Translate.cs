@@ -313,6 +313,16 @@ namespace SqlServerStandIn
                         return close;
                     }
                     break;
+                case "ISNULL":
+                    // ISNULL(x, <integer>) gives the integer in x's type, as SQL Server converts it (0 as a
+                    // datetime is 1900-01-01); coalesce alone would refuse a date or text column with a number
+                    if (args.Count == 2 && args[1].e - args[1].s == 1 && t[args[1].s].K == TK.Num && t[args[1].s].T.All(char.IsDigit))
+                    {
+                        string v = Expr(args[0].s, args[0].e);
+                        Add(sb, "coalesce(" + v + ", tsql_isnull_default(" + v + ", " + t[args[1].s].T + "))");
+                        return close;
+                    }
+                    break;
                 case "CHAR": case "NCHAR":
                     Add(sb, "chr(" + Expr(open + 1, close) + ")"); return close;
             }

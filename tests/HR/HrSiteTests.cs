@@ -116,5 +116,29 @@ namespace Pridemex.Tests.HR
             Assert.Contains("Beneficiário FUNCIONARIO 9105 CPF 123.456.789-05", informe.Body);
             Assert.Contains("Total dos rendimentos 36.000,00", informe.Body);
         }
+
+        [Fact]
+        public void AVacationRequestIsApprovedByHumanResourcesThenByTheManager()
+        {
+            HrSite.Sql("DELETE FROM SolicitacaoFerias WHERE id_RegistroFerias = 91060; DELETE FROM RegistroFerias WHERE id_RegistroFerias = 91060; DELETE FROM CADUSUARIOS WHERE ID_CODIGO IN ('9190', '9191')");
+            HrSite.Sql("INSERT INTO RegistroFerias (id_RegistroFerias, dt_PeriodoDe, dt_PeriodoAte, qtd_MaxDias, qtd_DiasConcedidos, qtd_SaldoDias, qtd_Ausencias, id_Matricula, cd_Situacao) VALUES (91060, '2025-01-01', '2025-12-31', 30, 0, 30, 0, 9106, 0)");
+            // the HR and manager logins, password 12 as 014 stores it
+            HrSite.Sql("INSERT INTO CADUSUARIOS VALUES ('9190', '00000000000', 'RH', '][', 'RECURSOS HUMANOS', '1980-01-01', ''), ('9191', '00000000001', 'GESTOR', '][', 'GESTOR', '1980-01-01', '')");
+            var funcionario = Registrado(9106);
+            var ferias = funcionario.Get("asp/CadSolicitacaoFerias.aspx");
+            Assert.Contains("Disponível", System.Net.WebUtility.HtmlDecode(ferias.Body));
+            funcionario.Post("asp/CadSolicitacaoFerias.aspx", ferias, new Dictionary<string, string> { { "hdIdSolicitacaoFerias", "91060" }, { "txtPeriodoDe", "01/07/2026" }, { "txtPeriodoAte", "30/07/2026" } }, "btnConfirmar");
+            Assert.Equal(new System.DateTime(2026, 7, 1), HrSite.Sql("SELECT dt_PeriodoSolicitadoDe FROM SolicitacaoFerias WHERE id_RegistroFerias = 91060"));
+
+            foreach (var login in new[] { "RH", "GESTOR" })
+            {
+                var aprovador = new SiteSession(_hr.Site);
+                Assert.Equal(302, Entrar(aprovador, login, "12").Status);
+                var pedidos = aprovador.Get("asp/AutorizacaoFerias.aspx");
+                Assert.Contains("HR.TESTE9106", pedidos.Body);
+                aprovador.Post("asp/AutorizacaoFerias.aspx", pedidos, new Dictionary<string, string>(), "btAutorizar");
+            }
+            Assert.Equal(2, HrSite.Sql("SELECT cd_Situacao FROM RegistroFerias WHERE id_RegistroFerias = 91060"));
+        }
     }
 }

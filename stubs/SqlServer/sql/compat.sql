@@ -241,3 +241,18 @@ CREATE OR REPLACE VIEW tsql_sys.columns AS
 CREATE OR REPLACE VIEW tsql_sys.schemas AS SELECT 1 AS schema_id, CAST('dbo' AS citext) AS name;
 CREATE OR REPLACE VIEW tsql_sys.databases AS
   SELECT CAST(CAST(oid AS bigint) AS integer) AS database_id, CAST(datname AS citext) AS name FROM pg_database WHERE NOT datistemplate;
+
+-- ISNULL(x, <integer>) (Translate.cs): the integer in x's type, as SQL Server converts it - a date or datetime
+-- counts days from 1900-01-01, a bit is n <> 0, anything else takes the number's text.
+CREATE OR REPLACE FUNCTION tsql_isnull_default(v anyelement, n integer) RETURNS anyelement LANGUAGE plpgsql IMMUTABLE AS $$
+DECLARE r v%TYPE;
+BEGIN
+  IF pg_typeof(v) IN ('timestamp'::regtype, 'date'::regtype) THEN
+    EXECUTE format('SELECT CAST(%L AS %s)', timestamp '1900-01-01' + n * interval '1 day', pg_typeof(v)) INTO r;
+  ELSIF pg_typeof(v) = 'boolean'::regtype THEN
+    EXECUTE format('SELECT CAST(%L AS boolean)', n <> 0) INTO r;
+  ELSE
+    EXECUTE format('SELECT CAST(%L AS %s)', n, pg_typeof(v)) INTO r;
+  END IF;
+  RETURN r;
+END $$;
