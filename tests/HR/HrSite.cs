@@ -19,6 +19,7 @@ namespace Pridemex.Tests.HR
         public HrSite()
         {
             MailLog = Path.Combine(Path.GetTempPath(), "hr-site-tests-mail-" + Process.GetCurrentProcess().Id + ".log");
+            File.WriteAllText(MailLog, "");
             var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             free.Start();
             var port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;

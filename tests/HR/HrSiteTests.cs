@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Pridemex.Tests.Site;
 using Xunit;
 
@@ -139,6 +140,33 @@ namespace Pridemex.Tests.HR
                 aprovador.Post("asp/AutorizacaoFerias.aspx", pedidos, new Dictionary<string, string>(), "btAutorizar");
             }
             Assert.Equal(2, HrSite.Sql("SELECT cd_Situacao FROM RegistroFerias WHERE id_RegistroFerias = 91060"));
+        }
+
+        [Fact]
+        public void AnEmployeePrintsTheTimeSheet()
+        {
+            System.Func<string, string, string> e = (nome, valor) => "<" + nome + ">" + valor + "</" + nome + ">";
+            System.IO.File.WriteAllText(System.IO.Path.Combine(_hr.Site.PhysicalPath, "App_Data", "014888.xml"), "<PONTO><DADOSPESSOAIS>" + e("MATRICULA", "9103") + e("NOME", "FUNCIONARIO 9103")
+                + e("DATANASC", "15/03/1980") + e("CPF", HrSite.Cpf(9103)) + e("CARGO", "ANALISTA") + e("TURNO", "DIURNO") + e("dtPeriodoDe", "01/07/2026") + e("dtPeriodoAte", "31/07/2026")
+                + string.Concat(new[] { "vlTotalHN", "vlTotalHE", "vlTotalFaltas", "vlTotalAdNoturno", "vlTotalDSR", "vlTotalHENA", "vlTotalBHC", "vlTotalBHD", "vlTotalDiferencaBHD", "vlTotalBHorasAnterior", "vlTotalBHoras" }.Select(x => e(x, "08:00")))
+                + "</DADOSPESSOAIS><REGISTROS>" + e("dtRegistro", "01/07/2026") + e("hrEntrada", "08:00") + e("hrInicioAlmoco", "12:00") + e("hrFimAlmoco", "13:00") + e("hrSaida", "17:00")
+                + e("hrNormais", "08:00") + e("hrExtras", "00:00") + e("qtdFaltas", "0") + "</REGISTROS></PONTO>");
+            var visitor = Registrado(9103);
+            var periodo = visitor.Get("asp/RelatorioDePonto.aspx");
+            var ponto = visitor.Post("asp/RelatorioDePonto.aspx", periodo, new Dictionary<string, string> { { "txtPeriodoDe", "01/07/2026" }, { "txtPeriodoAte", "31/07/2026" } }, "ImageButton1");
+
+            Assert.Contains("01/07/2026\t08:00\t12:00\t13:00\t17:00", ponto.Body);
+        }
+
+        [Fact]
+        public void ThePensionCalculationAndUnderConstructionPagesOpen()
+        {
+            var visitor = Registrado(9103);
+            foreach (var pagina in new[] { "asp/CalculoPrevidenciario.aspx", "EmConstrucao.aspx" })
+            {
+                var resposta = visitor.Get(pagina);
+                Assert.True(resposta.Status == 200 && resposta.Body.Contains("<form"), pagina + " " + resposta.Status);
+            }
         }
     }
 }
