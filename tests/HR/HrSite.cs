@@ -28,9 +28,7 @@ namespace Pridemex.Tests.HR
             _smtp.OutputDataReceived += (sender, e) => File.AppendAllText(MailLog, e.Data + "\n");
             _smtp.BeginOutputReadLine();
             Site = SiteHost.Create("scripts/hr-site.sh", "HR_SMTP_PORT=" + port + " HR_BIN=\"" + Path.Combine(SiteHost.Root, "018_PRIDEMEX", "bin", "Debug") + "\"");
-            File.WriteAllText(Path.Combine(Site.PhysicalPath, "App_Data", "HOLLERITH" + Mes + ".xml"),
-                "<HOLLERITH><CLIENTE>" + Cliente + "</CLIENTE><FUNCIONARIO>"
-                + string.Concat(Enumerable.Range(9101, 6).Select(Funcionario)) + "</FUNCIONARIO></HOLLERITH>");
+            File.WriteAllText(Path.Combine(Site.PhysicalPath, "App_Data", "HOLLERITH" + Mes + ".xml"), Holerite(Enumerable.Range(9101, 6)));
         }
 
         private const string Cliente = "<NOME>PREFEITURA DE TESTE</NOME><ENDERECO>RUA A, 1</ENDERECO><CIDADE>TESTE</CIDADE><ESTADO>SP</ESTADO><CNPJ>00000000000191</CNPJ><IE>ISENTO</IE>";
@@ -38,6 +36,12 @@ namespace Pridemex.Tests.HR
         public SiteHost Site { get; private set; }
 
         public string MailLog { get; private set; }
+
+        /// <summary>A payslip file of the payroll system with these employees.</summary>
+        public static string Holerite(System.Collections.Generic.IEnumerable<int> funcionarios)
+        {
+            return "<HOLLERITH><CLIENTE>" + Cliente + "</CLIENTE><FUNCIONARIO>" + string.Concat(funcionarios.Select(Funcionario)) + "</FUNCIONARIO></HOLLERITH>";
+        }
 
         /// <summary>Employee n (login hr.teste{n}, CPF 123456789{n % 100}, born 15/03/1980): net 2.700,00.</summary>
         private static string Funcionario(int n)

@@ -106,7 +106,7 @@ namespace Pridemex.Tests.HR
         }
 
         [Fact]
-        public void AnEmployeePrintsTheIncomeStatementOfTheYear()
+        public void AnEmployeePrintsTheIncomeStatementOfTheYearWhoseKeyValidates()
         {
             _hr.Rendimentos(9105);
             var visitor = Registrado(9105);
@@ -116,6 +116,14 @@ namespace Pridemex.Tests.HR
 
             Assert.Contains("Beneficiário FUNCIONARIO 9105 CPF 123.456.789-05", informe.Body);
             Assert.Contains("Total dos rendimentos 36.000,00", informe.Body);
+            var emissao = System.Text.RegularExpressions.Regex.Match(informe.Body, @"Emitido em (\S+) (\d\d:\d\d:\d\d)");
+            var chave = System.Text.RegularExpressions.Regex.Match(informe.Body, @"Chave de validação\s+(\d+)").Groups[1].Value;
+            var valida = new SiteSession(_hr.Site);
+            var pagina = valida.Get("asp/ValidaInforme.aspx");
+            var dados = new Dictionary<string, string> { { "txtCPF", HrSite.Cpf(9105) }, { "txtDataEmissao", emissao.Groups[1].Value }, { "txtHoraEmissao", emissao.Groups[2].Value }, { "txtChaveValidacao", chave } };
+            Assert.Contains("Os dados informados são válidos", valida.Post("asp/ValidaInforme.aspx", pagina, dados, "btnSalvar").Body);
+            dados["txtChaveValidacao"] = "1" + chave;
+            Assert.Contains("não correspondem a um Informe de Rendimentos Válido", valida.Post("asp/ValidaInforme.aspx", pagina, dados, "btnSalvar").Body);
         }
 
         [Fact]

@@ -66,14 +66,14 @@ namespace PRIDEMEX.RH.asp
             if (multiplicador.ToString().Length == 1)
             {
                 string valorCPFDataHora = Convert.ToString(Convert.ToDecimal(txtCPF.Text.Replace(".", "").Replace("-", "")) * multiplicador + (Convert.ToDecimal(txtDataEmissao.Text.Replace("/", "") + txtHoraEmissao.Text.Replace(":", "")) * multiplicador));
-                string chaveEncriptada = valorCPFDataHora + clsFuncoes.DecryptChave(txtChaveValidacao.Text.Substring(16));
+                string chaveEncriptada = valorCPFDataHora + clsFuncoes.DecryptChave(txtChaveValidacao.Text.Substring(valorCPFDataHora.Length));
 
 
                 eveCADUSUARIOS evCliente = new eveCADUSUARIOS();
                 evCliente.pDC_CPF = txtCPF.Text.Replace(".", "").Replace("-", "");
                 evCliente.fSearch("PES_POR_CPF", true);
 
-                if (chaveEncriptada.Substring(0, 14) != txtChaveValidacao.Text.Substring(0, 14))
+                if (chaveEncriptada.Substring(0, valorCPFDataHora.Length) != txtChaveValidacao.Text.Substring(0, valorCPFDataHora.Length))
                 {
                     lblStatusValidacao.Text = "Os Dados informados não correspondem a um Informe de Rendimentos Válido.";
                     lblStatusValidacao.ForeColor = System.Drawing.Color.Red;
@@ -87,7 +87,7 @@ namespace PRIDEMEX.RH.asp
                     lblCPF.Text = evCliente.pDC_CPF;
                     lblNome.Text = evCliente.pDC_NOMECOMPLETO;
                     lblDataConsulta.Text = DateTime.Now.ToString();
-                    lblMesRef.Text = chaveEncriptada.Substring(14, 4);
+                    lblMesRef.Text = chaveEncriptada.Substring(valorCPFDataHora.Length + 2, 4);
 
 
                     dvMensagem.Visible = true;
@@ -117,14 +117,14 @@ namespace PRIDEMEX.RH.asp
             if (multiplicador.ToString().Length == 2)
             {
                 string valorCPFDataHora = Convert.ToString(Convert.ToDecimal(txtCPF.Text.Replace(".", "").Replace("-", "")) * multiplicador + (Convert.ToDecimal(txtDataEmissao.Text.Replace("/", "") + txtHoraEmissao.Text.Replace(":", "")) * multiplicador));
-                string chaveEncriptada = valorCPFDataHora + clsFuncoes.DecryptChave(txtChaveValidacao.Text.Substring(16));
+                string chaveEncriptada = valorCPFDataHora + clsFuncoes.DecryptChave(txtChaveValidacao.Text.Substring(valorCPFDataHora.Length));
 
 
                 eveCADUSUARIOS evCliente = new eveCADUSUARIOS();
                 evCliente.pDC_CPF = txtCPF.Text.Replace(".", "").Replace("-", "");
                 evCliente.fSearch("PES_POR_CPF", true);
 
-                if (chaveEncriptada.Substring(0, 15) != txtChaveValidacao.Text.Substring(0, 15))
+                if (chaveEncriptada.Substring(0, valorCPFDataHora.Length) != txtChaveValidacao.Text.Substring(0, valorCPFDataHora.Length))
                 {
                     lblStatusValidacao.Text = "Os Dados informados não correspondem a um Informe de Rendimentos Válido.";
                     lblStatusValidacao.ForeColor = System.Drawing.Color.Red;
@@ -138,7 +138,7 @@ namespace PRIDEMEX.RH.asp
                     lblCPF.Text = evCliente.pDC_CPF;
                     lblNome.Text = evCliente.pDC_NOMECOMPLETO;
                     lblDataConsulta.Text = DateTime.Now.ToString();
-                    lblMesRef.Text = chaveEncriptada.Substring(16, 4);
+                    lblMesRef.Text = chaveEncriptada.Substring(valorCPFDataHora.Length + 2, 4);
 
 
                     dvMensagem.Visible = true;
@@ -167,14 +167,14 @@ namespace PRIDEMEX.RH.asp
             if (multiplicador.ToString().Length == 3)
             {
                 string valorCPFDataHora = Convert.ToString(Convert.ToDecimal(txtCPF.Text.Replace(".", "").Replace("-", "")) * multiplicador + (Convert.ToDecimal(txtDataEmissao.Text.Replace("/", "") + txtHoraEmissao.Text.Replace(":", "")) * multiplicador));
-                string chaveEncriptada = valorCPFDataHora + clsFuncoes.DecryptChave(txtChaveValidacao.Text.Substring(16));
+                string chaveEncriptada = valorCPFDataHora + clsFuncoes.DecryptChave(txtChaveValidacao.Text.Substring(valorCPFDataHora.Length));
 
 
                 eveCADUSUARIOS evCliente = new eveCADUSUARIOS();
                 evCliente.pDC_CPF = txtCPF.Text.Replace(".", "").Replace("-", "");
                 evCliente.fSearch("PES_POR_CPF", true);
 
-                if (chaveEncriptada.Substring(0, 16) != txtChaveValidacao.Text.Substring(0, 16))
+                if (chaveEncriptada.Substring(0, valorCPFDataHora.Length) != txtChaveValidacao.Text.Substring(0, valorCPFDataHora.Length))
                 {
                     lblStatusValidacao.Text = "Os Dados informados não correspondem a um Informe de Rendimentos Válido.";
                     lblStatusValidacao.ForeColor = System.Drawing.Color.Red;
@@ -188,7 +188,7 @@ namespace PRIDEMEX.RH.asp
                     lblCPF.Text = evCliente.pDC_CPF;
                     lblNome.Text = evCliente.pDC_NOMECOMPLETO;
                     lblDataConsulta.Text = DateTime.Now.ToString();
-                    lblMesRef.Text = chaveEncriptada.Substring(18, 4);
+                    lblMesRef.Text = chaveEncriptada.Substring(valorCPFDataHora.Length + 2, 4);
 
 
                     dvMensagem.Visible = true;
@@ -197,7 +197,7 @@ namespace PRIDEMEX.RH.asp
                     lblStatusValidacao.ForeColor = System.Drawing.Color.Blue;
 
                     // Confere se ano está correto
-                    if ((Convert.ToInt32(lblMesRef.Text) < 2000) || (Convert.ToInt32(lblMesRef.Text) > 2030))
+                    if ((Convert.ToInt32(lblMesRef.Text) < 2000) || (Convert.ToInt32(lblMesRef.Text) > 2100))
                     {
                         lblStatusValidacao.Text = "Ocorreu falha ao validar o documento.";
                         lblCPF.Text = "";
@@ -217,14 +217,14 @@ namespace PRIDEMEX.RH.asp
             if (multiplicador.ToString().Length == 4)
             {
                 string valorCPFDataHora = Convert.ToString(Convert.ToDecimal(txtCPF.Text.Replace(".", "").Replace("-", "")) * multiplicador + (Convert.ToDecimal(txtDataEmissao.Text.Replace("/", "") + txtHoraEmissao.Text.Replace(":", "")) * multiplicador));
-                string chaveEncriptada = valorCPFDataHora + clsFuncoes.DecryptChave(txtChaveValidacao.Text.Substring(16));
+                string chaveEncriptada = valorCPFDataHora + clsFuncoes.DecryptChave(txtChaveValidacao.Text.Substring(valorCPFDataHora.Length));
 
 
                 eveCADUSUARIOS evCliente = new eveCADUSUARIOS();
                 evCliente.pDC_CPF = txtCPF.Text.Replace(".", "").Replace("-", "");
                 evCliente.fSearch("PES_POR_CPF", true);
 
-                if (chaveEncriptada.Substring(0, 17) != txtChaveValidacao.Text.Substring(0, 17))
+                if (chaveEncriptada.Substring(0, valorCPFDataHora.Length) != txtChaveValidacao.Text.Substring(0, valorCPFDataHora.Length))
                 {
                     lblStatusValidacao.Text = "Os Dados informados não correspondem a um Informe de Rendimentos Válido.";
                     lblStatusValidacao.ForeColor = System.Drawing.Color.Red;
@@ -238,7 +238,7 @@ namespace PRIDEMEX.RH.asp
                     lblCPF.Text = evCliente.pDC_CPF;
                     lblNome.Text = evCliente.pDC_NOMECOMPLETO;
                     lblDataConsulta.Text = DateTime.Now.ToString();
-                    lblMesRef.Text = chaveEncriptada.Substring(20, 4);
+                    lblMesRef.Text = chaveEncriptada.Substring(valorCPFDataHora.Length + 2, 4);
 
 
                     dvMensagem.Visible = true;
