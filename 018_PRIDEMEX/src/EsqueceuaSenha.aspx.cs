@@ -12,8 +12,8 @@ using System.Net.Mail;
 
 public partial class EsqueceuaSenha : System.Web.UI.Page
 {
-    Pridemex.RHWeb.Core.Error.ErrorTrap ET = new Pridemex.RHWeb.Core.Error.ErrorTrap(ConfigurationManager.AppSettings["PathErrorLog"].ToString());
-    SmtpSection smtpConfiguration = (SmtpSection)ConfigurationManager.GetSection("smtp");
+    PRIDEMEX.General.Error.ErrorTrap ET = new PRIDEMEX.General.Error.ErrorTrap(ConfigurationManager.AppSettings["PathErrorLog"].ToString());
+    SmtpSection smtpConfiguration = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
     clsXML classexml = clsXML.getInstance();
 
     protected void Page_Load(object sender, EventArgs e)
@@ -31,7 +31,7 @@ public partial class EsqueceuaSenha : System.Web.UI.Page
 
     protected bool fSendEmail()
     {
-        Pridemex.RHWeb.Core.Error.ErrorTrap ET = new Pridemex.RHWeb.Core.Error.ErrorTrap();
+        PRIDEMEX.General.Error.ErrorTrap ET = new PRIDEMEX.General.Error.ErrorTrap();
         global::asp.Event.eveCADUSUARIOS usuario = fgetFuncionarioBD(txtLogin.Text);
 
         ET.ErrTrap(new Exception("txtLogin: " + txtLogin.Text), "fSendEmail");
@@ -44,7 +44,7 @@ public partial class EsqueceuaSenha : System.Web.UI.Page
                 using (SmtpClient smtp = new SmtpClient())
                 {
                     MailMessage e = new MailMessage();
-                    MailAddress destinatario = new MailAddress(e.From.Address, "RHWEB");
+                    MailAddress destinatario = new MailAddress(smtpConfiguration.From, "RHWEB");
                     MailAddress from = new MailAddress(usuario.pDC_EMAIL, usuario.pDC_NOMECOMPLETO);
                     e = new MailMessage(destinatario, from);
                     e.Subject = "Pedido de Senha - RH WEB";

@@ -14,8 +14,7 @@ using System.IO;
 
 using asp.Event;
 using asp.Table;
-using PRIDEMEX.Validation;
-using Pridemex.RHWeb.Core.Error;
+using PRIDEMEX.General.Error;
 
 public partial class PrincipalHollerith : System.Web.UI.Page
 {
@@ -76,7 +75,7 @@ public partial class PrincipalHollerith : System.Web.UI.Page
             string[] vRefTemp2 = new string[fs.Length];
             while (e.MoveNext())
             {
-                vStrArquivos = vStrArquivos + e.Current.ToString() + "|";
+                vStrArquivos = vStrArquivos + ((FileInfo)e.Current).Name + "|";
             }
 
             if (vStrArquivos != "")
