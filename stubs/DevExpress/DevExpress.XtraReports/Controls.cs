@@ -150,6 +150,8 @@ namespace DevExpress.XtraReports.UI
     public class XRLabel : XRControl
     {
         public bool Multiline { get; set; }
+        /// <summary>Kept; a label prints in its set width.</summary>
+        public bool AutoWidth { get; set; }
         public XRSummary Summary { get; set; }
     }
 

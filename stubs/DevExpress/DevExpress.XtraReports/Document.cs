@@ -198,6 +198,7 @@ namespace DevExpress.XtraReports.UI
             {
                 case PageInfo.DateTime:
                     return string.Format(CultureInfo.CurrentCulture, pageInfo.Format ?? "{0}", DateTime.Now);
+                case PageInfo.Number:
                 case PageInfo.NumberOfTotal:
                     return string.Format(CultureInfo.CurrentCulture, pageInfo.Format ?? "{0} / {1}", pageIndex + 1, pageCount);
                 default:

@@ -23,6 +23,7 @@ namespace DevExpress.XtraPrinting
     {
         None,
         DateTime,
+        Number,
         NumberOfTotal
     }
 
