@@ -6,6 +6,8 @@
 #                                             sink, fastcgi-mono-server4 and nginx on 127.0.0.1, print the URL
 #   bash scripts/portal-site.sh layout DIR    only lay the built site out in DIR (markup at the URLs the
 #                                             code uses, bin/, App_Data, placeholder images)
+#   bash scripts/portal-site.sh serve DIR     start as above a site already laid out in DIR (no build, no layout;
+#                                             scripts/oldportal-site.sh serves the older portal this way)
 #   bash scripts/portal-site.sh stop          stop nginx, the fastcgi server and the SMTP sink
 #
 # Settings (environment): PORTAL_BIN (the built site's bin folder, 013_Pridemex/bin/Release), PORTAL_PORT (8080), PORTAL_FCGI_PORT (9000), PORTAL_SMTP_PORT (2525),
@@ -61,16 +63,18 @@ stop() {
 case "$ACTION" in
   layout) layout; exit 0 ;;
   stop) stop; say "stopped"; exit 0 ;;
-  start) ;;
-  *) echo "usage: $0 [start [DIR]|layout DIR|stop]" >&2; exit 2 ;;
+  start|serve) ;;
+  *) echo "usage: $0 [start [DIR]|serve DIR|layout DIR|stop]" >&2; exit 2 ;;
 esac
 
 if ! dpkg -s mono-complete mono-fastcgi-server4 nginx >/dev/null 2>&1; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete mono-fastcgi-server4 nginx >/dev/null
 fi
-dotnet build "$ROOT/013_Pridemex/Pridemex.PortalTransparencia.Web.csproj" -c Release -v q -nologo
-layout
+if [ "$ACTION" = start ]; then
+  dotnet build "$ROOT/013_Pridemex/Pridemex.PortalTransparencia.Web.csproj" -c Release -v q -nologo
+  layout
+fi
 bash "$ROOT/stubs/SqlServer/setup.sh"
 stop
 mkdir -p "$STATE"

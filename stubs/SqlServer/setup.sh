@@ -17,6 +17,10 @@
 #   STANDIN_ERP_DBS     ERP databases (Contabilidade Contabilidade<last year> Contabilidade<this year> Folha Compras)
 #                       - each gets sql/erp-tables.sql (empty tables) and sql/erp-procs.sql
 #   STANDIN_PG_PORT / STANDIN_PG_USER / STANDIN_PG_PASSWORD   PostgreSQL role the stand-in uses (5432 / tds_standin)
+#   STANDIN_OLDPORTAL_DB      older portal database (PortalTransparenciaTrans) - gets db/PortalTransparenciaTrans.sql
+#   STANDIN_OLDPORTAL_ERP_DBS its accounting databases (Contabilidade2013 Contabilidade2025 Contabilidade2026, the
+#                       years of its Web.config), added to the ERP databases; every ERP database also gets
+#                       sql/erp-tables-oldportal.sql and sql/erp-procs-oldportal.sql
 #   STANDIN_VERBOSE=1   log every statement and its translation
 set -euo pipefail
 
@@ -31,6 +35,8 @@ PG_PASSWORD="${STANDIN_PG_PASSWORD:-tds_standin}"
 PORTAL_DB="${STANDIN_PORTAL_DB:-PortalTransparencia}"
 YEAR="$(date +%Y)"
 ERP_DBS="${STANDIN_ERP_DBS:-Contabilidade Contabilidade$((YEAR - 1)) Contabilidade$YEAR Folha Compras}"
+OLDPORTAL_DB="${STANDIN_OLDPORTAL_DB:-PortalTransparenciaTrans}"
+ERP_DBS="$(echo $ERP_DBS ${STANDIN_OLDPORTAL_ERP_DBS:-Contabilidade2013 Contabilidade2025 Contabilidade2026} | tr ' ' '\n' | awk '!seen[$0]++' | tr '\n' ' ')"
 PIDFILE="$STATE/standin.pid"
 LOG="$STATE/standin.log"
 DLL="$STATE/bin/SqlServerStandIn.dll"
@@ -98,18 +104,21 @@ fi
 
 # --- databases ---
 run() { dotnet "$DLL" "$@"; }
-ALL_DBS="master $PORTAL_DB $ERP_DBS"
+ALL_DBS="master $PORTAL_DB $OLDPORTAL_DB $ERP_DBS"
 if [ "$ACTION" = fresh ]; then
   stop
-  for db in $PORTAL_DB $ERP_DBS; do
+  for db in $PORTAL_DB $OLDPORTAL_DB $ERP_DBS; do
     runuser -u postgres -- dropdb -p "$PG_PORT" --if-exists --force "$(echo "$db" | tr '[:upper:]' '[:lower:]')"
   done
 fi
 run --create-db "$(echo $ALL_DBS | tr ' ' ',')" 2>>"$LOG"
 run --run-script "$ROOT/db/PortalTransparencia.sql" --database "$PORTAL_DB"
+run --run-script "$ROOT/db/PortalTransparenciaTrans.sql" --database "$OLDPORTAL_DB"
 for db in $ERP_DBS; do
   run --run-script "$HERE/sql/erp-tables.sql" --database "$db"
   run --run-pg "$HERE/sql/erp-procs.sql" --database "$db"
+  run --run-script "$HERE/sql/erp-tables-oldportal.sql" --database "$db"
+  run --run-pg "$HERE/sql/erp-procs-oldportal.sql" --database "$db"
 done
 
 # --- start ---

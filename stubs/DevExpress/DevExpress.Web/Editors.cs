@@ -207,8 +207,10 @@ namespace DevExpress.Web.ASPxEditors
 
     /// <summary>
     /// Base of the editors that post a value: post-data loading, ValueChanged, AutoPostBack,
-    /// required-field validation through Page.Validate(group), invalid/disabled styles.
+    /// required-field validation through Page.Validate(group), invalid/disabled styles. A page's own
+    /// validators (RequiredFieldValidator) read Value.
     /// </summary>
+    [ValidationProperty("Value")]
     public abstract class ASPxEdit : ASPxEditBase, IPostBackDataHandler
     {
         private ValidationSettings _validationSettings;
