@@ -30,8 +30,8 @@ namespace PortalTransparencia
                 year = Convert.ToString(DateTime.Now.Year);
             }
 
-            ListarResultados();
             verificaEntidadePrincipal();
+            ListarResultados();
         }
 
         private void verificaEntidadePrincipal()
@@ -47,14 +47,14 @@ namespace PortalTransparencia
             (WebConfigurationManager.ConnectionStrings["sql" + year].ConnectionString);
             sqlcon.Open();
 
-            string sqlstr = "select * from CONTEntidades";
+            string sqlstr = "select * from CONTEntidades where fl_EntidadePrincipal=1";
             sqlcom = new SqlCommand(sqlstr);
             sqlcom.Connection = sqlcon;
             sqlread = sqlcom.ExecuteReader();
-            // Every row overwrites Entidade, so the last row read is the one that counts.
+            // If several rows are flagged as main, the last one read wins.
             while (sqlread.Read())
             {
-                Entidade = Convert.ToInt32(sqlread["fl_EntidadePrincipal"]);
+                Entidade = Convert.ToInt32(sqlread["cd_Entidade"]);
             }
             sqlread.Close();
             sqlcon.Close();

@@ -486,10 +486,12 @@ namespace DevExpress.Web.ASPxClasses
 
         private static object Normalize(object value) { return value == DBNull.Value ? null : value; }
 
-        /// <summary>Turns a data source (IListSource, IEnumerable) into a list of items.</summary>
+        /// <summary>Turns a data source (a DataSet's first table, IListSource, IEnumerable) into a list of items.</summary>
         public static List<object> ToList(object dataSource)
         {
             var result = new List<object>();
+            var set = dataSource as System.Data.DataSet;
+            if (set != null) dataSource = set.Tables.Count > 0 ? set.Tables[0] : null;
             if (dataSource == null) return result;
             var listSource = dataSource as IListSource;
             if (listSource != null) dataSource = listSource.GetList();

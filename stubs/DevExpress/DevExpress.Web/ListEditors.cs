@@ -226,7 +226,8 @@ namespace DevExpress.Web.ASPxEditors
             }
         }
 
-        /// <summary>The selected item's value, typed by ValueType; a value with no item stays pending.</summary>
+        /// <summary>The selected item's value, typed by ValueType; a value with no item stays pending
+        /// (an empty text is no value: null).</summary>
         public override object Value
         {
             get
@@ -240,7 +241,7 @@ namespace DevExpress.Web.ASPxEditors
                 var converted = ConvertValue(value);
                 var item = converted == null ? null : _items.FindByValue(converted);
                 SelectedIndex = item == null ? -1 : _items.IndexOf(item);
-                if (item == null) ViewState["PV"] = DataItemHelper.Storable(converted);
+                if (item == null) ViewState["PV"] = "".Equals(converted) ? null : DataItemHelper.Storable(converted);
             }
         }
 
