@@ -6,7 +6,7 @@
             <dx:GridViewDataDateColumn FieldName="dt_Documento" Caption="Data" />
             <dx:GridViewDataTextColumn FieldName="im_Documento" Caption="Arquivo">
                 <DataItemTemplate>
-                    <asp:HyperLink runat="server" NavigateUrl='<%# "~/Admin/PDF/" + Eval("im_Documento") %>' Text='<%# Eval("im_Documento") %>' Target="_blank" />
+                    <asp:HyperLink runat="server" NavigateUrl='<%# "~/Admin/PDF/" + DataBinder.Eval(Container, "DataItem.im_Documento") %>' Text='<%# DataBinder.Eval(Container, "DataItem.im_Documento") %>' Target="_blank" />
                 </DataItemTemplate>
             </dx:GridViewDataTextColumn>
         </Columns>

@@ -798,7 +798,7 @@ namespace WebSite
                 Session.Add("tipoDown", this.ddlTipoDocumento.Value);
                 Session.Add("ExercicioDown", this.ddlExercicioTipo.Value);
                 mesO = Convert.ToString(this.ddlMesTipo.Value);
-                var verificaDia = this.verificaDia(mesO);
+                var verificaDia = this.verificaDia(Convert.ToString(this.convertMesInt(mesO)));
                 Session.Add("mesDown", verificaDia);
                 Session.Add("diaDown", this.ddlDiaTipo.Value);
                 Response.Redirect("~/Download.aspx");
@@ -983,7 +983,7 @@ namespace WebSite
                 // The year is wrapped in % signs. For example, "2015" becomes "%2015%", which
                 // matches any date text containing 2015.
                 myCommand.Parameters.Add(new SqlParameter("@data", SqlDbType.NVarChar, 250)).Value = "%" + dataO + "%";
-                myCommand.Parameters.Add(new SqlParameter("@idTipo", SqlDbType.Int, 11, "id_DocumentoTipo")).Value = tipoT;
+                myCommand.Parameters.Add(new SqlParameter("@idTipo", SqlDbType.Int, 11, "id_DocumentoTipo")).Value = this.ddlTipoDocumento.Value;
                 List<string> meses = new List<string>();
                 myReader = myCommand.ExecuteReader();
                 while (myReader.Read())
@@ -1029,7 +1029,7 @@ namespace WebSite
                 // Year and padded month are joined with a dash. For example, 2015 and "03" give
                 // "%2015-03%", which assumes a year-month-day text layout for dt_documento.
                 myCommand.Parameters.Add(new SqlParameter("@data", SqlDbType.NVarChar, 250)).Value = "%" + Convert.ToString(this.ddlExercicioTipo.Value) + '-' + dataO + "%";
-                myCommand.Parameters.Add(new SqlParameter("@idTipo", SqlDbType.Int, 11, "id_DocumentoTipo")).Value = tipoT;
+                myCommand.Parameters.Add(new SqlParameter("@idTipo", SqlDbType.Int, 11, "id_DocumentoTipo")).Value = this.ddlTipoDocumento.Value;
                 List<int> dias = new List<int>();
                 myReader = myCommand.ExecuteReader();
                 while (myReader.Read())

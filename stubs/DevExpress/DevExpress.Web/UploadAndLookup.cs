@@ -137,6 +137,13 @@ namespace DevExpress.Web.ASPxUploadControl
         protected override string ClientTypeName { get { return "UploadControl"; } }
         protected override HtmlTextWriterTag TagKey { get { return HtmlTextWriterTag.Span; } }
 
+        /// <summary>A posted file is no form field: the control asks for its post data itself.</summary>
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+            if (Page != null) Page.RegisterRequiresPostBack(this);
+        }
+
         protected override void OnPreRender(EventArgs e)
         {
             base.OnPreRender(e);

@@ -98,6 +98,15 @@ BEGIN
   END LOOP;
 END $$;
 
+-- date LIKE pattern (T-SQL converts a date to its yyyy-mm-dd text, as PostgreSQL does)
+CREATE OR REPLACE FUNCTION tsql_like_date(date, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT CAST($1 AS text) LIKE $2';
+DO $$
+BEGIN
+  IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '~~' AND oprleft = 'date'::regtype AND oprright = 'text'::regtype) THEN
+    CREATE OPERATOR ~~ (LEFTARG = date, RIGHTARG = text, FUNCTION = tsql_like_date);
+  END IF;
+END $$;
+
 -- T-SQL functions the code uses
 CREATE OR REPLACE FUNCTION len(text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT length(rtrim($1))';
 CREATE OR REPLACE FUNCTION datalength(text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT octet_length($1)';

@@ -4,7 +4,7 @@
         <asp:View ID="viewGrid" runat="server">
             <h2>Documento</h2>
             Código <dx:ASPxTextBox ID="txtCodigo" runat="server" ReadOnly="true" />
-            Tipo <dx:ASPxComboBox ID="ddlTipoDocumento" runat="server" TextField="ds_DocumentoTipo" ValueField="id_DocumentoTipo" OnSelectedIndexChanged="ddlTipoDocumento_OnSelectedIndexChanged" />
+            Tipo <dx:ASPxComboBox ID="ddlTipoDocumento" runat="server" TextField="ds_DocumentoTipo" ValueField="id_DocumentoTipo" ValueType="System.Int32" OnSelectedIndexChanged="ddlTipoDocumento_OnSelectedIndexChanged" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="ddlTipoDocumento" ErrorMessage="Informe o tipo" Text="*" EnableClientScript="false" />
             Documento <dx:ASPxTextBox ID="txtNmDoc" runat="server" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtNmDoc" ErrorMessage="Informe o documento" Text="*" EnableClientScript="false" />
