@@ -34,6 +34,9 @@ layout() {
   # the masters' logo links to \default.aspx: the home page under that name too
   cp "$SITE/Default.aspx" "$SITE/default.aspx"
   cp "$bin"/*.dll "$SITE/bin/"
+  # the Account pages' membership store (Mono's SQLite provider)
+  python3 -c 'import sqlite3, sys; sqlite3.connect(sys.argv[2]).executescript(open(sys.argv[1]).read())' \
+    "$ROOT/db/OldPortalMembership.sqlite.sql" "$SITE/App_Data/aspnetdb.sqlite"
   # placeholder images the code names (a 1x1 PNG)
   for img in img/logo_prefeitura.jpg param/Imagens/Brasao.gif UI/Img/success.png UI/Img/alert.png UI/Img/info.png UI/Img/error.png; do
     echo 'iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAQAAAC1HAwCAAAAC0lEQVR42mNkYAAAAAYAAjCB0C8AAAAASUVORK5CYII=' | base64 -d > "$SITE/$img"

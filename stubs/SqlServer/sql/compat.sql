@@ -107,6 +107,17 @@ BEGIN
   END IF;
 END $$;
 
+-- T-SQL converts a string to a number on assignment (INSERT/UPDATE of an nvarchar parameter into an int column)
+DO $$
+DECLARE n text;
+BEGIN
+  FOREACH n IN ARRAY ARRAY['smallint', 'integer', 'bigint', 'numeric'] LOOP
+    IF NOT EXISTS (SELECT 1 FROM pg_cast WHERE castsource = 'citext'::regtype AND casttarget = n::regtype) THEN
+      EXECUTE format('CREATE CAST (citext AS %s) WITH INOUT AS ASSIGNMENT', n);
+    END IF;
+  END LOOP;
+END $$;
+
 -- T-SQL functions the code uses
 CREATE OR REPLACE FUNCTION len(text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT length(rtrim($1))';
 CREATE OR REPLACE FUNCTION datalength(text) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT octet_length($1)';
