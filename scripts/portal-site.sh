@@ -7,7 +7,7 @@
 #   bash scripts/portal-site.sh layout DIR    only lay the built site out in DIR (markup at the URLs the
 #                                             code uses, bin/, App_Data, placeholder images)
 #   bash scripts/portal-site.sh serve DIR     only serve a laid-out site from DIR (SMTP sink, fastcgi, nginx;
-#                                             scripts/hr-site.sh serves the HR site through it)
+#                                             scripts/hr-site.sh and oldportal-site.sh serve their sites so)
 #   bash scripts/portal-site.sh stop          stop nginx, the fastcgi server and the SMTP sink
 #
 # Settings (environment): PORTAL_BIN (the built site's bin folder, 013_Pridemex/bin/Release), PORTAL_PORT (8080), PORTAL_FCGI_PORT (9000), PORTAL_SMTP_PORT (2525),
