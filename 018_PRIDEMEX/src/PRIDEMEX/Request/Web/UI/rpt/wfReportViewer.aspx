@@ -1,5 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPages/DefaultReport.Master" Inherits="Pridemex.Request.Web.UI.rpt.wfReportViewer" %>
-<%@ Register TagPrefix="dxxr" Namespace="DevExpress.XtraReports.Web" Assembly="DevExpress.Web" %>
+<%@ Register TagPrefix="dxxr" Namespace="DevExpress.XtraReports.Web" Assembly="DevExpress.XtraReports" %>
 <asp:Content ContentPlaceHolderID="ConteudoReport" runat="server">
     <dxxr:ReportToolbar ID="rtMain" runat="server" ReportViewerID="rvMain" />
     <dxxr:ReportViewer ID="rvMain" runat="server" OnCacheReportDocument="rvMain_CacheReportDocument" />
