@@ -657,7 +657,7 @@ namespace PRIDEMEX.General.Library
 
                 if (mostrarAviso && pEmailAdministrador != "")
                 {
-                    PRIDEMEX.Framework.Email.ClsEmail clsEmail = new PRIDEMEX.Framework.Email.ClsEmail();
+                    PRIDEMEX.Framework.General.Library.SendMail clsEmail = new PRIDEMEX.Framework.General.Library.SendMail();
                     if (!clsEmail.EnviaEmail("donotreply@fornecedor.example",
                                         pEmailAdministrador,
                                         "Comunicado PRIDEMEX - Vencimento de Parâmetro dos Sistemas WEB",
@@ -770,7 +770,7 @@ namespace PRIDEMEX.General.Library
             }
             catch (Exception ex)
             {
-                Framework.Log.ClsLog.GravaLog("Erro em ClsParametro() - Gravação do parâmetro.", ex);
+                Framework.General.Library.Log.GravarLog("Erro em ClsParametro() - Gravação do parâmetro.", ex);
                 return false;
             }
         }
