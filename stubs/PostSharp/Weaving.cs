@@ -1,11 +1,13 @@
 // Stand-in replacement for the PostSharp aspect framework: the weaving glue. AspectInjector
 // wraps every method that carries an OnMethodBoundaryAspect or OnExceptionAspect (directly or
 // through its class) in MethodAspectRunner.Around, and every property getter and setter that
-// carries a LocationInterceptionAspect in LocationAspectRunner. The runners order the aspects
-// found on the member and nest them, outer first. AspectInjector builds the trigger attributes
-// anew at every call, so one aspect instance serves exactly one call.
-// Not covered: fields (accepted by the compiler, never intercepted), members of structs
-// (AspectInjector's Around code for them is rejected at run time), indexers (run unchanged);
+// carries a LocationInterceptionAspect (on the property, on its class or on the accessor itself)
+// in LocationAspectRunner. A field that carries one is made a property by the stand-in's own
+// build step first (Weaver/Program.cs). The runners order the aspects found on the member and
+// nest them, outer first. AspectInjector builds the trigger attributes anew at every call, so one
+// aspect instance serves exactly one call.
+// Not covered: fields through their class's aspect (only the class's properties), members of
+// structs (AspectInjector's Around code for them is rejected at run time), indexers (run unchanged);
 // async methods and iterators are wrapped like plain methods (the hooks see the returned Task or
 // enumerable, not the awaited or enumerated body).
 using System;
@@ -138,7 +140,7 @@ namespace PostSharp
             [Argument(Source.Target)] Func<object[], object> target,
             [Argument(Source.Arguments)] object[] arguments)
         {
-            LocationChain chain = LocationChain.Create(triggers, instance, method, target, arguments, false);
+            LocationChain chain = LocationChain.Create(LocationChain.WithAccessorAspects(triggers, method), instance, method, target, arguments, false);
             if (chain == null)
                 return target(arguments);
             return LocationChain.DefaultIfNull(chain.GetValue(chain.StartIndex), chain.Location.LocationType);
@@ -152,11 +154,32 @@ namespace PostSharp
             [Argument(Source.Target)] Func<object[], object> target,
             [Argument(Source.Arguments)] object[] arguments)
         {
-            LocationChain chain = LocationChain.Create(triggers, instance, method, target, arguments, true);
+            LocationChain chain = LocationChain.Create(LocationChain.WithAccessorAspects(triggers, method), instance, method, target, arguments, true);
             if (chain == null)
                 return target(arguments);
             chain.SetValue(chain.StartIndex, arguments[0]);
             return null;
+        }
+
+        /// <summary>
+        /// An aspect put on a get or set accessor itself comes here, as a method's. When the
+        /// property or its class carries aspects too, AroundGet/AroundSet (woven outside this)
+        /// already ran the accessor's aspects with theirs.
+        /// </summary>
+        [Advice(Kind.Around, Targets = Target.Method)]
+        public object AroundAccessor(
+            [Argument(Source.Triggers)] Attribute[] triggers,
+            [Argument(Source.Instance)] object instance,
+            [Argument(Source.Metadata)] MethodBase method,
+            [Argument(Source.Target)] Func<object[], object> target,
+            [Argument(Source.Arguments)] object[] arguments)
+        {
+            bool isSetter = method.Name.StartsWith("set_", StringComparison.Ordinal);
+            if (!method.IsSpecialName || LocationChain.HasOuterAspects(method, instance))
+                return target(arguments);
+            // the accessor's aspects are added back from its own attributes
+            var none = new Attribute[0];
+            return isSetter ? AroundSet(none, instance, method, target, arguments) : AroundGet(none, instance, method, target, arguments);
         }
     }
 
@@ -214,6 +237,26 @@ namespace PostSharp
                 chain.StartIndex = reentry.Index;
             }
             return chain;
+        }
+
+        /// <summary>
+        /// The aspects of the property (and its class) with those put on the accessor itself.
+        /// </summary>
+        public static Attribute[] WithAccessorAspects(Attribute[] triggers, MethodBase accessor)
+        {
+            return triggers.Concat(accessor.GetCustomAttributes(typeof(LocationInterceptionAspect), false).Cast<Attribute>()).ToArray();
+        }
+
+        /// <summary>
+        /// Whether the accessor's property or its class carries location aspects.
+        /// </summary>
+        public static bool HasOuterAspects(MethodBase accessor, object instance)
+        {
+            Type owner = OpenGeneric.Owner(accessor, instance);
+            LocationInfo location = Locations.GetOrAdd(Tuple.Create(accessor.MethodHandle, owner.TypeHandle), key => FindLocation(accessor, owner));
+            return location == null
+                || location.PropertyInfo.IsDefined(typeof(LocationInterceptionAspect), false)
+                || location.DeclaringType.IsDefined(typeof(LocationInterceptionAspect), false);
         }
 
         public object GetValue(int index)
