@@ -24,12 +24,13 @@ namespace Pridemex.Foundation.Web
 
         /// <summary>
         /// Callbacks are kept across postbacks, keyed by the command name that the dialog reports
-        /// back when the user answers.
+        /// back when the user answers. They are bound to the page, which cannot be serialized, so
+        /// they live in the session (per page type) rather than in ViewState.
         /// </summary>
-        [Persist, CheckNull()]
+        [Persist(EnumLocation.Session), CheckNull()]
         protected Dictionary<string, Action> MessageActions { get; set; }
 
-        [Persist, CheckNull()]
+        [Persist(EnumLocation.Session), CheckNull()]
         protected Dictionary<string, MessageCommandEventHandler> MessageEvents { get; set; }
         #endregion
 
