@@ -108,8 +108,9 @@ namespace PostSharp.Aspects
     }
 
     /// <summary>
-    /// Intercepts a property's get and set. On a class it applies to the class's properties.
-    /// Fields are accepted by the compiler but not intercepted.
+    /// Intercepts a property's get and set; put on a get or set accessor, that accessor only. On a
+    /// field, the field's reads and writes (the build step makes it a property). On a class it
+    /// applies to the class's properties.
     /// </summary>
     [Injection(typeof(LocationAspectRunner), Inherited = true)]
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = true)]
