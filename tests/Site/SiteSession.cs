@@ -44,9 +44,18 @@ namespace Pridemex.Tests.Site
                     form[name] = values[id];
                 }
             }
+            // a list posts its selected option, as a browser does
+            foreach (Match select in Regex.Matches(page.Body, "<select[^>]*>.*?</select>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+            {
+                var name = Attribute(select.Value, "name");
+                var selected = Regex.Match(select.Value, "<option[^>]*selected[^>]*>", RegexOptions.IgnoreCase);
+                var id = values.Keys.FirstOrDefault(x => name.EndsWith(x));
+                form[name] = id != null ? values[id] : selected.Success ? Attribute(selected.Value, "value") : "";
+            }
             // the page's buttons post back through __doPostBack with their name as the event target
+            // (a control without a button of that name, such as a grid, is named in full)
             var submit = Regex.Matches(page.Body, "<(button|input)[^>]*>", RegexOptions.IgnoreCase).Cast<Match>()
-                .Select(x => Attribute(x.Value, "name")).First(x => x != null && x.EndsWith(button));
+                .Select(x => Attribute(x.Value, "name")).FirstOrDefault(x => x != null && x.EndsWith(button)) ?? button;
             form["__EVENTTARGET"] = submit;
             return Keep(_site.Send(path, null, form, Cookies()));
         }
