@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
+using Pridemex.PortalTransparencia.Entities;
+using Pridemex.PortalTransparencia.Web;
 using Xunit;
 
 namespace Pridemex.Tests.Site
@@ -51,15 +54,44 @@ namespace Pridemex.Tests.Site
         }
 
         /// <summary>
-        /// Deletes the grid row that shows the name (the grid sorted by that column) and confirms.
+        /// The visible index of the grid row that shows the text.
         /// </summary>
-        private static SiteResponse ExcluirConfirmando(SiteSession visitor, string pagina, string grade, int coluna, string nome)
+        private static string Linha(string body, string texto)
         {
-            var page = Ordenada(visitor, pagina, grade, coluna);
-            var linha = Regex.Match(page.Body, "DELETEROW\\|(\\d+)[^<]*</a> </td>(<td>[^<]*</td>)*<td>" + nome + "<").Groups[1].Value;
-            page = visitor.Post(pagina, page, Argumento("DELETEROW|" + linha), Grade + grade);
-            Assert.Contains("btnMsgConfirm", page.Body);
+            return Regex.Match(body, "data-vi=\"(\\d+)\">(?:(?!</tr>).)*?>" + Regex.Escape(texto) + "<", RegexOptions.Singleline).Groups[1].Value;
+        }
+
+        /// <summary>
+        /// Picks the option of a list (an auto-postback list posts back on its own).
+        /// </summary>
+        private static SiteResponse Escolher(SiteSession visitor, string pagina, SiteResponse page, string lista, string valor)
+        {
+            var opcao = Regex.Match(page.Body, "\\$" + lista + "\"(?:(?!</select>).)*?<option value=\"(\\d+)\" data-v=\"" + valor + "\"", RegexOptions.Singleline).Groups[1].Value;
+            return visitor.Post(pagina, page, new Dictionary<string, string> { { lista, opcao } }, Grade + lista);
+        }
+
+        /// <summary>
+        /// Runs the grid command on the row that shows the text, and confirms the prompt it opens.
+        /// </summary>
+        private static SiteResponse Confirmar(SiteSession visitor, string pagina, SiteResponse page, string grade, string comando, string texto)
+        {
+            page = visitor.Post(pagina, page, Argumento(comando + Linha(page.Body, texto)), Grade + grade);
+            Assert.Contains("name=\"ctl00$msdDialog$ppuMessage\" value=\"1\"", page.Body);
+            Assert.StartsWith("Confirma", Mensagem(page));
             return visitor.Post(pagina, page, new Dictionary<string, string>(), "btnMsgConfirm");
+        }
+
+        /// <summary>
+        /// The text of the message dialog.
+        /// </summary>
+        private static string Mensagem(SiteResponse page)
+        {
+            return System.Net.WebUtility.HtmlDecode(Regex.Match(page.Body, "<span id=\"ctl00_msdDialog_lblMessage\">(.*?)</span>", RegexOptions.Singleline).Groups[1].Value);
+        }
+
+        private static string NoSite(string metodo)
+        {
+            return SiteHost.Current.Run(typeof(AspectJobsTests).FullName, metodo);
         }
 
         [Fact]
@@ -71,13 +103,166 @@ namespace Pridemex.Tests.Site
                 var nome = "0 tipo aspecto " + Guid.NewGuid().ToString("N");
                 visitor.Post(pagina, visitor.Get(pagina), new Dictionary<string, string> { { "txtTipoArquivo", nome } }, "btnSalvarTipoArquivo");
 
-                var page = ExcluirConfirmando(visitor, pagina, "grvTipoArquivo", 2, nome);
+                var page = Confirmar(visitor, pagina, Ordenada(visitor, pagina, "grvTipoArquivo", 2), "grvTipoArquivo", "DELETEROW|", nome);
 
                 Assert.Equal(200, page.Status);
                 Assert.DoesNotContain(nome, Ordenada(visitor, pagina, "grvTipoArquivo", 2).Body);
             });
         }
     
+        /// <summary>
+        /// A file type of the screen "Outras Informações" (made once).
+        /// </summary>
+        private static TipoArquivo TipoDeArquivo(string nome)
+        {
+            var tipos = FacadeFactory.Current.GetTipoArquivo();
+            var tipo = tipos.ListarPorTela((int)EnumTela.OutrasInformacoes).FirstOrDefault(x => x.DesTipoArquivo == nome);
+            if (tipo == null)
+            {
+                tipo = new TipoArquivo { DesTipoArquivo = nome, IdTela = (int)EnumTela.OutrasInformacoes };
+                tipos.Salvar(tipo);
+            }
+            return tipo;
+        }
+
+        public static int TipoInSite()
+        {
+            return TipoDeArquivo("0 tipo aspecto cadastro").Id;
+        }
+
+        /// <summary>
+        /// A file of a type of its own with one uploaded item: "type id|file id|item name".
+        /// </summary>
+        public static string ArquivoComItemInSite()
+        {
+            var tipo = TipoDeArquivo("0 tipo aspecto itens");
+            var arquivos = FacadeFactory.Current.GetArquivo();
+            var arquivo = new Arquivo { DesArquivo = "0 arquivo aspecto " + Guid.NewGuid().ToString("N"), IdTipoArquivo = tipo.Id, IsExibir = true };
+            arquivos.Salvar(arquivo);
+            var item = new ArquivoItem { IdArquivo = arquivo.Id, NomArquivoItem = System.Web.HttpRuntime.AppDomainAppPath + "Arquivos/item-" + Guid.NewGuid().ToString("N") + ".txt" };
+            arquivos.SalvarItem(item, new MemoryStream(new byte[] { 65 }));
+            Assert.True(arquivos.Resultado.IsSucesso, arquivos.Resultado.GetMensagem());
+            return tipo.Id + "|" + arquivo.Id + "|" + item.NomArquivoItem;
+        }
+
+        [Fact]
+        public void ArquivoDeleteRunsOnConfirm()
+        {
+            ComoAdministrador(visitor =>
+            {
+                const string pagina = "Pages/wfArquivo.aspx";
+                var tipo = NoSite(nameof(TipoInSite));
+                var nome = "0 arquivo aspecto " + Guid.NewGuid().ToString("N");
+                var page = Escolher(visitor, pagina, visitor.Get(pagina), "cbxTela", ((int)EnumTela.OutrasInformacoes).ToString());
+                page = Escolher(visitor, pagina, page, "cbxTipoArquivo", tipo);
+                page = visitor.Post(pagina, page, new Dictionary<string, string> { { "txtArquivo", nome } }, "btnSalvarArquivo");
+                Assert.True(page.Body.Contains(nome), Mensagem(page));
+
+                page = Confirmar(visitor, pagina, page, "grvArquivo", "DELETEROW|", nome);
+
+                Assert.Equal(200, page.Status);
+                Assert.DoesNotContain(nome, page.Body);
+            });
+        }
+
+        [Fact]
+        public void UploadArquivoItemDeleteRunsOnConfirm()
+        {
+            ComoAdministrador(visitor =>
+            {
+                const string pagina = "Pages/wfUploadArquivo.aspx";
+                var ids = NoSite(nameof(ArquivoComItemInSite)).Split('|');
+                Func<SiteResponse> itens = () =>
+                {
+                    var lista = Escolher(visitor, pagina, visitor.Get(pagina), "cbxTela", ((int)EnumTela.OutrasInformacoes).ToString());
+                    lista = Escolher(visitor, pagina, lista, "cbxTipoArquivo", ids[0]);
+                    return Escolher(visitor, pagina, lista, "cbxArquivo", ids[1]);
+                };
+                var page = itens();
+                Assert.Contains(ids[2], page.Body);
+
+                page = Confirmar(visitor, pagina, page, "grvArquivo", "CUSTOMBUTTON|EXCLUIR|", ids[2]);
+
+                Assert.Equal(200, page.Status);
+                Assert.DoesNotContain(ids[2], itens().Body);
+            });
+        }
+
+        [Fact]
+        public void EdicaoTextoPutsBackTheStandardTextOnConfirm()
+        {
+            ComoAdministrador(visitor =>
+            {
+                const string pagina = "Pages/wfEdicaoTexto.aspx";
+                var page = visitor.Post(pagina, visitor.Get(pagina), new Dictionary<string, string>(), "btnPadraoApresentacao");
+                Assert.Contains("name=\"ctl00$msdDialog$ppuMessage\" value=\"1\"", page.Body);
+
+                page = visitor.Post(pagina, page, new Dictionary<string, string>(), "btnMsgConfirm");
+
+                Assert.Equal(200, page.Status);
+                Assert.Contains("Com objetivo de demonstrar", page.Body);
+            });
+        }
+
+        public static string GrupoInSite()
+        {
+            var grupo = new Pridemex.Domain.Entities.GrupoUsuario { Nome = "0 grupo aspecto " + Guid.NewGuid().ToString("N"), Descricao = "aspecto", Email = "grupo@localhost", IsAtivo = true };
+            var facade = Pridemex.Domain.Facade.DomainFactory.Current.GetUsuario();
+            facade.SalvarGrupo(grupo);
+            Assert.True(facade.Resultado.IsSucesso, facade.Resultado.GetMensagem());
+            return grupo.Nome;
+        }
+
+        [Fact]
+        public void UserGroupDeleteRunsOnConfirm()
+        {
+            ComoAdministrador(visitor =>
+            {
+                const string pagina = "Shared/Identity/wfUserGroup.aspx";
+                var nome = NoSite(nameof(GrupoInSite));
+
+                var page = Confirmar(visitor, pagina, Ordenada(visitor, pagina, "grvConsulta", 2), "grvConsulta", "DELETEROW|", nome);
+
+                Assert.Equal(200, page.Status);
+                Assert.DoesNotContain(nome, Ordenada(visitor, pagina, "grvConsulta", 2).Body);
+            });
+        }
+
+        /// <summary>
+        /// A user with a recovery key, as the mailed link carries them: "id|key".
+        /// </summary>
+        public static string RecuperacaoInSite()
+        {
+            var facade = Pridemex.Domain.Facade.DomainFactory.Current.GetUsuario();
+            if (facade.Obter("teste.recupera").Id == 0)
+            {
+                facade.Salvar(new Pridemex.Domain.Entities.Usuario { Login = "teste.recupera", Senha = "senha123", ConfirmaSenha = "senha123", Nome = "Teste", Sobrenome = "Recupera", Email = "teste.recupera@localhost" });
+            }
+            var id = facade.Obter("teste.recupera").Id;
+            return id + "|" + facade.GerarChaveRecuperacaoSenha(id);
+        }
+
+        [Fact]
+        public void RecoverPasswordLinkSavesTheNewPassword()
+        {
+            ComoAdministrador(_ =>
+            {
+                var link = NoSite(nameof(RecuperacaoInSite)).Split('|');
+                var senha = "Nova" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                var visitor = new SiteSession(SiteHost.Current);
+                const string pagina = "Shared/Identity/wfRecoverPassword.aspx";
+                var page = visitor.Get(pagina, "uid=" + link[0] + "&token=" + Uri.EscapeDataString(link[1]));
+                page = visitor.Post(pagina, page, new Dictionary<string, string> { { "txtNovaSenha", senha }, { "txtConfirmarSenha", senha } }, "btnSalvar");
+                Assert.Equal(200, page.Status);
+                Assert.Contains("Operação realizada com sucesso", Mensagem(page));
+
+                visitor = new SiteSession(SiteHost.Current);
+                var login = visitor.Get("Shared/Identity/wfLogin.aspx");
+                var entrar = visitor.Post("Shared/Identity/wfLogin.aspx", login, new Dictionary<string, string> { { "txtLogin", "teste.recupera" }, { "txtSenha", senha } }, "btnEntrar");
+                Assert.Equal(302, entrar.Status);
+            });
+        }
+
         private const int Empresa = 999973, Fiscal = 97302, Auditor = 97303, Ana = 973021, Rui = 973031;
 
         private static void Folha(string sql)

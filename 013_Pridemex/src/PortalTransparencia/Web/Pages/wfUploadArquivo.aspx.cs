@@ -180,7 +180,9 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
             IList<ArquivoItem> list = facade.ListarPorArquivo(cbxArquivo.SelectedValue.AsInt());
 
-            ExibeMensagem(facade.Resultado);
+            // The grid is rebound on every load of its panel: a success here would replace a
+            // pending confirmation (and its command) before the answer is handled.
+            ExibeMensagem(facade.Resultado, false);
 
             e.DataSource = list;
         }
