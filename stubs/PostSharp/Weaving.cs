@@ -248,7 +248,8 @@ namespace PostSharp
         }
 
         /// <summary>
-        /// Whether the accessor's property or its class carries location aspects.
+        /// Whether the accessor's property or its class carries location aspects (true for a
+        /// method that is no property accessor: it runs unchanged).
         /// </summary>
         public static bool HasOuterAspects(MethodBase accessor, object instance)
         {
