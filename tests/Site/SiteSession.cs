@@ -60,6 +60,7 @@ namespace Pridemex.Tests.Site
                 form[name] = id != null ? values[id] : Attribute(option.FirstOrDefault(x => x.Contains("selected=")) ?? option.FirstOrDefault() ?? "", "value") ?? "";
             }
             // the page's buttons post back through __doPostBack with their name as the event target
+            // (a control without a button of that name, such as a grid, is named in full)
             var submit = Regex.Matches(page.Body, "<(button|input)[^>]*>", RegexOptions.IgnoreCase).Cast<Match>()
                 .Select(x => Attribute(x.Value, "name")).FirstOrDefault(x => x != null && x.EndsWith(button));
             form["__EVENTTARGET"] = submit ?? button;
