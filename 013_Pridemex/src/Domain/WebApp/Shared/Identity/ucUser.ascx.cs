@@ -58,9 +58,9 @@ namespace Pridemex.Domain.WebApp.Shared.Identity
         /// </summary>
         private void Carregar()
         {
-            // Usuario is overwritten with the signed-in user on every call, so any unsaved edits
-            // held in Usuario are discarded here.
-            Usuario = UsuarioLogado.Usuario;
+            // Usuario is overwritten with the signed-in user as stored on every call, so any unsaved
+            // edits held in Usuario are discarded here (the copy kept since sign-in misses later saves).
+            Usuario = DomainFactory.Current.GetUsuario().Obter(UsuarioLogado.Usuario.Id);
             txtNome.Value = Usuario.Nome.ParseToString();
             txtSobrenome.Value = Usuario.Sobrenome.ParseToString();
             txtEmail.Value = Usuario.Email.ParseToString();
