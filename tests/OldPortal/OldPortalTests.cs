@@ -58,21 +58,74 @@ namespace Pridemex.Tests.OldPortal
         }
 
         [Fact]
-        public void AdminSwitchHidesTheCommitmentNoteFromVisitors()
+        public void AdminSwitchesHideTheCommitmentNoteAndTheOtherInformationFromVisitors()
         {
             Empenho();
             var admin = Administrador();
             admin.Get("Admin/Principal.aspx");
             admin.Post("Admin/Principal.aspx", new Dictionary<string, string> { { "chkNota", null } }, "chkNota");
+            admin.Post("Admin/Principal.aspx", new Dictionary<string, string> { { "chk", null } }, "chk");
             try
             {
+                Assert.DoesNotContain("checked", admin.Get("Admin/Principal.aspx").Body);
                 Assert.DoesNotContain("Nota de Empenho", Despesas().Text);
+                Assert.DoesNotContain("Outras informações", new OldPortalVisitor().Get("Default.aspx").Body);
             }
             finally
             {
                 admin.Post("Admin/Principal.aspx", new Dictionary<string, string> { { "chkNota", "on" } }, "chkNota");
+                admin.Post("Admin/Principal.aspx", new Dictionary<string, string> { { "chk", "on" } }, "chk");
             }
             Assert.Contains("Nota de Empenho", Despesas().Text);
+            Assert.Contains("Outras informações", new OldPortalVisitor().Get("Default.aspx").Body);
+        }
+
+        [Fact]
+        public void SettledAndPaidExpensesOfADayFillTheirGrids()
+        {
+            Empenho();
+            DataSite.Execute(Erp, @"IF NOT EXISTS (SELECT 1 FROM CONTEMPENHOLIQUIDACAO WHERE CD_EMPENHO = 3617) INSERT INTO CONTEMPENHOLIQUIDACAO (CD_EMPENHO, CD_EMPENHOB, CD_EXERCICIO, CD_LIQUIDACAO, CD_PRIDEMEX, DS_LIQUIDACAO, DT_LIQUIDA, FL_TIPO, VL_EMPENHO)
+                VALUES (3617, 0, 2026, 1, 1, 'NF 3617', '2026-03-17', 'L', 400.25)");
+            DataSite.Execute(Erp, @"IF NOT EXISTS (SELECT 1 FROM CONT_MOVIMENTACAO WHERE CD_EMPENHO = 3617) INSERT INTO CONT_MOVIMENTACAO (CD_CODIGO, CD_EMPENHO, CD_EMPENHOB, CD_EXERCICIO, CD_PRIDEMEX, DT_MOVTO, FL_DEPRET, FL_TIPO, VL_MOVIMENTO)
+                VALUES (3617, 3617, 0, 2026, 1, '2026-03-17', 'R', 'E', 300.75), (3618, 3617, 0, 2026, 1, '2026-03-17', 'D', 'E', 50)");
+            Assert.Contains("3617 1 FORNECEDOR 3617 LTDA NF 3617 400,25", Despesas("Liquidadas").Text);
+            // a payment is a withdrawal ('R'); a return ('D') counts against it
+            var pagas = Despesas("Pagas").Text;
+            Assert.Contains("3617 FORNECEDOR 3617 LTDA 11.111.111/0001-17 300,75", pagas);
+            Assert.Contains("3617 FORNECEDOR 3617 LTDA 11.111.111/0001-17 -50,00", pagas);
+        }
+
+        [Fact]
+        public void HomePageOffersDaysUpToThePublicationDate()
+        {
+            DataSite.Execute("Contabilidade2025", "IF NOT EXISTS (SELECT 1 FROM CONTPARAMETROS WHERE CD_PARAMETRO = 'DATAPARAPUBLICACAOBD') INSERT INTO CONTPARAMETROS (CD_EXERCICIO, CD_PARAMETRO, CD_PRIDEMEX, DS_VALOR) VALUES (2025, 'DATAPARAPUBLICACAOBD', 1, '15/03/2025')");
+            var visitor = new OldPortalVisitor();
+            visitor.Get("Default.aspx");
+            visitor.Post("Default.aspx", new Dictionary<string, string> { { "ddlExercicio", "2025" } }, "ddlExercicio");
+            Assert.Equal("Março", Ultima(visitor, "ddlMes"));
+            visitor.Post("Default.aspx", new Dictionary<string, string> { { "ddlMes", "Março" } }, "ddlMes");
+            Assert.Equal("15", Ultima(visitor, "ddlDia"));
+        }
+
+        [Fact]
+        public void AdminRenamesTheClientKeepingItsYears()
+        {
+            var cliente = DataSite.Scalar<string>(Trans, "SELECT nm_Cliente FROM TransBanco");
+            var admin = Administrador();
+            admin.Get("Admin/Banco.aspx");
+            admin.Post("Admin/Banco.aspx", new Dictionary<string, string>(), "ctl00$ContentPlaceHolder1$gridView", "Editar$0");
+            admin.Get("Admin/BancoCad.aspx");
+            try
+            {
+                admin.Post("Admin/BancoCad.aspx", new Dictionary<string, string> { { "txtNomeCliente", "Cliente 036" } }, "btnSalvar");
+                Assert.Contains("Dados salvos com sucesso", admin.Text);
+                admin.Get("Admin/Banco.aspx");
+                Assert.Contains("2025 2026 Cliente 036", admin.Text);
+            }
+            finally
+            {
+                DataSite.Execute(Trans, "UPDATE TransBanco SET nm_Cliente = @cliente", new { cliente });
+            }
         }
 
         [Fact]
@@ -169,7 +222,7 @@ namespace Pridemex.Tests.OldPortal
                 VALUES (1, 2013, 3, 1301, 0, 1301, '2013-01-05', 1, 123.45)");
             DataSite.Execute("Contabilidade2013", "IF NOT EXISTS (SELECT 1 FROM CONTFORNECEDORES WHERE CD_FORNECEDOR = 1301) INSERT INTO CONTFORNECEDORES (CD_PRIDEMEX, CD_EXERCICIO, CD_FORNECEDOR, DS_NOME, DS_CGC) VALUES (1, 2013, 1301, 'FORNECEDOR 2013', '1')");
             DataSite.Execute("Contabilidade2013", @"IF NOT EXISTS (SELECT 1 FROM CONT_MOVIMENTACAO WHERE CD_EMPENHO = 1301) INSERT INTO CONT_MOVIMENTACAO (CD_CODIGO, CD_EMPENHO, CD_EMPENHOB, CD_EXERCICIO, CD_PRIDEMEX, DT_MOVTO, FL_DEPRET, FL_TIPO, VL_MOVIMENTO)
-                VALUES (1301, 1301, 0, 2013, 1, '2013-01-10', 'D', 'E', 123.45)");
+                VALUES (1301, 1301, 0, 2013, 1, '2013-01-10', 'R', 'E', 123.45)");
             var visitor = new OldPortalVisitor();
             Assert.Contains("FORNECEDOR 2013", visitor.Get("About.aspx").Body);
             Assert.Contains("Brasil", visitor.Get("WebForm1.aspx").Body);
@@ -188,9 +241,9 @@ namespace Pridemex.Tests.OldPortal
             DataSite.Execute(Erp, "IF NOT EXISTS (SELECT 1 FROM CONTVINCULOSEMPENHO WHERE CD_EMPENHO = 3617) INSERT INTO CONTVINCULOSEMPENHO (CD_PRIDEMEX, CD_EXERCICIO, CD_EMPENHO, CD_EMPENHOB, CD_VINCULO, VL_VINCULADO) VALUES (1, 2026, 3617, 0, 3617, 700.5)");
         }
 
-        private static OldPortalVisitor Despesas()
+        private static OldPortalVisitor Despesas(string tipo = "Empenhadas")
         {
-            var visitor = Dia("", "17", "Empenhadas");
+            var visitor = Dia("", "17", tipo);
             Assert.Equal("/resultadoDespesa.aspx", visitor.Page.Location);
             visitor.Get("resultadoDespesa.aspx");
             return visitor;
@@ -224,6 +277,13 @@ namespace Pridemex.Tests.OldPortal
             visitor.Get("Account/Login.aspx");
             visitor.Post("Account/Login.aspx", new Dictionary<string, string> { { "UserName", usuario }, { "$Password", senha } }, "LoginButton");
             return visitor;
+        }
+
+        /// <summary>The last option of the list whose name ends with the given one.</summary>
+        private static string Ultima(OldPortalVisitor visitor, string nome)
+        {
+            var lista = Regex.Match(visitor.Page.Body, nome + "\"[^>]*>.*?</select>", RegexOptions.Singleline).Value;
+            return Regex.Matches(lista, "data-v=\"([^\"]*)\"").Cast<Match>().Last().Groups[1].Value;
         }
 
         /// <summary>The index of the grid row that shows the text (the header row not counted).</summary>

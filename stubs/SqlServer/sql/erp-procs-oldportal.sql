@@ -21,14 +21,16 @@ LANGUAGE sql STABLE AS $$
   ORDER BY l.dt_liquida, l.cd_empenho, l.cd_liquidacao
 $$;
 
--- Payments of the period: one row per commitment movement (CONT_MOVIMENTACAO FL_TIPO 'E').
+-- Payments of the period: one row per commitment movement (CONT_MOVIMENTACAO FL_TIPO 'E'), a withdrawal
+-- (FL_DEPRET 'R') positive, a return negative, as the portal's own payment queries count them.
 CREATE OR REPLACE FUNCTION spdespesaspagasgeral(
     entidade integer, exercicio integer, datainicial timestamp, datafinal timestamp, empenhotipo integer DEFAULT 0)
 RETURNS TABLE ("DT_PAGAMENTO" timestamp, "CD_EMPENHO" numeric, "CD_EMPENHOB" integer,
     "NM_FORNECEDOR" text, "NR_CPFCNPJ" text, "VL_PAGO" numeric(18,2))
 LANGUAGE sql STABLE AS $$
   SELECT mv.dt_movto, CAST(mv.cd_empenho AS numeric), mv.cd_empenhob,
-    COALESCE(CAST(f.ds_nome AS text), ''), COALESCE(CAST(f.ds_cgc AS text), ''), CAST(mv.vl_movimento AS numeric(18,2))
+    COALESCE(CAST(f.ds_nome AS text), ''), COALESCE(CAST(f.ds_cgc AS text), ''),
+    CAST(CASE WHEN mv.fl_depret = 'R' THEN mv.vl_movimento ELSE -mv.vl_movimento END AS numeric(18,2))
   FROM cont_movimentacao mv
   JOIN contempenhos e ON e.cd_empenho = mv.cd_empenho AND e.cd_empenhob = mv.cd_empenhob AND e.cd_exercicio = mv.cd_exercicio
   LEFT JOIN contfornecedores f ON f.cd_fornecedor = e.cd_fornecedor AND (f.cd_exercicio IS NULL OR f.cd_exercicio = e.cd_exercicio)
