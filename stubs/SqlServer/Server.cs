@@ -287,6 +287,7 @@ namespace SqlServerStandIn
             if (type == TdsConst.PktAttention)
             {
                 attention = true;
+                cur = null; // a request cut off by the attention is dropped
                 conn.Session?.Cancel();
                 queue.Add((TdsConst.PktAttention, status, null));
                 return;

@@ -334,8 +334,6 @@ namespace Pridemex.Tests.Site
             var lista = facade.PesquisarReceitaOrcamentaria(DateTime.Today.Year, Pridemex.PortalTransparencia.Entities.EnumTipoReceita.Orcamentaria, DateTime.MinValue, DateTime.MinValue, 1);
             Assert.Null(lista);
             Assert.Contains(facade.Resultado.GetMensagens(), m => m.Erro is System.Data.SqlTypes.SqlTypeException);
-            // Mono's client fails that parameter with the connection half-written: it leaves the pool
-            System.Data.SqlClient.SqlConnection.ClearAllPools();
         }
     }
 }
