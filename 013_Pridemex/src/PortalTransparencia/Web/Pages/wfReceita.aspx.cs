@@ -110,13 +110,15 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         private Boolean PreencherReceita()
         {
+            if (!PreencherDataFinal()) return false;
+
             Exercicio = cbxExercicio.SelectedValue.AsInt();
             DataInicial = detInicial.Value.AsDateTime();
             Entidade = EntidadeHelper.ObterEntidadePrincipal(Exercicio);
             Movimentacao = ckbMovimentacao.Checked;
             TipoReceita = cbxTipoReceita.SelectedValue.AsInt().ConvertTo<EnumTipoReceita>();
 
-            return PreencherDataFinal();
+            return true;
         }
 
         private Boolean PreencherDataFinal()
