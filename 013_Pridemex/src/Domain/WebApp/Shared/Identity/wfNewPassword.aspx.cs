@@ -18,10 +18,11 @@ namespace Pridemex.Domain.WebApp.Shared.Identity
     {
         #region Propriedades
 
-        [GlobalPersist]
+        // the user the sign-in keeps (021 UserManager.Autenticar)
+        [GlobalPersist("UserId")]
         protected int IdUsuario { get; set; }
 
-        [GlobalPersist]
+        [GlobalPersist("UserName")]
         protected string Login { get; set; }
 
         /// <summary>
@@ -63,7 +64,10 @@ namespace Pridemex.Domain.WebApp.Shared.Identity
         {
             // The Login persisted earlier becomes the forms-authentication ticket name, so it must
             // match the authenticated user.
-            FormsAuthentication.RedirectFromLoginPage(Login, false);
+            // (the Web.config's defaultUrl: Mono's RedirectFromLoginPage ignores it and looks for an
+            // index.aspx instead)
+            FormsAuthentication.SetAuthCookie(Login, false);
+            Response.Redirect(FormsAuthentication.DefaultUrl);
         }
 
         #endregion
