@@ -5,6 +5,7 @@
 //   SqlServerStandIn --run-script FILE --database NAME     run a T-SQL script (GO-separated batches) through the translation
 //   SqlServerStandIn --run-pg FILE --database NAME         run a PostgreSQL script as is
 // PostgreSQL: STANDIN_PG_HOST (127.0.0.1), STANDIN_PG_PORT (5432), STANDIN_PG_USER / STANDIN_PG_PASSWORD (tds_standin).
+// Logins: sa with STANDIN_SA_PASSWORD (standin); the others are PostgreSQL roles made by sp_addlogin.
 using System;
 using System.IO;
 using System.Linq;
@@ -21,6 +22,7 @@ namespace SqlServerStandIn
         public static string PgPort => Env("STANDIN_PG_PORT", "5432");
         public static string PgUser => Env("STANDIN_PG_USER", "tds_standin");
         public static string PgPassword => Env("STANDIN_PG_PASSWORD", "tds_standin");
+        public static string SaPassword => Env("STANDIN_SA_PASSWORD", "standin");
         public static string PgDescription => $"{PgUser}@{PgHost}:{PgPort}";
         /// <summary>PostgreSQL database for a SQL Server database name: lower case (SQL Server names are case-insensitive).</summary>
         public static string PgDbName(string db) => db.Trim('[', ']', '"').ToLowerInvariant();

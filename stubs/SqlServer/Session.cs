@@ -77,6 +77,13 @@ namespace SqlServerStandIn
                 w.Done(0xFD, TdsConst.DoneError, 0, 0);
                 return false;
             }
+            if (!LoginAccepted(User, password))
+            {
+                Log.Info($"login of {User} refused");
+                w.Message(true, 18456, 1, 14, $"Login failed for user '{User}'.");
+                w.Done(0xFD, TdsConst.DoneError, 0, 0);
+                return false;
+            }
             try { Open(db); }
             catch (Exception e)
             {
@@ -97,6 +104,16 @@ namespace SqlServerStandIn
             w.Done(0xFD, TdsConst.DoneFinal, 0, 0);
             Log.Debug($"login user={User} app={app} db={db}");
             return true;
+        }
+
+        /// <summary>sa's password is a setting (STANDIN_SA_PASSWORD); any other login is a PostgreSQL role (sp_addlogin) that must
+        /// accept the password.</summary>
+        static bool LoginAccepted(string user, string password)
+        {
+            if (user.Equals("sa", StringComparison.OrdinalIgnoreCase)) return password == Config.SaPassword;
+            var cs = new NpgsqlConnectionStringBuilder(Config.PgConnString("postgres")) { Username = user.ToLowerInvariant(), Password = password, Pooling = false };
+            try { using (var c = new NpgsqlConnection(cs.ConnectionString)) c.Open(); return true; }
+            catch (Exception) { return false; }
         }
 
         public void Open(string db)
@@ -267,6 +284,7 @@ namespace SqlServerStandIn
                     case TranStmt ts: Tran(ts, ctx); break;
                     case ExecStmt ex: ExecProc(ex, ctx); break;
                     case RaiseStmt rs: Raise(rs, ctx); break;
+                    case CursorStmt cs: Cursor(cs, ctx); break;
                     case UseStmt us:
                         if (tx != null) { Error(ctx, 3902, "USE is not allowed inside a transaction by the SQL Server stand-in"); throw new AbortBatch(); }
                         Open(us.Db);
@@ -306,6 +324,30 @@ namespace SqlServerStandIn
                 default: return 50000;
             }
         }
+
+        /// <summary>DECLARE c CURSOR FOR select / OPEN (runs the query) / FETCH NEXT FROM c INTO @v, ... / CLOSE / DEALLOCATE.</summary>
+        void Cursor(CursorStmt cs, Ctx ctx)
+        {
+            switch (cs.Kind)
+            {
+                case "DECLARE": cursors[cs.Name] = new CursorState { Query = cs.Query }; break;
+                case "OPEN": cursors[cs.Name].Rows = Query(cursors[cs.Name].Query, ctx).Rows; cursors[cs.Name].Pos = 0; break;
+                case "FETCH":
+                    var c = cursors[cs.Name];
+                    fetchStatus = c.Pos < c.Rows.Count ? 0 : -1;
+                    if (fetchStatus == 0)
+                    {
+                        var row = c.Rows[c.Pos++];
+                        for (int k = 0; k < cs.Into.Count; k++) Var(ctx, cs.Into[k]).Value = Coerce(row[k], Var(ctx, cs.Into[k]));
+                    }
+                    break;
+                case "DEALLOCATE": cursors.Remove(cs.Name); break;
+            }
+        }
+
+        sealed class CursorState { public List<Tok> Query; public List<object[]> Rows; public int Pos; }
+        readonly Dictionary<string, CursorState> cursors = new Dictionary<string, CursorState>(StringComparer.OrdinalIgnoreCase);
+        int fetchStatus = -1;
 
         SqlVal Var(Ctx ctx, string name)
         {
@@ -431,13 +473,41 @@ namespace SqlServerStandIn
             }
         }
 
-        static readonly HashSet<string> NoopFirst = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "GRANT", "DENY", "REVOKE", "DBCC", "CHECKPOINT" };
+        static readonly HashSet<string> NoopFirst = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "DENY", "REVOKE", "DBCC", "CHECKPOINT" };
 
         void ExecSimple(List<Tok> toks, Ctx ctx)
         {
             string first = toks[0].U;
             string second = toks.Count > 1 ? toks[1].U : "";
             if (NoopFirst.Contains(first)) { Done(ctx, 0, -1); return; }
+            if (first == "ALTER" && second == "LOGIN" && toks.Count == 4 && toks[3].Is("ENABLE"))
+            {
+                RoleDdl("ALTER ROLE %I LOGIN", toks[2].T.ToLowerInvariant());
+                Done(ctx, 0, -1);
+                return;
+            }
+            if (first == "GRANT")
+            {
+                // GRANT privileges ON [dbo.]object TO login: on the table, or on the function for EXECUTE
+                int on = toks.FindIndex(x => x.Is("ON")), to = toks.FindIndex(x => x.Is("TO"));
+                bool exec = toks[1].Is("EXECUTE") || toks[1].Is("EXEC");
+                string privs = exec ? "EXECUTE" : string.Join(" ", toks.Skip(1).Take(on - 1).Select(x => x.K == TK.Comma ? "," : x.U));
+                string obj = toks[to - 1].T.ToLowerInvariant(), role = toks[to + 1].T.ToLowerInvariant();
+                if (!exec) RoleDdl("GRANT " + privs + " ON TABLE %I TO %I", obj, role);
+                else
+                {
+                    var functions = new List<string>();
+                    using (var q = new NpgsqlCommand("SELECT CAST(CAST(p.oid AS regprocedure) AS text) FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace WHERE n.nspname = 'public' AND p.proname = $1", pg, tx))
+                    {
+                        q.Parameters.Add(new NpgsqlParameter { Value = obj });
+                        using var rd = q.ExecuteReader();
+                        while (rd.Read()) functions.Add(rd.GetString(0));
+                    }
+                    foreach (var f in functions) RoleDdl("GRANT EXECUTE ON FUNCTION public." + f + " TO %I", role);
+                }
+                Done(ctx, 0, -1);
+                return;
+            }
             if ((first == "CREATE" || first == "DROP") && second == "DATABASE")
             {
                 if (tx != null) throw new TSqlException(226, $"{first} DATABASE statement not allowed within multi-statement transaction.");
@@ -673,13 +743,55 @@ namespace SqlServerStandIn
         }
 
         static readonly HashSet<string> NoopProcs = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-        { "sp_addlogin", "sp_grantdbaccess", "sp_dropuser", "sp_droplogin", "sp_msforeachtable", "sp_reset_connection", "sp_addrolemember", "sp_unprepare" };
+        { "sp_reset_connection", "sp_addrolemember", "sp_unprepare" };
+
+        /// <summary>Logins and database users are PostgreSQL roles: a login is a role that can log in, a database user a role
+        /// with CONNECT granted on that database (the sysusers view).</summary>
+        bool LoginProc(string name, List<(string name, SqlVal val, bool output)> ps, Ctx ctx)
+        {
+            string Arg(int k) => k < ps.Count ? ps[k].val.Value as string : null;
+            string role = Arg(0)?.ToLowerInvariant(), db = Config.PgDbName(Database);
+            switch (name.ToLowerInvariant())
+            {
+                case "sp_addlogin": RoleDdl("CREATE ROLE %I LOGIN PASSWORD %L", role, Arg(1)); break;
+                case "sp_droplogin": RoleDdl("DROP ROLE %I", role); break;
+                case "sp_grantdbaccess": RoleDdl("GRANT CONNECT ON DATABASE %I TO %I", db, role); break;
+                case "sp_dropuser":
+                    RoleDdl("REVOKE ALL ON ALL TABLES IN SCHEMA public FROM %1$I; REVOKE ALL ON ALL FUNCTIONS IN SCHEMA public FROM %1$I; REVOKE CONNECT ON DATABASE %2$I FROM %1$I", role, db);
+                    break;
+                case "sp_msforeachtable":
+                    var tables = new List<string>();
+                    using (var q = new NpgsqlCommand("SELECT CAST(table_name AS text) FROM tsql_information_schema.tables WHERE table_type = 'BASE TABLE' ORDER BY 1", pg, tx))
+                    using (var rd = q.ExecuteReader())
+                        while (rd.Read()) tables.Add(rd.GetString(0));
+                    foreach (var table in tables) RunBatch(Arg(0).Replace("?", "[dbo].[" + table + "]"), ctx);
+                    break;
+                default: return false;
+            }
+            ctx.W.ReturnStatus(0);
+            return true;
+        }
+
+        /// <summary>Runs a PostgreSQL statement that takes no parameters (role DDL), built by format() from its values.</summary>
+        void RoleDdl(string format, params string[] values)
+        {
+            string sql;
+            using (var f = new NpgsqlCommand("SELECT format('" + format + "'" + string.Concat(values.Select((v, i) => ", CAST($" + (i + 1) + " AS text)")) + ")", pg, tx))
+            {
+                foreach (var v in values) f.Parameters.Add(new NpgsqlParameter { Value = (object)v ?? DBNull.Value });
+                sql = (string)f.ExecuteScalar();
+            }
+            lastSql = sql;
+            using var c = new NpgsqlCommand(sql, pg, tx);
+            c.ExecuteNonQuery();
+        }
 
         /// <summary>Calls a procedure by name: sp_executesql, or a PostgreSQL function of that name (ERP procedures).</summary>
         void CallProc(string rawName, List<(string name, SqlVal val, bool output)> ps, Ctx ctx, bool rpc)
         {
             string name = rawName.Split('.').Last().Trim('[', ']', '"');
             if (NoopProcs.Contains(name)) { ctx.W.ReturnStatus(0); return; }
+            if (LoginProc(name, ps, ctx)) return;
             if (name.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
             {
                 string stmt = ps.Count > 0 ? ps[0].val.Value as string : null;
@@ -864,6 +976,7 @@ namespace SqlServerStandIn
                 {
                     case "@@rowcount": v = new SqlVal("int", (int)ctx.RowCount); break;
                     case "@@trancount": v = new SqlVal("int", tranCount); break;
+                    case "@@fetch_status": v = new SqlVal("int", fetchStatus); break;
                     case "@@version": v = new SqlVal("nvarchar", "Microsoft SQL Server 2012 - 11.0.2100.60 (stand-in on PostgreSQL)"); break;
                     default:
                         if (n.StartsWith("@@")) throw new TSqlException(137, $"{n} is not supported by the SQL Server stand-in");

@@ -148,6 +148,7 @@ namespace SqlServerStandIn
     public sealed class NoopStmt : Stmt { public string What; }
     public sealed class RaiseStmt : Stmt { public List<Tok> Args; }
     public sealed class UseStmt : Stmt { public string Db; }
+    public sealed class CursorStmt : Stmt { public string Kind, Name; public List<Tok> Query; public List<string> Into = new(); }
 
     public sealed class Parser
     {
@@ -175,7 +176,7 @@ namespace SqlServerStandIn
         {
             "SELECT","INSERT","UPDATE","DELETE","DECLARE","SET","IF","ELSE","WHILE","BEGIN","END","CREATE","ALTER","DROP",
             "EXEC","EXECUTE","RETURN","PRINT","TRUNCATE","COMMIT","ROLLBACK","GO","USE","RAISERROR","THROW","BREAK","CONTINUE",
-            "MERGE","SAVE","WITH","GRANT","DENY","REVOKE","DBCC","CHECKPOINT"
+            "MERGE","SAVE","WITH","GRANT","DENY","REVOKE","DBCC","CHECKPOINT","OPEN","FETCH","CLOSE","DEALLOCATE"
         };
 
         Stmt ParseStatement()
@@ -259,6 +260,16 @@ namespace SqlServerStandIn
                             return new UseStmt { Db = db.T };
                         }
                     case "SELECT": return ParseSelect();
+                    case "OPEN": case "CLOSE": case "DEALLOCATE":
+                        p += 2;
+                        return new CursorStmt { Kind = tok.U, Name = Peek(-1).T };
+                    case "FETCH":
+                        {
+                            var c = new CursorStmt { Kind = "FETCH" };
+                            while (Peek() != null && !AtWord("INTO")) { c.Name = Peek().T; p++; }
+                            do { p++; c.Into.Add(Peek().T); p++; } while (Peek() != null && Peek().K == TK.Comma);
+                            return c;
+                        }
                 }
             }
             return new SimpleStmt { Toks = ReadSimple() };
@@ -275,6 +286,14 @@ namespace SqlServerStandIn
         Stmt ParseDeclare()
         {
             p++;
+            if (AtWord("CURSOR", 1))
+            {
+                var c = new CursorStmt { Kind = "DECLARE", Name = Peek().T };
+                while (!AtWord("FOR")) p++;
+                p++;
+                c.Query = ReadSimple();
+                return c;
+            }
             var d = new DeclareStmt();
             while (true)
             {
@@ -403,7 +422,7 @@ namespace SqlServerStandIn
                         else if (caseDepth == 0 && Starts.Contains(u))
                         {
                             var prev = r[^1]; var next = Peek(1);
-                            bool cont = false;
+                            bool cont = kind == "GRANT" && !r.Any(y => y.Is("ON")); // GRANT SELECT, INSERT, UPDATE, DELETE ON ...
                             switch (u)
                             {
                                 case "SELECT":
@@ -428,6 +447,9 @@ namespace SqlServerStandIn
                                     break;
                                 case "WITH":
                                     cont = true;
+                                    break;
+                                case "FETCH":
+                                    cont = prev.Is("ROWS") || prev.Is("ROW");
                                     break;
                             }
                             if (!cont) break;

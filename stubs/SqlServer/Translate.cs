@@ -157,7 +157,7 @@ namespace SqlServerStandIn
                         {
                             case "@@IDENTITY": Add(sb, "scope_identity()"); break;
                             case "@@SPID": Add(sb, "pg_backend_pid()"); break;
-                            case "@@ERROR": case "@@FETCH_STATUS": case "@@OPTIONS": Add(sb, "0"); break;
+                            case "@@ERROR": case "@@OPTIONS": Add(sb, "0"); break;
                             case "@@SERVERNAME": case "@@SERVICENAME": Add(sb, "'SQLSTANDIN'"); break;
                             case "@@LANGUAGE": Add(sb, "'us_english'"); break;
                             case "@@DATEFIRST": Add(sb, "7"); break;
@@ -230,6 +230,7 @@ namespace SqlServerStandIn
                         return Match(i + 1);
                     break;
                 case "NOLOCK": return i;
+                case "SYSLOGINS": case "SYSUSERS": case "SYSOBJECTS": Add(sb, "tsql_sys." + x.T.ToLowerInvariant()); return i;
                 case "CROSS":
                     if (next != null && next.Is("APPLY")) { Add(sb, "CROSS JOIN LATERAL"); return i + 1; }
                     break;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
+using System.Configuration;
 
 namespace PRIDEMEX.General.Library
 {
@@ -36,12 +37,12 @@ namespace PRIDEMEX.General.Library
                 mstrConnectionString = "Data Source = " + ServerName;
                 mstrConnectionString += ";Initial Catalog = " + DBName;
                 mstrConnectionString += ";User Id = PRIDEMEXAdmin";
-                mstrConnectionString += ";Password = ADMIN_PASSWORD_PLACEHOLDER";
+                mstrConnectionString += ";Password = " + ConfigurationManager.AppSettings["DBAdminPass"];
 
                 mstrConnectionStringTestaUser = "Data Source = " + ServerName;
                 mstrConnectionStringTestaUser += ";Initial Catalog = " + DBName;
                 mstrConnectionStringTestaUser += ";User Id = PRIDEMEXWeb";
-                mstrConnectionStringTestaUser += ";Password = WEB_PASSWORD_PLACEHOLDER";
+                mstrConnectionStringTestaUser += ";Password = " + ConfigurationManager.AppSettings["DBPass"];
 
                 // The drop and create steps run only when the web login fails to connect, so a
                 // working login is left untouched and its rights are not granted again.
@@ -70,7 +71,7 @@ namespace PRIDEMEX.General.Library
                 mstrConnectionStringTestaUser = "Data Source = " + ServerName;
                 mstrConnectionStringTestaUser += ";Initial Catalog = " + DBName;
                 mstrConnectionStringTestaUser += ";User Id = PRIDEMEXWeb";
-                mstrConnectionStringTestaUser += ";Password = WEB_PASSWORD_PLACEHOLDER";
+                mstrConnectionStringTestaUser += ";Password = " + ConfigurationManager.AppSettings["DBPass"];
 
                 if (!testarUsuarioWeb())
                 {
@@ -118,7 +119,7 @@ namespace PRIDEMEX.General.Library
             {
                 mstrQuery = new StringBuilder();
                 mstrQuery.AppendLine(" if not exists(select 1 from master.dbo.syslogins where name = 'PRIDEMEXWeb')");
-                mstrQuery.AppendLine("  EXEC sp_addlogin 'PRIDEMEXWeb','WEB_PASSWORD_PLACEHOLDER',@db");
+                mstrQuery.AppendLine("  EXEC sp_addlogin 'PRIDEMEXWeb',@senha,@db");
                 mstrQuery.AppendLine(" Alter login PRIDEMEXWeb enable");
                 conn.ConnectionString = mstrConnectionString;
                 conn.Open();
@@ -126,6 +127,7 @@ namespace PRIDEMEX.General.Library
                 cmd.CommandText = mstrQuery.ToString();
                 cmd.Parameters.Clear();
                 // @db becomes the login's default database in sp_addlogin.
+                cmd.Parameters.AddWithValue("@senha", ConfigurationManager.AppSettings["DBPass"]);
                 cmd.Parameters.AddWithValue("@db", _DBName);
                 cmd.ExecuteNonQuery();
                 conn.Close();
@@ -148,13 +150,14 @@ namespace PRIDEMEX.General.Library
                     
                     mstrQuery = new StringBuilder();
                     mstrQuery.AppendLine(" if not exists(select 1 from master.dbo.syslogins where name = 'PRIDEMEXWeb')");
-                    mstrQuery.AppendLine("  EXEC sp_addlogin 'PRIDEMEXWeb','WEB_PASSWORD_PLACEHOLDER',@db");
+                    mstrQuery.AppendLine("  EXEC sp_addlogin 'PRIDEMEXWeb',@senha,@db");
                     mstrQuery.AppendLine(" Alter login PRIDEMEXWeb enable");
                     conn.ConnectionString = mstrConnectionString;
                     conn.Open();
                     cmd.Connection = conn;
                     cmd.CommandText = mstrQuery.ToString();
                     cmd.Parameters.Clear();
+                    cmd.Parameters.AddWithValue("@senha", ConfigurationManager.AppSettings["DBPass"]);
                     cmd.Parameters.AddWithValue("@db", _DBName);
                     cmd.ExecuteNonQuery();
                     conn.Close();
@@ -199,7 +202,7 @@ namespace PRIDEMEX.General.Library
             // in the same session.
             mstrQuery.Append("IF NOT EXISTS(SELECT * FROM MASTER.DBO.SYSLOGINS WHERE name = 'PRIDEMEXWeb')");
             mstrQuery.AppendLine("	BEGIN");
-            mstrQuery.AppendLine("	EXEC sp_addlogin 'PRIDEMEXWeb','WEB_PASSWORD_PLACEHOLDER',@db");
+            mstrQuery.AppendLine("	EXEC sp_addlogin 'PRIDEMEXWeb',@senha,@db");
             mstrQuery.AppendLine("	END");
 
             mstrQuery.AppendLine("	EXEC sp_grantdbaccess 'PRIDEMEXWeb'");
@@ -221,6 +224,7 @@ namespace PRIDEMEX.General.Library
             cmd.CommandText = mstrQuery.ToString();
             cmd.Parameters.Clear();
             // A null DBName is sent as DBNull, since AddWithValue does not accept a plain null.
+            cmd.Parameters.AddWithValue("@senha", ConfigurationManager.AppSettings["DBPass"]);
             cmd.Parameters.AddWithValue("@db", (object)DBName ?? DBNull.Value);
             cmd.ExecuteNonQuery();
             conn.Close();
@@ -236,13 +240,14 @@ namespace PRIDEMEX.General.Library
             {
                 mstrQuery = new StringBuilder();
                 mstrQuery.AppendLine(" if not exists(select 1 from master.dbo.syslogins where name = 'PRIDEMEXWeb')");
-                mstrQuery.AppendLine("  EXEC sp_addlogin 'PRIDEMEXWeb','WEB_PASSWORD_PLACEHOLDER',@db");
+                mstrQuery.AppendLine("  EXEC sp_addlogin 'PRIDEMEXWeb',@senha,@db");
                 mstrQuery.AppendLine(" Alter login PRIDEMEXWeb enable");
                 conn.ConnectionString = mstrConnectionString;
                 conn.Open();
                 cmd.Connection = conn;
                 cmd.CommandText = mstrQuery.ToString();
                 cmd.Parameters.Clear();
+                cmd.Parameters.AddWithValue("@senha", ConfigurationManager.AppSettings["DBPass"]);
                 cmd.Parameters.AddWithValue("@db", _DBName);
                 cmd.ExecuteNonQuery();
                 conn.Close();

@@ -276,3 +276,13 @@ BEGIN
   END IF;
   RETURN r;
 END $$;
+
+-- Logins and database users (Session.cs): a login is a PostgreSQL role (sa aside, its password a setting), a database
+-- user a role with CONNECT granted on the database (sp_grantdbaccess)
+CREATE OR REPLACE VIEW tsql_sys.syslogins AS
+  SELECT CAST('sa' AS citext) AS name UNION ALL SELECT CAST(rolname AS citext) FROM pg_roles WHERE rolname !~ '^pg_';
+CREATE OR REPLACE VIEW tsql_sys.sysusers AS
+  SELECT CAST(r.rolname AS citext) AS name
+    FROM pg_database d CROSS JOIN LATERAL aclexplode(d.datacl) a JOIN pg_roles r ON r.oid = a.grantee
+   WHERE d.datname = current_database() AND a.privilege_type = 'CONNECT';
+CREATE OR REPLACE VIEW tsql_sys.sysobjects AS SELECT object_id AS id, name, type AS xtype, 0 AS category FROM tsql_sys.objects;
