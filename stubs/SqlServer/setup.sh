@@ -22,6 +22,7 @@
 #   STANDIN_OLDPORTAL_ERP_DBS its accounting databases (Contabilidade2013 Contabilidade2025 Contabilidade2026, the
 #                       years of its Web.config), added to the ERP databases; every ERP database also gets
 #                       sql/erp-tables-oldportal.sql and sql/erp-procs-oldportal.sql
+#   STANDIN_SA_PASSWORD sa's password (standin); other logins are PostgreSQL roles made by sp_addlogin
 #   STANDIN_VERBOSE=1   log every statement and its translation
 set -euo pipefail
 
