@@ -27,8 +27,9 @@ namespace Pridemex.Tests.HR
             _smtp = Process.Start(new ProcessStartInfo("python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:" + port) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             _smtp.OutputDataReceived += (sender, e) => File.AppendAllText(MailLog, e.Data + "\n");
             _smtp.BeginOutputReadLine();
-            Sa("IF NOT EXISTS(SELECT 1 FROM master.dbo.syslogins WHERE name = 'PRIDEMEXWeb') BEGIN EXEC sp_addlogin 'PRIDEMEXWeb','rhweb' EXEC sp_grantdbaccess 'PRIDEMEXWeb' END");
             Site = SiteHost.Create("scripts/hr-site.sh", "HR_SMTP_PORT=" + port + " HR_BIN=\"" + Path.Combine(SiteHost.Root, "018_PRIDEMEX", "bin", "Debug") + "\"");
+            // the site's own SQL login, as SenhaInstalacao.aspx makes it on a fresh database (HrLoginTests)
+            Sa("IF NOT EXISTS(SELECT 1 FROM master.dbo.syslogins WHERE name = 'PRIDEMEXWeb') BEGIN EXEC sp_addlogin 'PRIDEMEXWeb','rhweb' EXEC sp_grantdbaccess 'PRIDEMEXWeb' END");
             File.WriteAllText(Path.Combine(Site.PhysicalPath, "App_Data", "HOLLERITH" + Mes + ".xml"), Holerite(Enumerable.Range(9101, 6)));
         }
 
@@ -96,7 +97,7 @@ namespace Pridemex.Tests.HR
             }
         }
 
-        /// <summary>A batch as sa on the site's database (the site's login PRIDEMEXWeb, password rhweb, is made when missing).</summary>
+        /// <summary>A batch as sa on the site's database.</summary>
         public static void Sa(string sql)
         {
             using (var connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=PridemexRH;User Id=sa;Password=standin"))
