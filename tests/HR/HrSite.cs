@@ -28,6 +28,8 @@ namespace Pridemex.Tests.HR
             _smtp.OutputDataReceived += (sender, e) => File.AppendAllText(MailLog, e.Data + "\n");
             _smtp.BeginOutputReadLine();
             Site = SiteHost.Create("scripts/hr-site.sh", "HR_SMTP_PORT=" + port + " HR_BIN=\"" + Path.Combine(SiteHost.Root, "018_PRIDEMEX", "bin", "Debug") + "\"");
+            // the site's own SQL login, as SenhaInstalacao.aspx makes it on a fresh database (HrLoginTests)
+            Sa("IF NOT EXISTS(SELECT 1 FROM master.dbo.syslogins WHERE name = 'PRIDEMEXWeb') BEGIN EXEC sp_addlogin 'PRIDEMEXWeb','rhweb' EXEC sp_grantdbaccess 'PRIDEMEXWeb' END");
             File.WriteAllText(Path.Combine(Site.PhysicalPath, "App_Data", "HOLLERITH" + Mes + ".xml"), Holerite(Enumerable.Range(9101, 6)));
         }
 
@@ -92,6 +94,16 @@ namespace Pridemex.Tests.HR
                 var command = new SqlCommand(sql, connection);
                 for (var i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
                 return command.ExecuteScalar();
+            }
+        }
+
+        /// <summary>A batch as sa on the site's database.</summary>
+        public static void Sa(string sql)
+        {
+            using (var connection = new SqlConnection("Data Source=127.0.0.1;Initial Catalog=PridemexRH;User Id=sa;Password=standin"))
+            {
+                connection.Open();
+                new SqlCommand(sql, connection).ExecuteNonQuery();
             }
         }
 
