@@ -98,7 +98,7 @@ SELECT format('ALTER ROLE %I LOGIN SUPERUSER PASSWORD %L', :'u', :'p') \gexec
 SQL
 
 # --- build the stand-in (incremental) ---
-if [ "$ACTION" = restart ]; then stop; fi
+if [ "$ACTION" = restart ] || [ "$ACTION" = fresh ]; then stop; fi
 if ! running; then
   say "building"
   dotnet build "$HERE/SqlServerStandIn.csproj" -c Release -o "$STATE/bin" -nologo -v q >"$STATE/build.log" 2>&1 9>&- \
