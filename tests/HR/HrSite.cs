@@ -29,7 +29,8 @@ namespace Pridemex.Tests.HR
             _smtp.BeginOutputReadLine();
             Site = SiteHost.Create("scripts/hr-site.sh", "HR_SMTP_PORT=" + port + " HR_BIN=\"" + Path.Combine(SiteHost.Root, "018_PRIDEMEX", "bin", "Debug") + "\"");
             // the site's own SQL login, as SenhaInstalacao.aspx makes it on a fresh database (HrLoginTests)
-            Sa("IF NOT EXISTS(SELECT 1 FROM master.dbo.syslogins WHERE name = 'PRIDEMEXWeb') BEGIN EXEC sp_addlogin 'PRIDEMEXWeb','rhweb' EXEC sp_grantdbaccess 'PRIDEMEXWeb' END");
+            // (made anew: a login outlives the databases that setup.sh fresh recreates, with whatever password it had)
+            Sa("IF EXISTS(SELECT * FROM SYSUSERS WHERE name = 'PRIDEMEXWeb') EXEC sp_dropuser 'PRIDEMEXWeb' IF EXISTS(SELECT 1 FROM master.dbo.syslogins WHERE name = 'PRIDEMEXWeb') EXEC sp_droplogin 'PRIDEMEXWeb' EXEC sp_addlogin 'PRIDEMEXWeb','rhweb' EXEC sp_grantdbaccess 'PRIDEMEXWeb'");
             File.WriteAllText(Path.Combine(Site.PhysicalPath, "App_Data", "HOLLERITH" + Mes + ".xml"), Holerite(Enumerable.Range(9101, 6)));
         }
 
