@@ -60,6 +60,29 @@ namespace Pridemex.Tests.Site
         }
 
         [Fact]
+        public void AFileDeletedInTheChosenFolderIsGoneOnConfirm()
+        {
+            Behind(site =>
+            {
+                var admin = Admin(site);
+                var ids = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararPrecatorio)).Split('|');
+                Func<SiteResponse> pasta = () =>
+                {
+                    var tela = Tela(admin, "Pages/wfArquivoUpload.aspx", EnumTela.Precatorios);
+                    return admin.Post("Pages/wfArquivoUpload.aspx", tela, new Dictionary<string, string>(), Selecionar(tela, "tltTeste", ids[0]));
+                };
+                var page = pasta();
+                var linha = Regex.Match(page.Body, "data-vi=\"(\\d+)\">((?!</tr>).)*>trees-", RegexOptions.Singleline).Groups[1].Value;
+                page = Arvore(admin, "Pages/wfArquivoUpload.aspx", page, "gvwArquivo", "CUSTOMBUTTON|EXCLUIR|" + linha);
+                Assert.Contains("name=\"ctl00$msdDialog$ppuMessage\" value=\"1\"", page.Body);
+                admin.Post("Pages/wfArquivoUpload.aspx", page, new Dictionary<string, string>(), "btnMsgConfirm");
+
+                Assert.DoesNotContain(Linhas(site), x => x[0] == ids[1]);
+                Assert.DoesNotMatch("data-vi=\"\\d", pasta().Body);
+            });
+        }
+
+        [Fact]
         public void ATransferMovesTheFileIntoTheChosenDestination()
         {
             Behind(site =>

@@ -300,10 +300,10 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         protected void gvwArquivo_DataSearch(object sender, SearchEventArgs e)
         {
-            // The grid lists files of the selected item, hiding entries whose Acao is Nenhum.
+            // The grid lists files of the selected item, hiding entries marked Excluido.
             e.DataSource = this.Arquivos
                 .Where(x => x.IdPai == Pai.Id && x.IsDados
-                && !(x.Acao == Foundation.Core.EnumTipoAcao.Nenhuma));
+                && !(x.Acao == Foundation.Core.EnumTipoAcao.Excluido));
         }
 
         protected void gvwArquivo_DataCommand(object sender, DataCommandEventArgs e)
