@@ -23,21 +23,7 @@ namespace Pridemex.Tests.Site
         /// </summary>
         private static void ComoAdministrador(Action<SiteSession> passos)
         {
-            var site = SiteHost.Current;
-            site.Send("Shared/Error/wfError.aspx", null, null, null);
-            site.BehindLicenceCheck(true);
-            try
-            {
-                site.Run(typeof(PagesTests).FullName, nameof(PagesTests.Preparar));
-                var visitor = new SiteSession(site);
-                var login = visitor.Get("Shared/Identity/wfLogin.aspx");
-                visitor.Post("Shared/Identity/wfLogin.aspx", login, new Dictionary<string, string> { { "txtLogin", "teste.admin" }, { "txtSenha", "senha123" } }, "btnEntrar");
-                passos(visitor);
-            }
-            finally
-            {
-                site.BehindLicenceCheck(false);
-            }
+            SiteHost.Behind(site => passos(SiteSession.Admin(site)));
         }
 
         private static Dictionary<string, string> Argumento(string argumento)

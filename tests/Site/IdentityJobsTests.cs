@@ -30,18 +30,11 @@ namespace Pridemex.Tests.Site
 
         private static void Behind(Action<SiteHost> job)
         {
-            var site = SiteHost.Current;
-            site.Send("Shared/Error/wfError.aspx", null, null, null);
-            site.BehindLicenceCheck(true);
-            try
+            SiteHost.Behind(site =>
             {
                 site.Run(typeof(PagesTests).FullName, nameof(PagesTests.Preparar));
                 job(site);
-            }
-            finally
-            {
-                site.BehindLicenceCheck(false);
-            }
+            });
         }
 
         private static SiteResponse Entrar(SiteSession visitor, string login, string senha)

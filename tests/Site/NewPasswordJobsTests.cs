@@ -12,10 +12,7 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void AUserToldToChangeThePasswordChangesItAndLandsOnTheStartPage()
         {
-            var site = SiteHost.Current;
-            site.Send("Shared/Error/wfError.aspx", null, null, null);
-            site.BehindLicenceCheck(true);
-            try
+            SiteHost.Behind(site =>
             {
                 site.Run(typeof(PagesTests).FullName, nameof(PagesTests.Preparar));
                 var login = site.Run(typeof(IdentityJobsTests).FullName, nameof(IdentityJobsTests.CriarUsuario)).Split(' ')[1];
@@ -31,11 +28,7 @@ namespace Pridemex.Tests.Site
 
                 Assert.Equal("/Dashboard.aspx", page.Location);
                 Assert.Equal(200, visitor.Get("Dashboard.aspx").Status);
-            }
-            finally
-            {
-                site.BehindLicenceCheck(false);
-            }
+            });
         }
     }
 }

@@ -47,17 +47,7 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void EveryPageOpensBehindTheLicenceCheckForASignedInAdministrator()
         {
-            var site = SiteHost.Current;
-            site.Send("Shared/Error/wfError.aspx", null, null, null);
-            site.BehindLicenceCheck(true);
-            try
-            {
-                Abrir(site);
-            }
-            finally
-            {
-                site.BehindLicenceCheck(false);
-            }
+            SiteHost.Behind(Abrir);
         }
 
         private static void Abrir(SiteHost site)

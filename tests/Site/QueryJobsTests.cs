@@ -202,17 +202,10 @@ namespace Pridemex.Tests.Site
 
         private static void Visitar(Action<SiteSession> job)
         {
-            var site = SiteHost.Current;
-            site.Send("Shared/Error/wfError.aspx", null, null, null);
-            site.BehindLicenceCheck(true);
-            try
+            SiteHost.Behind(site =>
             {
                 job(new SiteSession(site));
-            }
-            finally
-            {
-                site.BehindLicenceCheck(false);
-            }
+            });
         }
     }
 }

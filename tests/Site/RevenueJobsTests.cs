@@ -16,10 +16,7 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void ARevenueSearchForAYearWithoutPublicationDateShowsTheMessage()
         {
-            var site = SiteHost.Current;
-            site.Send("Shared/Error/wfError.aspx", null, null, null);
-            site.BehindLicenceCheck(true);
-            try
+            SiteHost.Behind(site =>
             {
                 var visitor = new SiteSession(site);
                 const string pagina = "Pages/wfReceita.aspx";
@@ -28,11 +25,7 @@ namespace Pridemex.Tests.Site
                 page = visitor.Post(pagina, page, new Dictionary<string, string> { { "cbxExercicio", ano }, { "cbxTipoReceita", "0" } }, "btnPesquisar");
                 Assert.Equal(200, page.Status);
                 Assert.Contains("A data para publica", page.Body);
-            }
-            finally
-            {
-                site.BehindLicenceCheck(false);
-            }
+            });
         }
     }
 }

@@ -21,9 +21,9 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void ParametersAreSavedAndReadBack()
         {
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
-                var admin = Admin(site);
+                var admin = SiteSession.Admin(site);
                 var texto = "Bem-vindo " + Guid.NewGuid().ToString("N");
                 var salvar = admin.Post("Pages/wfParametro.aspx", admin.Get("Pages/wfParametro.aspx"), new Dictionary<string, string> { { "txtTextoPadrao", texto } }, "btnSalvar");
 
@@ -36,7 +36,7 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void AVisitorIsRefusedTheIdentityAndSettingsPages()
         {
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
                 foreach (var pagina in new[] { "Shared/Identity/wfPermission.aspx", "Shared/Identity/Admin/wfAdminWizard.aspx", "Shared/Config/wfEmailConfiguraion.aspx" })
                 {
@@ -53,7 +53,7 @@ namespace Pridemex.Tests.Site
         {
             // an update moves the row to the end of PostgreSQL's storage; SQL Server still reads it in key order
             DataSite.Execute("PortalTransparencia", "UPDATE CCTela SET NumOrde = NumOrde WHERE NomTela = 'Consultas'");
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
                 var painel = new SiteSession(site).Get("Dashboard.aspx");
 
@@ -65,7 +65,7 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void ASearchResultLinkOpensOnTheSite()
         {
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
                 var visitante = new SiteSession(site);
                 var link = Regex.Match(visitante.Get("Pages/wfPesquisa.aspx", "id=planejamento").Body, "href=\"(http[^\"]*wfPlanejamento.aspx)\"").Groups[1].Value;
@@ -80,9 +80,9 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void AFileTypeKeepsTheChosenScreen()
         {
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
-                var admin = Admin(site);
+                var admin = SiteSession.Admin(site);
                 var nome = "tipo " + Guid.NewGuid().ToString("N");
                 // the list's third item, PLANEJAMENTO (EnumTela 3)
                 admin.Post("Pages/Arquivo/wfTipoArquivo.aspx", admin.Get("Pages/Arquivo/wfTipoArquivo.aspx"), new Dictionary<string, string> { { "cbxTela", "2" }, { "txtTipoArquivo", nome } }, "btnSalvarTipoArquivo");
@@ -98,30 +98,6 @@ namespace Pridemex.Tests.Site
             var ids = DataSite.Query<int>("PortalTransparencia", "SELECT IdTela FROM CCTela WHERE IdSist = 23");
 
             Assert.Equal(ids.OrderBy(x => x), ids);
-        }
-
-        private static void Behind(Action<SiteHost> job)
-        {
-            var site = SiteHost.Current;
-            site.Send("Shared/Error/wfError.aspx", null, null, null);
-            site.BehindLicenceCheck(true);
-            try
-            {
-                job(site);
-            }
-            finally
-            {
-                site.BehindLicenceCheck(false);
-            }
-        }
-
-        private static SiteSession Admin(SiteHost site)
-        {
-            site.Run(typeof(PagesTests).FullName, nameof(PagesTests.Preparar));
-            var admin = new SiteSession(site);
-            var entrar = admin.Post("Shared/Identity/wfLogin.aspx", admin.Get("Shared/Identity/wfLogin.aspx"), new Dictionary<string, string> { { "txtLogin", "teste.admin" }, { "txtSenha", "senha123" } }, "btnEntrar");
-            Assert.Equal(302, entrar.Status);
-            return admin;
         }
     }
 }

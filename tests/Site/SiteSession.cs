@@ -17,6 +17,18 @@ namespace Pridemex.Tests.Site
             _site = site;
         }
 
+        /// <summary>
+        /// The test administrator (PagesTests.Preparar makes it) signed in on the site.
+        /// </summary>
+        public static SiteSession Admin(SiteHost site)
+        {
+            site.Run(typeof(PagesTests).FullName, nameof(PagesTests.Preparar));
+            var admin = new SiteSession(site);
+            var entrar = admin.Post("Shared/Identity/wfLogin.aspx", admin.Get("Shared/Identity/wfLogin.aspx"), new Dictionary<string, string> { { "txtLogin", "teste.admin" }, { "txtSenha", "senha123" } }, "btnEntrar");
+            Xunit.Assert.Equal(302, entrar.Status);
+            return admin;
+        }
+
         public SiteResponse Get(string path, string query = null)
         {
             return Keep(_site.Send(path, query, null, Cookies()));

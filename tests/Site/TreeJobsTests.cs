@@ -18,9 +18,9 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void AnAdministratorCreatesAndRenamesAFolder()
         {
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
-                var admin = Admin(site);
+                var admin = SiteSession.Admin(site);
                 var nome = "trees-pasta-" + Guid.NewGuid().ToString("N").Substring(0, 8);
                 var page = Tela(admin, "Pages/wfArquivoCadastro.aspx", EnumTela.RestosAPagar);
                 page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "NEWNODE|");
@@ -41,9 +41,9 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void AFileUploadedIntoTheChosenFolderIsStoredThere()
         {
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
-                var admin = Admin(site);
+                var admin = SiteSession.Admin(site);
                 var pasta = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararUpload)).Split('|');
                 var page = Tela(admin, "Pages/wfArquivoUpload.aspx", EnumTela.LegislacaoMunicipal);
                 Assert.Matches("btnPesquisar\"[^>]*disabled", page.Body);
@@ -62,9 +62,9 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void AFileDeletedInTheChosenFolderIsGoneOnConfirm()
         {
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
-                var admin = Admin(site);
+                var admin = SiteSession.Admin(site);
                 var ids = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararPrecatorio)).Split('|');
                 Func<SiteResponse> pasta = () =>
                 {
@@ -85,9 +85,9 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void ATransferMovesTheFileIntoTheChosenDestination()
         {
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
-                var admin = Admin(site);
+                var admin = SiteSession.Admin(site);
                 var ids = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararTransferencia)).Split('|');
                 var page = Tela(admin, "Pages/wfArquivoTransferencia.aspx", EnumTela.EstruturaAdministrativa);
                 page = Arvore(admin, "Pages/wfArquivoTransferencia.aspx", page, "tltOrigem", "EXPAND|" + ids[0]);
@@ -102,7 +102,7 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void APublicTreeShowsFolderNamesAndAFileRowDownloadsTheFile()
         {
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
                 var ids = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararPrecatorio)).Split('|');
                 var visitor = new SiteSession(site);
@@ -119,7 +119,7 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void AnOlderPublicGridShowsOneTypeAsOneGroup()
         {
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
                 var tipo = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararGrade));
                 var page = new SiteSession(site).Get("Pages/wfOutrasInformacoes.aspx");
@@ -131,9 +131,9 @@ namespace Pridemex.Tests.Site
         [Fact]
         public void EditingAScreenOffersLiberado()
         {
-            Behind(site =>
+            SiteHost.Behind(site =>
             {
-                var admin = Admin(site);
+                var admin = SiteSession.Admin(site);
                 var page = admin.Get("Pages/wfTela.aspx");
                 var tela = Regex.Match(page.Body, "dxtlDataRow\" data-key=\"(\\d+)\"").Groups[1].Value;
                 page = Arvore(admin, "Pages/wfTela.aspx", page, "trlTela", "STARTEDIT|" + tela);
@@ -233,30 +233,6 @@ namespace Pridemex.Tests.Site
         private static string Selecionar(SiteResponse page, string tree, string key)
         {
             return Regex.Match(page.Body, "data-key=\"" + key + "\"((?!</tr>).)*name=\"([^\"]*" + tree + "\\$[^\"]*btnSelecionar)\"", RegexOptions.Singleline).Groups[2].Value;
-        }
-
-        private static void Behind(Action<SiteHost> test)
-        {
-            var site = SiteHost.Current;
-            site.Send("Shared/Error/wfError.aspx", null, null, null);
-            site.BehindLicenceCheck(true);
-            try
-            {
-                test(site);
-            }
-            finally
-            {
-                site.BehindLicenceCheck(false);
-            }
-        }
-
-        private static SiteSession Admin(SiteHost site)
-        {
-            site.Run(typeof(PagesTests).FullName, nameof(PagesTests.Preparar));
-            var admin = new SiteSession(site);
-            var login = admin.Get("Shared/Identity/wfLogin.aspx");
-            Assert.Equal(302, admin.Post("Shared/Identity/wfLogin.aspx", login, new Dictionary<string, string> { { "txtLogin", "teste.admin" }, { "txtSenha", "senha123" } }, "btnEntrar").Status);
-            return admin;
         }
     }
 }
