@@ -13,8 +13,8 @@
 # Settings (environment):
 #   STANDIN_PORT        TDS port (1433)
 #   STANDIN_STATE_DIR   build output, pid and log (/tmp/sqlserver-standin): pid file standin.pid, log standin.log
-#   STANDIN_PORTAL_DB   portal database (PortalTransparencia) - gets /work/main/db/PortalTransparencia.sql
-#   STANDIN_RH_DB       the HR site's database (PridemexRH) - gets /work/main/db/PridemexRH.sql
+#   STANDIN_PORTAL_DB   portal database (PortalTransparencia) - gets db/PortalTransparencia.sql
+#   STANDIN_RH_DB       the HR site's database (PridemexRH) - gets db/PridemexRH.sql
 #   STANDIN_ERP_DBS     ERP databases (Contabilidade Contabilidade<last year> Contabilidade<this year> Folha Compras)
 #                       - each gets sql/erp-tables.sql (empty tables) and sql/erp-procs.sql
 #   STANDIN_PG_PORT / STANDIN_PG_USER / STANDIN_PG_PASSWORD   PostgreSQL role the stand-in uses (5432 / tds_standin)

@@ -104,15 +104,19 @@ namespace Pridemex.Tests.Site
         {
             SiteHost.Behind(site =>
             {
-                var ids = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararPrecatorio)).Split('|');
-                var visitor = new SiteSession(site);
-                var page = visitor.Get("Pages/wfPrecatorio.aspx");
-                Assert.Contains(">" + ids[2] + "<", page.Body);
-                Assert.DoesNotContain("id=Arq" + ids[0] + "\"", page.Body);
-                page = Arvore(visitor, "Pages/wfPrecatorio.aspx", page, "tltArquivos", "EXPAND|" + ids[0]);
-                var link = Regex.Match(page.Body, "href=\"[^\"]*(wfDownload\\.aspx\\?id=Arq" + ids[1] + ")\"").Groups[1].Value;
-                var arquivo = Regex.Match(visitor.Get("Pages/wfDownload.aspx", link.Substring(link.IndexOf('?') + 1)).Body, "window.open\\('/([^']*)'\\)").Groups[1].Value.Replace("\\u0026", "&").Split('?');
-                Assert.Equal("bytes " + ids[2], visitor.Get(arquivo[0], arquivo[1]).Body);
+                // the contracts page lists the tender screen's documents (EnumTela has no member of its own for it)
+                foreach (var pagina in new[] { "Precatorio", "ContratoAnexo" })
+                {
+                    var ids = site.Run(typeof(TreeJobsTests).FullName, "Preparar" + pagina).Split('|');
+                    var visitor = new SiteSession(site);
+                    var page = visitor.Get("Pages/wf" + pagina + ".aspx");
+                    Assert.Contains(">" + ids[2] + "<", page.Body);
+                    Assert.DoesNotContain("id=Arq" + ids[0] + "\"", page.Body);
+                    page = Arvore(visitor, "Pages/wf" + pagina + ".aspx", page, "tltArquivos", "EXPAND|" + ids[0]);
+                    var link = Regex.Match(page.Body, "href=\"[^\"]*(wfDownload\\.aspx\\?id=Arq" + ids[1] + ")\"").Groups[1].Value;
+                    var arquivo = Regex.Match(visitor.Get("Pages/wfDownload.aspx", link.Substring(link.IndexOf('?') + 1)).Body, "window.open\\('/([^']*)'\\)").Groups[1].Value.Replace("\\u0026", "&").Split('?');
+                    Assert.Equal("bytes " + ids[2], visitor.Get(arquivo[0], arquivo[1]).Body);
+                }
             });
         }
 
@@ -129,16 +133,27 @@ namespace Pridemex.Tests.Site
         }
 
         [Fact]
-        public void EditingAScreenOffersLiberado()
+        public void AScreensDisplayIsSavedOnTheScreensTree()
         {
             SiteHost.Behind(site =>
             {
                 var admin = SiteSession.Admin(site);
-                var page = admin.Get("Pages/wfTela.aspx");
-                var tela = Regex.Match(page.Body, "dxtlDataRow\" data-key=\"(\\d+)\"").Groups[1].Value;
-                page = Arvore(admin, "Pages/wfTela.aspx", page, "trlTela", "STARTEDIT|" + tela);
-                Assert.Equal(200, page.Status);
-                Assert.Matches("<option value=\"\\d+\" data-v=\"0\"[^>]*>\\s*LIBERADO\\s*<", page.Body);
+                var telas = Pridemex.Tests.Data.DataSite.Scalar<int>("PortalTransparencia", "SELECT COUNT(*) FROM CCTela");
+                Func<SiteResponse, string, string, SiteResponse> exibir = (page, tela, valor) =>
+                {
+                    page = Arvore(admin, "Pages/wfTela.aspx", page, "trlTela", "STARTEDIT|" + tela);
+                    Assert.Matches("<option value=\"\\d+\" data-v=\"0\"[^>]*>\\s*LIBERADO\\s*<", page.Body);
+                    page = Arvore(admin, "Pages/wfTela.aspx", page, "trlTela", "UPDATEEDIT", "ctl00$cphConteudo$trlTela$DXEditForm$DXEditor2", valor);
+                    admin.Post("Pages/wfTela.aspx", page, new Dictionary<string, string>(), "btnSalvar");
+                    return admin.Get("Pages/wfTela.aspx");
+                };
+                var inicio = admin.Get("Pages/wfTela.aspx");
+                var tela = Regex.Match(inicio.Body, "dxtlDataRow\" data-key=\"(\\d+)\"").Groups[1].Value;
+                Func<SiteResponse, string> exibicao = page => Regex.Match(page.Body, "data-key=\"" + tela + "\"((?!</tr>).)*>\\s*([A-Z]+)\\s*</td>\\s*</tr>", RegexOptions.Singleline).Groups[2].Value;
+
+                Assert.Equal("MASTER", exibicao(exibir(inicio, tela, "2")));
+                Assert.Equal("LIBERADO", exibicao(exibir(admin.Get("Pages/wfTela.aspx"), tela, "0")));
+                Assert.Equal(telas, Pridemex.Tests.Data.DataSite.Scalar<int>("PortalTransparencia", "SELECT COUNT(*) FROM CCTela"));
             });
         }
 
@@ -168,8 +183,19 @@ namespace Pridemex.Tests.Site
         /// <summary>Inside the site: a folder of the precatórios screen with a file in it (ids, folder name).</summary>
         public static string PrepararPrecatorio()
         {
-            var pasta = Pasta(EnumTela.Precatorios, null);
-            return pasta.Id + "|" + Pasta(EnumTela.Precatorios, pasta, "bytes " + pasta.Nome).Id + "|" + pasta.Nome;
+            return PastaComArquivo(EnumTela.Precatorios);
+        }
+
+        /// <summary>Inside the site: the same under the tender and contracts screen.</summary>
+        public static string PrepararContratoAnexo()
+        {
+            return PastaComArquivo(EnumTela.Licitacoes);
+        }
+
+        private static string PastaComArquivo(EnumTela tela)
+        {
+            var pasta = Pasta(tela, null);
+            return pasta.Id + "|" + Pasta(tela, pasta, "bytes " + pasta.Nome).Id + "|" + pasta.Nome;
         }
 
         /// <summary>Inside the site: a file type of the other-information screen with two documents (its name).</summary>

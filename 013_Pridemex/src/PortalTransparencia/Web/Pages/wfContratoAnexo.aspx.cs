@@ -50,7 +50,8 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         private void CarregarArquivos()
         {
-            var facade = FacadeFactory.Current.GetPTArquivo();            
+            var facade = FacadeFactory.Current.GetPTArquivo();
+            Arquivos = facade.ListarPorTela(EnumTela.Licitacoes);
             base.ExibeMensagem(facade.Resultado, false);
 
             this.tltArquivos.RaiseDataSearch();
