@@ -33,8 +33,22 @@ namespace Pridemex.Tests.Site
                 var editar = Regex.Match(page.Body, "STARTEDIT\\|(\\d+)&quot;((?!</tr>).)*>" + nome + "</td>", RegexOptions.Singleline).Groups[1].Value;
                 page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "STARTEDIT|" + editar);
                 page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "UPDATEEDIT", "DXEditor3", nome + "-nova");
-                admin.Post("Pages/wfArquivoCadastro.aspx", page, new Dictionary<string, string>(), "btnSalvar");
+                page = admin.Post("Pages/wfArquivoCadastro.aspx", page, new Dictionary<string, string>(), "btnSalvar");
                 Assert.Equal(nome + "-nova", Linhas(site).Single(x => x[0] == pasta[0])[3]);
+
+                // a subfolder made and renamed there keeps its parent and shows on the public page
+                page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "NEWNODE|" + pasta[0]);
+                page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "UPDATEEDIT", "DXEditor3", nome + "-sub");
+                page = admin.Post("Pages/wfArquivoCadastro.aspx", page, new Dictionary<string, string>(), "btnSalvar");
+                var sub = Linhas(site).Single(x => x[3] == nome + "-sub");
+                page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "EXPAND|" + pasta[0]);
+                page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "STARTEDIT|" + sub[0]);
+                page = Arvore(admin, "Pages/wfArquivoCadastro.aspx", page, "tltArquivo", "UPDATEEDIT", "DXEditor3", nome + "-sub2");
+                admin.Post("Pages/wfArquivoCadastro.aspx", page, new Dictionary<string, string>(), "btnSalvar");
+                Assert.Equal(pasta[0], Linhas(site).Single(x => x[0] == sub[0])[1]);
+                var visitor = new SiteSession(site);
+                var publica = Arvore(visitor, "Pages/wfRestosAPagar.aspx", visitor.Get("Pages/wfRestosAPagar.aspx"), "tltArquivos", "EXPAND|" + pasta[0]);
+                Assert.Contains(">" + nome + "-sub2<", publica.Body);
             });
         }
 

@@ -725,6 +725,7 @@ namespace DevExpress.Web.ASPxTreeList
             ViewState["Editing"] = editing;
             ViewState["EditNew"] = isNew;
             ViewState["EditKey"] = key;
+            ViewState["EditInit"] = null;
             _editError = null;
             ChildControlsCreated = false;
         }
@@ -747,7 +748,10 @@ namespace DevExpress.Web.ASPxTreeList
             if (!valid) return;
             bool isNew = IsNewNodeEditing;
             string key = (string)ViewState["EditKey"];
+            // a new node starts from the values InitNewNode gave it; the editors' values go over them
             var newValues = new OrderedDictionary();
+            var init = ViewState["EditInit"] as OrderedDictionary;
+            if (isNew && init != null) foreach (DictionaryEntry kv in init) newValues[kv.Key] = kv.Value;
             foreach (var kv in _editors)
             {
                 var editor = kv.Value as ASPxEditBase;
@@ -757,13 +761,13 @@ namespace DevExpress.Web.ASPxTreeList
             }
             var keys = new OrderedDictionary();
             var oldValues = new OrderedDictionary();
+            var node = FindNodeByKeyValue(key);
             if (isNew)
             {
-                if (!string.IsNullOrEmpty(ParentFieldName) && key != null) newValues[ParentFieldName] = key;
+                if (!string.IsNullOrEmpty(ParentFieldName) && key != null) newValues[ParentFieldName] = node != null ? node.GetValue(KeyFieldName) : key;
             }
             else
             {
-                var node = FindNodeByKeyValue(key);
                 if (!string.IsNullOrEmpty(KeyFieldName)) keys[KeyFieldName] = node != null ? node.GetValue(KeyFieldName) : key;
                 if (node != null) foreach (var col in DataColumns) oldValues[col.FieldName] = node.GetValue(col.FieldName);
             }
@@ -782,7 +786,12 @@ namespace DevExpress.Web.ASPxTreeList
                 var ue = new ASPxDataUpdatingEventArgs { NewValues = newValues, Keys = keys, OldValues = oldValues };
                 Raise(EventNodeUpdating, ue);
                 if (ue.Cancel) return;
-                Change(v => v.Update(keys, newValues, oldValues, (n, ex) => ex == null));
+                // the data source gets the whole row: its own fields under the edited values
+                var row = new OrderedDictionary();
+                if (node != null) foreach (var p in node.DataItem.GetType().GetProperties().Where(p => p.CanWrite && p.GetIndexParameters().Length == 0 && (p.PropertyType.IsValueType || p.PropertyType == typeof(string) || p.PropertyType == typeof(byte[]))))
+                    row[p.Name] = p.GetValue(node.DataItem, null);
+                foreach (DictionaryEntry kv in newValues) row[kv.Key] = kv.Value;
+                Change(v => v.Update(keys, row, oldValues, (n, ex) => ex == null));
             }
             if (IsEditing) SetEditState(false, false, null);
         }
@@ -821,6 +830,7 @@ namespace DevExpress.Web.ASPxTreeList
                 var ie = new ASPxDataInitNewRowEventArgs();
                 Raise(EventInitNewNode, ie);
                 initValues = ie.NewValues;
+                ViewState["EditInit"] = initValues;
             }
             Control host = _editForm;
             if (Templates.EditForm != null)

@@ -3,13 +3,14 @@
     <asp:UpdatePanel ID="uppTela" runat="server">
         <ContentTemplate>
             <dx:ASPxRoundPanel ID="rpnGridTela" runat="server" HeaderText="Telas" Width="100%">
-                <nf:TreeList ID="trlTela" runat="server" OnDataSearch="customObjectDataSource_DataSearch" HandlerEnabled="true" KeyFieldName="Id" ParentFieldName="IdPai" Width="100%">
+                <nf:TreeList ID="trlTela" runat="server" DataSourceID="customObjectDataSource" KeyFieldName="Id" ParentFieldName="IdPai" Width="100%">
                     <Columns>
                         <nf:TreeCommandEditColumn />
                         <nf:TreeDataTextColumn FieldName="Titulo" Caption="Tela" AllowEdit="false" />
                         <nf:TreeDataComboBoxColumn Name="cbxExibicao" FieldName="ExibicaoAtual" Caption="Exibição" ValueField="Key" TextField="Text" OnDataSearch="cbxExibicao_DataSearch" />
                     </Columns>
                 </nf:TreeList>
+                <nf:CustomObjectDataSource ID="customObjectDataSource" runat="server" DataObjectTypeName="Pridemex.Domain.Entities.Tela" OnDataSearch="customObjectDataSource_DataSearch" />
                 <nf:Button ID="btnSalvar" runat="server" Text="Salvar" OnClick="btnSalvar_Click" />
                 <nf:Button ID="btnCancelar" runat="server" Text="Cancelar" OnClick="btnCancelar_Click" />
             </dx:ASPxRoundPanel>
