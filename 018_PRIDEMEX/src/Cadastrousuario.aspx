@@ -14,7 +14,8 @@
         <tr><td>CPF</td><td><asp:TextBox ID="txtCPF" runat="server" /></td></tr>
         <tr><td>E-mail</td><td><asp:TextBox ID="txtEmail" runat="server" /></td></tr>
         <tr><td>Senha</td><td><asp:TextBox ID="txtSenha" runat="server" TextMode="Password" /></td></tr>
-        <tr><td>Confirme a senha</td><td><asp:TextBox ID="txtConfirmaSenha" runat="server" TextMode="Password" /></td></tr>
+        <tr><td>Confirme a senha</td><td><asp:TextBox ID="txtConfirmaSenha" runat="server" TextMode="Password" />
+            <asp:CompareValidator ID="cvConfirmaSenha" runat="server" ControlToValidate="txtSenha" ControlToCompare="txtConfirmaSenha" Text=" * A confirmação não confere com a senha informada." /></td></tr>
         <tr><td colspan="2"><asp:ImageButton ID="btnSalvar" runat="server" OnClick="btnSalvar_Click" AlternateText="Salvar" />
             <asp:ImageButton ID="btnDelete" runat="server" OnClick="btnDelete_Click" AlternateText="Excluir" /></td></tr>
     </table>

@@ -19,7 +19,7 @@ namespace Pridemex.Tests.HR
         {
             HrSite.Sa("IF EXISTS(SELECT * FROM SYSUSERS WHERE name = 'PRIDEMEXWeb') EXEC sp_dropuser 'PRIDEMEXWeb' EXEC sp_droplogin 'PRIDEMEXWeb'");
             var visitor = new SiteSession(_hr.Site);
-            Assert.EndsWith("/SenhaInstalacao.aspx", visitor.Get("Default.aspx").Location);
+            Assert.Equal("/SenhaInstalacao.aspx", visitor.Get("asp/ValidaHollerith.aspx").Location);
             var pagina = visitor.Get("SenhaInstalacao.aspx");
 
             Assert.Contains("Login failed for user 'sa'", visitor.Post("SenhaInstalacao.aspx", pagina, new Dictionary<string, string> { { "txtSenha", "errada" } }, "btnEnviar").Body);

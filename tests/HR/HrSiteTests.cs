@@ -35,6 +35,10 @@ namespace Pridemex.Tests.HR
             Assert.Equal(302, entrou.Status);
             Assert.Equal("FUNCIONARIO 9101", HrSite.Sql("SELECT DC_NOMECOMPLETO FROM CADUSUARIOS WHERE DC_LOGIN = 'hr.teste9101'"));
             Assert.EndsWith("/asp/cadastrousuario.aspx", visitor.Get("PrincipalHollerith.aspx").Location);
+            var senha = HrSite.Sql("SELECT DC_SENHA FROM CADUSUARIOS WHERE ID_CODIGO = '9101'");
+            var cadastro = visitor.Get("asp/cadastrousuario.aspx");
+            Assert.DoesNotContain("Obrigado", visitor.Post("asp/cadastrousuario.aspx", cadastro, new Dictionary<string, string> { { "txtSenha", "Maria#2027" }, { "txtConfirmaSenha", "Maria#2028" }, { "txtEmail", "hr.teste9101@localhost" } }, "btnSalvar").Body);
+            Assert.Equal(senha, HrSite.Sql("SELECT DC_SENHA FROM CADUSUARIOS WHERE ID_CODIGO = '9101'"));
         }
 
         /// <summary>A new employee, registered with a password of his own (the registration page's job).</summary>
@@ -154,16 +158,22 @@ namespace Pridemex.Tests.HR
         public void AnEmployeePrintsTheTimeSheet()
         {
             System.Func<string, string, string> e = (nome, valor) => "<" + nome + ">" + valor + "</" + nome + ">";
-            System.IO.File.WriteAllText(System.IO.Path.Combine(_hr.Site.PhysicalPath, "App_Data", "014888.xml"), "<PONTO><DADOSPESSOAIS>" + e("MATRICULA", "9103") + e("NOME", "FUNCIONARIO 9103")
-                + e("DATANASC", "15/03/1980") + e("CPF", HrSite.Cpf(9103)) + e("CARGO", "ANALISTA") + e("TURNO", "DIURNO") + e("dtPeriodoDe", "01/07/2026") + e("dtPeriodoAte", "31/07/2026")
-                + string.Concat(new[] { "vlTotalHN", "vlTotalHE", "vlTotalFaltas", "vlTotalAdNoturno", "vlTotalDSR", "vlTotalHENA", "vlTotalBHC", "vlTotalBHD", "vlTotalDiferencaBHD", "vlTotalBHorasAnterior", "vlTotalBHoras" }.Select(x => e(x, "08:00")))
-                + "</DADOSPESSOAIS><REGISTROS>" + e("dtRegistro", "01/07/2026") + e("hrEntrada", "08:00") + e("hrInicioAlmoco", "12:00") + e("hrFimAlmoco", "13:00") + e("hrSaida", "17:00")
-                + e("hrNormais", "08:00") + e("hrExtras", "00:00") + e("qtdFaltas", "0") + "</REGISTROS></PONTO>");
+            System.Func<int, string> dados = n => "<DADOSPESSOAIS chave=\"" + n + "\">" + e("MATRICULA", n.ToString()) + e("NOME", "FUNCIONARIO " + n) + e("DATANASC", "15/03/1980") + e("CPF", HrSite.Cpf(n)) + e("CARGO", "ANALISTA") + e("TURNO", "DIURNO")
+                + e("dtPeriodoDe", "01/07/2026") + e("dtPeriodoAte", "31/08/2026") + string.Concat(new[] { "vlTotalHN", "vlTotalHE", "vlTotalFaltas", "vlTotalAdNoturno", "vlTotalDSR", "vlTotalHENA", "vlTotalBHC", "vlTotalBHD", "vlTotalDiferencaBHD", "vlTotalBHorasAnterior", "vlTotalBHoras" }.Select(x => e(x, "08:00"))) + "</DADOSPESSOAIS>";
+            System.Func<int, string, string> registro = (n, dia) => "<REGISTROS>" + e("chave", n.ToString()) + e("dtRegistro", dia) + e("hrEntrada", "08:00") + e("hrInicioAlmoco", "12:00") + e("hrFimAlmoco", "13:00") + e("hrSaida", "17:00")
+                + e("hrNormais", "08:00") + e("hrExtras", "00:00") + e("qtdFaltas", "0") + "</REGISTROS>";
+            System.IO.File.WriteAllText(System.IO.Path.Combine(_hr.Site.PhysicalPath, "App_Data", "014888.xml"), "<PONTO>" + dados(9102) + registro(9102, "02/07/2026") + dados(9103) + registro(9103, "01/07/2026") + registro(9103, "03/08/2026") + "</PONTO>");
+            var periodo = new Dictionary<string, string> { { "txtPeriodoDe", "01/07/2026" }, { "txtPeriodoAte", "31/07/2026" } };
             var visitor = Registrado(9103);
-            var periodo = visitor.Get("asp/RelatorioDePonto.aspx");
-            var ponto = visitor.Post("asp/RelatorioDePonto.aspx", periodo, new Dictionary<string, string> { { "txtPeriodoDe", "01/07/2026" }, { "txtPeriodoAte", "31/07/2026" } }, "ImageButton1");
+            var ponto = visitor.Post("asp/RelatorioDePonto.aspx", visitor.Get("asp/RelatorioDePonto.aspx"), periodo, "ImageButton1").Body;
 
-            Assert.Contains("01/07/2026\t08:00\t12:00\t13:00\t17:00", ponto.Body);
+            Assert.Contains("FUNCIONARIO 9103", ponto);
+            Assert.Contains("01/07/2026\t08:00\t12:00\t13:00\t17:00", ponto);
+            Assert.DoesNotContain("FUNCIONARIO 9102", ponto);
+            Assert.DoesNotContain("02/07/2026", ponto);
+            Assert.DoesNotContain("03/08/2026", ponto);
+            var semPonto = Registrado(9104);
+            Assert.Contains("Não há relatório de ponto para o seu cadastro.", System.Net.WebUtility.HtmlDecode(semPonto.Post("asp/RelatorioDePonto.aspx", semPonto.Get("asp/RelatorioDePonto.aspx"), periodo, "ImageButton1").Body));
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace PRIDEMEX.RH
                 ET.ErrTrap(err, "Session_Start()");
                 if (err.Message == "Acesso Negado ao criar PRIDEMEXWeb" && System.Web.HttpContext.Current.Request.IsLocal)
                 {
-                    Response.Redirect("SenhaInstalacao.aspx");
+                    Response.Redirect("~/SenhaInstalacao.aspx");
                 }
             }
         }

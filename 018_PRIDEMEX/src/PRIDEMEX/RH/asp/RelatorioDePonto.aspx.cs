@@ -35,7 +35,13 @@ namespace PRIDEMEX.RH.asp
             Session["PeriodoDe"] = txtPeriodoDe.Text;
             Session["PeriodoAte"] = txtPeriodoAte.Text;
             
-            Server.Transfer("~/rpt/wfReportViewer.aspx", true);
+            System.Data.DataSet ponto = new System.Data.DataSet();
+            if (System.IO.File.Exists(MapPath("~/App_Data/014888.xml")))
+                ponto.ReadXml(MapPath("~/App_Data/014888.xml"));
+            if (ponto.Tables.Contains("DADOSPESSOAIS") && ponto.Tables["DADOSPESSOAIS"].Select(string.Format("chave='{0}'", Convert.ToInt32(((eveCADUSUARIOS)Session["User"]).pID_CODIGO))).Length > 0)
+                Server.Transfer("~/rpt/wfReportViewer.aspx", true);
+            else
+                dvMensagem.InnerText = "Não há relatório de ponto para o seu cadastro.";
             
         }
     }

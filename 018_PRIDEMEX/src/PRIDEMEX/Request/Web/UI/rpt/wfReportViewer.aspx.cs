@@ -566,8 +566,8 @@ namespace Pridemex.Request.Web.UI.rpt
         }
 
         /// <summary>
-        /// Builds the timesheet from a fixed XML name in App_Data. It does not use the previous
-        /// page's reference.
+        /// Builds the signed-in user's timesheet from the time-clock export 014888.xml in App_Data,
+        /// with his registers inside the period typed on RelatorioDePonto.
         /// </summary>
         void RelatorioDePonto()
         {
@@ -590,13 +590,14 @@ namespace Pridemex.Request.Web.UI.rpt
                     {
                         var registros = RelatorioPonto.Tables["REGISTROS"];
                         CultureInfo brazil = CultureInfo.CreateSpecificCulture("pt-BR");
-                        // Each register becomes one row. The totals are copied from the first
-                        // DADOSPESSOAIS row onto every row, without filtering by the user id.
-                        foreach (DataRow item in registros.Rows)
+                        // Each of the user's registers inside the period becomes one row, with his
+                        // DADOSPESSOAIS fields and totals copied onto every row.
+                        foreach (DataRow item in registros.Select(string.Format("chave='{0}'", chave)).Where(x => DateTime.Parse(x["dtRegistro"].ToString(), brazil) >= DateTime.Parse(Session["PeriodoDe"].ToString(), brazil)
+                            && DateTime.Parse(x["dtRegistro"].ToString(), brazil) <= DateTime.Parse(Session["PeriodoAte"].ToString(), brazil)))
                         {
                             DataRow row = foo.NewRow();                            
                             // Dados Pessoais
-                            var Dados = RelatorioPonto.Tables["DADOSPESSOAIS"].Rows[0];
+                            var Dados = RelatorioPonto.Tables["DADOSPESSOAIS"].Select(string.Format("chave='{0}'", chave))[0];
                             row["cdMatricula"] = Dados["MATRICULA"].ToString();
                             row["nmFuncionario"] = Dados["NOME"].ToString();
                             row["dtNascimento"] = Dados["DATANASC"].ToString();
@@ -605,7 +606,6 @@ namespace Pridemex.Request.Web.UI.rpt
                             row["dsTurno"] = Dados["TURNO"].ToString();
                             row["dtPeriodoDe"] = Dados["dtPeriodoDe"].ToString();
                             row["dtPeriodoAte"] = Dados["dtPeriodoAte"].ToString();
-                            Dados = RelatorioPonto.Tables["DADOSPESSOAIS"].Rows[0];
                             row["vlTotalHN"] = Dados["vlTotalHN"].ToString();
                             row["vlTotalHE"] = Dados["vlTotalHE"].ToString();
                             row["vlTotalFaltas"] = Dados["vlTotalFaltas"].ToString();
