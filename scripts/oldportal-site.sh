@@ -16,7 +16,7 @@ SRC="$ROOT/036_PortalTransparencia/src"
 ACTION="${1:-start}"
 SITE="${2:-/tmp/oldportal-site}"
 export PORTAL_PORT="${OLDPORTAL_PORT:-8082}" PORTAL_FCGI_PORT="${OLDPORTAL_FCGI_PORT:-9082}"
-export PORTAL_STATE_DIR="${OLDPORTAL_STATE_DIR:-/tmp/oldportal-site-state}" PORTAL_SMTP_PORT="${OLDPORTAL_SMTP_PORT:-2526}"
+export PORTAL_STATE_DIR="${OLDPORTAL_STATE_DIR:-/tmp/oldportal-site-state}" PORTAL_SMTP_PORT="${OLDPORTAL_SMTP_PORT:-2527}"
 
 # The markup of a source folder (pages, masters, controls, Global.asax, Web.config) into a site folder.
 copy_markup() {

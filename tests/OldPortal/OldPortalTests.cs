@@ -53,8 +53,18 @@ namespace Pridemex.Tests.OldPortal
             Assert.Contains("Fornecedor: 3617 - FORNECEDOR 3617 LTDA", visitor.Text);
             Assert.Contains("Descrição do vínculo: TESOURO 3617 Valor do vínculo: 700,50", visitor.Text);
             Assert.Contains("1 2,0000 UN CADEIRA 3617 350,25 700,50", visitor.Text);
+            Assert.Contains("Descrição do centro de custo: SAUDE 3617 Valor do centro de custo: 700,50", visitor.Text);
             visitor.Post("resultadoDespesa.aspx", new Dictionary<string, string>(), "ReportToolbar1");
             Assert.StartsWith("%PDF", visitor.Page.Body);
+
+            // the note of a commitment with no resource link and no cost centre shows none of the first one's
+            DataSite.Execute(Erp, @"IF NOT EXISTS (SELECT 1 FROM CONTEMPENHOS WHERE CD_EMPENHO = 3672) INSERT INTO CONTEMPENHOS (CD_PRIDEMEX, CD_EXERCICIO, CD_ENTIDADE, CD_EMPENHO, CD_EMPENHOB, CD_FICHADESP, CD_FORNECEDOR, DT_EMISSAO, FL_TIPO, VL_EMPENHO, DS_PROCESSO, NR_LICITACAO)
+                VALUES (1, 2026, 36, 3672, 0, 36, 3617, '2026-03-17', 1, 80, 'PROC 3672', '015')");
+            visitor.Get("resultadoDespesa.aspx");
+            visitor.Post("resultadoDespesa.aspx", new Dictionary<string, string>(), "ctl00$ContentPlaceHolder1$gv1", "CUSTOMBUTTON|Nota|" + Linha(visitor, "3672"));
+            Assert.Contains("Empenho: 3672", visitor.Text);
+            Assert.DoesNotContain("TESOURO 3617", visitor.Text);
+            Assert.DoesNotContain("SAUDE 3617", visitor.Text);
         }
 
         [Fact]
@@ -125,6 +135,20 @@ namespace Pridemex.Tests.OldPortal
             finally
             {
                 DataSite.Execute(Trans, "UPDATE TransBanco SET nm_Cliente = @cliente", new { cliente });
+            }
+        }
+
+        [Fact]
+        public void AdminFormsLeaveTheirRequiredFieldsToTheBrowsersValidation()
+        {
+            // the save handlers do not ask Page.IsValid: the validators check in the browser
+            var admin = Administrador();
+            foreach (var pagina in new[] { "UsuarioCad", "TipoDocumentoCad", "BancoCad", "DocumentoCad" })
+            {
+                var body = admin.Get("Admin/" + pagina + ".aspx").Body;
+                Assert.Contains("onsubmit=\"javascript:return window.WebForm_OnSubmit();\"", body);
+                Assert.Contains("RequiredFieldValidator1.evaluationfunction = \"RequiredFieldValidatorEvaluateIsValid\"", body);
+                Assert.Contains("var Page_Validators", body);
             }
         }
 
@@ -229,7 +253,7 @@ namespace Pridemex.Tests.OldPortal
             Assert.Equal(200, visitor.Get("WebForm2.aspx").Status);
         }
 
-        /// <summary>Committed expense 3617 of entity 36 on 17/03/2026, with its item and resource link.</summary>
+        /// <summary>Committed expense 3617 of entity 36 on 17/03/2026, with its item, resource link and cost centre.</summary>
         private static void Empenho()
         {
             DataSite.Execute(Erp, @"IF NOT EXISTS (SELECT 1 FROM CONTEMPENHOS WHERE CD_EMPENHO = 3617) INSERT INTO CONTEMPENHOS (CD_PRIDEMEX, CD_EXERCICIO, CD_ENTIDADE, CD_EMPENHO, CD_EMPENHOB, CD_FICHADESP, CD_FORNECEDOR, DT_EMISSAO, FL_TIPO, VL_EMPENHO, DS_PROCESSO, NR_LICITACAO)
@@ -239,6 +263,8 @@ namespace Pridemex.Tests.OldPortal
                 VALUES (1, 2026, 3617, 0, '1', 2, 'UN', 'CADEIRA 3617', 350.25, 700.5)");
             DataSite.Execute(Erp, "IF NOT EXISTS (SELECT 1 FROM CONTVINCULOS WHERE CD_VINCULO = 3617) INSERT INTO CONTVINCULOS (CD_VINCULO, DS_VINCULO, CD_ENTIDADE) VALUES (3617, 'TESOURO 3617', 36)");
             DataSite.Execute(Erp, "IF NOT EXISTS (SELECT 1 FROM CONTVINCULOSEMPENHO WHERE CD_EMPENHO = 3617) INSERT INTO CONTVINCULOSEMPENHO (CD_PRIDEMEX, CD_EXERCICIO, CD_EMPENHO, CD_EMPENHOB, CD_VINCULO, VL_VINCULADO) VALUES (1, 2026, 3617, 0, 3617, 700.5)");
+            DataSite.Execute(Erp, "IF NOT EXISTS (SELECT 1 FROM CONTCENTROCUSTO WHERE CD_CCUSTO = 3617) INSERT INTO CONTCENTROCUSTO (CD_CCUSTO, DS_CCUSTO) VALUES (3617, 'SAUDE 3617')");
+            DataSite.Execute(Erp, "IF NOT EXISTS (SELECT 1 FROM CONTCCUSTOEMPENHO WHERE CD_EMPENHO = 3617) INSERT INTO CONTCCUSTOEMPENHO (CD_CCUSTO, CD_EMPENHO, CD_EMPENHOB, VL_CCUSTOEMP) VALUES (3617, 3617, 0, 700.5)");
         }
 
         private static OldPortalVisitor Despesas(string tipo = "Empenhadas")

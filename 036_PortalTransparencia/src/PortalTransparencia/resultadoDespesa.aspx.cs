@@ -703,8 +703,7 @@ namespace PortalTransparencia
             // store their results in session before the labels below read them.
             this.getVinculo(Convert.ToString(Session["CD_EMPENHO"]));
 
-            // If the lookup found no rows, these keys keep whatever an earlier note put there. If
-            // it found several, only the last row is shown.
+            // If the lookup found several rows, only the last row is shown.
             if (Session["CD_VINCULO"] != null)
             {
                 ((XRLabel)reportes.FindControl("xrLabel126", true)).Text = Convert.ToString(Session["CD_VINCULO"]);
@@ -755,6 +754,9 @@ namespace PortalTransparencia
             SqlCommand cmd = null;
             SqlDataReader dr = null;
             SqlConnection cn = new SqlConnection(WebConfigurationManager.ConnectionStrings["sql" + year].ConnectionString);
+            Session.Remove("CD_VINCULO");
+            Session.Remove("DS_VINCULO");
+            Session.Remove("VL_VINCULO");
 
             try
             {
@@ -799,6 +801,9 @@ namespace PortalTransparencia
             SqlCommand cmd = null;
             SqlDataReader dr = null;
             SqlConnection cn = new SqlConnection(WebConfigurationManager.ConnectionStrings["sql" + year].ConnectionString);
+            Session.Remove("CD_CCUSTO");
+            Session.Remove("DS_CCUSTO");
+            Session.Remove("VL_CCUSTO");
 
             try
             {

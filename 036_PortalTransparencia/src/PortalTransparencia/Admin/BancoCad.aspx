@@ -7,8 +7,8 @@
             Ano inicial <dx:ASPxTextBox ID="txtAI" runat="server" />
             Ano final <dx:ASPxTextBox ID="txtAF" runat="server" />
             Cliente <dx:ASPxTextBox ID="txtNomeCliente" runat="server" />
-            <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtNomeCliente" ErrorMessage="Informe o cliente" Text="*" EnableClientScript="false" />
-            <asp:ValidationSummary ID="ValidationSummary1" runat="server" EnableClientScript="false" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtNomeCliente" ErrorMessage="Informe o cliente" Text="*" />
+            <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
             <asp:Button ID="btnSalvar" runat="server" Text="Salvar" OnClick="btnSalvar_OnClick" />
             <asp:Button ID="btnVoltar" runat="server" Text="Voltar" OnClick="btnVoltar_OnClick" CausesValidation="false" />
             <asp:Label ID="lbl" runat="server" Visible="false" Text="* Dados salvos com sucesso!" />

@@ -5,8 +5,8 @@
             <h2>Tipo de documento</h2>
             Código <dx:ASPxTextBox ID="txtCodigo" runat="server" ReadOnly="true" />
             Tipo <dx:ASPxTextBox ID="txtTipo" runat="server" />
-            <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtTipo" ErrorMessage="Informe o tipo" Text="*" EnableClientScript="false" />
-            <asp:ValidationSummary ID="ValidationSummary1" runat="server" EnableClientScript="false" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtTipo" ErrorMessage="Informe o tipo" Text="*" />
+            <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
             <asp:Button ID="btnSalvar" runat="server" Text="Salvar" OnClick="btnSalvar_OnClick" />
             <asp:Button ID="btnVoltar" runat="server" Text="Voltar" OnClick="btnVoltar_OnClick" CausesValidation="false" />
             <asp:Label ID="lbl" runat="server" Visible="false" Text="* Dados salvos com sucesso!" />
