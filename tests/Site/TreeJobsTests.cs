@@ -153,10 +153,11 @@ namespace Pridemex.Tests.Site
             {
                 var admin = SiteSession.Admin(site);
                 var telas = Pridemex.Tests.Data.DataSite.Scalar<int>("PortalTransparencia", "SELECT COUNT(*) FROM CCTela");
-                Func<SiteResponse, string, string, SiteResponse> exibir = (page, tela, valor) =>
+                Func<SiteResponse, string, string, string, SiteResponse> exibir = (page, tela, atual, valor) =>
                 {
                     page = Arvore(admin, "Pages/wfTela.aspx", page, "trlTela", "STARTEDIT|" + tela);
-                    Assert.Matches("<option value=\"\\d+\" data-v=\"0\"[^>]*>\\s*LIBERADO\\s*<", page.Body);
+                    Assert.Matches("<option [^>]*data-v=\"0\"[^>]*>\\s*LIBERADO\\s*<", page.Body);
+                    Assert.Contains("data-v=\"" + atual + "\" selected=\"selected\"", page.Body);
                     page = Arvore(admin, "Pages/wfTela.aspx", page, "trlTela", "UPDATEEDIT", "ctl00$cphConteudo$trlTela$DXEditForm$DXEditor2", valor);
                     admin.Post("Pages/wfTela.aspx", page, new Dictionary<string, string>(), "btnSalvar");
                     return admin.Get("Pages/wfTela.aspx");
@@ -165,8 +166,8 @@ namespace Pridemex.Tests.Site
                 var tela = Regex.Match(inicio.Body, "dxtlDataRow\" data-key=\"(\\d+)\"").Groups[1].Value;
                 Func<SiteResponse, string> exibicao = page => Regex.Match(page.Body, "data-key=\"" + tela + "\"((?!</tr>).)*>\\s*([A-Z]+)\\s*</td>\\s*</tr>", RegexOptions.Singleline).Groups[2].Value;
 
-                Assert.Equal("MASTER", exibicao(exibir(inicio, tela, "2")));
-                Assert.Equal("LIBERADO", exibicao(exibir(admin.Get("Pages/wfTela.aspx"), tela, "0")));
+                Assert.Equal("MASTER", exibicao(exibir(inicio, tela, "0", "2")));
+                Assert.Equal("LIBERADO", exibicao(exibir(admin.Get("Pages/wfTela.aspx"), tela, "2", "0")));
                 Assert.Equal(telas, Pridemex.Tests.Data.DataSite.Scalar<int>("PortalTransparencia", "SELECT COUNT(*) FROM CCTela"));
             });
         }

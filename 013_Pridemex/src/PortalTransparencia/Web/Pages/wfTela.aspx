@@ -7,7 +7,7 @@
                     <Columns>
                         <nf:TreeCommandEditColumn />
                         <nf:TreeDataTextColumn FieldName="Titulo" Caption="Tela" AllowEdit="false" />
-                        <nf:TreeDataComboBoxColumn Name="cbxExibicao" FieldName="ExibicaoAtual" Caption="Exibição" ValueField="Key" TextField="Text" OnDataSearch="cbxExibicao_DataSearch" />
+                        <nf:TreeDataComboBoxColumn Name="cbxExibicao" FieldName="ExibicaoAtual" Caption="Exibição" ValueType="System.Int32" ValueField="Key" TextField="Text" OnDataSearch="cbxExibicao_DataSearch" />
                     </Columns>
                 </nf:TreeList>
                 <nf:CustomObjectDataSource ID="customObjectDataSource" runat="server" DataObjectTypeName="Pridemex.Domain.Entities.Tela" OnDataSearch="customObjectDataSource_DataSearch" />
