@@ -63,14 +63,7 @@ namespace Pridemex.Tests.HR
 
             Assert.Contains("FUNCIONARIO 9102", holerite.Body);
             Assert.Contains("Líquido 2.700,00", holerite.Body);
-            var emissao = System.Text.RegularExpressions.Regex.Match(holerite.Body, @"Emitido em (\S+) (\d\d:\d\d:\d\d)");
-            var chave = System.Text.RegularExpressions.Regex.Match(holerite.Body, @"Chave de validação\s+(\d+)").Groups[1].Value;
-            var valida = new SiteSession(_hr.Site);
-            var pagina = valida.Get("asp/ValidaHollerith.aspx");
-            var dados = new Dictionary<string, string> { { "txtMatricula", "9102" }, { "txtDataEmissao", emissao.Groups[1].Value }, { "txtHoraEmissao", emissao.Groups[2].Value }, { "txtChaveValidacao", chave } };
-            Assert.Contains("Os dados informados são válidos", valida.Post("asp/ValidaHollerith.aspx", pagina, dados, "btnSalvar").Body);
-            dados["txtChaveValidacao"] = "1" + chave;
-            Assert.Contains("não correspondem a um Holerite Válido", valida.Post("asp/ValidaHollerith.aspx", pagina, dados, "btnSalvar").Body);
+            Validar(holerite.Body, "asp/ValidaHollerith.aspx", "txtMatricula", "9102", "não correspondem a um Holerite Válido");
         }
 
         [Fact]
@@ -120,14 +113,20 @@ namespace Pridemex.Tests.HR
 
             Assert.Contains("Beneficiário FUNCIONARIO 9105 CPF 123.456.789-05", informe.Body);
             Assert.Contains("Total dos rendimentos 36.000,00", informe.Body);
-            var emissao = System.Text.RegularExpressions.Regex.Match(informe.Body, @"Emitido em (\S+) (\d\d:\d\d:\d\d)");
-            var chave = System.Text.RegularExpressions.Regex.Match(informe.Body, @"Chave de validação\s+(\d+)").Groups[1].Value;
+            Validar(informe.Body, "asp/ValidaInforme.aspx", "txtCPF", HrSite.Cpf(9105), "não correspondem a um Informe de Rendimentos Válido");
+        }
+
+        /// <summary>A printed document's key, checked by a visitor on its validation page: valid as printed, refused with a digit added.</summary>
+        private void Validar(string impresso, string pagina, string campo, string valor, string recusado)
+        {
+            var emissao = System.Text.RegularExpressions.Regex.Match(impresso, @"Emitido em (\S+) (\d\d:\d\d:\d\d)");
+            var chave = System.Text.RegularExpressions.Regex.Match(impresso, @"Chave de validação\s+(\d+)").Groups[1].Value;
             var valida = new SiteSession(_hr.Site);
-            var pagina = valida.Get("asp/ValidaInforme.aspx");
-            var dados = new Dictionary<string, string> { { "txtCPF", HrSite.Cpf(9105) }, { "txtDataEmissao", emissao.Groups[1].Value }, { "txtHoraEmissao", emissao.Groups[2].Value }, { "txtChaveValidacao", chave } };
-            Assert.Contains("Os dados informados são válidos", valida.Post("asp/ValidaInforme.aspx", pagina, dados, "btnSalvar").Body);
+            var formulario = valida.Get(pagina);
+            var dados = new Dictionary<string, string> { { campo, valor }, { "txtDataEmissao", emissao.Groups[1].Value }, { "txtHoraEmissao", emissao.Groups[2].Value }, { "txtChaveValidacao", chave } };
+            Assert.Contains("Os dados informados são válidos", valida.Post(pagina, formulario, dados, "btnSalvar").Body);
             dados["txtChaveValidacao"] = "1" + chave;
-            Assert.Contains("não correspondem a um Informe de Rendimentos Válido", valida.Post("asp/ValidaInforme.aspx", pagina, dados, "btnSalvar").Body);
+            Assert.Contains(recusado, valida.Post(pagina, formulario, dados, "btnSalvar").Body);
         }
 
         [Fact]

@@ -36,8 +36,9 @@ namespace PRIDEMEX.RH.asp
             Session["PeriodoAte"] = txtPeriodoAte.Text;
             
             System.Data.DataSet ponto = new System.Data.DataSet();
-            if (System.IO.File.Exists(MapPath("~/App_Data/014888.xml")))
-                ponto.ReadXml(MapPath("~/App_Data/014888.xml"));
+            string arquivo = MapPath("~/App_Data/014888.xml");
+            if (System.IO.File.Exists(arquivo))
+                ponto.ReadXml(arquivo);
             if (ponto.Tables.Contains("DADOSPESSOAIS") && ponto.Tables["DADOSPESSOAIS"].Select(string.Format("chave='{0}'", Convert.ToInt32(((eveCADUSUARIOS)Session["User"]).pID_CODIGO))).Length > 0)
                 Server.Transfer("~/rpt/wfReportViewer.aspx", true);
             else

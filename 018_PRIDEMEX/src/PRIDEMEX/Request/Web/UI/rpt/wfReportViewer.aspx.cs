@@ -590,10 +590,12 @@ namespace Pridemex.Request.Web.UI.rpt
                     {
                         var registros = RelatorioPonto.Tables["REGISTROS"];
                         CultureInfo brazil = CultureInfo.CreateSpecificCulture("pt-BR");
+                        DateTime periodoDe = DateTime.Parse(Session["PeriodoDe"].ToString(), brazil);
+                        DateTime periodoAte = DateTime.Parse(Session["PeriodoAte"].ToString(), brazil);
                         // Each of the user's registers inside the period becomes one row, with his
                         // DADOSPESSOAIS fields and totals copied onto every row.
-                        foreach (DataRow item in registros.Select(string.Format("chave='{0}'", chave)).Where(x => DateTime.Parse(x["dtRegistro"].ToString(), brazil) >= DateTime.Parse(Session["PeriodoDe"].ToString(), brazil)
-                            && DateTime.Parse(x["dtRegistro"].ToString(), brazil) <= DateTime.Parse(Session["PeriodoAte"].ToString(), brazil)))
+                        foreach (DataRow item in registros.Select(string.Format("chave='{0}'", chave))
+                            .Where(x => DateTime.Parse(x["dtRegistro"].ToString(), brazil) >= periodoDe && DateTime.Parse(x["dtRegistro"].ToString(), brazil) <= periodoAte))
                         {
                             DataRow row = foo.NewRow();                            
                             // Dados Pessoais
