@@ -72,12 +72,14 @@ namespace Pridemex.Tests.HR
             Registrado(9103);
             var visitor = new SiteSession(_hr.Site);
             var pagina = visitor.Get("asp/EsqueceuaSenha.aspx");
+            // only this mail: an earlier test's message may already stand in the log
+            var antes = System.IO.File.ReadAllText(_hr.MailLog).Length;
 
             Assert.Contains("E-MAIL ENVIADO COM SUCESSO", visitor.Post("asp/EsqueceuaSenha.aspx", pagina, new Dictionary<string, string> { { "txtLogin", "hr.teste9103" } }, "btnSalvar").Body);
             var mail = "";
             for (var i = 0; i < 50 && !mail.Contains("END MESSAGE"); i++, System.Threading.Thread.Sleep(100))
             {
-                mail = System.IO.File.ReadAllText(_hr.MailLog);
+                mail = System.IO.File.ReadAllText(_hr.MailLog).Substring(antes);
             }
             Assert.Contains("To: \"FUNCIONARIO 9103\" <hr.teste9103@localhost>", mail);
             Assert.Contains("Senha: nova9103", mail);
