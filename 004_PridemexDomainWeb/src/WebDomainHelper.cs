@@ -66,12 +66,15 @@ namespace Pridemex.Domain.Web
             return e.Caminho.IsNotEmpty() ? url : "";
         }
 
+        private static readonly object ConfigureLock = new object();
+
         /// <summary>
         /// Maps routes only into an empty collection, so repeated calls do not register duplicates.
         /// Nothing is mapped when no ITelaFacade is registered.
         /// </summary>
         public static void Configure(this RouteCollection routes)
         {
+            lock (ConfigureLock)
             if (!routes.HasItems())
             {
                 ITelaFacade telaFacade = IoC.TryResolve<ITelaFacade>();
