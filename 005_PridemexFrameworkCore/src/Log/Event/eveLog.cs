@@ -61,7 +61,9 @@ namespace Pridemex.Framework.Core.Log.Event
                 // reached and the scope rolls back.
                 using (TransactionScope scope = new TransactionScope())
                 {
-                    this.getDataReader(clsLogTrans.QueryOption.DeletarPorCampoChave, false);
+                    using (this.getDataReader(clsLogTrans.QueryOption.DeletarPorCampoChave, false))
+                    {
+                    }
                     scope.Complete();
                 }
             }
@@ -86,7 +88,9 @@ namespace Pridemex.Framework.Core.Log.Event
                 {
                     using (TransactionScope scope = new TransactionScope())
                     {
-                        this.getDataReader(clsLogTrans.QueryOption.AtualizarPorCampoChave, false);
+                        using (this.getDataReader(clsLogTrans.QueryOption.AtualizarPorCampoChave, false))
+                        {
+                        }
                         scope.Complete();
                     }
                     this._mMsg = "Registro gravado com sucesso!";
@@ -112,7 +116,9 @@ namespace Pridemex.Framework.Core.Log.Event
                 {
                     using (TransactionScope scope = new TransactionScope())
                     {
-                        this.getDataReader(clsLogTrans.QueryOption.Inserir, false);
+                        using (this.getDataReader(clsLogTrans.QueryOption.Inserir, false))
+                        {
+                        }
                         scope.Complete();
                     }
                     this._mMsg = "Registro gravado com sucesso!";
