@@ -79,7 +79,7 @@ namespace Pridemex.Framework.Core.Log.Event
                 using (TransactionScope transaction = new TransactionScope())
                 {
                     //Prepara o DbDataReader
-                    getDataReader((byte)clsLogAcaoTrans.QueryOption.Deletar, false);//Deletar
+                    using (getDataReader((byte)clsLogAcaoTrans.QueryOption.Deletar, false)) { }//Deletar
 
                     //Termina a transação
                     transaction.Complete();
@@ -111,7 +111,7 @@ namespace Pridemex.Framework.Core.Log.Event
                     using (TransactionScope transaction = new TransactionScope())
                     {
                         //Prepara o DbDataReader
-                        getDataReader((byte)clsLogAcaoTrans.QueryOption.Atualizar, false);//Atualizar
+                        using (getDataReader((byte)clsLogAcaoTrans.QueryOption.Atualizar, false)) { }//Atualizar
 
                         //Termina a transação
                         transaction.Complete();
@@ -151,7 +151,7 @@ namespace Pridemex.Framework.Core.Log.Event
                     using (TransactionScope transaction = new TransactionScope())
                     {
                         //Prepara o DbDataReader
-                        getDataReader((byte)clsLogAcaoTrans.QueryOption.Inserir, false);//Inserir
+                        using (getDataReader((byte)clsLogAcaoTrans.QueryOption.Inserir, false)) { }//Inserir
 
                         //Termina a transação
                         transaction.Complete();
