@@ -27,14 +27,14 @@ namespace Pridemex.Framework.Core.Log.Event {
                 using (System.Transactions.TransactionScope lTransacao = new System.Transactions.TransactionScope()) {
                     // Complete is reached only if the delete query does not throw; otherwise
                     // disposing the scope rolls the work back.
-                    this.getDataReader((Pridemex.Framework.Core.Log.Trans.clsLogCampoTipoTrans.QueryOption.logCampoTipoDelete), false);
+                    using (System.Data.Common.DbDataReader lDR = this.getDataReader((Pridemex.Framework.Core.Log.Trans.clsLogCampoTipoTrans.QueryOption.logCampoTipoDelete), false)) { }
                     lTransacao.Complete();
                 }
             }catch(System.Exception) {
-                // The original exception is not passed on. Only the current _mMsg is logged and
-                // the caller gets no exception, so a failed delete looks the same as a successful
-                // one.
+                // The current _mMsg is logged and the original exception is rethrown to the
+                // caller.
                 _mET.ErrTrap(new System.Exception(_mMsg), "eveLogCampoTipo.deleteRecord()");
+                throw;
             }
         } // deleteRecord
 
@@ -47,7 +47,7 @@ namespace Pridemex.Framework.Core.Log.Event {
                 // whatever value it had before.
                 if (validateData().Equals(lBLvalida)) {
                     using (System.Transactions.TransactionScope lTransacao = new System.Transactions.TransactionScope()) {
-                        this.getDataReader((Pridemex.Framework.Core.Log.Trans.clsLogCampoTipoTrans.QueryOption.logCampoTipoUpdate), false);
+                        using (System.Data.Common.DbDataReader lDR = this.getDataReader((Pridemex.Framework.Core.Log.Trans.clsLogCampoTipoTrans.QueryOption.logCampoTipoUpdate), false)) { }
                         lTransacao.Complete();
                     }
                     // The success message and the _mNew flag change only after the scope has
@@ -69,7 +69,7 @@ namespace Pridemex.Framework.Core.Log.Event {
                 this.fillClass(_acDAO);
                 if (validateData().Equals(lBLvalida)) {
                     using (System.Transactions.TransactionScope lTransacao = new System.Transactions.TransactionScope()) {
-                        this.getDataReader((Pridemex.Framework.Core.Log.Trans.clsLogCampoTipoTrans.QueryOption.logCampoTipoInsert), false);
+                        using (System.Data.Common.DbDataReader lDR = this.getDataReader((Pridemex.Framework.Core.Log.Trans.clsLogCampoTipoTrans.QueryOption.logCampoTipoInsert), false)) { }
                         lTransacao.Complete();
                     }
                     // Setting _mNew to false means a later save on this instance is routed to
@@ -79,6 +79,7 @@ namespace Pridemex.Framework.Core.Log.Event {
                 }
             }catch(System.Exception) {
                 _mET.ErrTrap(new System.Exception(_mMsg), "eveLogCampoTipo.insertRecord()");
+                throw;
             }
         } // insertRecord
     
