@@ -72,8 +72,7 @@ namespace Pridemex.Framework.Core.Log.Event
         public void deleteRecord(clsLogObjetoTipo _acDAO)
         {
 
-            // Failures are logged with the current _mMsg and are not rethrown, so the caller gets
-            // no exception.
+            // Failures are logged and rethrown, so the caller gets the exception.
             try
             {
                 fillClass(_acDAO);
@@ -82,13 +81,14 @@ namespace Pridemex.Framework.Core.Log.Event
                 // the scope without committing, and the change rolls back.
                 using (TransactionScope ts = new TransactionScope())
                 {
-                    getDataReader(clsLogObjetoTipoTrans.QueryOption.eoDelete, false);
+                    DbDataReader xDr = getDataReader(clsLogObjetoTipoTrans.QueryOption.eoDelete, false);
+                    if (xDr != null) xDr.Close();
                     ts.Complete();
                 }
             }
-            catch
+            catch (Exception Ex)
             {
-                _mET.ErrTrap(new Exception(_mMsg), "eveLogObjetoTipo.deleteRecord()");
+                throw (_mET.ErrTrap(Ex, "eveLogObjetoTipo.deleteRecord()"));
             }
         }
 
@@ -110,7 +110,8 @@ namespace Pridemex.Framework.Core.Log.Event
                     //transacao
                     using (TransactionScope ts = new TransactionScope())
                     {
-                        getDataReader(clsLogObjetoTipoTrans.QueryOption.eoUpdate, false);
+                        DbDataReader xDr = getDataReader(clsLogObjetoTipoTrans.QueryOption.eoUpdate, false);
+                        if (xDr != null) xDr.Close();
                         ts.Complete();
                     }
 
@@ -119,9 +120,9 @@ namespace Pridemex.Framework.Core.Log.Event
                     _mNew = false;
                 }
             }
-            catch
+            catch (Exception Ex)
             {
-                _mET.ErrTrap(new Exception(_mMsg), "eveLogObjetoTipo.updateRecord()");
+                throw (_mET.ErrTrap(Ex, "eveLogObjetoTipo.updateRecord()"));
             }
         }
 
@@ -133,7 +134,7 @@ namespace Pridemex.Framework.Core.Log.Event
         {
 
             
-            // Like updateRecord, errors are logged and not rethrown to the caller.
+            // Like updateRecord, errors are logged and rethrown to the caller.
             try
             {
                 fillClass(_acDAO);
@@ -143,7 +144,8 @@ namespace Pridemex.Framework.Core.Log.Event
                     //transacao
                     using (TransactionScope ts = new TransactionScope())
                     {
-                        getDataReader(clsLogObjetoTipoTrans.QueryOption.eoInsert, false);
+                        DbDataReader xDr = getDataReader(clsLogObjetoTipoTrans.QueryOption.eoInsert, false);
+                        if (xDr != null) xDr.Close();
                         ts.Complete();
                     }
 
@@ -151,9 +153,9 @@ namespace Pridemex.Framework.Core.Log.Event
                     _mNew = false;
                 }
             }
-            catch
+            catch (Exception Ex)
             {
-                _mET.ErrTrap(new Exception(_mMsg), "eveLogObjetoTipo.insertRecord()");
+                throw (_mET.ErrTrap(Ex, "eveLogObjetoTipo.insertRecord()"));
             }
         }
 
