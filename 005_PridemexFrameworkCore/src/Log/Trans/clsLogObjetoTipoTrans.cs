@@ -66,14 +66,14 @@ namespace Pridemex.Framework.Core.Log.Trans
             var type = _aEvent.BaseClassType;
             var op = _aEvent.GetType();
 
-            // Parameters are cleared before BuildQuerys fills them, so none are left over when the
-            // caller's command is reused.
-            cmd.Parameters.Clear();
-
             // A new connection is opened only when no caller command exists; otherwise the
             // caller's command replaces the freshly created one.
             if (_mCmd == null) cmd.Connection = createConnection();
             else cmd = _mCmd;
+
+            // Parameters are cleared before BuildQuerys fills them, so none are left over when the
+            // caller's command is reused.
+            cmd.Parameters.Clear();
 
             clsGeneral objGeneral = new clsGeneral();
             objGeneral.BuildQuerys(_aEvent, type, cmd);
@@ -279,7 +279,7 @@ namespace Pridemex.Framework.Core.Log.Trans
                     case _Enums.eReturnTypes.ertDataReader:
                         // CloseConnection ties the connection's lifetime to the reader, so whoever
                         // closes the reader also closes a connection this class opened.
-                        dr = getDataReader(cmd, System.Data.CommandBehavior.CloseConnection);
+                        dr = getDataReader(cmd, _mCmd == null ? System.Data.CommandBehavior.CloseConnection : System.Data.CommandBehavior.Default);
                         if (dr != null)
                         {
                             return dr;
