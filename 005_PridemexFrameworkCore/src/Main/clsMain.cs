@@ -86,12 +86,13 @@ namespace Pridemex.Framework.Core.Main
         protected clsMain(string _aConnName)
         {
             this._aConnName = _aConnName;
+            _mCnnType = _aConnName;
             startMain();
         }
 
         private void startMain()
         {
-            _mConnectionString = ConfigurationManager.ConnectionStrings[_aConnName].ConnectionString.ToLower();
+            _mConnectionString = ConfigurationManager.ConnectionStrings[_aConnName].ConnectionString;
         }
 
 
@@ -107,7 +108,7 @@ namespace Pridemex.Framework.Core.Main
                 case "odb"://odbc
                     break;
                 case "sql": //sql server
-                    _mConnectionString += ";Data Source = " + ConfigurationManager.AppSettings["SrvName"];
+                    _mConnectionString = ConfigurationManager.ConnectionStrings[_aConnName].ConnectionString + ";Data Source = " + ConfigurationManager.AppSettings["SrvName"];
                     _mConnectionString += ";Initial Catalog = " + ConfigurationManager.AppSettings["DBName"];
                     _mConnectionString += ";User Id = PRIDEMEXSistema";
                     _mConnectionString += ";Password = YOUR_PASSWORD";
@@ -592,13 +593,13 @@ namespace Pridemex.Framework.Core.Main
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-            Type valueType = value.GetType();
+            Type valueType = value != null ? value.GetType() : (Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
             string stringWhere = " AND {0} = {1}";
 
             switch (valueType.Name.ToLower())
             {
                 case "string":
-                    sb.AppendLine(string.Format(stringWhere, property.Name, this.buildHoldParameter(property.Name, valueType, value.ToString().Length, value, ref command)));
+                    sb.AppendLine(string.Format(stringWhere, property.Name, this.buildHoldParameter(property.Name, valueType, Convert.ToString(value).Length, value, ref command)));
                     break;
                 case "object":
                     sb.AppendLine(string.Format(stringWhere, property.Name, this.buildHoldParameter(property.Name, typeof(byte[]), 0, value, ref command)));
@@ -618,7 +619,7 @@ namespace Pridemex.Framework.Core.Main
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-            Type valueType = value.GetType();
+            Type valueType = value != null ? value.GetType() : (Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
             string stringWhere = " AND {0} <> {1}";
             sb.AppendLine(string.Format(stringWhere, property.Name, this.buildHoldParameter(property.Name, valueType, 0, value, ref command)));
             
