@@ -235,6 +235,7 @@ namespace Pridemex.Framework.Core
 		public bool IsBlockedRecord()
 		{
 			TimeSpan ts = new TimeSpan(0, 0, 0);
+			if (dt_UsuBloq == null) return false;
 			ts = DateTime.Now.Subtract((DateTime)dt_UsuBloq);
 			if (ts.Days == 0 && ts.Hours == 0 && ts.Minutes <= MinutoBloqueio)
 			{
@@ -263,7 +264,7 @@ namespace Pridemex.Framework.Core
 		{
 			try
 			{
-				if (nm_UsuBloq.ToString() == _mUsuarioLogado)
+				if (nm_UsuBloq.ToString() == UsuarioLogado)
 				{
 					getDataReader(254, false);
 				}
@@ -456,7 +457,7 @@ namespace Pridemex.Framework.Core
 		public ICollection pLogCollection
 		{
 			get { return _mcolLog.Values; }
-			set { pLogCollection = value; }
+			set { _mcolLog = new colLog(); foreach (clsLog aLog in value) { insertLog(aLog); } }
 		}
 
 		protected void insertLog(clsLog aLog)
@@ -750,7 +751,7 @@ namespace Pridemex.Framework.Core
 				{
 					for (short i = 0; i < _aDR.FieldCount; i++)
 					{
-						tb = _oFrm.Controls.Find(_aDR.GetName(i), true).GetValue(0);
+						tb = _oFrm.Controls.Find(_aDR.GetName(i), true).FirstOrDefault();
 						if (tb != null)
 						{
 							object v = _aDR[i];
