@@ -166,10 +166,11 @@ namespace Pridemex.PortalTransparencia.Business
                 {
                     foreach (var filho in item.Filhos)
                     {
-                        // FirstOrDefault gives null when the child is not in the list, and the
-                        // next line then sets a field on it.
+                        // FirstOrDefault gives null when the child is not in the list, and that
+                        // child is then skipped.
                         var toDes = list.FirstOrDefault(x => x.Id == filho.Id);
-                        toDes.IsExibir = false;
+                        if (toDes != null)
+                            toDes.IsExibir = false;
                     }
                 }
             }
