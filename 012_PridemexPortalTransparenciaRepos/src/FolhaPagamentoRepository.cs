@@ -54,12 +54,16 @@ namespace Pridemex.PortalTransparencia.Repository
 			                ON FMC.cd_Funcionario = F.cd_Funcionario
 		                INNER JOIN FOLHCargoFuncao CF
 			                ON FMC.cd_CargoFuncao = CF.cd_CargoFuncao
-		                LEFT JOIN FOLHFuncMovtoMes FMM
+		                LEFT JOIN (
+		                            SELECT	cd_Pridemex, aa_referencia, mm_referencia, cd_funcionario, SUM(vl_Movto) AS vl_Movto
+		                            FROM	FOLHFuncMovtoMes
+		                            WHERE	fl_OrigemCalculo = 'ADTOQ'
+		                            GROUP BY	cd_Pridemex, aa_referencia, mm_referencia, cd_funcionario
+		                          ) FMM
 			                ON FMC.cd_Pridemex = FMM.cd_Pridemex
 							AND FMC.aa_referencia = FMM.aa_referencia
 							AND FMC.mm_referencia = FMM.mm_referencia
 							AND FMC.cd_funcionario = FMM.cd_funcionario
-							AND FMM.fl_OrigemCalculo = 'ADTOQ'
                 WHERE	(FMC.aa_referencia * 100 + FMC.mm_referencia) = (@ano * 100 + @mes)
                         AND (FMC.aa_referencia * 100 + FMC.mm_referencia) < (@anoAtual * 100 + @mesAtual)
                         AND (@codigoCargoFuncao = 0 OR CF.cd_CargoFuncao = @codigoCargoFuncao)
