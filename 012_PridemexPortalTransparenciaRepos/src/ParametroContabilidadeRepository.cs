@@ -27,9 +27,10 @@ namespace Pridemex.PortalTransparencia.Repository
                         , CD_Parametro  AS PARAM
                         , DS_VALOR      AS VALOR
                 FROM    CONTParametros
-                WHERE   CD_Parametro = @param", new { param = param });
-            // Only CD_Parametro is filtered. If several rows share a parameter code, the first row
-            // returned is arbitrary, and the result is null when there is none.
+                WHERE   CD_Parametro = @param
+                        AND CD_EXERCICIO = @exercicio", new { param = param, exercicio = exercicio });
+            // CD_Parametro and CD_EXERCICIO are filtered. The first matching row is returned,
+            // and the result is null when there is none.
             return parametros.FirstOrDefault();
         }
 
