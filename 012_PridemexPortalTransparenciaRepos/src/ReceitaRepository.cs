@@ -392,6 +392,10 @@ namespace Pridemex.PortalTransparencia.Repository
                                 FROM CONTFICHARECEITA
                                     INNER JOIN CONT_MOVIMENTACAO ON
                                         CONT_MOVIMENTACAO.CD_FICHAREC       = CONTFICHARECEITA.CD_FICHAREC
+                                    AND CONT_MOVIMENTACAO.CD_PRIDEMEX       = CONTFICHARECEITA.CD_PRIDEMEX
+                                    AND CONT_MOVIMENTACAO.CD_EXERCICIO      = CONTFICHARECEITA.CD_EXERCICIO
+                                    AND CONT_MOVIMENTACAO.CD_EXERCICIO      = @Exercicio
+                                    AND CONT_MOVIMENTACAO.FL_TIPO           = 'R'
                                 WHERE
                                     CONT_MOVIMENTACAO.DT_MOVTO              <=  @DataFinal
 
@@ -490,6 +494,8 @@ namespace Pridemex.PortalTransparencia.Repository
                                 CONTFICHARECEITA.CD_CATEGORIAECONOMICARECEITA = CREDITO.CD_CATEGORIAECONOMICARECEITA
 
                         WHERE   CCONTA.CD_CONTACONTABILTIPO                 = 13
+                                AND CREDITO.CD_ENTIDADE    BETWEEN @Entidade
+                                                                AND CASE WHEN @Entidade    = 0 THEN 9999          ELSE @Entidade   END
 
                         GROUP BY    CONTFICHARECEITA.CD_FICHAREC
                                     , CONTFICHARECEITA.DS_RECEITA
@@ -634,6 +640,10 @@ namespace Pridemex.PortalTransparencia.Repository
                                 FROM CONTFICHARECEITA
                                     INNER JOIN CONT_MOVIMENTACAO ON
                                         CONT_MOVIMENTACAO.CD_FICHAREC       = CONTFICHARECEITA.CD_FICHAREC
+                                    AND CONT_MOVIMENTACAO.CD_PRIDEMEX       = CONTFICHARECEITA.CD_PRIDEMEX
+                                    AND CONT_MOVIMENTACAO.CD_EXERCICIO      = CONTFICHARECEITA.CD_EXERCICIO
+                                    AND CONT_MOVIMENTACAO.CD_EXERCICIO      = @Exercicio
+                                    AND CONT_MOVIMENTACAO.FL_TIPO           = 'R'
                                 WHERE
                                     CONT_MOVIMENTACAO.DT_MOVTO              <=  @DataFinal
 
@@ -732,6 +742,8 @@ namespace Pridemex.PortalTransparencia.Repository
 
                         WHERE
                                 CCONTA.CD_CONTACONTABILTIPO = 15
+                                AND CREDITO.CD_ENTIDADE    BETWEEN @Entidade
+                                                                AND CASE WHEN @Entidade    = 0 THEN 9999          ELSE @Entidade   END
 
                         GROUP BY
                                     CONTFICHARECEITA.CD_FICHAREC
