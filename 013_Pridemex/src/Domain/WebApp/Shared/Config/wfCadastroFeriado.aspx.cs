@@ -104,6 +104,7 @@ namespace Pridemex.Domain.WebApp.Shared.Config
         /// </summary>
         private void Excluir(Int32 id)
         {
+            Limpar();
             Data.Id = id;
             this.ExibeMensagemConfirmacao(DomainMessages.ConfirmarExclusao, Excluir);
         }
@@ -116,7 +117,7 @@ namespace Pridemex.Domain.WebApp.Shared.Config
             var facade = DomainFactory.Current.GetDataEspecial();
             facade.Excluir(this.Data.Id);
             this.ExibeMensagem(facade.Resultado, true);
-            grvDataEspecial.RaiseDataSearch();
+            Limpar();
         }
 
         #endregion
