@@ -72,6 +72,7 @@ namespace Pridemex.Domain.WebApp.Shared
                 txtCnae.Value = Instituicao.Cnae;
                 pcCep.Value = Instituicao.NumeroCep;
                 ddlEstado.SelectedValue = Instituicao.Estado;
+                cbsMunicipio.DataBind();
                 cbsMunicipio.Key = Instituicao.CodMunicipio;
                 txtBairro.Value = Instituicao.NomeBairro;
                 txtLogradouro.Value = Instituicao.NomeLogradouro;
@@ -100,6 +101,7 @@ namespace Pridemex.Domain.WebApp.Shared
             {
                 txtBairro.Value = cep.Bairro.Nome;
                 ddlEstado.SelectedValue = cep.Bairro.Municipio.Estado;
+                cbsMunicipio.DataBind();
                 cbsMunicipio.Key = cep.Bairro.Municipio.Codigo;
                 txtLogradouro.Value = cep.Logradouro;
             }
@@ -143,7 +145,8 @@ namespace Pridemex.Domain.WebApp.Shared
                 }
                 // Only the file name of the upload is kept, placed under App_Data\Instituicao. The
                 // file bytes go to the facade separately in Salvar.
-                Instituicao.LogoUrl = Path.Combine(pasta, Path.GetFileName(Logo.FileName));
+                if (Logo.FileName.IsNotEmpty())
+                    Instituicao.LogoUrl = Path.Combine(pasta, Path.GetFileName(Logo.FileName));
             }
             else
                 Instituicao.LogoUrl = null;
