@@ -21,9 +21,10 @@ namespace Pridemex.PortalTransparencia.Web.Handlers
             // A request lacking FileID or FileName throws here.
             string fileID = context.Request["FileID"].ToString();
             string fileName = context.Request["FileName"].ToString();
-            // The bytes stay in application state after download, so each opened file keeps using
-            // memory until the state is cleared.
+            // The bytes are taken out of application state once read, so each opened file stops
+            // using memory after it is served.
             var fileBytes = (byte[])context.Application.TryGetValue(fileID);
+            context.Application.Remove(fileID);
 
             context.Response.FileDownload(fileBytes, fileName);
         }
