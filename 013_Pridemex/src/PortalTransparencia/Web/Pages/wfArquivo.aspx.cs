@@ -45,9 +45,9 @@ namespace Pridemex.PortalTransparencia.Web.Pages
         {
             Arquivo.DesArquivo = txtArquivo.Text;
             Arquivo.IdTipoArquivo = cbxTipoArquivo.SelectedValue.AsInt();
-            // Saving always marks the file as visible, so editing a hidden file makes it public
-            // again.
-            Arquivo.IsExibir = true;
+            // A new file starts visible; an existing file keeps its current visibility.
+            if (Arquivo.Id <= 0)
+                Arquivo.IsExibir = true;
         }
 
         public void SalvarArquivo()
