@@ -346,6 +346,13 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             // value means an edit of that attachment.
             if (IdArquivo == 0)
             {
+                if (String.IsNullOrEmpty(this.FileName))
+                {
+                    this.ExibeMensagem(Foundation.Core.EnumTipoResultado.Alerta,
+                        "É necessário selecionar um arquivo.");
+                    return;
+                }
+
                 this.AdicionarArquivo();
             }
             else
