@@ -81,7 +81,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
             e.Result = Comparer.Default.Compare(e.Value1, e.Value2);
 
-            if (e.Result != 0)
+            if (e.Result == 0)
             {
                 e.Result = Comparer.Default.Compare(e.ListSourceRowIndex1, e.ListSourceRowIndex2);
             }
