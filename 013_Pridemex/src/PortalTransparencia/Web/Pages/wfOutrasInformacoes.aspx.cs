@@ -74,11 +74,12 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         private void grvOutrasInformacoes_CustomColumnGroup(object sender, CustomColumnSortEventArgs e)
         {
-            MakeSort(e);
+            e.Handled = true;
+            e.Result = Comparer.Default.Compare(e.Value1, e.Value2);
         }
 
         /// <summary>
-        /// Used for both sorting and grouping, so group order matches sort order. Ties fall back to
+        /// Used for sorting; grouping compares the same values, so group order matches sort order. Ties fall back to
         /// the source row index, which gives a stable order. Comparer.Default puts null first.
         /// </summary>
         private static void MakeSort(CustomColumnSortEventArgs e)
