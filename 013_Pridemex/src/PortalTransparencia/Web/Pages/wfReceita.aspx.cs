@@ -201,7 +201,10 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             ExibeMensagem(facade.Resultado, false);
 
             if (servidor.IsEmpty())
-                Exercicios = null;
+            {
+                Exercicios = new List<int>();
+                return;
+            }
 
             //exercicios ordenados descendentemente
             Exercicios =
