@@ -275,6 +275,8 @@ namespace Pridemex.RHWeb.DAO.Event
 				pqtd_SaldoDias = mdrTemp.GetInt32(mdrTemp.GetOrdinal("qtd_SaldoDias"));
 				pqtd_Ausencias = mdrTemp.GetInt32(mdrTemp.GetOrdinal("qtd_Ausencias"));
 				pid_Matricula = mdrTemp.GetInt32(mdrTemp.GetOrdinal("id_Matricula"));
+				pds_Observacao = mdrTemp.GetString(mdrTemp.GetOrdinal("ds_Observacao"));
+				pcd_Situacao = mdrTemp.GetInt32(mdrTemp.GetOrdinal("cd_Situacao"));
 				// Only a loaded row switches the next fSave to update.
 				_mblnNovoRegistro = false;
 			}
