@@ -114,8 +114,8 @@ namespace Pridemex.RHWeb.DAO.Event
 		}
 
 		/// <summary>
-		/// Marks the record as existing after any save that did not throw, so a repeated call
-		/// updates.
+		/// Marks the record as existing after a save that did not throw and loaded the properties,
+		/// so a repeated call updates.
 		/// </summary>
 		public void fSave(bool PreencherPropriedades)
 		{
@@ -125,7 +125,9 @@ namespace Pridemex.RHWeb.DAO.Event
 			else if ((_mblnNovoRegistro == true)) {
 				fInsert(PreencherPropriedades);
 			}
-			_mblnNovoRegistro = false;
+			if (PreencherPropriedades == true) {
+				_mblnNovoRegistro = false;
+			}
 		}
 
 		public void fDelete(bool PreencherPropriedades)
