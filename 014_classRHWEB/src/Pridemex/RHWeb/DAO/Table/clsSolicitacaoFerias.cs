@@ -102,7 +102,7 @@ namespace Pridemex.RHWeb.DAO.Table
             get { return this._mds_MotivoReprovacaoRH.Substring(0, _mds_MotivoReprovacaoRH.Length > 200 ? 200 : _mds_MotivoReprovacaoRH.Length); }
             // Longer values are cut to the first 200 characters; for example a 250-character
             // reason is stored as its first 200.
-            set { _mds_MotivoReprovacaoRH = value == string.Empty ? "" : value.Substring(0, value.Length > 200 ? 200 : value.Length); }
+            set { _mds_MotivoReprovacaoRH = string.IsNullOrEmpty(value) ? "" : value.Substring(0, value.Length > 200 ? 200 : value.Length); }
         }
 
         /// <summary>
