@@ -181,8 +181,9 @@ namespace Pridemex.RHWeb.DAO.Trans
 						lcmd.Connection = gfCreateConnection(gstrType);
 						gfQueryExecute(lcmd);
 					}
-					catch
+					catch (Exception exp)
 					{
+						throw new Exception(exp.Message, exp);
 					}
 					return null;
 				}
@@ -200,8 +201,9 @@ namespace Pridemex.RHWeb.DAO.Trans
 						lcmd.Connection = gfCreateConnection(gstrType);
 						gfQueryExecute(lcmd);
 					}
-					catch
+					catch (Exception exp)
 					{
+						throw new Exception(exp.Message, exp);
 					}
 					return null;
 				}
