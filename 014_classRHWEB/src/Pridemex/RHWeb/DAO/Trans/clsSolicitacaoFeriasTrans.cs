@@ -217,11 +217,18 @@ namespace Pridemex.RHWeb.DAO.Trans
 					{
 						
 						lcmd.CommandText = lstrSQL.ToString();		
-						lcmd.Connection = gfCreateConnection(gstrType);
+						if (mcmd == null)
+							lcmd.Connection = gfCreateConnection(gstrType);
+						else
+						{
+							lcmd.Connection = mcmd.Connection;
+							lcmd.Transaction = mcmd.Transaction;
+						}
 						gfQueryExecute(lcmd);
 					}
-					catch
+					catch (Exception exp)
 					{
+						throw new Exception(exp.Message, exp);
 					}
 					return null;
 				}
@@ -236,11 +243,18 @@ namespace Pridemex.RHWeb.DAO.Trans
 					{
 
 						lcmd.CommandText = lstrSQL.ToString();		
-						lcmd.Connection = gfCreateConnection(gstrType);
+						if (mcmd == null)
+							lcmd.Connection = gfCreateConnection(gstrType);
+						else
+						{
+							lcmd.Connection = mcmd.Connection;
+							lcmd.Transaction = mcmd.Transaction;
+						}
 						gfQueryExecute(lcmd);
 					}
-					catch
+					catch (Exception exp)
 					{
+						throw new Exception(exp.Message, exp);
 					}
 					return null;
 				}
