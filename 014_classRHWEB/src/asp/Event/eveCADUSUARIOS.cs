@@ -197,6 +197,7 @@ namespace asp.Event
 				catch( Exception e )
 				{
 					this._mstrMsg   = "Não foi possível carregar as propriedades";
+					if( this.mdrTemp != null ) { this.mdrTemp.Close(); }
 					throw( ET.ErrTrap( e, "eveCADUSUARIOS.fSearch(string Opcao, bool PreencherPropriedades)" ) );
 				}
 			}
@@ -251,6 +252,7 @@ namespace asp.Event
 				catch( Exception e )
 				{
 					this._mstrMsg   = "Não foi possível carregar as propriedades";
+					if( this.mdrTemp != null ) { this.mdrTemp.Close(); }
 					throw( ET.ErrTrap( e, "eveCADUSUARIOS.fSearch(string Opcao)" ) );
 				}
 			}
