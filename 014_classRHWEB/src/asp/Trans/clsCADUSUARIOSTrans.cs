@@ -226,7 +226,11 @@ namespace asp.Trans
 						lcmd.Connection = gfCreateConnection(gstrType);
 						gfQueryExecute(lcmd);
 					}
-					catch{}
+					catch(System.Exception e)
+					{
+						//6. Repassa o erro a quem chamou
+						throw(new System.Exception(e.Message, e));
+					}
 			
 					return null;
 				}
@@ -267,7 +271,11 @@ namespace asp.Trans
 						lcmd.Connection = gfCreateConnection(gstrType);
 						gfQueryExecute(lcmd);
 					}
-					catch { }
+					catch(System.Exception e)
+					{
+						//6. Repassa o erro a quem chamou
+						throw(new System.Exception(e.Message, e));
+					}
 
 					return null;
 				}
@@ -286,7 +294,11 @@ namespace asp.Trans
 						lcmd.Connection = gfCreateConnection(gstrType);
 						gfQueryExecute(lcmd);
 					}
-					catch{}
+					catch(System.Exception e)
+					{
+						//6. Repassa o erro a quem chamou
+						throw(new System.Exception(e.Message, e));
+					}
 			
 					return null;
 				}
