@@ -131,8 +131,9 @@ namespace asp.Trans
 						lcmd.Connection = gfCreateConnection(gstrType);
 						gfQueryExecute(lcmd);
 					}
-					catch
+					catch (Exception exp)
 					{
+						throw new Exception(exp.Message, exp);
 					}
 					return null;
 				}
@@ -150,8 +151,9 @@ namespace asp.Trans
 						lcmd.Connection = gfCreateConnection(gstrType);
 						gfQueryExecute(lcmd);
 					}
-					catch
+					catch (Exception exp)
 					{
+						throw new Exception(exp.Message, exp);
 					}
 					return null;
 				}
