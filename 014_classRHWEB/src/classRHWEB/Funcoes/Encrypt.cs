@@ -39,15 +39,16 @@ namespace classRHWEB.Funcoes
 
         public static String DecryptSenhaProvisoria(String senha)
         {
-            var Codigo = senha.Substring(0, 4);
+            var valor = (Convert.ToDecimal(senha) / 5).ToString("0").PadLeft(14, '0');
+            var Codigo = valor.Substring(0, 4);
             var Cpf = "";
-            Cpf += senha.Substring(4, 3);
-            Cpf += senha.Substring(9, 3);
+            Cpf += valor.Substring(4, 3);
+            Cpf += valor.Substring(9, 3);
             var DtNasc = "";
-            DtNasc += senha.Substring(12, 2) + "/";
-            DtNasc += senha.Substring(7, 2);
+            DtNasc += valor.Substring(12, 2) + "/";
+            DtNasc += valor.Substring(7, 2);
             var senhaReal = Codigo+Cpf+DtNasc;
-            return (Convert.ToDecimal(senhaReal) /5).ToString();
+            return senhaReal;
         }
 
         public static String EncryptSenhaDB(String senha)
