@@ -117,12 +117,12 @@ namespace Pridemex.NewFramework.Web.Controls
         #region Indices
 
         /// <summary>
-        /// Turns a page-relative row position into an absolute one. For example, VisibleStartIndex
-        /// 20 and visibleIndex 3 give 23.
+        /// Returns the row position as an absolute one. Visible indexes already count from the
+        /// first page, so visibleIndex 23 gives 23.
         /// </summary>
         public static int GetIndex(this ASPxGridView control, int visibleIndex)
         {
-            return control.VisibleStartIndex + visibleIndex;
+            return visibleIndex;
         }
 
         /// <summary>
