@@ -150,9 +150,9 @@ namespace Pridemex.NewFramework.Web.Controls
                 // Computed on first read from the action when no value was given. The result is
                 // cached unless it is itself empty, in which case the action runs again on the
                 // next read.
-                if (_newValue.IsEmpty())
+                if (_newValue.IsEmpty() && _action != null)
                 {
-                    // Built with a plain value, _action is null, so an empty newValue throws here.
+                    // Built with a plain value, _action is null, so an empty newValue is returned as given.
                     _newValue = _action();
                 }
                 return _newValue;
