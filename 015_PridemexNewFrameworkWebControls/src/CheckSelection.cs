@@ -417,14 +417,13 @@ namespace Pridemex.NewFramework.Web.Controls
 
 
         /// <summary>
-        /// Unlike the other pass-through properties, this one does not call EnsureChildControls.
-        /// Using it before the child controls are created fails, because slnSearchSelection is
-        /// still null.
+        /// Like the other pass-through properties, this one calls EnsureChildControls, so it
+        /// can be used before the child controls are created.
         /// </summary>
         public bool IsAccentInsensitiveFilter
         {
-            get { return slnSearchSelection.IsAccentInsensitiveFilter; }
-            set { slnSearchSelection.IsAccentInsensitiveFilter = value; }
+            get { EnsureChildControls(); return slnSearchSelection.IsAccentInsensitiveFilter; }
+            set { EnsureChildControls(); slnSearchSelection.IsAccentInsensitiveFilter = value; }
         }
 
         #endregion
@@ -438,6 +437,7 @@ namespace Pridemex.NewFramework.Web.Controls
         /// </summary>
         public override void Focus()
         {
+            EnsureChildControls();
             txtValue.Focus();
         }
 
