@@ -245,10 +245,12 @@ namespace Pridemex.NewFramework.Web.Controls
         {
             get
             {
+                this.EnsureChildControls();
                 return grlSelection.ValueType;
             }
             set
             {
+                this.EnsureChildControls();
                 grlSelection.ValueType = value;
             }
         }
