@@ -45,7 +45,12 @@ namespace Pridemex.NewFramework.Web.Controls
         public bool AllowPaging
         {
             get { return ViewState["AllowPaging"].ToBoolean(); }
-            set { ViewState["AllowPaging"] = value; }
+            set
+            {
+                ViewState["AllowPaging"] = value;
+                if (grvSelection != null)
+                    grvSelection.SettingsPager.Mode = value ? GridViewPagerMode.ShowPager : GridViewPagerMode.ShowAllRecords;
+            }
         }
         [Bindable(true), Category("Appearance"), DefaultValue(10), Localizable(true)]
         public int PageSize
@@ -139,8 +144,8 @@ namespace Pridemex.NewFramework.Web.Controls
             // same client-side grid object.
             grvSelection.ClientInstanceName = "grvSelection";
             grvSelection.DataSearch += grvSelection_DataSearch;
-            // The pager mode is read from AllowPaging only here, so AllowPaging has to be set
-            // before the child controls are built to take effect.
+            // The pager mode is read from AllowPaging here, and the AllowPaging setter updates it
+            // again when set after the child controls are built.
             grvSelection.SettingsPager.Mode = AllowPaging ? GridViewPagerMode.ShowPager : GridViewPagerMode.ShowAllRecords;
             grvSelection.SettingsBehavior.AllowSort = true;
             grvSelection.SettingsBehavior.AllowGroup = false;
@@ -165,6 +170,7 @@ namespace Pridemex.NewFramework.Web.Controls
         {
             base.DataBind();
 
+            EnsureChildControls();
             SetConfigGrid();
             // Raising the grid's search ends up in RaiseDataSearch, which stores the handler's
             // result as the cached source.
