@@ -474,11 +474,14 @@ namespace Pridemex.NewFramework.Web.Controls {
             if (IsAccentInsensitiveFilter && e.Kind == GridViewAutoFilterEventKind.CreateCriteria && e.Criteria.IsNotEmpty()) {
                 ViewState[e.Column.FieldName + "_OriginalValue"] = e.Value;
                 string value = e.Value.RemoveAcents().ToUpper();
-                // The cast assumes the auto-filter criteria is a FunctionOperator, as with text
-                // filters such as Contains or BeginsWith.
-                var functionType = e.Criteria.CastAs<DevExpress.Data.Filtering.FunctionOperator>().OperatorType;
-                var propertyOperand = new DevExpress.Data.Filtering.OperandProperty(e.Column.FieldName);
-                e.Criteria = new DevExpress.Data.Filtering.FunctionOperator(functionType, propertyOperand, value);
+                // Only FunctionOperator criteria, as with text filters such as Contains or
+                // BeginsWith, are rebuilt; other criteria are kept as they are.
+                var functionOperator = e.Criteria as DevExpress.Data.Filtering.FunctionOperator;
+                if (functionOperator != null) {
+                    var functionType = functionOperator.OperatorType;
+                    var propertyOperand = new DevExpress.Data.Filtering.OperandProperty(e.Column.FieldName);
+                    e.Criteria = new DevExpress.Data.Filtering.FunctionOperator(functionType, propertyOperand, value);
+                }
             }
             if (IsAccentInsensitiveFilter && e.Kind == GridViewAutoFilterEventKind.ExtractDisplayText) {
                 // The filter box shows the text the user typed, not the normalized one.
