@@ -266,6 +266,7 @@ namespace Pridemex.NewFramework.Web.Controls
             ResourceHelper.AddScriptResource(this, "image.js");
             // Visibility is recomputed just before render, so the button reflects the final image
             // state of the request.
+            ChangeMode();
             ToggleClearButton();
             base.OnPreRender(e);
         }
