@@ -712,8 +712,8 @@ namespace Pridemex.NewFramework.Web.Controls {
         #region " Search "
 
         public bool IsAccentInsensitiveFilter {
-            get { return this.schSearch.IsAccentInsensitiveFilter; }
-            set { this.schSearch.IsAccentInsensitiveFilter = value; }
+            get { EnsureChildControls(); return this.schSearch.IsAccentInsensitiveFilter; }
+            set { EnsureChildControls(); this.schSearch.IsAccentInsensitiveFilter = value; }
         }
 
         #endregion
