@@ -205,6 +205,7 @@ namespace Pridemex.NewFramework.Web.Controls
 
 		public override void DataBind()
 		{
+			EnsureChildControls();
 			// Colour, icon and button visibility are worked out from MessageType only at bind
 			// time; changing MessageType afterwards needs another DataBind or Show.
 			ppuMessage.HeaderStyle.BackColor = GetColorImage();
