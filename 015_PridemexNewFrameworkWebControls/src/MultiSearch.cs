@@ -326,6 +326,7 @@ namespace Pridemex.NewFramework.Web.Controls
 
         public override void Focus()
         {
+            EnsureChildControls();
             txtValue.Focus();
         }
 
@@ -335,6 +336,7 @@ namespace Pridemex.NewFramework.Web.Controls
 
         public void Clear()
         {
+            EnsureChildControls();
             txtText.Text = string.Empty;
             txtValue.Text = string.Empty;
             slnSearchSelection.Clear();
