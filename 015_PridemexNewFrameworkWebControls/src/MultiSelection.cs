@@ -156,8 +156,8 @@ namespace Pridemex.NewFramework.Web.Controls
 
 		public bool IsAccentInsensitiveFilter
 		{
-			get { return this.slnSearchSelection.IsAccentInsensitiveFilter; }
-			set { this.slnSearchSelection.IsAccentInsensitiveFilter = value; }
+			get { EnsureChildControls(); return this.slnSearchSelection.IsAccentInsensitiveFilter; }
+			set { EnsureChildControls(); this.slnSearchSelection.IsAccentInsensitiveFilter = value; }
 		}
 
 		#endregion
@@ -212,11 +212,13 @@ namespace Pridemex.NewFramework.Web.Controls
 
 		public override void Focus()
 		{
+			EnsureChildControls();
 			this.txtValue.Focus();
 		}
 
 		public void Clear()
 		{
+			EnsureChildControls();
 			this.txtValue.Text = string.Empty;
 			this.slnSearchSelection.Clear();
 			// Clearing the stored keys makes Keys fall back to the whole Source on the next read.
