@@ -205,6 +205,7 @@ namespace Pridemex.NewFramework.Web.Controls
         /// </summary>
         public override void DataBind()
         {
+            EnsureChildControls();
             SetConfig();
             base.DataBind();
         }
