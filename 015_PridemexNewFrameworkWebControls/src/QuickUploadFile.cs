@@ -16,7 +16,9 @@ namespace Pridemex.NewFramework.Web.Controls
         public string FileName { get; set; }
         public string ContentType { get; set; }
         public long ContentLength { get; set; }
-        public Stream Content { get; set; }
+        [NonSerialized]
+        private Stream _content;
+        public Stream Content { get { return _content; } set { _content = value; } }
         public bool IsValid { get; set; }
     }
 }
