@@ -207,10 +207,9 @@ namespace Pridemex.NewFramework.Web.Controls
 
         public bool IsAccentInsensitiveFilter
         {
-            // Unlike the other properties this does not call EnsureChildControls, so it must not
-            // be used before child controls exist.
-            get { return grvSearch.IsAccentInsensitiveFilter; }
-            set { grvSearch.IsAccentInsensitiveFilter = value; }
+            // Like the other properties this calls EnsureChildControls before using the grid.
+            get { this.EnsureChildControls(); return grvSearch.IsAccentInsensitiveFilter; }
+            set { this.EnsureChildControls(); grvSearch.IsAccentInsensitiveFilter = value; }
         }
 
         #endregion
