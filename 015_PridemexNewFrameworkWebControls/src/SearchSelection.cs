@@ -134,8 +134,8 @@ namespace Pridemex.NewFramework.Web.Controls
 
 		public bool IsAccentInsensitiveFilter
 		{
-			get { return this.slnGridSelection.IsAccentInsensitiveFilter; }
-			set { this.slnGridSelection.IsAccentInsensitiveFilter = value; }
+			get { this.EnsureChildControls(); return this.slnGridSelection.IsAccentInsensitiveFilter; }
+			set { this.EnsureChildControls(); this.slnGridSelection.IsAccentInsensitiveFilter = value; }
 		}
 
 		#endregion
