@@ -284,7 +284,7 @@ namespace Pridemex.NewFramework.Web.Controls
             }
             else
             {
-                SetDataSource(false);
+                SetDataSource(true);
             }
 
             base.DataBind();
