@@ -18,8 +18,8 @@ namespace Pridemex.NewFramework.Web
                     contentType = "image/png";
                     break;
                 case ".txt":
-                    // .txt is served as text/html.
-                    contentType = "text/html";
+                    // .txt is served as text/plain.
+                    contentType = "text/plain";
                     break;
                 case ".doc":
                     contentType = "application/msword";
