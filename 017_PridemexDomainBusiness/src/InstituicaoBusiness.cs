@@ -64,6 +64,7 @@ namespace Pridemex.Domain.Business
         /// </summary>
         /// <param name="e">Parâmetro do tipo Instituicao.</param>
         /// <param name="logo">Parâmetro do tipo byte.</param>
+        [TransactionScope]
         public void Salvar(Instituicao e, byte[] logo)
         {
             // Accents are stripped before validation so the stored path and the file name written
