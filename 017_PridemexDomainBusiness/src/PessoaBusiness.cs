@@ -67,6 +67,7 @@ namespace Pridemex.Domain.Business
         /// Método para salvar uma entidade.
         /// </summary>
         /// <param name="e">Parâmetro do tipo IPessoa.</param>
+        [TransactionScope]
         public void Salvar(IPessoa e)
         {
             // Subtype dispatch is by runtime type. Anything that is neither PessoaFisica nor
