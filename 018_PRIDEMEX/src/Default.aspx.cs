@@ -32,9 +32,9 @@ public partial class Default : System.Web.UI.Page
              wcValidacao = (ImageHandler.wccIVal)Login1.FindControl("wcValidation");
              if (IsPostBack)
              {
-                 captchaValid = ViewState["vldtn"].ToString() == _TextImage.Text.ToUpper();
+                 captchaValid = Session["vldtn"] != null && Session["vldtn"].ToString() == _TextImage.Text.ToUpper();
              }
-             ViewState["vldtn"] = wcValidacao.New();
+             Session["vldtn"] = wcValidacao.New();
              _TextImage.Text = "";
         MontaTexto();
         Desc_BemVindo.Text = sdescBemVindo;
@@ -86,7 +86,9 @@ public partial class Default : System.Web.UI.Page
 
         Login1.FailureText = "";
 
+        object vldtn = Session["vldtn"];
         Session.Clear();
+        Session["vldtn"] = vldtn;
         FormsAuthentication.SignOut();
 
         Session["bForcarAtualizacaoCadastro"] = false;
@@ -263,7 +265,7 @@ public partial class Default : System.Web.UI.Page
                 this.Login1.FailureText = sMsgErro;
             }
         }
-        ViewState["vldtn"] = wcValidacao.New();
+        Session["vldtn"] = wcValidacao.New();
     }
     protected void btnGravar_Click(object sender, ImageClickEventArgs e)
     {
