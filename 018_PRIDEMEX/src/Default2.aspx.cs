@@ -81,8 +81,7 @@ public partial class Default2 : System.Web.UI.Page
         
         asp.Event.eveCADUSUARIOS clsAdmin = new asp.Event.eveCADUSUARIOS();
         clsAdmin.pDC_LOGIN = "ADMIN";
-        clsAdmin.pDC_SENHA = classRHWEB.Funcoes.Encrypt.EncryptSenhaDB("ADMINRH");
-        clsAdmin.fSearch("PES_LOGIN", true);
+        clsAdmin.fSearch("PES_LOGIN_NAO_VALIDA_SENHA", true);
         if (clsAdmin._xNovoRegistro)
         {
             this.Login1.FailureText = "Não foi possível fazer login no sistema.<br/>Usuário de Administração do site não foi cadastrado.<br/>Entre em contato com suporte técnico do sistema";
