@@ -62,6 +62,10 @@ namespace PRIDEMEX.RH.asp
         {
           int id =  Convert.ToInt32(hdIdAutorizacaoFerias.Value);
 
+          List<clsSolicitacaoFerias> pendentes = new eveSolicitacaoFerias().fSearch(User.Identity.Name.ToUpper() == "RH" ? "PES_PENDENTES_RH" : "PES_PENDENTES_GESTOR");
+          if (pendentes == null || !pendentes.Exists(p => p.pid_SolicitacaoFerias == id))
+              return;
+
           eveRegistroFerias eveReg = new eveRegistroFerias();
           eveSolicitacaoFerias eveSol = new eveSolicitacaoFerias();
 
