@@ -139,12 +139,12 @@ namespace Pridemex.Request.Web.UI.rpt
                             for (int j = 0; j < rendimentoInforme.Tables["INFORMACOES_PENSIONISTAS"].Select(string.Format("chave='{0}'", chave)).Count(); j++)
                             {
                                 chaveRendimento = rendimentoInforme.Tables["INFORMACOES_PENSIONISTAS"].Select(string.Format("chave='{0}'", chave))[j];
-                                // This tests i, the counter left over from the INFORMACOES loop,
-                                // not j. That counter equals the number of INFORMACOES rows
+                                // This tests j and i, the counter left over from the INFORMACOES
+                                // loop. That counter equals the number of INFORMACOES rows
                                 // matched, so it is 0 only when that table is absent or has no row
                                 // for this user. In that case the first pensioner line starts
                                 // without a leading newline.
-                                if (i==0)
+                                if (i==0 && j==0)
                                     row["xrlInformacaoComplementar"] += string.Format("{0} - {1}{2}", chaveRendimento["NOME"].ToString(), chaveRendimento["CPF"].ToString(), Environment.NewLine);
                                 else if (ConfigurationManager.AppSettings["Pridemex"] == "1907")
                                     row["xrlInformacaoComplementar"] += string.Format("{0}{1} - {2} - {3}",Environment.NewLine,chaveRendimento["NOME"].ToString(), chaveRendimento["OPERADORA_NOME"].ToString(), chaveRendimento["OPERADORA_VALOR"].ToString());
@@ -710,7 +710,7 @@ namespace Pridemex.Request.Web.UI.rpt
                 }
             }
 
-            switch (ViewState["Report"].ToString())
+            switch (Convert.ToString(ViewState["Report"]))
             {
                 case "INFORME":
                     InformeRendimento();
