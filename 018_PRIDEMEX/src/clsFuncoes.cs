@@ -43,7 +43,7 @@ public class clsFuncoes
     public static string PadL(string s, int n, string c)
     {
         string sUmSeg = "";
-        for (int i = 1; i < n; i++)
+        for (int i = 0; i < n; i++)
         {
             sUmSeg += c;
         }
@@ -57,7 +57,7 @@ public class clsFuncoes
     public static string PadR(string s, int n, string c)
     {
         string sUmSeg = "";
-        for (int i = 1; i < n; i++)
+        for (int i = 0; i < n; i++)
         {
             sUmSeg += c;
         }
