@@ -106,19 +106,20 @@ public class clsXML
 
     public string decriptSenhaProvisoria(string senha)
     {
-        string senhaCodigo = senha.Substring(0, 4);
+        decimal senhaDesencriptada = Convert.ToDecimal(senha) / 5;
+        string senhaNumerica = senhaDesencriptada.ToString().PadLeft(14, '0');
+
+        string senhaCodigo = senhaNumerica.Substring(0, 4);
         string senhaCPF = "";
-        senhaCPF += senha.Substring(4, 3);
-        senhaCPF += senha.Substring(9, 3);
+        senhaCPF += senhaNumerica.Substring(4, 3);
+        senhaCPF += senhaNumerica.Substring(9, 3);
         string senhaDataNasc = "";
-        senhaDataNasc += senha.Substring(12, 2) + "/";
-        senhaDataNasc += senha.Substring(7, 2);
+        senhaDataNasc += senhaNumerica.Substring(12, 2);
+        senhaDataNasc += senhaNumerica.Substring(7, 2);
 
         string senhadesencriptada = senhaCodigo + senhaCPF + senhaDataNasc;
 
-        decimal senhaDesencriptada = Convert.ToDecimal(senhadesencriptada) / 5;
-
-        return senhaDesencriptada.ToString();
+        return senhadesencriptada;
     }
 
     public string encriptSenhaBD(string senha)
@@ -130,7 +131,7 @@ public class clsXML
         string[] arrayIn = { "!", "#", "@", "&", "?", "/", "%", "*", "(", ")", "$", ">", "<", ":", ";", "|", 
                                "9", "1", "2", "8", "3", "7", "5", "6", "0", "]", "[","Ç", "{", "}", "²", "³", 
                                "\\", "K", "W", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "L", "M", "N", 
-                               "O", "P", "Q", "R", "S", "T", "U", "X", "Y", "Z"};
+                               "O", "P", "Q", "R", "S", "T", "U", "X", "Y", "Z", "4"};
 
         ArrayList arListaOut = new ArrayList(arrayOut);
         ArrayList arListaIn = new ArrayList(arrayIn);
@@ -161,8 +162,8 @@ public class clsXML
                               "Ç", "{", "}", "²", "³", "\\"};
         string[] arrayOut = { "!", "#", "@", "&", "?", "/", "%", "*", "(", ")", "$", ">", "<", ":", ";", "|",
                                "9", "1", "2", "8", "3", "7", "5", "6", "0", "]", "[","Ç", "{", "}", "²", "³",
-                               "\\", "K", "W", "A", "B", "R", "S", "T", "C", "D", "E", "F", "G", "H", "N", 
-                               "O", "I", "J", "L", "M", "P", "Q", "U","X", "Y","Z"};
+                               "\\", "K", "W", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "L", "M", "N", 
+                               "O", "P", "Q", "R", "S", "T", "U", "X", "Y", "Z", "4"};
 
         ArrayList arListaOut = new ArrayList(arrayOut);
         ArrayList arListaIn = new ArrayList(arrayIn);
