@@ -8,7 +8,7 @@ namespace Pridemex.Cripto.Library
         protected static string _SecoundKey = "SECOND-KEY-PLACEHOLDER"; //Chave Secundária do Algoritmo
         
         protected static object Hex2Bin(string _Linha) {
-            System.Byte[] rawdata = new System.Byte[_Linha.Length / 2 + 1];
+            System.Byte[] rawdata = new System.Byte[_Linha.Length / 2];
             int charCount = 1;
             int byteIndex = 0;
             System.Text.StringBuilder hexPair = new System.Text.StringBuilder();
