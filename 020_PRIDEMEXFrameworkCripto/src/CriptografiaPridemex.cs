@@ -13,7 +13,8 @@ namespace PRIDEMEX.Framework.Cripto
 
     public class CriptografiaPridemex
     {
-        private string _key = "CHAVE_SECRETA_PLACEHOLDER";
+        private const string _defaultKey = "CHAVE_SECRETA_PLACEHOLDER";
+        private string _key = _defaultKey;
         private SymmetricAlgorithm _algorithm;
 
         public string Criptografia(enumCriptoAcao acao, string texto, string chave = "")
@@ -24,7 +25,7 @@ namespace PRIDEMEX.Framework.Cripto
                 IV = new byte[] { 15, 111, 19, 46, 53, 194, 205, 249, 5, 70, 156, 234, 168, 75, 115, 204 }
             };
 
-            if (chave != string.Empty) _key = chave;
+            _key = chave != string.Empty ? chave : _defaultKey;
             try
             {
                 switch (acao)
