@@ -24,8 +24,8 @@ namespace PRIDEMEX.Framework.Cripto
         private static string pathArquivo;
         private static string nomeArquivo;
 
-        // armazena o estado da pilha de execução é utilizado para exibir o método chamador.
-        private static StackTrace stackTrace = new StackTrace();
+        // sincroniza o acesso aos campos estáticos e ao arquivo de log
+        private static readonly object travaLog = new object();
 
         #endregion
 
@@ -47,7 +47,8 @@ namespace PRIDEMEX.Framework.Cripto
         public Log()
         {
            
-            Inicializar();
+            lock (travaLog)
+                Inicializar();
         }
 
         /// <summary>
@@ -56,8 +57,11 @@ namespace PRIDEMEX.Framework.Cripto
         /// <param name="nomeArquivoLog"></param>
         public Log(string nomeArquivoLog)
         {
-            pathArquivoParametro = nomeArquivoLog;
-            Inicializar();
+            lock (travaLog)
+            {
+                pathArquivoParametro = nomeArquivoLog;
+                Inicializar();
+            }
         }
 
         /// <summary>
@@ -94,10 +98,13 @@ namespace PRIDEMEX.Framework.Cripto
         /// <param name="mensagem">Mensagem de Erro</param>
         public static void GravarLog(string mensagem)
         {
-            pathArquivoParametro = (string.Empty);
+            lock (travaLog)
+            {
+                pathArquivoParametro = (string.Empty);
 
-            // exibe a mensagem de erro com o método chamador
-            ExibirMensagem(mensagem, stackTrace.GetFrame(2).GetMethod().Name);
+                // exibe a mensagem de erro com o método chamador
+                ExibirMensagem(mensagem, new StackTrace().GetFrame(1).GetMethod().Name);
+            }
         }
 
         /// <summary>
@@ -107,10 +114,13 @@ namespace PRIDEMEX.Framework.Cripto
         /// <param name="exception">Mensagem do erro ocorrido na exceção</param>
         public static void GravarLog(Exception exception)
         {
-            pathArquivoParametro = (string.Empty);
+            lock (travaLog)
+            {
+                pathArquivoParametro = (string.Empty);
 
-            // exibe a mensagem de erro com o método chamador
-            ExibirMensagem("Erro", stackTrace.GetFrame(2).GetMethod().Name, exception);
+                // exibe a mensagem de erro com o método chamador
+                ExibirMensagem("Erro", new StackTrace().GetFrame(1).GetMethod().Name, exception);
+            }
         }
 
         /// <summary>
@@ -120,9 +130,12 @@ namespace PRIDEMEX.Framework.Cripto
         /// <param name="exception">Mensagem do erro ocorrido na exceção</param>
         public static void GravarLog(string identificador, Exception exception)
         {
-            pathArquivoParametro = (string.Empty);
+            lock (travaLog)
+            {
+                pathArquivoParametro = (string.Empty);
 
-            ExibirMensagem(identificador, stackTrace.GetFrame(2).GetMethod().Name, exception);
+                ExibirMensagem(identificador, new StackTrace().GetFrame(1).GetMethod().Name, exception);
+            }
         }
 
         #endregion Gravar Log Padrão
@@ -138,6 +151,7 @@ namespace PRIDEMEX.Framework.Cripto
         public static void GravarLog(string mensagem, string nomeArquivoLog)
         {
 
+            lock (travaLog)
             try
             {
                 pathArquivoParametro = nomeArquivoLog;
@@ -164,6 +178,8 @@ namespace PRIDEMEX.Framework.Cripto
         /// <param name="nomeArquivoLog">nome do Arquivo Log</param>
         public static void GravarLog(string identificador, Exception exception, string nomeArquivoLog)
         {
+            lock (travaLog)
+            {
             pathArquivoParametro = nomeArquivoLog;
 
             try
@@ -185,6 +201,7 @@ namespace PRIDEMEX.Framework.Cripto
             catch
             {
                 Mensagem = "Houve um erro durante a gravação do arquivo de log.";
+            }
             }
         }
 
