@@ -33,6 +33,10 @@ namespace Pridemex.Foundation.Identity
                 {
                     Criar(regra);
                 }
+                else
+                {
+                    regra.Id = regraExistente.Id;
+                }
 
                 _rep.Vincular(idUsuario, regra);
             }
