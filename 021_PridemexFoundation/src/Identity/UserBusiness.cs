@@ -84,7 +84,7 @@ namespace Pridemex.Foundation.Identity
 
         public User ObterPorEmail(string email)
         {
-            return _manager.ObterPorLogin(email);
+            return _manager.ObterPorEmail(email);
         }
 
         public IList<User> Listar()
