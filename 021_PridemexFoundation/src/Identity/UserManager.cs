@@ -83,7 +83,9 @@ namespace Pridemex.Foundation.Identity
                 AlterarSenha(usuario, usuario.Senha, usuario.IsAlteraSenha);
             }
 
-            if (!usuario.Resposta.IsEmpty())
+            var respostaAntiga = Obter(usuario.Id).Resposta;
+            if (!usuario.Resposta.IsEmpty() &&
+                (respostaAntiga.IsEmpty() || !usuario.Resposta.EquivalentTo(respostaAntiga, StringComparison.InvariantCulture)))
             {
                 DefinirResposta(usuario, usuario.Resposta);
             }
@@ -372,6 +374,10 @@ namespace Pridemex.Foundation.Identity
             var validado = ValidarAlteracao(usuario, validator, tipo);
             if (validado)
             {
+                if (tipo == EnumRecoverPassaword.Token)
+                {
+                    usuario.ChaveRecuperacao = null;
+                }
                 AlterarSenha(usuario, novaSenha, false);
             }
             else
@@ -442,7 +448,7 @@ namespace Pridemex.Foundation.Identity
             var usuario = Obter(id);
             if (usuario.IsNull()) { return false; }
 
-            if (!usuario.ChaveRecuperacao.EquivalentTo(chave))
+            if (usuario.ChaveRecuperacao.IsEmpty() || !usuario.ChaveRecuperacao.EquivalentTo(chave))
             {
                 throw IdentityError.KeyInvalid();
             }
