@@ -80,11 +80,14 @@ namespace Pridemex.Foundation.Core.Aspect
 			{
 				LogHelper.Log(args.Exception);
 			}
-			// The exception is swallowed; the caller receives the default of the method's return
-			// type.
-			args.FlowBehavior = FlowBehavior.Return;
-			Type returnType = args.Method.CastAs<MethodInfo>().ReturnType;
-			args.ReturnValue = Reflector.GetDefaultValue(returnType);
+			if (builderResult.IsNotNull())
+			{
+				// The exception is swallowed; the caller receives the default of the method's return
+				// type.
+				args.FlowBehavior = FlowBehavior.Return;
+				Type returnType = args.Method.CastAs<MethodInfo>().ReturnType;
+				args.ReturnValue = Reflector.GetDefaultValue(returnType);
+			}
 			base.OnException(args);
 		}
 
