@@ -27,13 +27,13 @@ namespace Pridemex.Foundation.Core.Aspect
   public override void OnEntry(MethodExecutionArgs args)
   {
    args.Instance.Must(x => x.IsAssignableTo<Data.IEntityRepository>(), "Instance must implement IEntityRepository interface.");
-   _hasAspect = false;
+   args.MethodExecutionTag = false;
 
    lock (AspectSetting.Locker)
    {
     // Block returns true only for the outermost caller, which disables aspects until the matching
     // Unblock in OnExit.
-    _hasAspect = AspectSetting.Block();
+    args.MethodExecutionTag = AspectSetting.Block();
    }
 
    base.OnEntry(args);
@@ -49,13 +49,13 @@ namespace Pridemex.Foundation.Core.Aspect
   public override void OnException(MethodExecutionArgs args)
   {
    // Forces Unblock in OnExit after a failure, even when this call was not the one that blocked.
-   _hasAspect = true;
+   args.MethodExecutionTag = true;
    base.OnException(args);
   }
 
   public override void OnExit(MethodExecutionArgs args)
   {
-   if (_hasAspect)
+   if (Equals(true, args.MethodExecutionTag))
     AspectSetting.Unblock();
 
    base.OnExit(args);
