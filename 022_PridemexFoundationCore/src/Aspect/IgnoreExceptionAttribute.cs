@@ -40,12 +40,12 @@ namespace Pridemex.Foundation.Core.Aspect
    var typeEx = args.Exception.GetType();
    
    // The match is exact, so subclasses of a listed type are not swallowed.
-   if (IgnoreExceptionTypes.IsNull() || IgnoreExceptionTypes.Any(x => x.Equals(typeEx)))
+   var ignore = IgnoreExceptionTypes.IsNull() || IgnoreExceptionTypes.Any(x => x.Equals(typeEx));
+   if (ignore)
     args.FlowBehavior = FlowBehavior.Continue;
 
-   // This check does not depend on a type match, so Return overrides the flow even for exceptions
-   // that were not listed.
-   if (ReturnDefaultValue)
+   // This check applies only to matched exceptions, so Return replaces Continue for those alone.
+   if (ReturnDefaultValue && ignore)
    {
     args.FlowBehavior = FlowBehavior.Return;
     // On a property or field the args method may not be a MethodInfo, so this cast assumes a
