@@ -365,7 +365,8 @@ namespace Pridemex.Foundation.Core
                 var regConfig = Registry.LocalMachine.CreateSubKey(RegistryLocal).CreateSubKey(ConfigName);
                 // CreateSubKey makes the subkey if it is absent, so reading a missing group leaves
                 // an empty key behind. With no values, null is returned.
-                var exists = GetRegKey(regConfig, key).ValueCount > 0;
+                var regKey = GetRegKey(regConfig, key);
+                var exists = regKey.ValueCount > 0;
                 if (exists)
                 {
                     config = Reflector.CreateInstance<T>();
@@ -374,9 +375,8 @@ namespace Pridemex.Foundation.Core
                     foreach (PropertyInfo item in list)
                     {
                         var configKey = item.GetConfigKeyName();
-                        // Values are read from the subkey named by key itself, not from the one
-                        // GetRegKey picked. For "DEFAULT" the two can differ.
-                        var value = Registry.LocalMachine.CreateSubKey(RegistryLocal).CreateSubKey(ConfigName).CreateSubKey(key).GetValue(configKey);
+                        // Values are read from the subkey GetRegKey picked.
+                        var value = regKey.GetValue(configKey);
                         item.TrySetValue(config, value);
                     }
                 }
@@ -393,9 +393,8 @@ namespace Pridemex.Foundation.Core
             var isDefault = key.EquivalentTo("DEFAULT");
             if (isDefault)
             {
-                // For "DEFAULT", the first existing subkey is used. Its order follows the registry
-                // enumeration and is not sorted.
-                var keyName = registry.GetSubKeyNames().FirstOrDefault();
+                // For "DEFAULT", an existing subkey with that name is used, matched by EquivalentTo.
+                var keyName = registry.GetSubKeyNames().FirstOrDefault(x => x.EquivalentTo(key));
                 return registry.CreateSubKey(keyName ?? key);
             }
 
@@ -511,7 +510,7 @@ namespace Pridemex.Foundation.Core
                 // Unlike the other readers, this returns an empty instance rather than null when
                 // the group is missing, and it rethrows errors.
                 config = Reflector.CreateInstance<T>();
-                var foundationConfig = ConfigurationManager.GetSection("foundationConfig").CastAs<FoundationConfig>();
+                var foundationConfig = ConfigurationManager.GetSection("foundationConfig").CastAs<FoundationConfig>() ?? new FoundationConfig();
                 var section = foundationConfig.Sections[ConfigName].ConvertTo(new SectionElement());
                 var group = GetGroupElement(section.Groups, key);
 
