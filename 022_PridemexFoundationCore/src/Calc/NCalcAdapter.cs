@@ -83,7 +83,8 @@ namespace Pridemex.Foundation.Core.Calc
 
 
                 // Troca o resultado do valor.
-                args.Result = value;
+                if (func.IsNotNull())
+                    args.Result = value;
             }
         }
 
