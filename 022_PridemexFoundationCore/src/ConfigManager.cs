@@ -283,7 +283,7 @@ namespace Pridemex.Foundation.Core
         {
             var isDefault = IsKeyDefault(key);
             return dbSet.FirstOrDefault(x =>
-                (isDefault && x.Key == "") ||
+                (isDefault && (x.Key == "" || x.Key == "DEFAULT")) ||
                 String.Compare(x.Key, key, false) == 0);
         }
 
@@ -381,9 +381,8 @@ namespace Pridemex.Foundation.Core
                     foreach (var prop in properties)
                     {
                         var keyName = prop.GetConfigKeyName();
-                        // Values are read under the literal key, so for a default key they may
-                        // come from a different subkey than the one GetRegKey checked.
-                        var value = Registry.LocalMachine.CreateSubKey(RegistryLocal).CreateSubKey(ConfigName).CreateSubKey(key).GetValue(keyName);
+                        // Values are read from the same subkey that GetRegKey resolved and checked.
+                        var value = current.GetValue(keyName);
                         SetValueDecrypted(prop, config, value);
                     }
                 }
@@ -398,8 +397,8 @@ namespace Pridemex.Foundation.Core
         {
             if (IsKeyDefault(key))
             {
-                // For the default key the first existing subkey is taken, whatever its name.
-                var objKey = registry.GetSubKeyNames().FirstOrDefault();
+                // For the default key the subkey named as a default record is taken, or "DEFAULT".
+                var objKey = registry.GetSubKeyNames().FirstOrDefault(x => IsKeyDefault(x)) ?? "DEFAULT";
                 return registry.CreateSubKey(objKey);
             }
             else
