@@ -388,7 +388,7 @@ namespace Pridemex.Foundation.Core {
 
                     var multi = e.CastAs<IMultiEntity>();
                     if (multi.IsNotNull())
-                        multi.SetAction(EnumTipoAcao.Adicionado);
+                        multi.Acao = EnumTipoAcao.Adicionado;
                 }
             }
         }
@@ -501,7 +501,7 @@ namespace Pridemex.Foundation.Core {
                 if (item.Filhos.IsNull())
                     item.Filhos = new List<T>();
 
-                item.Filhos.AddUniqueItem(subItems);
+                item.Filhos.AddUniqueNodes(subItems);
 
                 classification.Add(item);
             }
@@ -520,13 +520,22 @@ namespace Pridemex.Foundation.Core {
                 var hasItens = item.Filhos.HasItems();
                 if (hasItens) {
                     var rootsChilds = item.Filhos.SplitChildNodes();
-                    result.AddUniqueItem(rootsChilds);
+                    result.AddUniqueNodes(rootsChilds);
                 }
 
-                result.AddUniqueItem(item);
+                result.AddUniqueNodes(new[] { item });
             }
 
             return result;
+        }
+
+        private static void AddUniqueNodes<T>(this ICollection<T> value, IEnumerable<T> items) where T : IEntity {
+            foreach (var item in items) {
+                var action = item.GetAction();
+                value.AddUniqueItem(item);
+                if (item.IsAssignableTo<IMultiEntity>())
+                    item.CastAs<IMultiEntity>().Acao = action;
+            }
         }
 
         public static IEnumerable<T> SplitParentNodes<T>(this IEnumerable<T> list) where T : IEntity, IHierarchical<T> {
@@ -534,7 +543,7 @@ namespace Pridemex.Foundation.Core {
 
             foreach (var item in list) {
                 var parentNodes = HierarchicalHelper.SplitParentNodes(item);
-                result.AddUniqueItem(parentNodes);
+                result.AddUniqueNodes(parentNodes);
             }
 
             return result;
