@@ -121,9 +121,9 @@ namespace Pridemex.Foundation.Core
         {
             var list = HierarchicalHelper.SplitParentNodes(value).OrderBy(x => x.Index);
 
-            // Index is zero-based, so index + 1 nodes are kept: index 2 keeps the top three. Zero
-            // counts as no cut, so all nodes are returned, the same as -1.
-            if (index > 0)
+            // Index is zero-based, so index + 1 nodes are kept: index 2 keeps the top three. A
+            // negative index counts as no cut, so all nodes are returned.
+            if (index > -1)
             {
                 return list.Take(index + 1).ToList();
             }
@@ -146,7 +146,7 @@ namespace Pridemex.Foundation.Core
             // time it is enumerated.
             var list = HierarchicalHelper.SplitChildNodes(value).OrderBy(x => x.Index);
 
-            if (index > 0)
+            if (index > -1)
             {
                 return list.Take(index + 1);
             }
