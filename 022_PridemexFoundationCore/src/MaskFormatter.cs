@@ -93,6 +93,8 @@ namespace Pridemex.Foundation.Core {
                 }
                 // The result was built in reversed order, so it is reversed back.
                 formated = SetDirection(formated);
+            } else {
+                formated = defaultValue;
             }
             return formated;
         }
