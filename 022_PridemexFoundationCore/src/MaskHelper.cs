@@ -478,7 +478,7 @@ namespace Pridemex.Foundation.Core
                 // sepIndex is -1 and Substring throws. With "(11) 2345-6789" and separators ")",
                 // "-", the parts are "(11", " 2345" and "6789", which GetValue strips to "11",
                 // "2345", "6789".
-                var currValue = (i == maxIndex - 1) ? formatedValue.Substring(pos, formatedValue.Length - pos) : formatedValue.Substring(pos, sepIndex - pos);
+                var currValue = (i >= _items.Count - 1) ? formatedValue.Substring(pos, formatedValue.Length - pos) : formatedValue.Substring(pos, sepIndex - pos);
 
                 //Obtém o valor puro, sem separadores ou chars de máscara
                 var value = GetValue(currValue);
