@@ -28,9 +28,9 @@ namespace Pridemex.Foundation.Core
 
         public static Boolean IsDateRangeEqual<T>(this T value, T compare) where T : IDateRange
         {
-            // A null end on value or a MinValue end on compare is treated as open, so that side of
-            // the test cannot fail.
-            return (!(compare.DataInicio > value.DataFim && value.DataFim.IsNotNull()) && !(compare.DataFim < value.DataInicio && compare.DataFim != DateTime.MinValue));
+            // A null or MinValue end on value or a MinValue end on compare is treated as open, so
+            // that side of the test cannot fail.
+            return (!(compare.DataInicio > value.DataFim && value.DataFim.IsNotNull() && value.DataFim != DateTime.MinValue) && !(compare.DataFim < value.DataInicio && compare.DataFim != DateTime.MinValue));
         }
 
         public static Boolean IsTimeRangeEqual<T>(this T value, T compare) where T : ITimeRange
