@@ -69,12 +69,16 @@ namespace Pridemex.Foundation.Core
 		}
 
 		/// <summary>
-		/// Unlike the culture overload, this does not check for a missing IResource before calling
-		/// it.
+		/// Returns an empty string when no IResource is registered.
 		/// </summary>
 		public static string GetString(string name)
 		{
 			var resource = IoC.TryResolve<IResource>();
+
+			if (!resource.IsNotNull())
+			{
+				return string.Empty;
+			}
 
 			return resource.GetString(name);
 		}
