@@ -169,6 +169,7 @@ namespace Pridemex.Foundation.Core
             }
             if (months == 1 && days == 0)
             {
+                months = 0;
                 days = DaysInMonth;
             }
         }
