@@ -17,8 +17,8 @@ namespace Pridemex.Foundation.Core.Validation
         }
 
         /// <summary>
-        /// Pairwise check: a value may have at most one other entity with a different Id that
-        /// matches it. A third match marks the whole collection invalid.
+        /// Pairwise check: a value may have no other entity with a different Id that
+        /// matches it. Any such match marks the whole collection invalid.
         /// </summary>
         public static bool Unique<T>(this IEnumerable<T> values, Func<T, T, bool> predicate)
             where T : IEntity
@@ -33,7 +33,7 @@ namespace Pridemex.Foundation.Core.Validation
 
                 // Once valid turns false it stays false, so every later match is marked invalid
                 // even when that value has no duplicate.
-                valid &= items.Count() <= 1;
+                valid &= items.Count() < 1;
 
                 foreach (var item in items)
                 {
