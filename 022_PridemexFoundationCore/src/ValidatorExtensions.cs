@@ -109,7 +109,20 @@ namespace Pridemex.Foundation.Core
         public static Result Validate<T>(this T value, string ruleSetName = null)
         {
             var validator = IoC.TryResolve<IValidation<T>>();
+            var sequenceType = validator.IsNotNull() || value == null ? null : typeof(T).GetInterfaces()
+                .FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>));
+            if (sequenceType != null)
+                return ValidateItems(value, sequenceType.GetGenericArguments()[0], ruleSetName);
             return value.Validate(validator, ruleSetName);
+        }
+
+        private static Result ValidateItems(object values, Type itemType, string ruleSetName)
+        {
+            var method = typeof(ValidatorExtensions).GetMethods().First(m => m.Name == "Validate"
+                && m.GetGenericArguments().Length == 1 && m.GetParameters().Length == 2
+                && m.GetParameters()[0].ParameterType.IsGenericType
+                && m.GetParameters()[0].ParameterType.GetGenericTypeDefinition() == typeof(IEnumerable<>));
+            return (Result)method.MakeGenericMethod(itemType).Invoke(null, new object[] { values, ruleSetName });
         }
 
         public static Result Validate<T>(this T value, IValidation<T> validator, string ruleSetName = null)
