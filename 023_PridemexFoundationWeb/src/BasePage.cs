@@ -128,12 +128,24 @@ namespace Pridemex.Foundation.Web
                     if (!target.IsOfTypeOrInherits<Page>())
                     {
                         var controlTarget = target.CastAs<Control>();
-                        control = this.FindControlRecursive(controlTarget.ID);
+                        if (controlTarget.IsNull())
+                        {
+                            // Callbacks whose target is neither the page nor a control run on their own target.
+                            if (action.IsNotNull())
+                            {
+                                action();
+                            }
+                            if (eventHandler.IsNotNull())
+                            {
+                                eventHandler(sender, e);
+                            }
+                        }
+                        control = controlTarget.IsNotNull() ? this.FindControlRecursive(controlTarget.ID) : null;
 
                         // When no control has that ID, the active step control of the first
                         // QuickWizard is used instead; if that also yields nothing, no callback
                         // runs.
-                        if (control.IsNull())
+                        if (control.IsNull() && controlTarget.IsNotNull())
                         {
                             var qWizard = this.FindControlOfTypeRecursive<QuickWizard>();
                             if (qWizard.IsNotNull())
@@ -198,9 +210,9 @@ namespace Pridemex.Foundation.Web
 
         public void ExibeMensagem(Result resultado, Action eventConfirm, bool isExibeSucesso = true)
         {
-            // Clearing before storing means only the callbacks of the most recent Action-based
-            // dialog survive; the handler dictionary is left untouched, so an older handler under
-            // the same name can still fire.
+            // Clearing both dictionaries before storing means only the callback of the most
+            // recent dialog survives.
+            MessageEvents.Clear();
             MessageActions.Clear();
 
             var evtConfirm = EnumMessageCommandType.Confirm.AsString();
@@ -211,9 +223,10 @@ namespace Pridemex.Foundation.Web
 
         public void ExibeMensagem(Result resultado, MessageCommandEventHandler eventConfirm, bool isExibeSucesso = true)
         {
-            // Clears only the handler dictionary; any Action stored under the Confirm name by an
-            // earlier call is kept and will also run on confirm.
+            // Clears both dictionaries, so no Action stored under the Confirm name by an earlier
+            // call runs on confirm.
             MessageEvents.Clear();
+            MessageActions.Clear();
 
             var evtConfirm = EnumMessageCommandType.Confirm.AsString();
             MessageEvents.TrySetValue(evtConfirm, eventConfirm);
@@ -234,6 +247,7 @@ namespace Pridemex.Foundation.Web
 
         public void ExibeMensagem(EnumTipoResultado tipo, string mensagem, Action eventConfirm)
         {
+            MessageEvents.Clear();
             MessageActions.Clear();
 
             var evtConfirm = EnumMessageCommandType.Confirm.AsString();
@@ -245,6 +259,7 @@ namespace Pridemex.Foundation.Web
         public void ExibeMensagem(Pridemex.Foundation.Core.EnumTipoResultado tipo, string mensagem, MessageCommandEventHandler eventConfirm)
         {
             MessageEvents.Clear();
+            MessageActions.Clear();
 
             var evtConfirm = EnumMessageCommandType.Confirm.AsString();
             MessageEvents.TrySetValue(evtConfirm, eventConfirm);
@@ -288,6 +303,7 @@ namespace Pridemex.Foundation.Web
         /// </summary>
         public void ExibeMensagemConfirmacao(string mensagem, Action eventConfirm, Action eventCancel)
         {
+            MessageEvents.Clear();
             MessageActions.Clear();
 
             var evtConfirm = EnumMessageCommandType.Confirm.AsString();
@@ -302,6 +318,7 @@ namespace Pridemex.Foundation.Web
         public void ExibeMensagemConfirmacao(string mensagem, MessageCommandEventHandler eventConfirm, MessageCommandEventHandler eventCancel)
         {
             MessageEvents.Clear();
+            MessageActions.Clear();
             var evtConfirm = EnumMessageCommandType.Confirm.AsString();
             var evtCancel = EnumMessageCommandType.Cancel.AsString();
 
