@@ -180,10 +180,9 @@ namespace Pridemex.NewFramework
             var tempDate = toDate ?? default(DateTime);
             if (tempDate > fromDate)
             {
-                // This takes the Milliseconds component (0–999), not the total, and toDate is
-                // truncated to midnight before subtracting. The Seconds, Minutes and Hours methods
-                // below do the same with their own components.
-                count = tempDate.Date.Subtract(fromDate).Milliseconds;
+                // This takes the total elapsed milliseconds between the two dates. The Seconds,
+                // Minutes and Hours methods below do the same with their own units.
+                count = (int)tempDate.Subtract(fromDate).TotalMilliseconds;
             }
 
             return count;
@@ -198,7 +197,7 @@ namespace Pridemex.NewFramework
             var tempDate = toDate ?? default(DateTime);
             if (tempDate > fromDate)
             {
-                count = tempDate.Date.Subtract(fromDate).Seconds;
+                count = (int)tempDate.Subtract(fromDate).TotalSeconds;
             }
 
             return count;
@@ -213,7 +212,7 @@ namespace Pridemex.NewFramework
             var tempDate = toDate ?? default(DateTime);
             if (tempDate > fromDate)
             {
-                count = tempDate.Date.Subtract(fromDate).Minutes;
+                count = (int)tempDate.Subtract(fromDate).TotalMinutes;
             }
 
             return count;
@@ -228,7 +227,7 @@ namespace Pridemex.NewFramework
             var tempDate = toDate ?? default(DateTime);
             if (tempDate > fromDate)
             {
-                count = tempDate.Date.Subtract(fromDate).Hours;
+                count = (int)tempDate.Subtract(fromDate).TotalHours;
             }
 
             return count;
