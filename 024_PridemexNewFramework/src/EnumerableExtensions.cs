@@ -116,29 +116,37 @@ namespace Pridemex.NewFramework {
         public static T FirstOrDefault<T>(this IEnumerable<T> value, T defaultValue) {
             if(value == null)
                 return defaultValue;
-            T result = value.FirstOrDefault();
-            return result != null ? result : defaultValue;
+            foreach(T result in value)
+                return result != null ? result : defaultValue;
+            return defaultValue;
         }
 
         public static T FirstOrDefault<T>(this IEnumerable<T> value, Func<T, bool> predicate, T defaultValue) {
             if(value == null)
                 return defaultValue;
-            T result = value.FirstOrDefault(predicate);
-            return result != null ? result : defaultValue;
+            foreach(T result in value)
+                if(predicate(result))
+                    return result != null ? result : defaultValue;
+            return defaultValue;
         }
 
         public static T LastOrDefault<T>(this IEnumerable<T> value, T defaultValue) {
             if(value == null)
                 return defaultValue;
-            T result = value.LastOrDefault();
-            return result != null ? result : defaultValue;
+            T result = defaultValue;
+            foreach(T item in value)
+                result = item != null ? item : defaultValue;
+            return result;
         }
 
         public static T LastOrDefault<T>(this IEnumerable<T> value, Func<T, bool> predicate, T defaultValue) {
             if(value == null)
                 return defaultValue;
-            T result = value.LastOrDefault(predicate);
-            return result != null ? result : defaultValue;
+            T result = defaultValue;
+            foreach(T item in value)
+                if(predicate(item))
+                    result = item != null ? item : defaultValue;
+            return result;
         }
 
         public static IEnumerable<TTarget> ConvertAllTo<TTarget>(this IEnumerable value) {
@@ -159,9 +167,8 @@ namespace Pridemex.NewFramework {
         }
 
         public static IEnumerable<object> ConvertAllToType(this IEnumerable value, Type type) {
-            // HasItems starts an enumeration of its own, so a one-shot source loses its first item
-            // before the loop runs.
-            if(value.HasItems()) {
+            // A null source yields nothing; the source is enumerated only once.
+            if(value != null) {
                 foreach(object item in value) {
                     object convertedItem = ConvertHelper.ConvertToType(item, type);
                     if(convertedItem != null)
