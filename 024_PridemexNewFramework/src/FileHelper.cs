@@ -217,8 +217,8 @@ namespace Pridemex.NewFramework
         /// <param name="backupDir"></param>
         public static void ReplaceAll(string sourceDir, string targetDir, string backupDir)
         {
-            // File.Replace needs each target file to already exist, and the folders under
-            // backupDir are not created here.
+            // A file not yet in the target is moved there; the folders under backupDir are not
+            // created here.
             if (Directory.Exists(sourceDir))
             {
                 if (!Directory.Exists(targetDir))
@@ -231,7 +231,15 @@ namespace Pridemex.NewFramework
                     string name = Path.GetFileName(file);
                     // File.Replace moves the source file over the target, so the source file is
                     // gone afterwards. The old target is kept under backupDir with the same name.
-                    File.Replace(file, Path.Combine(targetDir, name), Path.Combine(backupDir, name));
+                    string targetFile = Path.Combine(targetDir, name);
+                    if (File.Exists(targetFile))
+                    {
+                        File.Replace(file, targetFile, Path.Combine(backupDir, name));
+                    }
+                    else
+                    {
+                        File.Move(file, targetFile);
+                    }
                 }
                 //遞迴(Recursion)
                 foreach (string folder in Directory.GetDirectories(sourceDir))
