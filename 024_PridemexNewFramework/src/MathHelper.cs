@@ -72,7 +72,16 @@ namespace Pridemex.NewFramework
             // 100 gives 3.14.
             double pow = decimals > 0 ? Pow<int>(10, decimals) : 1;
             // Math.Truncate cuts toward zero, so -2.7 at 0 decimals gives -2.
-            double result = (Math.Truncate((double)(number * pow))) / pow;
+            double result;
+            try
+            {
+                decimal scale = (decimal)pow;
+                result = (double)(Math.Truncate((decimal)number * scale) / scale);
+            }
+            catch (OverflowException)
+            {
+                result = (Math.Truncate((double)(number * pow))) / pow;
+            }
             return result;
         }
 
@@ -239,9 +248,9 @@ namespace Pridemex.NewFramework
             decimal result = 0;
             decimal _n1 = n1.AsDecimal();
             decimal _n2 = n2.AsDecimal();
-            // A divisor of zero or below returns 0 instead of throwing, so negative divisors give
-            // 0 as well. For example, 7 and 2 give 3.5 before conversion to T.
-            if (_n2 > 0)
+            // A divisor of zero returns 0 instead of throwing. For example, 7 and 2 give 3.5
+            // before conversion to T.
+            if (_n2 != 0)
             {
                 result = decimal.Divide(_n1, _n2);
             }
@@ -277,8 +286,8 @@ namespace Pridemex.NewFramework
             decimal result = 0;
             decimal _n1 = n1.AsDecimal();
             decimal _n2 = n2.AsDecimal();
-            // Same rule as division: a divisor of zero or below gives 0.
-            if (_n2 > 0)
+            // Same rule as division: a divisor of zero gives 0.
+            if (_n2 != 0)
             {
                 // decimal.Remainder takes the sign of the dividend, so -7 and 3 give -1.
                 result = decimal.Remainder(_n1, _n2);
