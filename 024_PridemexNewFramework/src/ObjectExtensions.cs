@@ -367,9 +367,9 @@ public static class ObjectExtensions
 
         var type = Reflector.GetType(value);
 
-        // A null value, or a type that cannot be resolved, is reported as nullable. T itself is
-        // never used.
-        if (value.IsNull() || type.IsNull() || Nullable.GetUnderlyingType(type).IsNotNull())
+        // A null value, or a type that cannot be resolved, is reported as nullable. Otherwise T
+        // decides, since a boxed value never reports a Nullable runtime type.
+        if (value.IsNull() || type.IsNull() || Nullable.GetUnderlyingType(typeof(T)).IsNotNull())
         {
             result = true;
         }
