@@ -25,6 +25,10 @@ namespace Pridemex.NewFramework
         {
             // JObject.Load needs the current token to be an object, so arrays or plain values
             // throw.
+            if (reader.TokenType == JsonToken.Null)
+            {
+                return null;
+            }
             JObject jo = JObject.Load(reader);
             T target = Create(objectType, jo);
             // Populate works on the boxed target, so for a value type T the filled copy is lost.
