@@ -50,7 +50,7 @@ namespace Pridemex.NewFramework
         {
             object result = null;
 
-            if (type.IsNotNull() && !type.IsInterface && !type.IsVoid() && !type.IsAbstract && type.HasDefaultConstructor())
+            if (type.IsNotNull() && !type.IsInterface && !type.IsVoid() && !type.IsAbstract && ((parameters != null && parameters.Length > 0) || type.HasDefaultConstructor()))
             {
                 result = Activator.CreateInstance(type, parameters);
             }
