@@ -96,7 +96,7 @@ namespace Pridemex.NewFramework
 
             else
             {
-                var builder = new StringBuilder(repeatCount * value.Length);
+                var builder = new StringBuilder(repeatCount * result.Length);
 
                 while (repeatCount-- > 0)
                     builder.Append(value);
@@ -206,7 +206,7 @@ namespace Pridemex.NewFramework
         public static string RemoveFromLeft(this string value, char removeChar)
         {
             string result = value.EnsureNotNull();
-            int length = value.Length;
+            int length = result.Length;
             int numInstances = 0;
 
             for (int i = 0; i < length; i++)
@@ -224,7 +224,7 @@ namespace Pridemex.NewFramework
         public static string RemoveFromRight(this string value, char removeChar)
         {
             string result = value.EnsureNotNull();
-            int length = value.Length;
+            int length = result.Length;
             int numInstances = 0;
 
             for (int i = length - 1; i >= 0; i--)
@@ -337,7 +337,7 @@ namespace Pridemex.NewFramework
         #region SUBSTRINGS
         public static string ConcatWith<T>(this string value, params T[] values)
         {
-            return string.Concat(value, values);
+            return value + string.Concat(values);
         }
 
         /// <summary>
@@ -710,7 +710,7 @@ namespace Pridemex.NewFramework
         public static string ExtractDigits(this string value)
         {
             return value.EnsureNotNull().Where(char.IsDigit)
-                        .Aggregate(new StringBuilder(value.Length), (sb, c) => sb.Append(c))
+                        .Aggregate(new StringBuilder(value.EnsureNotNull().Length), (sb, c) => sb.Append(c))
                         .ToString();
         } 
         #endregion
