@@ -29,13 +29,13 @@ namespace Pridemex.NewFramework
         public static string ReadUntil(this StringReader reader, char find)
         {
             int index = reader.IndexOf(find);
-            return reader.Read(index);
+            return index < 0 ? reader.ReadToEnd() : reader.Read(index);
         }
 
         public static string ReadUntil(this StringReader reader, string find)
         {
             int index = reader.IndexOf(find);
-            return reader.Read(index);
+            return index < 0 ? reader.ReadToEnd() : reader.Read(index);
         }
 
         /// <summary>
@@ -71,12 +71,13 @@ namespace Pridemex.NewFramework
                 {
                  finded = true;
                  tempReader.Read(i - 1);
+                 StringReader matchReader = tempReader.Clone();
                  for (int j = 0; j < find.Length; j++)
                  {
-                     finded &= find[j] == tempReader.ReadChar();
+                     finded &= find[j] == matchReader.ReadChar();
                      if (!finded)
                      {
-                         i += j;
+                         tempReader.ReadChar();
                          break;
                      }
                  }
