@@ -12,7 +12,7 @@ namespace Pridemex.NewFramework
             bool result = false;
             cpf = cpf.ExtractDigits();
 
-            if (cpf.IsNumeric() && !cpf.IsSingleChar() && !(cpf.Length < 10))
+            if (cpf.IsNumeric() && !cpf.IsSingleChar() && !(cpf.Length < 11))
             {
                 int digitOne = 0;
                 int digitTwo = 0;
@@ -67,7 +67,7 @@ namespace Pridemex.NewFramework
             bool result = false;
             cnpj = cnpj.ExtractDigits();
 
-            if (cnpj.IsNumeric() && !cnpj.IsSingleChar() && !(cnpj.Length < 13) )
+            if (cnpj.IsNumeric() && !cnpj.IsSingleChar() && !(cnpj.Length < 14) )
             {
                 int digitOne = 0;
                 int digitTwo = 0;
