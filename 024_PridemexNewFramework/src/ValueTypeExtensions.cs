@@ -58,7 +58,7 @@ namespace Pridemex.NewFramework
         {
             // Every element is boxed to object, so one value or a whole sequence becomes a
             // params-ready array.
-            return value.IntoEnumerable().ToArray<object>();
+            return ((object)value).IntoEnumerable().ToArray<object>();
         }
 
         /// <summary>
