@@ -16,10 +16,11 @@ namespace Pridemex.NewFramework
         /// <param name="interfaceType">Interface do conceito registrado</param>
         public static void RegisterTypedFacility(Type interfaceType)
         {
-            // Every call adds TypedFactoryFacility again, so a second call fails in Windsor, which
-            // allows each facility type only once.
+            // TypedFactoryFacility is added only on the first call, since Windsor allows each
+            // facility type only once.
+            if (!Array.Exists(IoC.Container.Kernel.GetFacilities(), f => f is TypedFactoryFacility))
+                IoC.Container.AddFacility<TypedFactoryFacility>();
             IoC.Container
-                .AddFacility<TypedFactoryFacility>()
                 .Register(
                     Component.For(interfaceType).AsFactory()
                     );
