@@ -404,8 +404,8 @@ namespace Pridemex.Framework.Controls
                 cabecalho = GridCabecalho.Split('|');
                 campos = GridCampos.Split('|');
                 tamanho = GridTamanhoColunas.Split('|');
-                // Formats are matched by position; a list shorter than the headers throws
-                // IndexOutOfRange in the loop below.
+                // Formats are matched by position; columns beyond a shorter list get no
+                // format in the loop below.
                 formato = GetFormatoColuna(GridFormatos, GridCabecalho);
 
 
@@ -422,7 +422,7 @@ namespace Pridemex.Framework.Controls
             {
                 for (int i = 0; i < cabecalho.Length; i++)
                 {
-                    GridViewDataTextColumn column = AuxiliarPesquisaPopup.Criar(cabecalho[i], campos[i], tamanho[i], formato[i]);
+                    GridViewDataTextColumn column = AuxiliarPesquisaPopup.Criar(cabecalho[i], campos[i], tamanho[i], i < formato.Length ? formato[i] : null);
                     gridPopUpSearchControl.Columns.Add(column);
                 }
             }
