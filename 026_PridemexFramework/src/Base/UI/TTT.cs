@@ -82,8 +82,11 @@ namespace Pridemex.Framework.Base.UI
                                 TryGetValue(c, fi);
                             break;
                         case Location.Cache:
-                            HttpContext.Current.Cache[key] =
-                                TryGetValue(c, fi);
+                            if (TryGetValue(c, fi) == null)
+                                HttpContext.Current.Cache.Remove(key);
+                            else
+                                HttpContext.Current.Cache[key] =
+                                    TryGetValue(c, fi);
                             break;
                     }
                 }
