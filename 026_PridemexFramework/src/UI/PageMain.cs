@@ -573,7 +573,7 @@ namespace Pridemex.Framework.UI
 
         public void MsgDialog_Falha_Carregar(dynamic objDialog, string RetornoJavaScript = "")
         {
-            this.MsgDialog(objDialog, "Erro", "Não foi possível carregar corretamente os dados.", RetornoJavaScript);
+            this.MsgDialog(objDialog, "Erro", "Não foi possível carregar corretamente os dados.", TiposMensagens.ERRO, null, true, RetornoJavaScript);
         }
 
         public void MsgDialog_Gravar_Erro(dynamic objDialog, ICollection ColMensagem = null, string RetornoJavaScript = "")
