@@ -109,7 +109,8 @@ namespace Pridemex.Framework.UI
 
     protected void VarrerTela(List<UsuarioPermissao> listaUsuarioPermissao)
     {
-      Control form = this.Form.FindControl("conteudo").FindControl("cphConteudo");
+      Control conteudo = this.Form.FindControl("conteudo");
+      Control form = conteudo != null ? conteudo.FindControl("cphConteudo") : null;
       if (form != null)
           VerificarComponentesPermissao(form, listaUsuarioPermissao);
     }
@@ -179,8 +180,8 @@ namespace Pridemex.Framework.UI
         public bool UsuarioTemPermissao(int codigotipoPermissao,string route)
         {
             clsGeral clsGeral = clsPRIDEMEXGeral.CECAMGERAL;
-            routeName = route;
-            UsuarioPermissao result = clsGeral.listadePermissoes.Find(I => I.roteamento.nm_URL == routeName.Substring(1) && I.permissaoTipo.cd_PermissaoTipo == codigotipoPermissao && I.fl_Permitido == 1);
+            string rota = route;
+            UsuarioPermissao result = clsGeral.listadePermissoes.Find(I => I.roteamento.nm_URL == rota.Substring(1) && I.permissaoTipo.cd_PermissaoTipo == codigotipoPermissao && I.fl_Permitido == 1);
             return !(result == null);
         }
 
