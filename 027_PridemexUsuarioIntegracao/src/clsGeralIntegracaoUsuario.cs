@@ -176,9 +176,9 @@ namespace Pridemex.Usuario.Integracao
             Pridemex.Usuario.Integracao.UserService.ListarPermissoesPorUsuarioResponse lst = usuarioserviceclient.ListarPermissoesPorUsuario(new ListarPermissoesPorUsuarioRequest(nmUsuario, cdPermissaoTipo, flPermitido, idSistema));
 
             List<UserService.UsuarioPermissao> _lst = null;
-            // Only the response object is checked for null here. ListarPermissoesPorUsuarioResult
-            // is enumerated directly.
-            if (lst != null)
+            // Both the response object and ListarPermissoesPorUsuarioResult are checked for null
+            // here, so a missing array returns null like the other list methods.
+            if (lst != null && lst.ListarPermissoesPorUsuarioResult != null)
             {
                 _lst = new List<UserService.UsuarioPermissao>();
                 foreach (UsuarioPermissao usuarioPermissao in lst.ListarPermissoesPorUsuarioResult)
