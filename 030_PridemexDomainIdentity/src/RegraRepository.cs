@@ -445,7 +445,7 @@ namespace Pridemex.Domain.Identity
                              };
 
                 var idRegras = Query(x => x.IdPai == ev2.idPai).Select(x => x.Id);
-                var aux = Set<GrupoUsuarioRegra>().Query(x => idRegras.Contains(x.IdRegra));
+                var aux = Set<GrupoUsuarioRegra>().Query(x => idRegras.Contains(x.IdRegra) && x.IdGrupo == ev2.ev.idGrupo);
                 // True when every group link to a child of this parent is among the children
                 // unchecked in this call. An empty set of links also gives true.
                 var todosRemovidos = aux.All(x => e2.removidos.Contains(x.IdRegra));
