@@ -172,7 +172,7 @@ namespace Pridemex.Foundation.Report
             panel.HeightF = 90f;
             // The panel is added to the TopMargin band, so the header occupies the space above the
             // report body.
-            panel.TopF = Report.Margins.Top;
+            panel.TopF = 0f;
 
             AddMainHeader(panel);
             AddDetailHeader(panel);
