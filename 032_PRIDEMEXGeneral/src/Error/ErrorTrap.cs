@@ -163,10 +163,9 @@ namespace PRIDEMEX.General.Error
                         break;
                 }
 
-                // The returned message is mstrMessage as the loop left it, so it is the "Rotina"
-                // line of the last error, not the friendly text. The inner exception is the
-                // SqlException's own inner exception, not the SqlException.
-                return new Exception(mstrMessage, sqlex.InnerException);
+                // The returned message is the friendly text when one was found, otherwise the
+                // SqlException's message; the SqlException itself is the inner exception.
+                return new Exception(sqlCustom != string.Empty ? sqlCustom : sqlex.Message, sqlex);
             }
             finally
             {
@@ -384,9 +383,9 @@ namespace PRIDEMEX.General.Error
                         break;
                 }
 
-                // As in the SQL overload, the returned message is the last "Rotina" line written
-                // by the loop.
-                return new Exception(mstrMessage, smtpex.InnerException);
+                // As in the SQL overload, the returned message is the friendly text when one was
+                // found, otherwise the exception's message; the exception itself is the inner one.
+                return new Exception(mstrCustom != string.Empty ? mstrCustom : smtpex.Message, smtpex);
             }
             finally
             {
@@ -407,7 +406,7 @@ namespace PRIDEMEX.General.Error
                     sw.WriteLine(mstrMessage);
                     mstrMessage = "          ";
                     mstrMessage += "Origem....... : ";
-                    mstrMessage += smtpex.InnerExceptions[0].Source.ToString();
+                    mstrMessage += smtpex.InnerExceptions[0].Source;
                     sw.WriteLine(mstrMessage);
                     mstrMessage = "          ";
                     mstrMessage += "Rotina....... : ";
