@@ -61,8 +61,10 @@ namespace PRIDEMEX.General.Library
             {
                
                 // Only the admin credentials change here; the web login string is built the same
-                // way as in the other branch. _ServerName and _DBName are not updated on this
-                // path.
+                // way as in the other branch. _ServerName and _DBName are stored here too, so the
+                // login step uses this database as the default.
+                _ServerName = ServerName;
+                _DBName = DBName;
                 mstrConnectionString = "Data Source = " + ServerName;
                 mstrConnectionString += ";Initial Catalog = " + DBName;
                 mstrConnectionString += ";User Id = sa";
