@@ -144,9 +144,9 @@ namespace PRIDEMEX.Framework.General.Library.Estrutura
                         string nomeChave = linha.ToString().Substring(0, posicao);
                         string valor = linha.ToString().Substring(posicao + 1, linha.Length - posicao - 1);
 
-                        // Both name and value need more than one character. For example,
-                        // AUTOHORA=5 is ignored and the default "1" remains.
-                        if(nomeChave.Length > 1 && valor.Length > 1)
+                        // The name needs more than one character and the value at least one.
+                        // An empty value is ignored and the default remains.
+                        if(nomeChave.Length > 1 && valor.Length > 0)
                         {
                             switch (nomeChave.ToUpper())
                             {
@@ -227,7 +227,7 @@ namespace PRIDEMEX.Framework.General.Library.Estrutura
                 {
                     // The trailing backslash is added to the object itself, not only to the
                     // written line.
-                    if (this.Root != string.Empty && !this.Root.EndsWith("\\"))
+                    if (!string.IsNullOrEmpty(this.Root) && !this.Root.EndsWith("\\"))
                         this.Root += "\\";
                     sw.WriteLine("SERVIDORTIPO=" + this.ServidorTipo);
                     sw.WriteLine("SERVIDOR=" + this.Servidor);
