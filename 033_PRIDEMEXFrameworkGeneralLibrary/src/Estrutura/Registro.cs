@@ -298,6 +298,7 @@ namespace PRIDEMEX.Framework.General.Library.Estrutura
                                     at = valor;
                                     break;
                                 case "CECAMINI":
+                                case "PRIDEMEXINI":
                                     pridemexIni = valor;
                                     break;
                                 case "IDENTIFICADOR":
