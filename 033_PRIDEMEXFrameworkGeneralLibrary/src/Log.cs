@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 using System.Web;
 
 namespace PRIDEMEX.Framework.General.Library
@@ -18,8 +19,8 @@ namespace PRIDEMEX.Framework.General.Library
         static string pathArquivo;
         static string nomeArquivo;        
         /// <summary>
-        /// Captured once when the type is first initialised. Every GravarLog overload reads frame 2
-        /// of this stored trace, not of the call being made.
+        /// Captured once when the type is first initialised. The GravarLog overloads take a fresh
+        /// trace of the call being made instead.
         /// </summary>
         private static StackTrace stackTrace = new StackTrace();
 
@@ -63,19 +64,20 @@ namespace PRIDEMEX.Framework.General.Library
 
         public static void GravarLog(string mensagem)
         {
-            ExibirMensagem(mensagem, stackTrace.GetFrame(2).GetMethod().Name);
+            ExibirMensagem(mensagem, new StackTrace().GetFrame(1).GetMethod().Name);
         }
 
         public static void GravarLog(Exception exception)
         {
-            ExibirMensagem("Erro", stackTrace.GetFrame(2).GetMethod().Name, exception);
+            ExibirMensagem("Erro", new StackTrace().GetFrame(1).GetMethod().Name, exception);
         }
                
         public static void GravarLog(string identificador, Exception exception)
         {
-            ExibirMensagem(identificador, stackTrace.GetFrame(2).GetMethod().Name, exception);
+            ExibirMensagem(identificador, new StackTrace().GetFrame(1).GetMethod().Name, exception);
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void GravarLog(string mensagem, string nomeArquivoLog)
         {
             try
@@ -104,6 +106,7 @@ namespace PRIDEMEX.Framework.General.Library
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void GravarLog(string identificador, Exception exception, string nomeArquivoLog)
         {
             pathArquivoParametro = nomeArquivoLog;
@@ -113,7 +116,8 @@ namespace PRIDEMEX.Framework.General.Library
                 Inicializar();
                 OpenLogFile();
                 
-                GravarLog(identificador, exception);
+                sw.Close();
+                ExibirMensagem(identificador, new StackTrace().GetFrame(1).GetMethod().Name, exception);
                 Mensagem = "Dados do log gravados com sucesso!";
             }
             catch
@@ -126,6 +130,7 @@ namespace PRIDEMEX.Framework.General.Library
         #endregion
 
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private static void ExibirMensagem(string mensagem, string metodoChamador, Exception exception = null)
         {
             try
