@@ -91,7 +91,7 @@ namespace PRIDEMEX.Framework.General.Library
                 if (checkParams())
                 {
                     from = new MailAddress(_mailFrom, "PRIDEMEX");
-                    destinatario = new MailAddress("diretoria@empresa.example");
+                    destinatario = new MailAddress(_mailTo);
 
                     MailMessage msg = new MailMessage(from, destinatario);
                     msg.Subject = _mailSubject;
