@@ -39,7 +39,7 @@ namespace Pridemex.Framework.Base.Atributos
 		public override void CompileTimeInitialize(MethodBase method, AspectInfo aspectInfo)
 		{
 			Type t = method.ReflectedType;
-			mi = t.GetMethod(method.Name);
+			mi = method as MethodInfo;
 			Tipo = (mi == null) ? null : mi.ReturnType;
 		}
 
@@ -54,7 +54,11 @@ namespace Pridemex.Framework.Base.Atributos
 			if (args.ReturnValue == null)
 			{
 				// Processamento sem erro porém não foi retornado resultados.
-				result = new Resultado();
+				MethodInfo metodo = args.Method as MethodInfo;
+				Type tipoRetorno = (metodo == null) ? null : metodo.ReturnType;
+				result = (tipoRetorno != null && tipoRetorno != typeof(Resultado) && typeof(Resultado).IsAssignableFrom(tipoRetorno))
+					? (Resultado)System.Activator.CreateInstance(tipoRetorno)
+					: new Resultado();
 				result.Status = StatusResultado.SUCESSO;
 				if (!string.IsNullOrEmpty(this.MensagemVazio))
 				{ this.AddMensagem(result, Resultado.Mensagem.StatusMensagem.OK, this.MensagemVazio); }
@@ -115,7 +119,7 @@ namespace Pridemex.Framework.Base.Atributos
 				{ result = new Resultado(); }
 				else
 				{
-          MethodInfo methodInfo = args.Method.DeclaringType.GetMethod(args.Method.Name);
+          MethodInfo methodInfo = args.Method as MethodInfo;
           if (methodInfo != null)
           {
             Type retorno = methodInfo.ReturnType;
