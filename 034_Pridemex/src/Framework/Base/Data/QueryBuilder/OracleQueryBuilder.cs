@@ -96,7 +96,7 @@ namespace Pridemex.Framework.Base.Data.QueryBuilder
 
         public override string GetIndexOf(string substring, string fieldname)
         {
-            return string.Format("INSTR({0},{1})", substring, fieldname);
+            return string.Format("INSTR({0},{1})", fieldname, substring);
         }
 
         public override string GetConcat(params string[] fieldname)
@@ -105,12 +105,12 @@ namespace Pridemex.Framework.Base.Data.QueryBuilder
 
             for (var i = 0; i < fieldname.Length; i++)
             {
-                // Each piece is preceded by a single "|", and the leading one is removed
-                // afterwards, so "a","b" give "a|b".
-                concat += string.Format("|{0}", fieldname[i]);
+                // Each piece is preceded by "||", and the leading one is removed
+                // afterwards, so "a","b" give "a||b".
+                concat += string.Format("||{0}", fieldname[i]);
             }
 
-            return concat.Length > 0 ? concat.Substring(1) : concat;
+            return concat.Length > 0 ? concat.Substring(2) : concat;
         }
 
         public override string Cast(string fieldname, int tamanho, DbType type)
@@ -127,7 +127,7 @@ namespace Pridemex.Framework.Base.Data.QueryBuilder
                 case DbType.String:
                     return string.Format("CAST({0} AS VARCHAR2({1}))", fieldname, tamanho);
                 case DbType.DateTime:
-                    return string.Format("TO_DATE({0},{1})", fieldname, "dd/MM/yyyy");
+                    return string.Format("TO_DATE({0},{1})", fieldname, "'dd/MM/yyyy'");
                 default:
                     // Unlisted types yield an empty string.
                     return "";
@@ -136,7 +136,7 @@ namespace Pridemex.Framework.Base.Data.QueryBuilder
 
         public override string DateConvert(DateTime data)
         {
-            return string.Format("TO_DATE({0},{1})", Convert.ToDateTime(data).ToString("yyyy-MM-dd hh:mm:ss"), "dd/MM/yyyy");
+            return string.Format("TO_DATE('{0}',{1})", Convert.ToDateTime(data).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), "'YYYY-MM-DD HH24:MI:SS'");
         }
 
         public override string DateConvert(string fieldname)
