@@ -732,6 +732,7 @@ namespace Pridemex.Framework.Base.Data.QueryBuilder
                 }
                 valores = valores.Remove(valores.Length - 1, 1);
             }
+            if (valores.Length == 0) valores = "NULL";
             return string.Format(" {0}.{1} IN ({2})", alias, campo, valores);
         }
 
@@ -763,6 +764,7 @@ namespace Pridemex.Framework.Base.Data.QueryBuilder
 		        }
 		        valores = valores.Remove(valores.Length - 1, 1);
 		    }
+		    if (valores.Length == 0) valores = "NULL";
 		    return $" {EntidadeName}.{campo} IN ({valores})";
 		}
 
@@ -838,6 +840,7 @@ namespace Pridemex.Framework.Base.Data.QueryBuilder
                 }
                 valores = valores.Remove(valores.Length - 1, 1);
             }
+            if (valores.Length == 0) return " 1=1";
             return string.Format(" {0}.{1} NOT IN ({2})", this.EntidadeName, campo, valores);
         }
 
@@ -1148,7 +1151,7 @@ namespace Pridemex.Framework.Base.Data.QueryBuilder
             else if (campo.IsDataAtual) return DateTime.Now;
             else
             {
-                if (initializeValue == rd.GetDefaultValue(type))
+                if (campo.DefaultValue != null && Equals(initializeValue, rd.GetDefaultValue(type)))
                 {
                     return campo.DefaultValue;
                 }
@@ -1176,7 +1179,7 @@ namespace Pridemex.Framework.Base.Data.QueryBuilder
                 string.Format("Objeto item [{0}] passado como parametro não contém a propriedade com nome [{1}]", item, campo));
 
             object valor = prop.GetValue(item, null);
-            if (valor == rd.GetDefaultValue(prop.GetType()))
+            if (atrCampo.DefaultValue != null && Equals(valor, rd.GetDefaultValue(prop.PropertyType)))
             {
                 return atrCampo.DefaultValue;
             }
