@@ -145,11 +145,11 @@ namespace Pridemex.Framework.Base.Data.QueryBuilder
             switch (type)
             {
                 case System.Data.DbType.Int32: return String.Format("CAST({0} AS INT)", fieldname);
-                case System.Data.DbType.Currency:
+                case System.Data.DbType.Currency: return String.Format("CAST({0} AS MONEY)", fieldname);
                 case System.Data.DbType.Decimal:
-                case System.Data.DbType.Double:
-                // Int64 and the floating types all become DECIMAL with no precision given, which
-                // uses the server default of scale 0 and drops decimals.
+                case System.Data.DbType.Double: return String.Format("CAST({0} AS FLOAT)", fieldname);
+                // Int64 becomes DECIMAL with no precision given, which uses the server default of
+                // scale 0.
                 case System.Data.DbType.Int64: return String.Format("CAST({0} AS DECIMAL)", fieldname);
                 case System.Data.DbType.String: return String.Format("CAST({0} AS VARCHAR({1}))", fieldname, tamanho);
                 // The size argument is passed to Format but not used in the DATETIME output.
