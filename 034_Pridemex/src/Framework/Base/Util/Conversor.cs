@@ -135,9 +135,8 @@ namespace Pridemex.Framework.Base.Util
             RefletorDinamico rd;
             foreach (var item in collection)
             {
-                // The property is looked up on T, not on the item's type, so the items must expose
-                // a property of that name compatible with T's member.
-                rd = new RefletorDinamico(typeof(T));
+                // The property is looked up on each item's own type and its value converted to T.
+                rd = new RefletorDinamico(item.GetType());
 
                 col.Add((T)RefletorDinamico.GetConvertedObject(typeof(T), rd.Propriedade(nomeProprieade).GetValue(item, null)));
             }
@@ -282,7 +281,7 @@ namespace Pridemex.Framework.Base.Util
             T propCol;
             foreach (var item in colOrigem)
             {
-                rd = new RefletorDinamico(typeof(T));
+                rd = new RefletorDinamico(item.GetType());
                 propCol = (T)RefletorDinamico.GetConvertedObject(typeof(T), rd.Propriedade(prop).GetValue(item, null));
                 // Distinctness uses List.Contains, so Equals of T decides; insertion order of
                 // first occurrences is kept.
@@ -464,8 +463,8 @@ namespace Pridemex.Framework.Base.Util
                                     valor = PopularObjetoRico(valor, type, item);
                                 }
                             }
-                            // Byte array properties expect the column to hold Base64 text.
-                            if (pi.PropertyType == typeof(byte[]))
+                            // Byte array properties decode Base64 text when the column holds a string.
+                            if (pi.PropertyType == typeof(byte[]) && valor is string)
                                 valor = Convert.FromBase64String(valor.ToString());
                             pi.SetValue(t, RefletorDinamico.GetConvertedObject(pi.PropertyType, valor, Cinfo), null);
                         }
