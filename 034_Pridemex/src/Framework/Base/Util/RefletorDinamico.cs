@@ -162,7 +162,7 @@ namespace Pridemex.Framework.Base.Util
 
         /// <summary>
         /// Returns null when no field has that name. A matching field with no DescriptionAttribute
-        /// makes att null, and reading it throws.
+        /// also returns null.
         /// </summary>
         public object GetEnumDescription(Type value, string nomeCampo)
         {
@@ -172,7 +172,7 @@ namespace Pridemex.Framework.Base.Util
                 if (field.Name == nomeCampo)
                 {                
                     var att = Atributo<DescriptionAttribute>(field);
-                    return att.Description;
+                    return att != null ? att.Description : null;
                 }
             }
 
@@ -199,9 +199,8 @@ namespace Pridemex.Framework.Base.Util
                 return (int)o;
             if (type == typeof(int?))
                 return (int?)o;
-            // A uint target is read as a boxed int, not a boxed uint.
             if (type == typeof(uint))
-                return (int)o;
+                return (uint)o;
             if (type == typeof(long))
                 return (long)o;
             if (type == typeof(float))
@@ -245,6 +244,7 @@ namespace Pridemex.Framework.Base.Util
                     Type ntype = enumargs[0];
                     if (ntype.BaseType == typeof(Enum))
                     {
+                        if (o == null) return null;
                         return Enum.Parse(ntype, o.ToString(), true);
                     }
                 }
@@ -265,7 +265,7 @@ namespace Pridemex.Framework.Base.Util
             if (type == typeof(int))
                 return Convert.ToInt32(o);
             if (type == typeof(uint))
-                return Convert.ToInt32(o);
+                return Convert.ToUInt32(o);
             if (type == typeof(long))
                 return Convert.ToInt64(o);
             // Parses with the current thread culture, not Cinfo.
@@ -294,9 +294,9 @@ namespace Pridemex.Framework.Base.Util
             if (type == typeof(TimeSpan))
                 return (TimeSpan)o;
 
-            // Convert.ToInt64(null) gives 0, so null becomes 0 here, not null.
+            // Null and database null become null here.
             if (type == typeof(long?))
-                return (long?)Convert.ToInt64(o);
+                return (long?)(o != null && !(o is DBNull) ? Convert.ToInt64(o) : (long?)null);
             if (type == typeof(DateTime?))
                 return (DateTime?)(o != null ? Convert.ToDateTime(o, Cinfo) : (DateTime?)null);
             if (type == typeof(bool?))
@@ -315,6 +315,7 @@ namespace Pridemex.Framework.Base.Util
                     Type ntype = enumargs[0];
                     if (ntype.BaseType == typeof(Enum))
                     {
+                        if (o == null || o is DBNull) return null;
                         return Enum.Parse(ntype, o.ToString(), true);
                     }
                 }
