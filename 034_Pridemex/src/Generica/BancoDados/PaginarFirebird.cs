@@ -12,9 +12,9 @@ namespace PRIDEMEX.Generica.BancoDados
         public string Select(string sqlPaginar, string orderBy, int numPage, int qtdItens)
         {
             int linhaInicial, linhaFinal;
-            // Page 1 with 20 items gives ROWS 0 TO 19; orderBy is inserted into the SQL as given.
-            linhaInicial = (("" + numPage) == "" ? 0 : numPage) * qtdItens - qtdItens;
-            linhaFinal = ((("" + numPage) == "" ? 0 : numPage) * qtdItens - 1);
+            // Page 1 with 20 items gives ROWS 1 TO 20; orderBy is inserted into the SQL as given.
+            linhaInicial = (("" + numPage) == "" ? 0 : numPage) * qtdItens - qtdItens + 1;
+            linhaFinal = ((("" + numPage) == "" ? 0 : numPage) * qtdItens);
 
             string sqlPagina = "";
             sqlPagina += "\t\tSELECT * FROM (\t";
