@@ -19,14 +19,15 @@ namespace PRIDEMEX.Generica.BancoDados
             
             string sqlPagina = "";
             sqlPagina += "SELECT * FROM (";
-            // RN is referenced in the WHERE of the same level where the alias is defined, and
-            // orderBy is not used in this query.
+            // RN is filtered in the outer level, after the alias is defined, and
+            // rows are numbered in orderBy order when it is given.
             sqlPagina += "SELECT ROWNUM RN, TROWS.* FROM (";
-            sqlPagina += sqlPaginar;
+            sqlPagina += string.IsNullOrWhiteSpace(orderBy) ? sqlPaginar : "SELECT * FROM (" + sqlPaginar + ") ORDER BY " + orderBy;
             sqlPagina += ") TROWS ";
+            sqlPagina += ") ITENS ";
             sqlPagina += "WHERE ";
             sqlPagina += "RN >= " + linhaInicial + " ";
-            sqlPagina += "AND RN <= " + linhaFinal + " ) ITENS";
+            sqlPagina += "AND RN <= " + linhaFinal;
 
             return sqlPagina;
         }
