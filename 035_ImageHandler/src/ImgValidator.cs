@@ -78,13 +78,6 @@ namespace ImageHandler
             //font of the Text String that i want to send to the browser
             Font objFontToPrint = new Font("Verdana", 25, FontStyle.Bold);
 
-            //Drawing the Text using the DrawString method
-            String cantPrint = _Code;
-            objGraphics.DrawString(cantPrint.Substring(0, 1).ToString(), objFontToPrint, Brushes.Purple, new PointF(Convert.ToSingle(rnd.Next(0, 5)), Convert.ToSingle(rnd.Next(0, 7))));
-            objGraphics.DrawString(cantPrint.Substring(1, 1).ToString(), objFontToPrint, Brushes.Purple, new PointF(Convert.ToSingle(rnd.Next(30, 35)), Convert.ToSingle(rnd.Next(0, 7))));
-            objGraphics.DrawString(cantPrint.Substring(2, 1).ToString(), objFontToPrint, Brushes.Purple, new PointF(Convert.ToSingle(rnd.Next(52, 57)), Convert.ToSingle(rnd.Next(0, 7))));
-            objGraphics.DrawString(cantPrint.Substring(3, 1).ToString(), objFontToPrint, Brushes.Purple, new PointF(Convert.ToSingle(rnd.Next(85, 90)), Convert.ToSingle(rnd.Next(0, 7))));
-
             //The Idea is to divide the image in to 25 Rectangles each of size 25X13 and fill then with random colors using a Linear Gradient brush.
             for (j = 0; j <= 4; j++)
             {
@@ -97,6 +90,13 @@ namespace ImageHandler
                     objGraphics.FillRectangle(new LinearGradientBrush(new Point(i * 25, (i * 25) + (j * 13)), new Point(25, 13), Color.FromArgb(rnd.Next(128), 0, 0, rnd.Next(128)), Color.FromArgb(255, rcolor, gcolor, bcolor)), i * 25, j * 13, 25, 13);
                 }
             }
+
+            //Drawing the Text using the DrawString method
+            String cantPrint = (_Code ?? "").PadRight(4);
+            objGraphics.DrawString(cantPrint.Substring(0, 1).ToString(), objFontToPrint, Brushes.Purple, new PointF(Convert.ToSingle(rnd.Next(0, 5)), Convert.ToSingle(rnd.Next(0, 7))));
+            objGraphics.DrawString(cantPrint.Substring(1, 1).ToString(), objFontToPrint, Brushes.Purple, new PointF(Convert.ToSingle(rnd.Next(30, 35)), Convert.ToSingle(rnd.Next(0, 7))));
+            objGraphics.DrawString(cantPrint.Substring(2, 1).ToString(), objFontToPrint, Brushes.Purple, new PointF(Convert.ToSingle(rnd.Next(52, 57)), Convert.ToSingle(rnd.Next(0, 7))));
+            objGraphics.DrawString(cantPrint.Substring(3, 1).ToString(), objFontToPrint, Brushes.Purple, new PointF(Convert.ToSingle(rnd.Next(85, 90)), Convert.ToSingle(rnd.Next(0, 7))));
 
             objGraphics.Dispose();
             return objBitmap;
