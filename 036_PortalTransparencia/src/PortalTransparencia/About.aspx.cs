@@ -35,6 +35,7 @@ namespace PortalTransparencia
             catch (Exception ex)
             {
                 string str = ex.Message;
+                throw;
             }
             finally
             {
