@@ -19,11 +19,24 @@ namespace PortalTransparencia.Account
             FormsAuthentication.SetAuthCookie(RegisterUser.UserName, false /* createPersistentCookie */);
 
             string continueUrl = RegisterUser.ContinueDestinationPageUrl;
-            if (String.IsNullOrEmpty(continueUrl))
+            if (!IsLocalUrl(continueUrl))
             {
                 continueUrl = "~/";
             }
             Response.Redirect(continueUrl);
+        }
+
+        private static bool IsLocalUrl(string url)
+        {
+            if (String.IsNullOrEmpty(url))
+            {
+                return false;
+            }
+            if (url[0] == '/')
+            {
+                return url.Length == 1 || (url[1] != '/' && url[1] != '\\');
+            }
+            return url.Length > 1 && url[0] == '~' && url[1] == '/';
         }
     }
 }
