@@ -57,6 +57,7 @@ namespace PortalTransparencia.Admin
             catch (Exception ex)
             {
                 string str = ex.Message;
+                runjQueryCodeErro(str);
             }
             finally
             {
@@ -85,6 +86,12 @@ namespace PortalTransparencia.Admin
 
         protected void btnNovo_OnClick(object sender, EventArgs e)
         {
+            Session.Remove("EditarBanco");
+            Session.Remove("idBanco");
+            Session.Remove("idUser");
+            Session.Remove("nrAI");
+            Session.Remove("nrAF");
+            Session.Remove("nmCliente");
             Response.Redirect("BancoCad.aspx");
         }
 
