@@ -201,7 +201,7 @@ namespace PortalTransparencia.Admin
             try
             {
                 con.Open();
-                SqlCommand cmd = new SqlCommand("update transdocumento set id_DocumentoTipo=@idDocTipo, nm_Documento=@nmDoc, im_Documento=@nmArq, dt_Documento=@dtDoc where id_Documento=@idDoc", con);
+                SqlCommand cmd = new SqlCommand("update transdocumento set id_DocumentoTipo=@idDocTipo, nm_Documento=@nmDoc, im_Documento=ISNULL(NULLIF(@nmArq, ''), im_Documento), dt_Documento=@dtDoc where id_Documento=@idDoc", con);
                 cmd.CommandType = CommandType.Text;
                 cmd.Parameters.AddWithValue("@idDocTipo", ddlTipoDocumento.Value);
                 cmd.Parameters.AddWithValue("@nmDoc", txtNmDoc.Value);
@@ -226,7 +226,7 @@ namespace PortalTransparencia.Admin
         {
             int ed = Convert.ToInt32(Session["EditarDoc"]);
             object vSessao = Session["nmArq"];
-            if (ed == 1 && vSessao != null)
+            if (ed == 1)
             {
                 object vuserSessao = Session["idUser"];
                 Editar((int)vuserSessao);
@@ -297,6 +297,7 @@ namespace PortalTransparencia.Admin
         }
         protected void btnVoltar_OnClick(object sender, EventArgs e)
         {
+            LimparSessao();
             Response.Redirect("Documento.aspx");
         }
 
