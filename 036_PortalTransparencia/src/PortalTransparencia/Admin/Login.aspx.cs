@@ -70,6 +70,8 @@ namespace PortalTransparencia.Admin
 
 
             conn = new SqlConnection(ConfigurationManager.ConnectionStrings["sqlTrans"].ConnectionString);
+            try
+            {
             conn.Open();
             string sql = "select * from TRANSUsuario where nm_Usuario=@nm and pw_Senha=@pw";
             myCommand = new SqlCommand(sql);
@@ -89,6 +91,12 @@ namespace PortalTransparencia.Admin
 
 
             return false;
+            }
+            finally
+            {
+                if (dr != null) dr.Close();
+                conn.Close();
+            }
 
 
         }
