@@ -122,6 +122,8 @@ namespace PortalTransparencia.Admin
             SqlDataReader dr = null;
 
             conn = new SqlConnection(ConnectionString);
+            try
+            {
             conn.Open();
             string sql = "select * from TRANSDocumento where id_DocumentoTipo = @id";
             myCommand = new SqlCommand(sql);
@@ -133,6 +135,15 @@ namespace PortalTransparencia.Admin
                 return true;
             }
             return false;
+            }
+            finally
+            {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                conn.Close();
+            }
 
         }
 
@@ -172,6 +183,9 @@ namespace PortalTransparencia.Admin
 
         protected void btnNovo_OnClick(object sender, EventArgs e)
         {
+            Session.Remove("EditarDoc");
+            Session.Remove("idDocTipo");
+            Session.Remove("dsDocTipo");
             Response.Redirect("TipoDocumentoCad.aspx");
 
         }
