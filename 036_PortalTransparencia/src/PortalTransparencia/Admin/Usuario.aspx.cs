@@ -103,6 +103,9 @@ namespace PortalTransparencia.Admin {
 
         protected void btnNovo_OnClick(object sender, EventArgs e)
         {
+            Session.Remove("Editar");
+            Session.Remove("idUser");
+            Session.Remove("nmUser");
             Response.Redirect("UsuarioCad.aspx");
         }
 
