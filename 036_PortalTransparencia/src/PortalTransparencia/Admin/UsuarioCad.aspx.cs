@@ -114,11 +114,11 @@ namespace PortalTransparencia.Admin
             {
                 sqlConnection.Open();
                 SqlCommand sqlCommand = new SqlCommand(
-                            "update transusuario set nm_Usuario=@nome, pw_Senha=@senha where id_usuario=@id",
+                            "update transusuario set nm_Usuario=@nome, pw_Senha=coalesce(@senha, pw_Senha) where id_usuario=@id",
                             sqlConnection);
                 sqlCommand.CommandType = System.Data.CommandType.Text;
                 sqlCommand.Parameters.AddWithValue("@nome", txtLoginCad.Text);
-                sqlCommand.Parameters.AddWithValue("@senha", FormsAuthentication.HashPasswordForStoringInConfigFile(Convert.ToString(txtSenhaCad.Value), "SHA1"));
+                sqlCommand.Parameters.AddWithValue("@senha", string.IsNullOrEmpty(Convert.ToString(txtSenhaCad.Value)) ? (object)DBNull.Value : FormsAuthentication.HashPasswordForStoringInConfigFile(Convert.ToString(txtSenhaCad.Value), "SHA1"));
                 sqlCommand.Parameters.AddWithValue("@id", f_Id);
                 sqlCommand.ExecuteNonQuery();
 
