@@ -10,8 +10,8 @@ namespace PortalTransparencia
     using System.Windows.Forms;
 
     /// <summary>
-    /// Lists the documents of the type and date held in session; the session is always cleared
-    /// after the first load, so later postbacks read null values.
+    /// Lists the documents of the type and date held in session; the values stay in session
+    /// until the user goes back, so later postbacks read the same values.
     /// </summary>
     public class Download : System.Web.UI.Page
     {
@@ -74,16 +74,19 @@ namespace PortalTransparencia
             catch (Exception e)
             {
                 string test = e.Message;
+                System.Diagnostics.Trace.TraceError(e.ToString());
+                gvPrincipal.Visible = false;
+                lblMsg.Visible = true;
+                lblMsg.Text = "Erro ao carregar os documentos.";
             }
 
             finally
             {
-                // Runs even when the query fails, so the session is emptied whether or not
+                // Runs even when the query fails, so the connection is closed whether or not
                 // documents were found.
                 con.Close();
            
-                //Limpa as variaves globais na volta da janela
-                Session.RemoveAll();
+                // As variáveis de sessão são limpas na volta da janela, em btnVoltar_Onclick
             }
         }
 
