@@ -26,8 +26,8 @@ namespace PortalTransparencia
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
         {
-            // Pots must be filled before the groups are drawn, because each group takes p1[0] and
-            // p2[0] and would throw on an empty list.
+            // Pots must be filled before the groups are drawn, because each group takes p1[0] to
+            // p4[0] and would throw on an empty list.
             carregaPotes();
             carregaGrupos();
         }
@@ -96,8 +96,8 @@ namespace PortalTransparencia
         }
 
         /// <summary>
-        /// Groups are drawn in order 1 to 8, and each draw removes one team from pots 1 and 2.
-        /// After group k the pots hold 8 - k teams each, so group 8 takes the last one and both
+        /// Groups are drawn in order 1 to 8, and each draw removes one team from each of pots 1 to 4.
+        /// After group k the pots hold 8 - k teams each, so group 8 takes the last one and all
         /// pots end empty.
         /// </summary>
         private void carregaGrupos() {
@@ -112,7 +112,7 @@ namespace PortalTransparencia
         }
 
         /// <summary>
-        /// The group list is bound only after addGp1 has added its two teams, so the control shows
+        /// The group list is bound only after addGp1 has added its four teams, so the control shows
         /// the finished group.
         /// </summary>
         private void carregaGp1() {
@@ -165,7 +165,7 @@ namespace PortalTransparencia
 
 
         /// <summary>
-        /// Picks one random team from pot 1 and one from pot 2 for group 1, then removes them so no
+        /// Picks one random team from each of pots 1 to 4 for group 1, then removes them so no
         /// later group can draw the same team.
         /// </summary>
         private void addGp1() {
@@ -181,10 +181,14 @@ namespace PortalTransparencia
             // the pot.
             gp1.Add(p1[0]);
             gp1.Add(p2[0]);
-            // Removal runs after both teams are added, because p1 and p2 are copies and stay valid
+            gp1.Add(p3[0]);
+            gp1.Add(p4[0]);
+            // Removal runs after all teams are added, because p1 to p4 are copies and stay valid
             // while the pots shrink.
             removePt1(p1[0]);
             removePt2(p2[0]);
+            removePt3(p3[0]);
+            removePt4(p4[0]);
         }
 
         private void addGp2() {
@@ -196,8 +200,12 @@ namespace PortalTransparencia
 
             gp2.Add(p1[0]);
             gp2.Add(p2[0]);
+            gp2.Add(p3[0]);
+            gp2.Add(p4[0]);
             removePt1(p1[0]);
             removePt2(p2[0]);
+            removePt3(p3[0]);
+            removePt4(p4[0]);
         }
 
         private void addGp3() {
@@ -209,8 +217,12 @@ namespace PortalTransparencia
 
             gp3.Add(p1[0]);
             gp3.Add(p2[0]);
+            gp3.Add(p3[0]);
+            gp3.Add(p4[0]);
             removePt1(p1[0]);
             removePt2(p2[0]);
+            removePt3(p3[0]);
+            removePt4(p4[0]);
         }
 
         private void addGp4() {
@@ -222,19 +234,29 @@ namespace PortalTransparencia
 
             gp4.Add(p1[0]);
             gp4.Add(p2[0]);
+            gp4.Add(p3[0]);
+            gp4.Add(p4[0]);
             removePt1(p1[0]);
             removePt2(p2[0]);
+            removePt3(p3[0]);
+            removePt4(p4[0]);
         }
 
         private void addGp5() {
             Random r = new Random();
             var p1 = pt1.OrderBy(x => r.Next()).ToList();
             var p2 = pt2.OrderBy(x => r.Next()).ToList();
+            var p3 = pt3.OrderBy(x => r.Next()).ToList();
+            var p4 = pt4.OrderBy(x => r.Next()).ToList();
 
             gp5.Add(p1[0]);
             gp5.Add(p2[0]);
+            gp5.Add(p3[0]);
+            gp5.Add(p4[0]);
             removePt1(p1[0]);
             removePt2(p2[0]);
+            removePt3(p3[0]);
+            removePt4(p4[0]);
         }
 
         private void addGp6() {
@@ -246,8 +268,12 @@ namespace PortalTransparencia
 
             gp6.Add(p1[0]);
             gp6.Add(p2[0]);
+            gp6.Add(p3[0]);
+            gp6.Add(p4[0]);
             removePt1(p1[0]);
             removePt2(p2[0]);
+            removePt3(p3[0]);
+            removePt4(p4[0]);
         }
 
         private void addGp7() {
@@ -259,8 +285,12 @@ namespace PortalTransparencia
 
             gp7.Add(p1[0]);
             gp7.Add(p2[0]);
+            gp7.Add(p3[0]);
+            gp7.Add(p4[0]);
             removePt1(p1[0]);
             removePt2(p2[0]);
+            removePt3(p3[0]);
+            removePt4(p4[0]);
         }
 
         private void addGp8() {
@@ -272,8 +302,12 @@ namespace PortalTransparencia
 
             gp8.Add(p1[0]);
             gp8.Add(p2[0]);
+            gp8.Add(p3[0]);
+            gp8.Add(p4[0]);
             removePt1(p1[0]);
             removePt2(p2[0]);
+            removePt3(p3[0]);
+            removePt4(p4[0]);
         }
 
         /// <summary>
