@@ -278,8 +278,9 @@ namespace Pridemex.Framework.Controls
         private void SetaPropriedades()
         {
             // Runs on every load and adds a default hide script to the No button's onclick
-            // attribute.
-            btnNao.Attributes.Add("onclick", "javascript:PopupControlMessageDialog.Hide();");
+            // attribute when none was set yet.
+            if (string.IsNullOrEmpty(btnNao.Attributes["onclick"]))
+                btnNao.Attributes.Add("onclick", "javascript:" + (string.IsNullOrEmpty(NomeInstancia) ? "PopupControlMessageDialog" : NomeInstancia) + ".Hide();");
         }
 
 
