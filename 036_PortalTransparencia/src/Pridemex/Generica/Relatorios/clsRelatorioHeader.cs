@@ -191,22 +191,22 @@ namespace Pridemex.Generica.Relatorios
         
         public static void SetHeaderPaisagem(XtraReport rpt)
         {
-            SetHeaderRetrato(rpt, String.Empty,String.Empty,String.Empty, DevExpress.XtraPrinting.PageInfo.NumberOfTotal);
+            SetHeaderPaisagem(rpt, String.Empty,String.Empty,String.Empty, DevExpress.XtraPrinting.PageInfo.NumberOfTotal);
         }
 
         public static void SetHeaderPaisagem(XtraReport rpt, String Linha1, String Linha2)
         {
-            SetHeaderRetrato(rpt, Linha1, Linha2, String.Empty, DevExpress.XtraPrinting.PageInfo.NumberOfTotal);
+            SetHeaderPaisagem(rpt, Linha1, Linha2, String.Empty, DevExpress.XtraPrinting.PageInfo.NumberOfTotal);
         }
 
         public static void SetHeaderPaisagem(XtraReport rpt, String Linha1, String Linha2, String Linha3)
         {
-            SetHeaderRetrato(rpt, Linha1, Linha2, Linha3, DevExpress.XtraPrinting.PageInfo.NumberOfTotal);
+            SetHeaderPaisagem(rpt, Linha1, Linha2, Linha3, DevExpress.XtraPrinting.PageInfo.NumberOfTotal);
         }
 
         public static void SetHeaderPaisagem(XtraReport rpt, String Linha1, String Linha2, DevExpress.XtraPrinting.PageInfo pi)
         {
-            SetHeaderRetrato(rpt, Linha1, Linha2,String.Empty, pi);
+            SetHeaderPaisagem(rpt, Linha1, Linha2,String.Empty, pi);
         }
 
         /// <summary>
