@@ -53,7 +53,7 @@ namespace Pridemex.PortalTransparencia.Web.Pages
             // Custom sorting
             grvDespesaFolhaPagamento.CustomColumnSort += new DevExpress.Web.ASPxGridView.ASPxGridViewCustomColumnSortEventHandler(grvDespesaFolhaPagamento_CustomColumnSort);
             // Handlers are attached on every Page_Load, postbacks included, because event
-            // subscriptions do not survive between requests; sorting and grouping share MakeSort.
+            // subscriptions do not survive between requests; sorting uses MakeSort.
             grvDespesaFolhaPagamento.CustomColumnGroup += new DevExpress.Web.ASPxGridView.ASPxGridViewCustomColumnSortEventHandler(grvDespesaFolhaPagamento_CustomColumnGroup);
 
             // Initial data bind
@@ -71,7 +71,8 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         void grvDespesaFolhaPagamento_CustomColumnGroup(object sender, DevExpress.Web.ASPxGridView.CustomColumnSortEventArgs e)
         {
-            MakeSort(e);
+            e.Handled = true;
+            e.Result = Comparer.Default.Compare(e.Value1, e.Value2);
         }
 
         private static void MakeSort(DevExpress.Web.ASPxGridView.CustomColumnSortEventArgs e)
