@@ -74,13 +74,14 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         private void grvLicitacoesContratos_CustomColumnGroup(object sender, CustomColumnSortEventArgs e)
         {
-            MakeSort(e);
+            e.Handled = true;
+            e.Result = Comparer.Default.Compare(e.Value1, e.Value2);
         }
 
         /// <summary>
-        /// Sorting and grouping share this comparison, so groups come out in the same order as
-        /// sorted rows. Equal values fall back to the source row index, which keeps the order
-        /// stable. Comparer.Default puts null before any value.
+        /// Used for sorting; grouping compares the same values, so groups come out in the same
+        /// order as sorted rows. Equal values fall back to the source row index, which keeps the
+        /// order stable. Comparer.Default puts null before any value.
         /// </summary>
         private static void MakeSort(CustomColumnSortEventArgs e)
         {
