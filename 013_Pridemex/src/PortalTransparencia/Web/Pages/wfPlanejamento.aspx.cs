@@ -73,13 +73,14 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         private void grvPlanejamento_CustomColumnGroup(object sender, CustomColumnSortEventArgs e)
         {
-            MakeSort(e);
+            e.Handled = true;
+            e.Result = Comparer.Default.Compare(e.Value1, e.Value2);
         }
 
         /// <summary>
-        /// Shared by sorting and grouping, which keeps group order equal to sort order. Equal
-        /// values are ordered by source row index for a stable result. Comparer.Default treats null
-        /// as smallest.
+        /// Used for sorting; grouping compares the same values, which keeps group order equal to
+        /// sort order. Equal values are ordered by source row index for a stable result.
+        /// Comparer.Default treats null as smallest.
         /// </summary>
         private static void MakeSort(CustomColumnSortEventArgs e)
         {
