@@ -73,12 +73,13 @@ namespace Pridemex.PortalTransparencia.Web.Pages
 
         private void grvPrestacaoContas_CustomColumnGroup(object sender, CustomColumnSortEventArgs e)
         {
-            MakeSort(e);
+            e.Handled = true;
+            e.Result = Comparer.Default.Compare(e.Value1, e.Value2);
         }
 
         /// <summary>
-        /// Sorting and grouping use the same comparison, so their orders agree. Ties are broken by
-        /// source row index to keep the order stable. Comparer.Default ranks null first.
+        /// Used for sorting; grouping compares the same values, so their orders agree. Ties are
+        /// broken by source row index to keep the order stable. Comparer.Default ranks null first.
         /// </summary>
         private static void MakeSort(CustomColumnSortEventArgs e)
         {
