@@ -36,7 +36,8 @@ namespace Pridemex.PortalTransparencia.Repository
                     @"
                 SELECT  DS_VALOR
                 FROM    CONTPARAMETROS
-                WHERE   CD_PARAMETRO = 'ENTIDADEATIVA'");
+                WHERE   CD_PARAMETRO = 'ENTIDADEATIVA'
+                        AND CD_EXERCICIO = @exercicio", new { exercicio });
 
             // Gives 0 when the ENTIDADEATIVA parameter row is missing.
             return results.FirstOrDefault();
