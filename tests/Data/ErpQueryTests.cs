@@ -134,6 +134,13 @@ namespace Pridemex.Tests.Data
                 Assert.Equal(2800.1m, cargo.ValorLiquido);
                 Assert.Equal(500m, cargo.ValorAdiantamento);
 
+                // a second advance line of the employee counts her once and sums both advances
+                DataSite.Execute(db, "INSERT INTO FOLHFUNCMOVTOMES (CD_PRIDEMEX, AA_REFERENCIA, MM_REFERENCIA, CD_FUNCIONARIO, CD_EVENTO, FL_ORIGEMCALCULO, VL_MOVTO) VALUES (@Empresa, 2030, 3, @Maria, @Outro, 'ADTOQ', 250)", new { Empresa, Maria, Outro = Evento + 1 });
+                cargo = Assert.Single(facade.ListarCargoFuncao(2030, 3, 0));
+                Assert.Equal(1, cargo.Quantidade);
+                Assert.Equal(2800.1m, cargo.ValorLiquido);
+                Assert.Equal(750m, cargo.ValorAdiantamento);
+
                 var servidores = FacadeFactory.Current.GetServidorFolhaPagamento().Listar();
                 Assert.Contains(servidores, x => x.Codigo == Maria && x.Nome == "MARIA DA SILVA");
                 Assert.Contains(servidores, x => x.Codigo == Jose);

@@ -147,6 +147,18 @@ namespace Pridemex.Tests.Site
         }
 
         [Fact]
+        public void ThePayrollGridWithACustomSortedTypeShowsOneTypeAsOneGroup()
+        {
+            SiteHost.Behind(site =>
+            {
+                var tipo = site.Run(typeof(TreeJobsTests).FullName, nameof(PrepararGradeFolha));
+                var page = new SiteSession(site).Get("Pages/wfDespesaFolhaPagamento.aspx");
+                Assert.Single(Regex.Matches(page.Body, "Tipo: " + tipo));
+                Assert.Contains("Tipo: " + tipo + " (2)", page.Body);
+            });
+        }
+
+        [Fact]
         public void AScreensDisplayIsSavedOnTheScreensTree()
         {
             SiteHost.Behind(site =>
@@ -216,6 +228,16 @@ namespace Pridemex.Tests.Site
         /// <summary>Inside the site: a file type of the other-information screen with two documents (its name).</summary>
         public static string PrepararGrade()
         {
+            return Grade(EnumTela.OutrasInformacoes);
+        }
+
+        public static string PrepararGradeFolha()
+        {
+            return Grade(EnumTela.FolhaPagamento);
+        }
+
+        private static string Grade(EnumTela tela)
+        {
             // the grid shows one page: the types of earlier runs go, and this one sorts first
             var nome = "0-trees-tipo-" + Guid.NewGuid().ToString("N").Substring(0, 8);
             var tipos = FacadeFactory.Current.GetTipoArquivo();
@@ -224,7 +246,7 @@ namespace Pridemex.Tests.Site
                 FacadeFactory.Current.GetArquivo().ListarPorTipoArquivo(antigo.Id).ToList().ForEach(x => FacadeFactory.Current.GetArquivo().Excluir(x.Id));
                 tipos.Excluir(antigo.Id);
             }
-            tipos.Salvar(new TipoArquivo { DesTipoArquivo = nome, IdTela = (int)EnumTela.OutrasInformacoes });
+            tipos.Salvar(new TipoArquivo { DesTipoArquivo = nome, IdTela = (int)tela });
             var tipo = tipos.Listar().Single(x => x.DesTipoArquivo == nome);
             foreach (var documento in new[] { "a", "b" })
             {
