@@ -113,10 +113,8 @@ namespace Pridemex.NewFramework.Web.Controls
         }
         public bool IsAccentInsensitiveFilter
         {
-            // Unlike the other properties this does not call EnsureChildControls, so it only works
-            // once the grid has been created.
-            get { return grvSelection.IsAccentInsensitiveFilter; }
-            set { grvSelection.IsAccentInsensitiveFilter = value; }
+            get { EnsureChildControls(); return grvSelection.IsAccentInsensitiveFilter; }
+            set { EnsureChildControls(); grvSelection.IsAccentInsensitiveFilter = value; }
         }
 
         #endregion "Properties"
