@@ -398,18 +398,16 @@ namespace Pridemex.NewFramework.Web.Controls
 			}
 		}
 
-		/// <summary>
-		/// Unlike the other properties, this one does not call EnsureChildControls. It must not be
-		/// used before the child controls have been created.
-		/// </summary>
 		public bool IsAccentInsensitiveFilter
 		{
 			get
 			{
+				EnsureChildControls();
 				return schSearch.IsAccentInsensitiveFilter;
 			}
 			set
 			{
+				EnsureChildControls();
 				this.schSearch.IsAccentInsensitiveFilter = value;
 			}
 		}
@@ -482,6 +480,7 @@ namespace Pridemex.NewFramework.Web.Controls
 
 		public override void Focus()
 		{
+			EnsureChildControls();
 			this.txtValueField.Focus();
 		}
 
