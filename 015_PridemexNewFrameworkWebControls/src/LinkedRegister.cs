@@ -471,6 +471,7 @@ namespace Pridemex.NewFramework.Web.Controls {
         /// Focus goes to the code box, because that is where input starts.
         /// </summary>
         public override void Focus() {
+            EnsureChildControls();
             txtValueField.Focus();
         }
 
