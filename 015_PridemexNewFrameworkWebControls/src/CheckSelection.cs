@@ -446,6 +446,7 @@ namespace Pridemex.NewFramework.Web.Controls
         /// </summary>
         public void Clear()
         {
+            EnsureChildControls();
             txtValue.Text = string.Empty;
 
             slnSearchSelection.Clear();
