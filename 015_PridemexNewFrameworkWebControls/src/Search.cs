@@ -286,6 +286,7 @@ namespace Pridemex.NewFramework.Web.Controls
 
         public void Clear()
         {
+            this.EnsureChildControls();
             // Resets focus, paging, filter and data so each opening starts from the first page
             // with no leftover filter.
             grvSearch.FocusedRowIndex = -1;
