@@ -68,6 +68,27 @@ namespace Pridemex.Tests.Web
         }
 
         [Fact]
+        public void AccentInsensitiveGridViewFiltersANumberColumn()
+        {
+            WebHost.Run(() =>
+            {
+                var page = GridPage();
+                page.Loaded = p =>
+                {
+                    var grv = (GridView)p.FindControl("grv");
+                    grv.IsAccentInsensitiveFilter = true;
+                    grv.DataBind();
+                    grv.AutoFilterByColumn(grv.Columns.Cast<GridDataTextColumn>().Single(c => c.FieldName == "Valor"), "20");
+                };
+                WebHost.Request(page);
+                var grid = (GridView)page.FindControl("grv");
+
+                Assert.Equal(1, grid.VisibleRowCount);
+                Assert.Equal("Beta", grid.GetRowValues(0, "Nome"));
+            });
+        }
+
+        [Fact]
         public void TreeListBuildsItsTreeFromParentKeys()
         {
             WebHost.Run(() =>
@@ -87,6 +108,31 @@ namespace Pridemex.Tests.Web
                 Assert.Equal(new[] { "2", "3" }, root.ChildNodes.Cast<DevExpress.Web.ASPxTreeList.TreeListNode>().Select(n => n.Key));
                 Assert.Equal("2", tree.FindNodeByKeyValue("4").ParentNode.Key);
                 Assert.Contains(">Alfa<", html);
+            });
+        }
+
+        [Fact]
+        public void TreeListSearchesAgainOnDataBind()
+        {
+            WebHost.Run(() =>
+            {
+                var page = new TestPage((p, form) =>
+                {
+                    var tree = new TreeList { ID = "tlt", KeyFieldName = "Id", ParentFieldName = "ParentId" };
+                    tree.Columns.Add(new TreeDataTextColumn { FieldName = "Nome" });
+                    tree.DataSearch += (s, e) => e.DataSource = Row.Sample().Take(p.Log.Count + 1).ToList();
+                    form.Controls.Add(tree);
+                });
+                page.Loaded = p =>
+                {
+                    p.FindControl("tlt").DataBind();
+                    p.Log.Add("search again");
+                    p.FindControl("tlt").DataBind();
+                };
+                WebHost.Request(page);
+                var tree = (TreeList)page.FindControl("tlt");
+
+                Assert.Equal("1", tree.FindNodeByKeyValue("2").ParentNode.Key);
             });
         }
     }

@@ -68,5 +68,34 @@ namespace Pridemex.Tests.Web
                 Assert.Equal("PNG", WebHost.Resource(HttpUtility.HtmlDecode(icon)).Substring(1, 3));
             });
         }
+
+        [Fact]
+        public void QuickUploadOpensItsPopupOnShow()
+        {
+            WebHost.Run(() =>
+            {
+                // As the portal's logo and photo pages do when their image is clicked.
+                var page = new TestPage((p, form) => form.Controls.Add(new QuickUpload { ID = "upl", FileExtensions = "png|jpg" }));
+                page.Loaded = p => ((QuickUpload)p.FindControl("upl")).Show();
+                var html = WebHost.Request(page);
+
+                Assert.Matches("id=\"upl_ppuUpload_VS\" name=\"[^\"]+\" value=\"1\"", html);
+                Assert.Contains("Extensão: png, jpg", html);
+            });
+        }
+
+        [Fact]
+        public void ImageShowsOnlyTheImageOfItsMode()
+        {
+            WebHost.Run(() =>
+            {
+                // As on the portal's master page: a logo given by its file.
+                var page = new TestPage((p, form) => form.Controls.Add(new Image { ID = "img", ImageUrl = "~/logo.png" }));
+                var html = WebHost.Request(page);
+
+                Assert.Contains("id=\"imgFile\"", html);
+                Assert.DoesNotContain("id=\"imgBinary\"", html);
+            });
+        }
     }
 }
