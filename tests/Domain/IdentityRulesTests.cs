@@ -65,6 +65,24 @@ namespace Pridemex.Tests.Domain
         }
 
         [Fact]
+        public void RecoveryAnswerSurvivesAnEditAndARecoveryKeyServesOnce()
+        {
+            var rep = new MemoryUserRepository();
+            var manager = NewManager(rep);
+            manager.Criar(new User { Login = "ana", Senha = "segredo1", Resposta = "azul" });
+            var ana = rep.Rows.Single();
+
+            manager.Alterar(ana);
+            Assert.True(manager.ValidarResposta(ana.Id, "azul"));
+
+            var chave = manager.GerarChaveRecuperacaoSenha(ana.Id);
+            manager.AlterarSenhaToken(ana.Id, chave, "segredo2");
+            Assert.True(manager.Autenticar("ana", "segredo2"));
+            Assert.Throws<BusinessException>(() => manager.AlterarSenhaToken(ana.Id, chave, "segredo3"));
+            Assert.Throws<BusinessException>(() => manager.AlterarSenhaToken(ana.Id, "", "segredo3"));
+        }
+
+        [Fact]
         public void NewUsersNeedNameSurnameAndTheConfiguredEmail()
         {
             var validator = new UsuarioValidator(new UsuarioConfig { IsRequerEmail = true });
