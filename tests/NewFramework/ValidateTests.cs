@@ -10,6 +10,7 @@ namespace Pridemex.Tests.NewFramework
         [InlineData("52998224725", true)]
         [InlineData("529.982.247-26", false)]
         [InlineData("111.111.111-11", false)]
+        [InlineData("5299822491", false)]
         [InlineData("", false)]
         public void Cpf(string cpf, bool valid)
         {
@@ -20,6 +21,7 @@ namespace Pridemex.Tests.NewFramework
         [InlineData("11.222.333/0001-81", true)]
         [InlineData("11.222.333/0001-82", false)]
         [InlineData("00.000.000/0000-00", false)]
+        [InlineData("1122233300070", false)]
         public void Cnpj(string cnpj, bool valid)
         {
             Assert.Equal(valid, Validate.IsValidCnpj(cnpj));
