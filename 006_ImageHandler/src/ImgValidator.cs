@@ -56,13 +56,6 @@ namespace ImageHandler
             int w = 0;
             int h = 0;
 
-            Font drawFont = new Font("Verdana", 25, FontStyle.Bold);
-            string mStringValidation = _Code;
-            g.DrawString(mStringValidation.Substring(0, 1).ToString(), drawFont, Brushes.Purple, new PointF(rndCor.Next(0, 5), rndCor.Next(0, 7)));
-            g.DrawString(mStringValidation.Substring(1, 1).ToString(), drawFont, Brushes.Purple, new PointF(rndCor.Next(30, 35), rndCor.Next(0, 7)));
-            g.DrawString(mStringValidation.Substring(2, 1).ToString(), drawFont, Brushes.Purple, new PointF(rndCor.Next(52, 57), rndCor.Next(0, 7)));
-            g.DrawString(mStringValidation.Substring(3, 1).ToString(), drawFont, Brushes.Purple, new PointF(rndCor.Next(85, 90), rndCor.Next(0, 7)));
-
             for (h = 0; h < 5; h++)
             {
                 for (w = 0; w < 5; w++)
@@ -79,6 +72,13 @@ namespace ImageHandler
                     }
                 }
             }
+            Font drawFont = new Font("Verdana", 25, FontStyle.Bold);
+            string mStringValidation = _Code;
+            g.DrawString(mStringValidation.Substring(0, 1).ToString(), drawFont, Brushes.Purple, new PointF(rndCor.Next(0, 5), rndCor.Next(0, 7)));
+            g.DrawString(mStringValidation.Substring(1, 1).ToString(), drawFont, Brushes.Purple, new PointF(rndCor.Next(30, 35), rndCor.Next(0, 7)));
+            g.DrawString(mStringValidation.Substring(2, 1).ToString(), drawFont, Brushes.Purple, new PointF(rndCor.Next(52, 57), rndCor.Next(0, 7)));
+            g.DrawString(mStringValidation.Substring(3, 1).ToString(), drawFont, Brushes.Purple, new PointF(rndCor.Next(85, 90), rndCor.Next(0, 7)));
+
             g.Dispose();
 
             return image;
