@@ -194,11 +194,11 @@ namespace Pridemex.RHWeb.DAO.Event
 				}
 				catch (Exception Ex) {
 					_mstrMsg = "Não foi possível carregar as propriedades";
+					if ((mdrTemp != null)) { mdrTemp.Close(); }
 					throw ET.ErrTrap(Ex, "eveRegistroFerias.fSearch(string Opcao, bool PreencherPropriedades)");
 				}
 			}
 
-			// Skipped when sLoad throws, so on that path the reader stays open.
 			if ((mdrTemp != null)) {
 				mdrTemp.Close();
 			}
@@ -243,6 +243,7 @@ namespace Pridemex.RHWeb.DAO.Event
 				}
 				catch (Exception Ex) {
 					_mstrMsg = "Não foi possível carregar as propriedades";
+					if ((mdrTemp != null)) { mdrTemp.Close(); }
 					throw ET.ErrTrap(Ex, "eveRegistroFerias.fSearch(" + Opcao + ")");
 				}
 			}
