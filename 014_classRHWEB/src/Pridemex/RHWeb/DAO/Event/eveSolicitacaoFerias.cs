@@ -184,11 +184,11 @@ namespace Pridemex.RHWeb.DAO.Event
 				}
 				catch (Exception Ex) {
 					_mstrMsg = "Não foi possível carregar as propriedades";
+					if ((mdrTemp != null)) { mdrTemp.Close(); }
 					throw ET.ErrTrap(Ex, "eveSolicitacaoFerias.fSearch(string Opcao, bool PreencherPropriedades)");
 				}
 			}
 
-			// Not reached when sLoad throws, which leaves the reader open.
 			if ((mdrTemp != null)) {
 				mdrTemp.Close();
 			}
@@ -233,6 +233,7 @@ namespace Pridemex.RHWeb.DAO.Event
 				}
 				catch (Exception Ex) {
 					_mstrMsg = "Não foi possível carregar as propriedades";
+					if ((mdrTemp != null)) { mdrTemp.Close(); }
 					throw ET.ErrTrap(Ex, "eveSolicitacaoFerias.fSearch(" + Opcao + ")");
 				}
 			}
