@@ -170,6 +170,7 @@ namespace asp.Event
 				catch( Exception e )
 				{
 					this._mstrMsg   = "Não foi possível carregar as propriedades";
+					if( this.mdrTemp != null ) { this.mdrTemp.Close(); }
 					throw( ET.ErrTrap( e, "evePARAMETROS.fSearch(string Opcao, bool PreencherPropriedades)" ) );
 				}
 			}
@@ -211,6 +212,7 @@ namespace asp.Event
 				catch( Exception e )
 				{
 					this._mstrMsg   = "Não foi possível carregar as propriedades";
+					if( this.mdrTemp != null ) { this.mdrTemp.Close(); }
 					throw( ET.ErrTrap( e, "evePARAMETROS.fSearch(string Opcao)" ) );
 				}
 			}
