@@ -50,7 +50,6 @@ namespace Pridemex.Framework.Core.Log.Trans
             DbCommand command = base.createCommand();
             Type eventClassType = _aEvent.BaseClassType;
              _aEvent.GetType();
-            command.Parameters.Clear();
 
             // With no command given, a new connection is attached; a command given to the
             // constructor is reused so it can share a caller's connection or transaction.
@@ -62,6 +61,7 @@ namespace Pridemex.Framework.Core.Log.Trans
             {
                 command = this._mCmd;
             }
+            command.Parameters.Clear();
           
             clsGeneral general = new clsGeneral();
             general.BuildQuerys(_aEvent, eventClassType, command);
@@ -238,7 +238,7 @@ namespace Pridemex.Framework.Core.Log.Trans
                     case _Enums.eReturnTypes.ertDataReader:
                         // With CloseConnection, closing the returned reader also closes the
                         // connection.
-                        DbDataReader reader = this.getDataReader(command, CommandBehavior.CloseConnection);
+                        DbDataReader reader = this.getDataReader(command, this._mCmd == null ? CommandBehavior.CloseConnection : CommandBehavior.Default);
                         if (reader != null)
                         {
                             return reader;
