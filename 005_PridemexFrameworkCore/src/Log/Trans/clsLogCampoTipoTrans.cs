@@ -58,13 +58,8 @@ namespace Pridemex.Framework.Core.Log.Trans
             StringBuilder strUpdate = new StringBuilder();
             StringBuilder strSelect = new StringBuilder();
 
-            // Parameters are cleared on this new command. When _mCmd is used instead, its leftover
-            // parameters stay until BuildQuerys or the later Clear handles them.
             DbCommand _Cmd = this.createCommand();
             Type _oBaseClassType = _aEvent.BaseClassType;
-
-            // limpa a coleção de parâmetros do comando
-            _Cmd.Parameters.Clear();
 
             if (_mCmd == null)
             {
@@ -74,6 +69,9 @@ namespace Pridemex.Framework.Core.Log.Trans
             {
                 _Cmd = _mCmd;
             }
+
+            // limpa a coleção de parâmetros do comando
+            _Cmd.Parameters.Clear();
 
             // criando objetos a partir da classe _generals 
             clsGeneral oGeneral = new clsGeneral();
@@ -280,7 +278,7 @@ namespace Pridemex.Framework.Core.Log.Trans
                     case _Enums.eReturnTypes.ertDataReader:
                         // CloseConnection makes closing the reader also close its connection, so
                         // the caller must dispose the reader.
-                        DbDataReader drReturn = this.getDataReader(_Cmd, System.Data.CommandBehavior.CloseConnection);
+                        DbDataReader drReturn = this.getDataReader(_Cmd, _mCmd == null ? System.Data.CommandBehavior.CloseConnection : System.Data.CommandBehavior.Default);
                         if (drReturn != null) {
                             return drReturn;
                         }
