@@ -178,7 +178,13 @@ namespace Pridemex.RHWeb.DAO.Trans
 					{
 						
 						lcmd.CommandText = lstrSQL.ToString();		
-						lcmd.Connection = gfCreateConnection(gstrType);
+						if (mcmd == null)
+							lcmd.Connection = gfCreateConnection(gstrType);
+						else
+						{
+							lcmd.Connection = mcmd.Connection;
+							lcmd.Transaction = mcmd.Transaction;
+						}
 						gfQueryExecute(lcmd);
 					}
 					catch (Exception exp)
@@ -198,7 +204,13 @@ namespace Pridemex.RHWeb.DAO.Trans
 					{
 
 						lcmd.CommandText = lstrSQL.ToString();		
-						lcmd.Connection = gfCreateConnection(gstrType);
+						if (mcmd == null)
+							lcmd.Connection = gfCreateConnection(gstrType);
+						else
+						{
+							lcmd.Connection = mcmd.Connection;
+							lcmd.Transaction = mcmd.Transaction;
+						}
 						gfQueryExecute(lcmd);
 					}
 					catch (Exception exp)
