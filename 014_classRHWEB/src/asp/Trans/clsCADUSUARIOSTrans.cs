@@ -223,7 +223,13 @@ namespace asp.Trans
 					try
 					{
 						lcmd.CommandText = sSQL.ToString();
-						lcmd.Connection = gfCreateConnection(gstrType);
+						if (mcmd == null)
+							lcmd.Connection = gfCreateConnection(gstrType);
+						else
+						{
+							lcmd.Connection = mcmd.Connection;
+							lcmd.Transaction = mcmd.Transaction;
+						}
 						gfQueryExecute(lcmd);
 					}
 					catch(System.Exception e)
@@ -268,7 +274,13 @@ namespace asp.Trans
 					try
 					{
 						lcmd.CommandText = sSQL.ToString();
-						lcmd.Connection = gfCreateConnection(gstrType);
+						if (mcmd == null)
+							lcmd.Connection = gfCreateConnection(gstrType);
+						else
+						{
+							lcmd.Connection = mcmd.Connection;
+							lcmd.Transaction = mcmd.Transaction;
+						}
 						gfQueryExecute(lcmd);
 					}
 					catch(System.Exception e)
@@ -291,7 +303,13 @@ namespace asp.Trans
 					try
 					{
 						lcmd.CommandText = sSQL.ToString();
-						lcmd.Connection = gfCreateConnection(gstrType);
+						if (mcmd == null)
+							lcmd.Connection = gfCreateConnection(gstrType);
+						else
+						{
+							lcmd.Connection = mcmd.Connection;
+							lcmd.Transaction = mcmd.Transaction;
+						}
 						gfQueryExecute(lcmd);
 					}
 					catch(System.Exception e)
