@@ -128,7 +128,13 @@ namespace asp.Trans
 					{
 						
 						lcmd.CommandText = lstrSQL.ToString();		
-						lcmd.Connection = gfCreateConnection(gstrType);
+						if (mcmd == null)
+							lcmd.Connection = gfCreateConnection(gstrType);
+						else
+						{
+							lcmd.Connection = mcmd.Connection;
+							lcmd.Transaction = mcmd.Transaction;
+						}
 						gfQueryExecute(lcmd);
 					}
 					catch (Exception exp)
@@ -148,7 +154,13 @@ namespace asp.Trans
 					{
 
 						lcmd.CommandText = lstrSQL.ToString();		
-						lcmd.Connection = gfCreateConnection(gstrType);
+						if (mcmd == null)
+							lcmd.Connection = gfCreateConnection(gstrType);
+						else
+						{
+							lcmd.Connection = mcmd.Connection;
+							lcmd.Transaction = mcmd.Transaction;
+						}
 						gfQueryExecute(lcmd);
 					}
 					catch (Exception exp)
