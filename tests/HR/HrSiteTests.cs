@@ -135,7 +135,7 @@ namespace Pridemex.Tests.HR
         public void AVacationRequestIsApprovedByHumanResourcesThenByTheManager()
         {
             HrSite.Sql("DELETE FROM SolicitacaoFerias WHERE id_RegistroFerias = 91060; DELETE FROM RegistroFerias WHERE id_RegistroFerias = 91060; DELETE FROM CADUSUARIOS WHERE ID_CODIGO IN ('9190', '9191')");
-            HrSite.Sql("INSERT INTO RegistroFerias (id_RegistroFerias, dt_PeriodoDe, dt_PeriodoAte, qtd_MaxDias, qtd_DiasConcedidos, qtd_SaldoDias, qtd_Ausencias, id_Matricula, cd_Situacao) VALUES (91060, '2025-01-01', '2025-12-31', 30, 0, 30, 0, 9106, 0)");
+            HrSite.Sql("INSERT INTO RegistroFerias (id_RegistroFerias, dt_PeriodoDe, dt_PeriodoAte, qtd_MaxDias, qtd_DiasConcedidos, qtd_SaldoDias, qtd_Ausencias, id_Matricula, ds_Observacao, cd_Situacao) VALUES (91060, '2025-01-01', '2025-12-31', 30, 0, 30, 0, 9106, 'PERIODO AQUISITIVO 2025', 0)");
             // the HR and manager logins, password 12 as 014 stores it
             HrSite.Sql("INSERT INTO CADUSUARIOS VALUES ('9190', '00000000000', 'RH', '][', 'RECURSOS HUMANOS', '1980-01-01', ''), ('9191', '00000000001', 'GESTOR', '][', 'GESTOR', '1980-01-01', '')");
             var funcionario = Registrado(9106);
@@ -153,6 +153,8 @@ namespace Pridemex.Tests.HR
                 aprovador.Post("asp/AutorizacaoFerias.aspx", pedidos, new Dictionary<string, string>(), "btAutorizar");
             }
             Assert.Equal(2, HrSite.Sql("SELECT cd_Situacao FROM RegistroFerias WHERE id_RegistroFerias = 91060"));
+            // the request and the approvals change the situation only: the observation stays
+            Assert.Equal("PERIODO AQUISITIVO 2025", HrSite.Sql("SELECT ds_Observacao FROM RegistroFerias WHERE id_RegistroFerias = 91060"));
         }
 
         [Fact]
