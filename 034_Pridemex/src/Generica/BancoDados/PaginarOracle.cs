@@ -12,9 +12,9 @@ namespace PRIDEMEX.Generica.BancoDados
         public string Select(string sqlPaginar, string orderBy, int numPage, int qtdItens)
         {
             int linhaInicial, linhaFinal;
-            // Page numbers start at 1: page 2 with 20 items gives rows 20 to 39.
-            linhaInicial = (("" + numPage) == "" ? 0 : numPage) * qtdItens - qtdItens;
-            linhaFinal = ((("" + numPage) == "" ? 0 : numPage) * qtdItens - 1);
+            // Page numbers start at 1 and ROWNUM too: page 2 with 20 items gives rows 21 to 40.
+            linhaInicial = (("" + numPage) == "" ? 0 : numPage) * qtdItens - qtdItens + 1;
+            linhaFinal = ((("" + numPage) == "" ? 0 : numPage) * qtdItens);
 
             
             string sqlPagina = "";
