@@ -127,7 +127,7 @@ namespace Pridemex.Framework.Base.Data.QueryBuilder
                 case DbType.String:
                     return string.Format("CAST({0} AS VARCHAR2({1}))", fieldname, tamanho);
                 case DbType.DateTime:
-                    return string.Format("TO_DATE({0},{1})", fieldname, "dd/MM/yyyy");
+                    return string.Format("TO_DATE({0},{1})", fieldname, "'dd/MM/yyyy'");
                 default:
                     // Unlisted types yield an empty string.
                     return "";
