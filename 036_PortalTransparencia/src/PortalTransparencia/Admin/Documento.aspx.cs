@@ -161,6 +161,7 @@ namespace PortalTransparencia.Admin
 
         protected void btnNovo_OnClick(object sender, EventArgs e)
         {
+            Session.Remove("EditarDoc");
             Response.Redirect("DocumentoCad.aspx");
 
         }
