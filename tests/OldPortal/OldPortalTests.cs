@@ -194,6 +194,16 @@ namespace Pridemex.Tests.OldPortal
             var link = Regex.Match(visitor.Page.Body, "href=\"(Admin/PDF/[^\"]+)\"").Groups[1].Value;
             Assert.Equal("%PDF-1.4 036", System.IO.File.ReadAllText(System.IO.Path.Combine(Site.SiteHost.OldPortal.PhysicalPath, link)));
 
+            // renamed without a new file, the document keeps its file; the visitor's list shows it again
+            admin.Get("Admin/Documento.aspx");
+            admin.Post("Admin/Documento.aspx", new Dictionary<string, string>(), "ctl00$ContentPlaceHolder1$gridView", "Editar$" + Linha(admin, "Edital " + tipo));
+            admin.Get("Admin/DocumentoCad.aspx");
+            admin.Post("Admin/DocumentoCad.aspx", new Dictionary<string, string> { { "txtNmDoc", "Aviso " + tipo }, { "ddlDataDoc", "10/03/2026" } }, "btnSalvar");
+            Assert.Contains("Dados Cadastrados com sucesso", admin.Text);
+            visitor.Get("Download.aspx");
+            Assert.Contains("Aviso " + tipo + " 10/03/2026", visitor.Text);
+            Assert.Contains("href=\"" + link + "\"", visitor.Page.Body);
+
             // a type in use stays; once its document is gone it can be deleted
             admin.Get("Admin/TipoDocumento.aspx");
             admin.Post("Admin/TipoDocumento.aspx", new Dictionary<string, string>(), "ctl00$ContentPlaceHolder1$gridView", "Excluir$" + Linha(admin, tipo));
