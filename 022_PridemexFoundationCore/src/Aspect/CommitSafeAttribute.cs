@@ -19,8 +19,6 @@ namespace Pridemex.Foundation.Core.Aspect
  [AttributeUsage(AttributeTargets.Method)]
  public sealed class CommitSafeAttribute : OnMethodBoundaryAspect
  {
-  private bool _hasAspect;
-
   public CommitSafeAttribute()
   {}
 

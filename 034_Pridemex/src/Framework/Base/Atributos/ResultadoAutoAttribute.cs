@@ -38,7 +38,6 @@ namespace Pridemex.Framework.Base.Atributos
 		/// <param name="aspectInfo">Informações do aspecto</param>
 		public override void CompileTimeInitialize(MethodBase method, AspectInfo aspectInfo)
 		{
-			Type t = method.ReflectedType;
 			mi = method as MethodInfo;
 			Tipo = (mi == null) ? null : mi.ReturnType;
 		}
