@@ -10,7 +10,7 @@ using Xunit;
 namespace Pridemex.Tests.Site
 {
     /// <summary>
-    /// Identity and settings jobs (issue 16), driven as a user would behind the licence check.
+    /// Identity and settings jobs, driven as a user would behind the licence check.
     /// </summary>
     public class IdentityJobsTests
     {
