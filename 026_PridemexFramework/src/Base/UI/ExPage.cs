@@ -8,14 +8,14 @@ namespace Pridemex.Framework.Base.UI
         protected override void LoadViewState(object savedState)
         {
             base.LoadViewState(savedState);
-            TTT.LoadViewStateTTT(this, ViewState);
+            PersistedFields.LoadViewState(this, ViewState);
         }
 
         protected override void OnInit(EventArgs e)
         {
             if (!DesignMode)
             {
-                TTT.OnInitTTT(this);
+                PersistedFields.OnInit(this);
                 base.OnInit(e);
             }
         }
@@ -25,13 +25,13 @@ namespace Pridemex.Framework.Base.UI
             if (!DesignMode)
             {
                 base.OnUnload(e);
-                TTT.OnUnloadTTT(this);
+                PersistedFields.OnUnload(this);
             }
         }
 
         protected override object SaveViewState()
         {
-            TTT.SaveViewStateTTT(this, ViewState);
+            PersistedFields.SaveViewState(this, ViewState);
             return base.SaveViewState();
         }
     }

@@ -4,12 +4,12 @@ using System.Web.UI;
 
 namespace Pridemex.Framework.Base.UI
 {
-    static class TTT
+    static class PersistedFields
     {
         const BindingFlags FieldBindingFlags =
             BindingFlags.NonPublic | BindingFlags.Instance;
 
-        internal static void LoadViewStateTTT(Control c, StateBag viewState)
+        internal static void LoadViewState(Control c, StateBag viewState)
         {
             FieldInfo[] fields = c.GetType().GetFields(FieldBindingFlags);
             for (int i = 0; i < fields.Length; i++)
@@ -24,7 +24,7 @@ namespace Pridemex.Framework.Base.UI
             }
         }
 
-        internal static void OnInitTTT(Control c)
+        internal static void OnInit(Control c)
         {
             FieldInfo[] fields = c.GetType().GetFields(FieldBindingFlags);
             for (int i = 0; i < fields.Length; i++)
@@ -57,7 +57,7 @@ namespace Pridemex.Framework.Base.UI
             }
         }
 
-        internal static void OnUnloadTTT(Control c)
+        internal static void OnUnload(Control c)
         {
             FieldInfo[] fields = c.GetType().GetFields(FieldBindingFlags);
             for (int i = 0; i < fields.Length; i++)
@@ -93,7 +93,7 @@ namespace Pridemex.Framework.Base.UI
             }
         }
 
-        internal static void SaveViewStateTTT(Control c, StateBag viewState)
+        internal static void SaveViewState(Control c, StateBag viewState)
         {
             FieldInfo[] fields = c.GetType().GetFields(FieldBindingFlags);
             for (int i = 0; i < fields.Length; i++)
