@@ -123,6 +123,8 @@ namespace Pridemex.Tests.Site
         {
             var tipo = TipoDeArquivo("0 tipo aspecto itens");
             var arquivos = FacadeFactory.Current.GetArquivo();
+            // the files of earlier runs go, so the public grid of the screen keeps room on its one page
+            arquivos.ListarPorTipoArquivo(tipo.Id).ToList().ForEach(x => arquivos.Excluir(x.Id));
             var arquivo = new Arquivo { DesArquivo = "0 arquivo aspecto " + Guid.NewGuid().ToString("N"), IdTipoArquivo = tipo.Id, IsExibir = true };
             arquivos.Salvar(arquivo);
             var item = new ArquivoItem { IdArquivo = arquivo.Id, NomArquivoItem = System.Web.HttpRuntime.AppDomainAppPath + "Arquivos/item-" + Guid.NewGuid().ToString("N") + ".txt" };
