@@ -126,8 +126,8 @@ namespace Pridemex.NewFramework.Web.Controls
         }
 
         /// <summary>
-        /// The returned indexes are absolute, via GetIndex. Only selected rows on the current page
-        /// are scanned.
+        /// The returned indexes are absolute, via GetIndex. The selected rows of every page are
+        /// scanned, as visible indexes count from the first page.
         /// </summary>
         public static IEnumerable<int> GetSelectedIndex(this ASPxGridView control)
         {
