@@ -1,7 +1,7 @@
 -- Stand-in for SQL Server (TDS server handing statements to PostgreSQL): the ERP tables the portal reads
 -- (accounting CONT*, payroll FOLH*, purchasing COMP*, shared PRIDEMEX*), created EMPTY in every ERP database
--- by setup.sh through the stand-in's T-SQL translation. Columns and types come from the column inventory
--- (shared/notes/erp-tables.md), typed as the portal's queries use them; tests insert the rows they need.
+-- by setup.sh through the stand-in's T-SQL translation. Columns and types are those the portal's queries
+-- read, typed as the queries use them; tests insert the rows they need.
 -- All tables go into every ERP database (one per fiscal year for accounting, one for payroll, one for purchasing):
 -- the repositories choose the database, and unused tables stay empty.
 
