@@ -139,18 +139,22 @@ namespace Pridemex.Foundation.Web
                             {
                                 eventHandler(sender, e);
                             }
+                            control = null;
                         }
-                        control = controlTarget.IsNotNull() ? this.FindControlRecursive(controlTarget.ID) : null;
-
-                        // When no control has that ID, the active step control of the first
-                        // QuickWizard is used instead; if that also yields nothing, no callback
-                        // runs.
-                        if (control.IsNull() && controlTarget.IsNotNull())
+                        else
                         {
-                            var qWizard = this.FindControlOfTypeRecursive<QuickWizard>();
-                            if (qWizard.IsNotNull())
+                            control = this.FindControlRecursive(controlTarget.ID);
+
+                            // When no control has that ID, the active step control of the first
+                            // QuickWizard is used instead; if that also yields nothing, no callback
+                            // runs.
+                            if (control.IsNull())
                             {
-                                control = qWizard.GetStepControl();
+                                var qWizard = this.FindControlOfTypeRecursive<QuickWizard>();
+                                if (qWizard.IsNotNull())
+                                {
+                                    control = qWizard.GetStepControl();
+                                }
                             }
                         }
                     }
