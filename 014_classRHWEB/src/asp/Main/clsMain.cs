@@ -23,6 +23,18 @@ namespace asp.Main
 			return conn;
 		}
 
+		/// <summary>A connection of its own for cmd, or the caller's connection and transaction when its command was handed in.</summary>
+		protected void gfJoinConnection(IDbCommand cmd, IDbCommand callerCmd)
+		{
+			if (callerCmd == null)
+				cmd.Connection = gfCreateConnection(gstrType);
+			else
+			{
+				cmd.Connection = callerCmd.Connection;
+				cmd.Transaction = callerCmd.Transaction;
+			}
+		}
+
 		protected IDbCommand gfCreateCommand(string type)
 		{
 			return new SqlCommand();

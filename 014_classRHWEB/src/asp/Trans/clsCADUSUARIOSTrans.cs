@@ -223,13 +223,7 @@ namespace asp.Trans
 					try
 					{
 						lcmd.CommandText = sSQL.ToString();
-						if (mcmd == null)
-							lcmd.Connection = gfCreateConnection(gstrType);
-						else
-						{
-							lcmd.Connection = mcmd.Connection;
-							lcmd.Transaction = mcmd.Transaction;
-						}
+						gfJoinConnection(lcmd, mcmd);
 						gfQueryExecute(lcmd);
 					}
 					catch(System.Exception e)
@@ -274,13 +268,7 @@ namespace asp.Trans
 					try
 					{
 						lcmd.CommandText = sSQL.ToString();
-						if (mcmd == null)
-							lcmd.Connection = gfCreateConnection(gstrType);
-						else
-						{
-							lcmd.Connection = mcmd.Connection;
-							lcmd.Transaction = mcmd.Transaction;
-						}
+						gfJoinConnection(lcmd, mcmd);
 						gfQueryExecute(lcmd);
 					}
 					catch(System.Exception e)
@@ -303,13 +291,7 @@ namespace asp.Trans
 					try
 					{
 						lcmd.CommandText = sSQL.ToString();
-						if (mcmd == null)
-							lcmd.Connection = gfCreateConnection(gstrType);
-						else
-						{
-							lcmd.Connection = mcmd.Connection;
-							lcmd.Transaction = mcmd.Transaction;
-						}
+						gfJoinConnection(lcmd, mcmd);
 						gfQueryExecute(lcmd);
 					}
 					catch(System.Exception e)

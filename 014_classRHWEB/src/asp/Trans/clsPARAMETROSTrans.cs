@@ -128,13 +128,7 @@ namespace asp.Trans
 					{
 						
 						lcmd.CommandText = lstrSQL.ToString();		
-						if (mcmd == null)
-							lcmd.Connection = gfCreateConnection(gstrType);
-						else
-						{
-							lcmd.Connection = mcmd.Connection;
-							lcmd.Transaction = mcmd.Transaction;
-						}
+						gfJoinConnection(lcmd, mcmd);
 						gfQueryExecute(lcmd);
 					}
 					catch (Exception exp)
@@ -154,13 +148,7 @@ namespace asp.Trans
 					{
 
 						lcmd.CommandText = lstrSQL.ToString();		
-						if (mcmd == null)
-							lcmd.Connection = gfCreateConnection(gstrType);
-						else
-						{
-							lcmd.Connection = mcmd.Connection;
-							lcmd.Transaction = mcmd.Transaction;
-						}
+						gfJoinConnection(lcmd, mcmd);
 						gfQueryExecute(lcmd);
 					}
 					catch (Exception exp)

@@ -178,13 +178,7 @@ namespace Pridemex.RHWeb.DAO.Trans
 					{
 						
 						lcmd.CommandText = lstrSQL.ToString();		
-						if (mcmd == null)
-							lcmd.Connection = gfCreateConnection(gstrType);
-						else
-						{
-							lcmd.Connection = mcmd.Connection;
-							lcmd.Transaction = mcmd.Transaction;
-						}
+						gfJoinConnection(lcmd, mcmd);
 						gfQueryExecute(lcmd);
 					}
 					catch (Exception exp)
@@ -204,13 +198,7 @@ namespace Pridemex.RHWeb.DAO.Trans
 					{
 
 						lcmd.CommandText = lstrSQL.ToString();		
-						if (mcmd == null)
-							lcmd.Connection = gfCreateConnection(gstrType);
-						else
-						{
-							lcmd.Connection = mcmd.Connection;
-							lcmd.Transaction = mcmd.Transaction;
-						}
+						gfJoinConnection(lcmd, mcmd);
 						gfQueryExecute(lcmd);
 					}
 					catch (Exception exp)
