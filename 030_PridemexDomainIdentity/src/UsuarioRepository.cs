@@ -131,7 +131,7 @@ namespace Pridemex.Domain.Identity
 
             if (!this.IsAdminLogin(usuario.Login))
             {
-                var hasTela = this.Set<Tela>().Query(x => x.Exibicao == EnumTipoAcesso.Todos && x.ExibicaoAtual == EnumTipoAcesso.Todos && x.IdRegra == null).Any();
+                var hasTela = this.Set<Tela>().Query(x => x.Sistema == sistema && x.Exibicao == EnumTipoAcesso.Todos && x.ExibicaoAtual == EnumTipoAcesso.Todos && x.IdRegra == null).Any();
 
                 if (!hasTela)
                 {

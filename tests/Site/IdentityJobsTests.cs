@@ -28,6 +28,25 @@ namespace Pridemex.Tests.Site
             return facade.Obter(login).Id + " " + login;
         }
 
+        /// <summary>
+        /// Inside the site: whether a new user without rules may enter the payroll system while it
+        /// has a rule (the portal's own screens open to everyone stay as they are).
+        /// </summary>
+        public static bool EntraNaFolhaSemRegra()
+        {
+            var nome = "Folha " + Guid.NewGuid().ToString("N");
+            Data.DataSite.Execute("PortalTransparencia", "INSERT INTO CCRegr (NomRegr, IdSist, IsAtiv) VALUES (@nome, @sistema, 1)", new { nome, sistema = (int)EnumSistema.Folha });
+            try
+            {
+                var usuario = CriarUsuario().Split(' ');
+                return Pridemex.NewFramework.IoC.TryResolve<Pridemex.Domain.Contract.IUsuarioRepository>().HasAcessoSistema(new Usuario { Id = int.Parse(usuario[0]), Login = usuario[1] }, EnumSistema.Folha);
+            }
+            finally
+            {
+                Data.DataSite.Execute("PortalTransparencia", "DELETE FROM CCRegr WHERE NomRegr = @nome", new { nome });
+            }
+        }
+
         private static void Behind(Action<SiteHost> job)
         {
             SiteHost.Behind(site =>
@@ -76,6 +95,8 @@ namespace Pridemex.Tests.Site
                 Assert.Equal(302, entrar.Status);
                 Assert.Equal("/Dashboard.aspx", entrar.Location);
                 Assert.Equal(200, visitor.Get("Dashboard.aspx").Status);
+                // a system with a rule admits only who holds one, whatever other systems open to everyone
+                Assert.Equal("False", site.Run(typeof(IdentityJobsTests).FullName, nameof(EntraNaFolhaSemRegra)));
             });
         }
 
