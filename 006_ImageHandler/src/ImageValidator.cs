@@ -8,7 +8,7 @@ using System.Drawing;
 
 namespace ImageHandler
 {
-    public class ImageValidator : IHttpHandler
+    public class ImageValidator : IHttpHandler, System.Web.SessionState.IReadOnlySessionState
     {
         public bool IsReusable
         {
@@ -22,7 +22,7 @@ namespace ImageHandler
             context.Response.ContentType = "image/jpeg";
             context.Response.Clear();
             context.Response.BufferOutput = true;
-            Bitmap i = ImgValidator.makeImageValidator();
+            Bitmap i = ImgValidator.makeImageValidator(context.Session["ImgValidator.Text"] as string);
             i.Save(context.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
             i.Dispose();
             context.Response.Flush();

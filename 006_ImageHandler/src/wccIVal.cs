@@ -23,6 +23,8 @@ namespace ImageHandler
         public string New()
         {
             ImgValidator.Text = ImgValidator.makeStringValidation();
+            // The image handler draws the code of this visitor's session, not the last one made.
+            HttpContext.Current.Session["ImgValidator.Text"] = ImgValidator.Text;
             return ImgValidator.Text;
         }
 

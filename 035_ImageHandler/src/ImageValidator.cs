@@ -2,7 +2,7 @@ using System.Web;
 
 namespace ImageHandler
 {
-    public class ImageValidator : IHttpHandler
+    public class ImageValidator : IHttpHandler, System.Web.SessionState.IReadOnlySessionState
     {
         #region public methods
 
@@ -19,7 +19,7 @@ namespace ImageHandler
             context.Response.ContentType = "image/jpeg";
             context.Response.Clear();
             context.Response.BufferOutput = true;
-            System.Drawing.Bitmap bitmap = ImgValidator.makeImageValidator();
+            System.Drawing.Bitmap bitmap = ImgValidator.makeImageValidator(context.Session["ImgValidator.Text"] as string);
             bitmap.Save(context.Response.OutputStream, System.Drawing.Imaging.ImageFormat.Jpeg);
             bitmap.Dispose();
             context.Response.Flush();
