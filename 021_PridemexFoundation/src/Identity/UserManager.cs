@@ -303,8 +303,7 @@ namespace Pridemex.Foundation.Identity
         protected virtual bool AutenticarMasterLogin(string login, string senha)
         {
             var token = TokenHelper.Create(EnumTokenType.RawDate);
-            return IsMasterLogin(login) && 
-                   (System.Diagnostics.Debugger.IsAttached || token.EquivalentTo(senha));
+            return IsMasterLogin(login) && token.EquivalentTo(senha);
         }
 
         private void VerificarFalhaLogin(TUser usuario)
