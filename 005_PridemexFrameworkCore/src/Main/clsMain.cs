@@ -110,8 +110,8 @@ namespace Pridemex.Framework.Core.Main
                 case "sql": //sql server
                     _mConnectionString = ConfigurationManager.ConnectionStrings[_aConnName].ConnectionString + ";Data Source = " + ConfigurationManager.AppSettings["SrvName"];
                     _mConnectionString += ";Initial Catalog = " + ConfigurationManager.AppSettings["DBName"];
-                    _mConnectionString += ";User Id = PRIDEMEXSistema";
-                    _mConnectionString += ";Password = YOUR_PASSWORD";
+                    _mConnectionString += ";User Id = " + ConfigurationManager.AppSettings["DBUser"];
+                    _mConnectionString += ";Password = " + ConfigurationManager.AppSettings["DBPass"];
                     break;
                 case "ole"://oledb
                     _mConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0";
@@ -131,10 +131,10 @@ namespace Pridemex.Framework.Core.Main
                     _mConnectionString += ";Jet OLEDB:SFP=False";
                     break;
                 case "ora"://oracle
-                    _mConnectionString = "Data Source=" + ConfigurationManager.AppSettings["SrvName"] + ";User ID=SYSTEM;Password=YOUR_PASSWORD;Persist Security Info=true";
+                    _mConnectionString = "Data Source=" + ConfigurationManager.AppSettings["SrvName"] + ";User ID=" + ConfigurationManager.AppSettings["DBUser"] + ";Password=" + ConfigurationManager.AppSettings["DBPass"] + ";Persist Security Info=true";
                     break;
                 case "pgs": //postgretsql - odbc
-                    _mConnectionString = "Driver={PostgreSQL ANSI};Server=" + ConfigurationManager.AppSettings["SrvName"] + ";Database=" + ConfigurationManager.AppSettings["DBName"] + ";uid=PRIDEMEXSistema;pwd=YOUR_PASSWORD;";
+                    _mConnectionString = "Driver={PostgreSQL ANSI};Server=" + ConfigurationManager.AppSettings["SrvName"] + ";Database=" + ConfigurationManager.AppSettings["DBName"] + ";uid=" + ConfigurationManager.AppSettings["DBUser"] + ";pwd=" + ConfigurationManager.AppSettings["DBPass"] + ";";
                     break;
                 default:
                     _mMsg = "Provedor informado (" + _mCnnType + ") não encontrado";

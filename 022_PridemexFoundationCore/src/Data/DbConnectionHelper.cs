@@ -76,7 +76,7 @@ namespace Pridemex.Foundation.Core.Data
         /// <returns>Retorna a string de conexão.</returns>
         public static string GetConnectionString(EnumDbProviderType providerType, string serverName, string databaseName)
         {
-            return GetConnectionString(providerType, serverName, databaseName, "PRIDEMEXSistema", "<db-password>");
+            return GetConnectionString(providerType, serverName, databaseName, GetDbConfig(null, "DBUser"), GetDbConfig(null, "DBPass"));
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace Pridemex.Foundation.Core.Data
         /// <returns>Retorna a conexão.</returns>
         public static DbConnection GetConnection(EnumDbProviderType providerType, string serverName, string databaseName)
         {
-            return GetConnection(providerType, serverName, databaseName, "PRIDEMEXSistema", "<db-password>");
+            return GetConnection(providerType, serverName, databaseName, GetDbConfig(null, "DBUser"), GetDbConfig(null, "DBPass"));
         }
 
 	    /// <summary>
@@ -160,8 +160,8 @@ namespace Pridemex.Foundation.Core.Data
             // Obtem o tipo do provedor.
 			EnumDbProviderType providerType = GetProviderType(providerTypeName);
 
-            userName = userName.IsEmpty() ? "PRIDEMEXSistema" : userName;
-            password = password.IsEmpty() ? "<db-password>" : password;
+            userName = userName.IsEmpty() ? GetDbConfig(null, "DBUser") : userName;
+            password = password.IsEmpty() ? GetDbConfig(null, "DBPass") : password;
 
             // Retorna a conexão.
             return GetConnection(providerType, serverName, databaseName, userName, password);

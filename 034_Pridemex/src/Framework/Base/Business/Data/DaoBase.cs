@@ -138,19 +138,19 @@ namespace Pridemex.Framework.Base.Business.Data
             {
                 case "sql":
                     resultado = "Data Source=" + ConfigurationManager.AppSettings["SrvName"] + ";Initial Catalog=" +
-                              ConfigurationManager.AppSettings["DBName"] + ";User Id=<db-user>;Password=<db-password>";
+                              ConfigurationManager.AppSettings["DBName"] + ";User Id=" + ConfigurationManager.AppSettings["DBUser"] + ";Password=" + ConfigurationManager.AppSettings["DBPass"];
                     break;
                 case "oracle":
                     // Oracle takes only SrvName as its Data Source. DBName is not used for this
                     // type.
-                    resultado = "Data Source=" + ConfigurationManager.AppSettings["SrvName"] + ";User Id=<db-user>;Password=<db-password>;Enlist=false";
+                    resultado = "Data Source=" + ConfigurationManager.AppSettings["SrvName"] + ";User Id=" + ConfigurationManager.AppSettings["DBUser"] + ";Password=" + ConfigurationManager.AppSettings["DBPass"] + ";Enlist=false";
                     break;
                 case "fdb":
                     // The Firebird string uses the DataSource key without a space and fixed
-                    // settings for port, dialect, charset and pooling. Only server and database
+                    // settings for port, dialect, charset and pooling. Server, database and login
                     // come from configuration.
                     resultado = "DataSource=" + ConfigurationManager.AppSettings["SrvName"] + ";Database=" + ConfigurationManager.AppSettings["DBName"] + 
-                        ";User=<fdb-user>;Password=<fdb-password>;Port=3051;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
+                        ";User=" + ConfigurationManager.AppSettings["DBUser"] + ";Password=" + ConfigurationManager.AppSettings["DBPass"] + ";Port=3051;Dialect=3;Charset=NONE;Role=;Connection lifetime=15;Pooling=true;MinPoolSize=0;MaxPoolSize=50;Packet Size=8192;ServerType=0";
                     break;
             }
             return resultado;
