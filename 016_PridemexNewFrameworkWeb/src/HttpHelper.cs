@@ -95,13 +95,13 @@ namespace Pridemex.NewFramework.Web
         }
 
         /// <summary>
-        /// Prefers X-Forwarded-For, which the client can set and which may hold a comma-separated
-        /// chain, then REMOTE_ADDR, then UserHostAddress.
+        /// Prefers the last X-Forwarded-For entry (the address a proxy on this machine saw) when the
+        /// request comes from such a proxy, then REMOTE_ADDR, then UserHostAddress.
         /// </summary>
         public static String GetIPAddress()
         {
             String strIpAddress;
-            strIpAddress = HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"];
+            strIpAddress = HttpContext.Current.Request.IsLocal ? HttpContext.Current.Request.ServerVariables["HTTP_X_FORWARDED_FOR"].EnsureNotNull().Split(',').Last().Trim() : null;
             if (strIpAddress.IsEmpty())
             {
                 strIpAddress = HttpContext.Current.Request.ServerVariables["REMOTE_ADDR"];
