@@ -33,6 +33,7 @@ namespace Pridemex.Domain.Web
         {
             System.Exception ex = Server.GetLastError();
             LogHelper.Log(ex);
+            Server.ClearError();
             HttpException httpException = ex.CastAs<HttpException>();
             if (httpException.IsNotNull())
             {
@@ -41,10 +42,10 @@ namespace Pridemex.Domain.Web
                 if (httpCode == pageNotFound)
                 {
                     Response.Redirect("~/Shared/Error/wfError404.aspx");
+                    return;
                 }
             }
             Response.Redirect("~/Shared/Error/wfError.aspx");
-            Server.ClearError();
         }
     }
 }

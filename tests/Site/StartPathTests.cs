@@ -33,6 +33,7 @@ namespace Pridemex.Tests.Site
 
                 Assert.Equal("302 /Shared/Error/wfErrorUnavailable.aspx", home);
                 Assert.Equal(home, root);
+                Assert.Equal("302 /Shared/Error/wfError404.aspx", Get("http://127.0.0.1:18080/Pages/nao-existe.aspx"));
             }
             finally
             {
