@@ -40,6 +40,11 @@ namespace Pridemex.Tests.OldPortal
             visitor.Get("resultadoReceita.aspx");
             Assert.Contains("IPTU 036 300,00 50,00 250,00", visitor.Text);
             Assert.DoesNotContain("OUTRA ENTIDADE 036", visitor.Text);
+
+            // opened with no day chosen, the page says the query failed
+            var semDia = new OldPortalVisitor();
+            semDia.Get("resultadoReceita.aspx");
+            Assert.Contains("Erro ao carregar os dados.", semDia.Text);
         }
 
         [Fact]

@@ -217,9 +217,10 @@ namespace PortalTransparencia
             }
             catch (Exception ex)
             {
-                // Any database or date-parse failure is swallowed. The grid is then left unbound,
-                // with no message.
+                // Any database or date-parse failure leaves the grid unbound, with the message.
                 string l = ex.Message;
+                lblMsg.Visible = true;
+                lblMsg.Text = "Erro ao carregar os dados.";
             }
             finally
             {
@@ -266,6 +267,8 @@ namespace PortalTransparencia
             catch (Exception ex)
             {
                 string l = ex.Message;
+                lblMsg.Visible = true;
+                lblMsg.Text = "Erro ao carregar os dados.";
             }
             finally
             {
@@ -313,6 +316,8 @@ namespace PortalTransparencia
             catch (Exception ex)
             {
                 string l = ex.Message;
+                lblMsg.Visible = true;
+                lblMsg.Text = "Erro ao carregar os dados.";
             }
             finally
             {

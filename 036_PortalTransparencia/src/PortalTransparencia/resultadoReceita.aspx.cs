@@ -115,6 +115,8 @@ namespace PortalTransparencia
             catch (Exception err)
             {
                 string erro = err.Message;
+                this.lblMsg.Visible = true;
+                this.lblMsg.Text = "Erro ao carregar os dados.";
             }
             finally
             {
