@@ -33,7 +33,7 @@ namespace Pridemex.PortalTransparencia.Core
 
                 if (passouTelaPai)
                 {
-                    if (usuarioLogado.Tipo == EnumUserType.Admin && (tela.ExibicaoAtual == EnumTipoAcesso.Todos || tela.ExibicaoAtual == EnumTipoAcesso.Admin))
+                    if (usuarioLogado.Tipo == EnumUserType.Admin && (tela.ExibicaoAtual == EnumTipoAcesso.Todos || tela.ExibicaoAtual == EnumTipoAcesso.Admin || tela.ExibicaoAtual == EnumTipoAcesso.Autenticado))
                     {
                         menusConsultas.Add(tela);
                     }

@@ -59,6 +59,18 @@ namespace Pridemex.Tests.Site
 
                 var titulos = Regex.Matches(painel.Body, "<li><a href=\"[^\"]*\">([^<]*)</a>").Cast<Match>().Select(x => System.Net.WebUtility.HtmlDecode(x.Groups[1].Value));
                 Assert.Equal(Consultas, titulos.Where(x => x != "Consultas"));
+
+                // a screen shown to signed-in users is on an administrator's dashboard too
+                DataSite.Execute("PortalTransparencia", "UPDATE CCTela SET TipExibAtua = 1 WHERE NomTela = 'Planejamento'");
+                try
+                {
+                    var consultas = Regex.Match(SiteSession.Admin(site).Get("Dashboard.aspx").Body, "<h2>Consultas</h2>.*?</ul>", RegexOptions.Singleline).Value;
+                    Assert.Contains(">Planejamento</a>", consultas);
+                }
+                finally
+                {
+                    DataSite.Execute("PortalTransparencia", "UPDATE CCTela SET TipExibAtua = 0 WHERE NomTela = 'Planejamento'");
+                }
             });
         }
 
