@@ -58,8 +58,7 @@ namespace Pridemex.Domain.Identity
 
         public IObjectDataList ListarPaginado(IObjectDataList obj)
         {
-            // The paging argument is never read; every group is returned.
-            return this.Query().ToObjectDataList<GrupoContract>();
+            return this.Query().ToObjectDataList<GrupoContract>(obj);
         }
     }
 }

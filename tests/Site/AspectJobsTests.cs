@@ -201,6 +201,25 @@ namespace Pridemex.Tests.Site
             return grupo.Nome;
         }
 
+        /// <summary>Inside the site: how many of two new groups and the others a paged listing of
+        /// one group per page gives.</summary>
+        public static string GrupoPaginadoInSite()
+        {
+            var facade = Pridemex.Domain.Facade.DomainFactory.Current.GetUsuario();
+            var grupos = new[] { 1, 2 }.Select(x => new Pridemex.Domain.Entities.GrupoUsuario { Nome = "grupo pagina " + Guid.NewGuid().ToString("N"), Descricao = "pagina", Email = "grupo@localhost", IsAtivo = true }).ToList();
+            grupos.ForEach(facade.SalvarGrupo);
+            try
+            {
+                var lista = (Pridemex.Foundation.Core.IObjectDataList<Pridemex.Domain.Entities.GrupoContract>)facade.ListarGrupoPaginado(
+                    new Pridemex.Foundation.Core.ObjectDataList { Pagination = new Pridemex.Foundation.Core.DataPagination { Page = 1, Size = 1 } });
+                return lista.DataList.Count.ToString();
+            }
+            finally
+            {
+                grupos.ForEach(x => facade.ExcluirGrupo(x.Id));
+            }
+        }
+
         [Fact]
         public void UserGroupDeleteRunsOnConfirm()
         {
@@ -213,6 +232,8 @@ namespace Pridemex.Tests.Site
 
                 Assert.Equal(200, page.Status);
                 Assert.DoesNotContain(nome, Ordenada(visitor, pagina, "grvConsulta", 2).Body);
+                // the paged listing keeps to the page size it is given
+                Assert.Equal("1", NoSite(nameof(GrupoPaginadoInSite)));
             });
         }
 
