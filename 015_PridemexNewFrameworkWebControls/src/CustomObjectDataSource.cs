@@ -131,8 +131,8 @@ namespace Pridemex.NewFramework.Web.Controls
             TypeName = GetDataSourceTypeName();
 
             // GetObjectType returns null when neither DataObjectTypeName nor the data source gives
-            // a type, and this call then throws.
-            PropertyInfo[] properties = GetObjectType().GetProperties();
+            // a type, and then no update parameter is added.
+            PropertyInfo[] properties = GetObjectType()?.GetProperties();
             if (properties.IsNotNull())
             {
                 foreach (var p in properties)
@@ -155,7 +155,7 @@ namespace Pridemex.NewFramework.Web.Controls
             // An explicit DataObjectTypeName wins; otherwise the element type of the searched data
             // is used.
             return DataObjectTypeName.IsNotEmpty() ?
-                DataObjectTypeName : DataSource.TryGetElementType().AssemblyQualifiedName;
+                DataObjectTypeName : DataSource.TryGetElementType()?.AssemblyQualifiedName;
         }
 
         /// <summary>

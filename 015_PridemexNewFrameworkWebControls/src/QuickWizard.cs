@@ -296,9 +296,8 @@ namespace Pridemex.NewFramework.Web.Controls
         }
         public void Finish()
         {
-            // Passes Count - 1 as a 1-based step number, so with 4 context steps this opens step
-            // 3.
-            var index = ContextSteps.Count - 1;
+            // Step numbers are 1-based, so Count is the last context step.
+            var index = ContextSteps.Count;
             OpenStep(index);
         }
         public void LoadStep()

@@ -108,6 +108,9 @@ namespace Pridemex.Tests.Web
                 Assert.Equal(new[] { "2", "3" }, root.ChildNodes.Cast<DevExpress.Web.ASPxTreeList.TreeListNode>().Select(n => n.Key));
                 Assert.Equal("2", tree.FindNodeByKeyValue("4").ParentNode.Key);
                 Assert.Contains(">Alfa<", html);
+
+                // a data source with neither a type nor data yet still starts
+                WebHost.Request(new TestPage((p, form) => form.Controls.Add(new CustomObjectDataSource { ID = "ods" })));
             });
         }
 

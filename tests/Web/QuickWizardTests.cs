@@ -54,6 +54,12 @@ namespace Pridemex.Tests.Web
                 third.Loaded = p => ((QuickWizard)p.FindControl("wiz")).GoToStep(3, unloadStep: false);
                 WebHost.Request(third, html);
                 Assert.Equal(new[] { "StepChanged fim", "load view 3", "StepLoad 3" }, third.Log);
+
+                // Finishing opens the last step.
+                var fourth = WizardPage();
+                fourth.Loaded = p => ((QuickWizard)p.FindControl("wiz")).Finish();
+                WebHost.Request(fourth, html);
+                Assert.Equal("fim", ((QuickWizard)fourth.FindControl("wiz")).ActiveStep.ID);
             });
         }
     }
