@@ -82,5 +82,14 @@ namespace Pridemex.Tests.Foundation
             Assert.Contains("Nome bloqueado.", erro.Message);
             validator.ValidateThrow(Valido());
         }
+
+        [Fact]
+        public void AKeyIsUniqueAgainstOtherItemsOnly()
+        {
+            var itens = new List<Item> { new Item { Id = 1 }, new Item { Id = 2 } };
+
+            Assert.True(itens.Unique(itens[0], x => x.Id % 2));
+            Assert.False(itens.Unique(new Item { Id = 3 }, x => x.Id % 2));
+        }
     }
 }

@@ -68,7 +68,7 @@ namespace Pridemex.Foundation.Core.Calc
 
                 if (func.IsNotNull())
                 {
-                    _builder.AddFunction(function_item.Key, x => func.Eval().AsDouble());
+                    _builder.AddFunction(function_item.Key, x => func.Eval(x).AsDouble());
                 }
             }
         }

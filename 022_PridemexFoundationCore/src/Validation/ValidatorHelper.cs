@@ -92,8 +92,8 @@ namespace Pridemex.Foundation.Core.Validation
         }
 
         /// <summary>
-        /// Compares keys as strings. Unlike the other overloads it does not exclude the value's own
-        /// Id, so a value already in the collection counts as its own duplicate.
+        /// Compares keys as strings. Like the other overloads it skips entities that share the
+        /// value's Id, so a value already in the collection is not its own duplicate.
         /// </summary>
         public static bool Unique<T, TKey>(this IEnumerable<T> values, T value, Func<T, TKey> keySelector)
             where T : IEntity
@@ -101,7 +101,7 @@ namespace Pridemex.Foundation.Core.Validation
             var xKey = keySelector(value).AsString();
             // EquivalentTo runs on each key's string form, so the key type must give a stable
             // string.
-            var items = values.GetItems().Where(x => keySelector(x).AsString().EquivalentTo(xKey));
+            var items = values.GetItems().Where(x => x.Id != value.Id && keySelector(x).AsString().EquivalentTo(xKey));
             var valid = items.Count() < 1;
 
             foreach (var item in items)
