@@ -111,8 +111,8 @@ namespace classRHWEB.XML.XMLRhWebHollerith
         }
 
         /// <summary>
-        /// Needs a live HttpContext to map App_Data. Any error is swallowed, leaving the index
-        /// empty or partial.
+        /// Needs a live HttpContext to map App_Data. An error is written to the error log, leaving
+        /// the index empty or partial.
         /// </summary>
         private void LoadXMLHollerithFiles(Boolean procurarNoDecimoTerceiro)
         {
@@ -153,10 +153,10 @@ namespace classRHWEB.XML.XMLRhWebHollerith
                                     }
                                     catch (ArgumentException)
                                     {
-                                        // A second file for the same month goes in at key+1. A
-                                        // third such file throws again; the outer catch swallows
-                                        // it and stops the scan.
-                                        _xmlFiles.Add(refenciaComDia + 1, new XMLFileName(fileObj.Name, fileObj.FullName, RetPeriodoArquivo.Substring(0, 2) + "/" + RetPeriodoArquivo.Substring(2, 4)));
+                                        // A further file for the same month goes in at the next
+                                        // free key after it.
+                                        while (_xmlFiles.ContainsKey(refenciaComDia)) refenciaComDia++;
+                                        _xmlFiles.Add(refenciaComDia, new XMLFileName(fileObj.Name, fileObj.FullName, RetPeriodoArquivo.Substring(0, 2) + "/" + RetPeriodoArquivo.Substring(2, 4)));
                                     }
                                 }
                         }
@@ -167,8 +167,9 @@ namespace classRHWEB.XML.XMLRhWebHollerith
                     eTrap.ErrTrap(new Exception("LoadXMLHollerithFiles() - Não foi encontrado nenhum arquivo de holerite "), "XMLRhWebHollerithFiles");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                eTrap.ErrTrap(ex, "XMLRhWebHollerithFiles");
             }
 
 
