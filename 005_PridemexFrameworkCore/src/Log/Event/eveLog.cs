@@ -69,9 +69,8 @@ namespace Pridemex.Framework.Core.Log.Event
             }
             catch
             {
-                // Errors are trapped and not rethrown, so callers see a failed delete only through
-                // _mMsg and the error collection.
                 this._mET.ErrTrap(new Exception(this._mMsg), "eveLog.deleteRecord()");
+                throw;
             }
         }
 
@@ -102,6 +101,7 @@ namespace Pridemex.Framework.Core.Log.Event
             catch
             {
                 this._mET.ErrTrap(new Exception(this._mMsg), "eveLog.updateRecord()");
+                throw;
             }
         }
 
@@ -128,6 +128,7 @@ namespace Pridemex.Framework.Core.Log.Event
             catch
             {
                 this._mET.ErrTrap(new Exception(this._mMsg), "eveLog.insertRecord()");
+                throw;
             }
         }
 

@@ -89,6 +89,7 @@ namespace Pridemex.Framework.Core.Log.Event
             catch
             {
                 _mET.ErrTrap(new Exception(_mMsg), "eveLogAcao.deleteRecord()");
+                throw;
             }
         }
 
@@ -99,7 +100,7 @@ namespace Pridemex.Framework.Core.Log.Event
         [DataObjectMethodAttribute(DataObjectMethodType.Update, true)]
         public void updateRecord(clsLogAcao _acDAO)
         {
-            // Like deleteRecord, errors are logged and swallowed, and nothing runs when
+            // Like deleteRecord, errors are logged and rethrown, and nothing runs when
             // validateData finds errors.
             try
             {
@@ -128,6 +129,7 @@ namespace Pridemex.Framework.Core.Log.Event
             catch
             {
                 _mET.ErrTrap(new Exception(_mMsg), "eveLogAcao.updateRecord()");
+                throw;
             }
 
         }
@@ -167,6 +169,7 @@ namespace Pridemex.Framework.Core.Log.Event
             catch
             {
                 _mET.ErrTrap(new Exception(_mMsg), "eveLogAcao.insertRecord()");
+                throw;
             }
         }
 

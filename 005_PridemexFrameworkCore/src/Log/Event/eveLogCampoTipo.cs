@@ -56,9 +56,8 @@ namespace Pridemex.Framework.Core.Log.Event {
                     _mNew = false;
                 }
             }catch(System.Exception) {
-                // The exception is swallowed after logging, so callers must read _mMsg or the
-                // error collection to detect the failure.
                 _mET.ErrTrap(new System.Exception(_mMsg), "eveLogCampoTipo.updateRecord()");
+                throw;
             }
         } // updateRecord
 

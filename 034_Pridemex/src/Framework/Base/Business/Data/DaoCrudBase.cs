@@ -110,21 +110,23 @@ namespace Pridemex.Framework.Base.Business.Data
 
             using (DbCommand cmd = GetSqlStringCommand(query))
             {
-                // Parameters are added in field order; the auto-increment column triggers
-                // execution, so any field after it is never bound to this command.
+                // Parameters are added in field order; the insert runs once every field is bound.
+                PropertyInfo prop = null;
                 foreach (var column in qb.Campos)
                 {
                     if (!(qb.AutoIncremento && column.Key.Name == qb.ChavePrimaria))
                         AddInParameter(cmd, qb.GetParameterName(column.Key.Name), qb.GetDbType(column.Key.Name), column.Key.GetValue(item, null) == null ? DBNull.Value : column.Key.GetValue(item, null));
                     else
                     {
-                        var prop = qb.Refletor.Propriedade(column.Key.Name);
-                        // ExecuteScalar runs the insert itself and returns the appended last-id
-                        // value, which is converted to the key property's type and written back
-                        // into the item.
-                        prop.SetValue(item, Convert.ChangeType(ExecuteScalar(cmd), prop.PropertyType), null);
+                        prop = qb.Refletor.Propriedade(column.Key.Name);
                     }
                 }
+                // ExecuteScalar runs the insert itself and returns the appended last-id value,
+                // which is converted to the key property's type and written back into the item.
+                if (prop != null)
+                    prop.SetValue(item, Convert.ChangeType(ExecuteScalar(cmd), prop.PropertyType), null);
+                else
+                    ExecuteNonQuery(cmd);
             }
         }
 
