@@ -380,15 +380,15 @@ namespace Pridemex.NewFramework.Web.Controls
         }
         private void LoadView(QuickWizardStep item)
         {
-            // A step without a Url adds no view, which shifts every later view down by one
-            // relative to GetIndexView.
+            // A step without a Url gets an empty view, so every view keeps the index GetIndexView
+            // gives its step.
+            var view = new System.Web.UI.WebControls.View();
             if (item.Url.IsNotEmpty())
             {
                 var control = this.Page.LoadControl(item.Url);
-                var view = new System.Web.UI.WebControls.View();
                 view.Controls.Add(control);
-                mtvWizard.Views.Add(view);
             }
+            mtvWizard.Views.Add(view);
         }
         #endregion Views
         #region Tabs
@@ -502,14 +502,6 @@ namespace Pridemex.NewFramework.Web.Controls
 
             if (canSetStep)
             {
-                // The previous step is unloaded before validation, so a step can be unloaded even
-                // if validation then blocks the move.
-                if (unloadStep && previousNumber > 0)
-                {
-                    UnloadWizardStep(previousStep);
-                    RaiseStepUnload();
-                }
-
                 var isValid = true;
                 if (isStepChanged && IsValidationRequired(number))
                 {
@@ -518,6 +510,13 @@ namespace Pridemex.NewFramework.Web.Controls
 
                 if (isValid)
                 {
+                    // The previous step is unloaded only once validation lets the move go ahead.
+                    if (unloadStep && previousNumber > 0)
+                    {
+                        UnloadWizardStep(previousStep);
+                        RaiseStepUnload();
+                    }
+
                     SetStep(step, number, previousStep, previousNumber);
 
                     if (isStepChanged)
@@ -558,8 +557,7 @@ namespace Pridemex.NewFramework.Web.Controls
         {
             if (mtvWizard.Views.Count > 0)
             {
-                // Uses the WizardSteps position plus 1, which lines up with the view index only
-                // while every earlier step has a Url.
+                // Uses the WizardSteps position plus 1, which is the step's view index.
                 int viewIndex = GetIndexView(ActiveStep.ID);
                 if (viewIndex >= 0 && mtvWizard.Views.Count > viewIndex)
                 {
@@ -609,6 +607,7 @@ namespace Pridemex.NewFramework.Web.Controls
         }
         private Control GetControl(int index)
         {
+            this.EnsureChildControls();
             Control ctrl = null;
             if (index >= 0 && mtvWizard.Views.Count > index)
             {

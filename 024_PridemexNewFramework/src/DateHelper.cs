@@ -261,8 +261,12 @@ namespace Pridemex.NewFramework
             var tempDate = toDate ?? default(DateTime);
             if (tempDate > fromDate)
             {
-                var timespan = tempDate.Date.Subtract(fromDate);
-                count = GetMonths(timespan);
+                // Calendar months, so 1 February to 1 March counts one month.
+                count = (tempDate.Year - fromDate.Year) * 12 + tempDate.Month - fromDate.Month;
+                if (tempDate.Date < fromDate.Date.AddMonths(count))
+                {
+                    count--;
+                }
             }
 
             return count;
@@ -293,8 +297,12 @@ namespace Pridemex.NewFramework
             var tempDate = toDate ?? default(DateTime);
             if (tempDate > fromDate)
             {
-                var timespan = tempDate.Date.Subtract(fromDate);
-                count = timespan.GetYears();
+                // Calendar years, so an age goes up on the birthday itself.
+                count = tempDate.Year - fromDate.Year;
+                if (tempDate.Date < fromDate.Date.AddYears(count))
+                {
+                    count--;
+                }
             }
 
             return count;

@@ -107,5 +107,18 @@ namespace Pridemex.Tests.Domain
             Assert.False(juridica.Validate(new PessoaJuridica { Cnpj = "11.222.333/0001-80" }, "INSERIR").IsSucesso);
             Assert.True(juridica.Validate(new PessoaJuridica { Cnpj = "11.222.333/0001-81" }, "INSERIR").IsSucesso);
         }
+
+        [Fact]
+        public void AUserSerializesWithItsRoles()
+        {
+            var usuario = new User { Login = "admin", Regras = new List<Rule> { new Rule { Nome = "Admin" } } };
+            var stream = new System.IO.MemoryStream();
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+
+            formatter.Serialize(stream, usuario);
+            stream.Position = 0;
+
+            Assert.Equal("Admin", ((User)formatter.Deserialize(stream)).Regras.Single().Nome);
+        }
     }
 }

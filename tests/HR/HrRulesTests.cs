@@ -19,6 +19,23 @@ namespace Pridemex.Tests.HR
         }
 
         [Fact]
+        public void AnErrorWithoutATranslationKeepsItsMessageAndCause()
+        {
+            var log = Path.Combine(Path.GetTempPath(), "erro-" + Guid.NewGuid() + ".log");
+            var erro = new InvalidOperationException("Arquivo não encontrado");
+            try
+            {
+                var trap = new PRIDEMEX.General.Error.ErrorTrap(log).ErrTrap(erro, "HrRulesTests");
+                Assert.Equal("Arquivo não encontrado", trap.Message);
+                Assert.Same(erro, trap.InnerException);
+            }
+            finally
+            {
+                File.Delete(log);
+            }
+        }
+
+        [Fact]
         public void ThePayslipReaderSelectsTheEmployeeByLoginAndByKey()
         {
             var arquivo = Path.Combine(Path.GetTempPath(), "HOLLERITH-rules-" + Guid.NewGuid() + ".xml");

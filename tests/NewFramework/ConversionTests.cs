@@ -40,6 +40,8 @@ namespace Pridemex.Tests.NewFramework
             Assert.Equal(29, date.DaysInMonth());
             Assert.Equal(date, date.GetMajor(date.AddDays(-1)));
             Assert.Equal(date.AddDays(-1), date.GetMinor(date.AddDays(-1)));
+            Assert.Equal(1, new DateTime(2025, 3, 1).GetAge(new DateTime(2026, 3, 1)));
+            Assert.Equal(1, new DateTime(2026, 2, 1).GetMonths(new DateTime(2026, 3, 1)));
         }
 
         [Fact]

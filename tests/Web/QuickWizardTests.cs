@@ -18,13 +18,14 @@ namespace Pridemex.Tests.Web
     [Collection("Web pages")]
     public class QuickWizardTests
     {
-        private static TestPage WizardPage()
+        private static TestPage WizardPage(string firstUrl = "~/Step.ascx", bool blocked = false)
         {
             return new TestPage((page, form) =>
             {
                 var wizard = new QuickWizard { ID = "wiz", WizardMode = EnumWizardMode.Wizard };
                 foreach (var id in new[] { "dados", "endereco", "fim" })
-                    wizard.WizardSteps.Add(new QuickWizardStep(EnumQuickStepType.Step) { ID = id, Caption = id, Url = "~/Step.ascx" });
+                    wizard.WizardSteps.Add(new QuickWizardStep(EnumQuickStepType.Step) { ID = id, Caption = id, Url = id == "dados" ? firstUrl : "~/Step.ascx" });
+                wizard.StepValidating += (s, e) => e.IsValid = !blocked;
                 wizard.StepLoad += (s, e) => page.Log.Add("StepLoad " + e.Number);
                 wizard.StepUnload += (s, e) => page.Log.Add("StepUnload " + e.Number);
                 wizard.StepChanged += (s, e) => page.Log.Add("StepChanged " + e.Step.ID);
@@ -60,6 +61,25 @@ namespace Pridemex.Tests.Web
                 fourth.Loaded = p => ((QuickWizard)p.FindControl("wiz")).Finish();
                 WebHost.Request(fourth, html);
                 Assert.Equal("fim", ((QuickWizard)fourth.FindControl("wiz")).ActiveStep.ID);
+            });
+        }
+
+        [Fact]
+        public void QuickWizardKeepsAStepThatFailsValidationLoadedAndAStepWithoutUrlKeepsItsView()
+        {
+            WebHost.Run(() =>
+            {
+                var html = WebHost.Request(WizardPage(blocked: true));
+                var blocked = WizardPage(blocked: true);
+                WebHost.Request(blocked, html, "wiz$btnNext", "");
+                Assert.Equal(1, ((QuickWizard)blocked.FindControl("wiz")).ActiveStepNumber);
+                Assert.Empty(blocked.Log);
+
+                html = WebHost.Request(WizardPage(firstUrl: null));
+                var last = WizardPage(firstUrl: null);
+                last.Loaded = p => ((QuickWizard)p.FindControl("wiz")).GoToStep(3);
+                WebHost.Request(last, html);
+                Assert.Equal(new[] { "StepUnload 1", "StepChanged fim", "load view 3", "StepLoad 3" }, last.Log);
             });
         }
     }

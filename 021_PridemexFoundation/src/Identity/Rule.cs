@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Pridemex.Foundation.Core;
 
@@ -7,6 +8,7 @@ namespace Pridemex.Foundation.Identity
     /// Role node of a tree: IdPai is null for a root, and Pai and Filhos hold the navigation links
     /// for the same relation.
     /// </summary>
+    [Serializable]
     public class Rule : IEntity, IRule, IHierarchical<Rule>
     {
         public int Id { get; set; }

@@ -29,7 +29,9 @@ namespace Pridemex.Foundation.Core.Calc
             _builder.ParserOptions.DecimalSeparator = '.';
             _builder.ParserOptions.FunctionArgumentSeparator = ',';
 
+            _builder.Variables.ResolveFunction += ResolveFunction;
             _builder.Variables.InvokeFunction += InvokeFunction;
+            _builder.Variables.ResolveVariableType += ResolveVariableType;
             _builder.Variables.ResolveVariableValue += ResolveVariableValue;
         }
 
@@ -53,6 +55,23 @@ namespace Pridemex.Foundation.Core.Calc
         }
 
         /// <summary>
+        /// Informa o tipo de um parametro utilizado em uma expressão.
+        /// </summary>
+        /// <param name="sender">Obejeto que contem a expressão.</param>
+        /// <param name="e">Argumentos do tipo do paramentro.</param>
+        protected void ResolveVariableType(object sender, ResolveVariableTypeEventArgs e)
+        {
+            // Tenta obter o parametro.
+            object value = Parameters.TryGetValue(e.VariableName);
+
+            // Se encontrou informa o tipo do valor.
+            if (value.IsNotNull())
+            {
+                e.VariableType = value.GetType();
+            }
+        }
+
+        /// <summary>
         /// Resolve um parametro utilizado em uma expressão.
         /// </summary>
         /// <param name="sender">Obejeto que contem a expressão.</param>
@@ -72,6 +91,20 @@ namespace Pridemex.Foundation.Core.Calc
 
             // Troca o valor do parametro.
             e.VariableValue = result;
+        }
+
+        /// <summary>
+        /// Informa o retorno de uma função utilizada em uma expressão.
+        /// </summary>
+        /// <param name="sender">Obejeto que contem a expressão.</param>
+        /// <param name="e">Argumentos da função.</param>
+        protected void ResolveFunction(object sender, ResolveFunctionEventArgs e)
+        {
+            // Se encontrou a função, seu retorno é um object.
+            if (Functions.TryGetValue(e.FunctionName) is ICalcFunction)
+            {
+                e.ReturnType = typeof(object);
+            }
         }
 
         /// <summary>

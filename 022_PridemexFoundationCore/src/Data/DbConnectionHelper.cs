@@ -46,9 +46,12 @@ namespace Pridemex.Foundation.Core.Data
             string providerTypeName = GetDbConfig(name, "TypeConn");
             string serverName = GetDbConfig(name, "SrvName");
             string databaseName = GetDbConfig(name, "DBName");
+            // Usuario e senha da conexão, ou os padrões, como em GetConnection.
+            string userName = GetDbConfig(name, "DBUser").IfEmpty(GetDbConfig(null, "DBUser"));
+            string password = GetDbConfig(name, "DBPass").IfEmpty(GetDbConfig(null, "DBPass"));
 
             // Retorna a string de conexão.
-            return GetConnectionString(providerTypeName, serverName, databaseName);
+            return GetConnectionString(providerTypeName, serverName, databaseName, userName, password);
         }
 
         /// <summary>

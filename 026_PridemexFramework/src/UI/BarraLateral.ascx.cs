@@ -32,13 +32,10 @@ namespace Pridemex.Framework.UI
             // server.
             SetarEstado(BarraLateralEstado.Fechada);
 
-            // Sections are added only on the first request; on postback the placeholder is not
-            // refilled here.
-            if (!IsPostBack)
-            {
-                adicionarControleAtalho();
-                adicionarControleUsuario();    
-            }
+            // The sections are dynamic controls, so they are added again on every request,
+            // postbacks included.
+            adicionarControleAtalho();
+            adicionarControleUsuario();    
             
             
             base.OnLoad(e);

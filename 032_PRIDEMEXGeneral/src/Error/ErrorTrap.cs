@@ -225,8 +225,7 @@ namespace PRIDEMEX.General.Error
             try
             {
                 // ex.ToString() returns the type name, message and stack trace, so it will not
-                // equal "1" or "2", mstrCustom stays empty, and the returned exception carries an
-                // empty message.
+                // equal "1" or "2"; without a translation the original message is kept.
                 string cdErro = ex.ToString();
 
                 switch (cdErro)
@@ -239,7 +238,7 @@ namespace PRIDEMEX.General.Error
                         break;
                 }
 
-                return new Exception(mstrCustom, ex.InnerException);
+                return new Exception(mstrCustom != string.Empty ? mstrCustom : ex.Message, ex);
             }
             finally
             {
@@ -287,8 +286,8 @@ namespace PRIDEMEX.General.Error
             string vCustom = "";
             try
             {
-                // The lookup works the same way as the general overload, so vCustom stays empty in
-                // the same way and the returned message is empty.
+                // The lookup works the same way as the general overload, so without a translation
+                // the original message is kept.
                 string cdErro = smtpex.ToString();
 
                 switch (cdErro)
@@ -301,7 +300,7 @@ namespace PRIDEMEX.General.Error
                         break;
                 }
 
-                return new Exception(vCustom, smtpex.InnerException);
+                return new Exception(vCustom != string.Empty ? vCustom : smtpex.Message, smtpex);
             }
             finally
             {

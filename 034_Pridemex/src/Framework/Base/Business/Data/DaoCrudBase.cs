@@ -368,8 +368,7 @@ namespace Pridemex.Framework.Base.Business.Data
             }
 
             // Null fields count as 0.0001 and every value gets 0.0001 added, so existing 1.5 and
-            // NULL give 1.5001. With no matching rows MAX is NULL, which typically arrives as
-            // DBNull and not null.
+            // NULL give 1.5001. With no matching rows MAX is NULL, which arrives as DBNull.
             var strCommand = String.Format(@"select
                             Max(coalesce({0}, 0.0001) + 0.0001)
                             from {1}
@@ -392,7 +391,7 @@ namespace Pridemex.Framework.Base.Business.Data
 
             var result = ExecuteScalar(command);
 
-            if (result == null)
+            if (result == null || result == DBNull.Value)
                 return 0;
 
             return Convert.ToDecimal(result);
@@ -520,12 +519,11 @@ namespace Pridemex.Framework.Base.Business.Data
         public virtual DataSet ListarPorCampoDS(string campo, object valor)
         {
             var qb = GetQueryBuilder(typeof(T));
-            // Only the filter parameter is bound; the active-record parameter used by
-            // GetWhereAtivo is never added.
             var strSQL = string.Format("SELECT * FROM {0} WHERE {1} AND {2} ORDER BY ?{3}?", qb.EntidadeName, qb.GetWhere(campo), qb.GetWhereAtivo(), qb.ChavePrimaria);
 
             DbCommand query = GetSqlStringCommand(strSQL);
             AddInParameter(query, qb.GetParameterName(campo), qb.GetDbType(campo), valor);
+            AddInParameter(query, qb.GetParameterAtivo(), DbType.String, qb.Ativo);
 
             return ExecuteDataSet(query);
         }
@@ -589,6 +587,7 @@ namespace Pridemex.Framework.Base.Business.Data
 
             DbCommand query = GetSqlStringCommand(strSQL);
             AddInParameter(query, qb.GetParameterName(campo), qb.GetDbType(campo), valor);
+            AddInParameter(query, qb.GetParameterAtivo(), DbType.String, qb.Ativo);
 
             IDataReader dr = ExecuteReader(query);
 
